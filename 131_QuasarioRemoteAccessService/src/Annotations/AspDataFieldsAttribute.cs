@@ -1,0 +1,13 @@
+using System;
+
+// ReSharper disable CheckNamespace
+namespace Quasario.RemoteAccessService.Annotations
+{
+    /// <summary>
+    /// ASP.NET MVC attribute
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method)]
+    public sealed class AspDataFieldsAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+// ReSharper disable CheckNamespace
+
+namespace Quasario.RemoteAccessService.Annotations
+{
+    /// <summary>
+    /// XAML attribute
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class XamlItemBindingOfItemsControlAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Quasario.Designer.Interfaces
+{
+    public interface ICheckAccountServices
+    {
+        bool IsAllowed(string service);
+    }
+}

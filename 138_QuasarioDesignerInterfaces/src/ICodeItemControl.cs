@@ -1,0 +1,40 @@
+namespace Quasario.Designer.Interfaces
+{
+    /// <summary>
+    /// Command starts at 1, so 0 is not a valid code item type.
+    /// </summary>
+    public enum CodeItemType
+    {
+        Command = 1,
+        Conditional,
+        Loop,
+        Else,
+        Comment,
+        Operator
+    }
+
+    /// <summary>
+    /// Delay starts at 1, so 0 is not a valid control type.
+    /// </summary>
+    public enum ProgrammingControlType
+    {
+        Delay = 1,
+        Break,
+        Stop,
+        Else,
+        ElseIf,
+        Comment,
+        And,
+        Or
+    }
+
+    /// <summary>
+    /// Reports an edited code item with its type, a readable description and its XML data.
+    /// </summary>
+    public delegate void CodeItemChangedEventHandler(CodeItemType type,string description, string xmlData);
+
+    public interface ICodeItemControl
+    {
+        event CodeItemChangedEventHandler CodeItemChanged;
+    }
+}

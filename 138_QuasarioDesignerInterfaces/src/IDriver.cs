@@ -1,0 +1,207 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Quasario.Designer.Interfaces
+{
+   public enum DriverFormType
+   {
+      NewDriverWizard = 0,
+      EditDriverWizard
+   }
+
+   /// <summary>
+   /// Icon is 0. The order sets the stored numbers, so add new members only at the end.
+   /// </summary>
+   public enum DriverControlType
+   {
+      Icon = 0,
+      Properties,
+      Control,
+      Events,
+      Commands,
+      Conditionals,
+      Loops,
+      Network,
+      AgentView,
+      AgentNavigation,
+      Identify,
+      Media,
+      Connections      
+   }
+
+   /// <summary>
+   /// The Ex delegate returns the device reply, while the plain one sends and does not wait.
+   /// </summary>
+   public delegate void SendToDeviceEventHandler(string data);
+   public delegate string SendToDeviceExEventHandler(string data);
+   public delegate void DataFromDeviceEventHandler(string data);
+   /// <summary>
+   /// Returns an untyped ArrayList, so callers must cast each item.
+   /// </summary>
+   public delegate System.Collections.ArrayList GetDevicesByTypeEventHandler(string type);
+   public delegate List<IDriver> GetControllersEventHandler();
+   public delegate string GetDirectorAddressEventHandler();
+   public delegate Image LoadImageEventHandler(string reference);
+   public delegate void SaveImageEventHandler(Image image, string reference);
+   public delegate void MediaScanningProgressChangedEventHandler(int deviceId, int total, int current);
+
+   /// <summary>
+   /// The values are single bits, so they combine, for example CD | DVD = 5.
+   /// </summary>
+   [System.Flags]
+   public enum MediaTypes
+   {
+       None = 0,
+       CD = 1,
+       AudioFiles = 2,
+       DVD = 4,
+       Broadcast = 8,
+       DigitalVideo = 16,
+   }
+
+   /// <summary>
+   /// The core device driver contract covering messages, configuration XML, UI forms and controls,
+   /// and media.
+   /// </summary>
+   public interface IDriver
+   {
+      event SendToDeviceEventHandler SendToDevice;
+      event SendToDeviceExEventHandler SendToDeviceEx;
+      event DataFromDeviceEventHandler DataFromDevice;
+      event GetDevicesByTypeEventHandler GetDevicesByType;
+      event GetControllersEventHandler GetControllers;
+      event GetDirectorAddressEventHandler GetDirectorAddress;
+      event LoadImageEventHandler LoadImage;
+      event SaveImageEventHandler SaveImage;
+      event MediaScanningProgressChangedEventHandler MediaScanningProgressChanged;
+
+      string[] GetServiceType();
+
+      string GetServiceTypeName();
+
+      int MediaCount { get; }
+      MediaTypes MediaTypes { get; }
+      bool CanIdentifyMedia { get; }
+      bool HideInMedia { get; }
+      bool CanResizeCtrlCtrl { get; }
+      /// <summary>
+      /// The list holds the media indices to scan, and progress is reported through
+      /// MediaScanningProgressChanged.
+      /// </summary>
+      void IdentifyMedia(ArrayList IndicesToScan);
+      void StopIdentifyMedia();
+      bool IsController { get; }
+      bool IsControllerProxy { get; }
+      void OnDataToUI(string xml);
+      /// <summary>
+      /// GetConfigData writes the XML that LoadConfigData later reads back, so the two must agree
+      /// on its shape.
+      /// </summary>
+      void GetConfigData(XmlWriter writer);
+      void LoadConfigData(XmlNode node);
+      string Name { get; set; }
+      string SmallImage { get; set; }
+      string LargeImage { get; set; }
+      int DeviceID { get; set; }
+
+      string DriverID { get; }
+
+      Form CreateForm(DriverFormType formType);
+
+      /// <summary>
+      /// Check this before CreateForm, for the same form type.
+      /// </summary>
+      bool HasForm(DriverFormType formType);
+
+      Control CreateControl(DriverControlType controlType);
+
+      void Initialize();
+
+      bool HasControl(DriverControlType controlType);
+      List<int> GetSharedConnections(int id);
+      bool HasCapability(string key);
+      string GetCapability(string Key);
+      string ServiceType { get; set; }
+
+      string ConfigDataFilePath { get; set; }
+   }
+
+   public interface IDriverProperties
+   {
+      string GetProperties();
+
+      string[] GetDeviceTypes();
+
+      void SetProperties(string properties);
+   }
+
+   public interface IBroadcastDriver
+   {
+      string BroadcastSearchType { get; }
+      bool AudioOnlyDefault { get; }
+   }
+
+   /// <summary>
+   /// Gives access to the colour and brightness abilities of a light.
+   /// </summary>
+   public interface ILightProxy
+   {
+      ILightProxyColor GetLightColor();
+      ILightProxyBrightness GetLightBrightness();
+      void GetSetup();
+      void GetState();
+   }
+
+   public interface ILightProxyBrightness
+   {
+      bool Dimmer { get; }
+      /// <summary>
+      /// A minimum and maximum click rate, meant to be read as a range.
+      /// </summary>
+      int ClickRateMinimum { get; }
+      int ClickRateMaximum { get; }
+   }
+
+   public enum PresetOrigin
+   {
+      /// <summary>
+      /// Starts at 1, so 0 is not a defined origin.
+      /// </summary>
+      DEVICE = 1,
+      COLOR_AGENT = 2
+   };
+
+   public interface ILightProxyColor
+   {
+      bool Supported { get; }
+      bool SupportsTemperature { get; }
+      /// <summary>
+      /// The temperature limits bound the CCT values that a preset may use.
+      /// </summary>
+      int TemperatureMin { get; }
+      int TemperatureMax { get; }
+      List<ILightProxyColorPreset> Presets { get; }
+      int ColorRateBehavior { get; }
+      int ColorRateMin { get; }
+      int ColorRateMax { get; }
+   }
+
+   public interface ILightProxyColorPreset
+   {
+      string Name { get; }
+      uint ID { get; }
+      PresetOrigin Origin { get; }
+      IC4Color Color { get; }
+      int Rate { get; }
+      bool ColorSetable { get; }
+      bool RateSetable { get; }
+      int ButtonLinkBindingId { get; }
+      string ActiveText { get; }
+      System.Drawing.Color ActiveColor { get; }
+      string InactiveText { get; }
+      System.Drawing.Color InactiveColor { get; }
+   }
+}

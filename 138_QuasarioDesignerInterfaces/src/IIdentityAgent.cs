@@ -1,0 +1,10 @@
+namespace Quasario.Designer.Interfaces
+{
+    public interface IIdentityAgent
+    {
+        /// <summary>
+        /// Restores the identity database.
+        /// </summary>
+        void RestoreDatabase();
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Client.Logger;
+using Quasario.Designer.Interfaces;
+
+namespace Quasario.Designer.Controls
+{
+  public class C4TabControl : TabControl
+  {
+    private static readonly IConfiguredLogger _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public SystemItem SystemItem { get; set; }
+
+    protected override void OnHandleCreated(EventArgs e)
+    {
+      try
+      {
+        base.OnHandleCreated(e);
+      }
+      catch (Exception ex)
+      {
+        HandleException(ex);
+      }
+    }
+
+    protected override void OnSelectedIndexChanged(EventArgs e)
+    {
+      try
+      {
+        base.OnSelectedIndexChanged(e);
+      }
+      catch (Exception ex)
+      {
+        HandleException(ex);
+      }
+    }
+
+    private void HandleException(Exception ex)
+    {
+      try
+      {
+        ListViewAPI.StopDrawing(Parent);
+        Cursor = Cursors.WaitCursor;
+
+        _log.Error(ex);
+        Panel panel = SelectedTab.Controls.OfType<Panel>().FirstOrDefault();
+        if (panel != null)
+        {
+          Quasario.Client.Utilities.DumpControls(panel);
+          ErrorControl cont = new ErrorControl(SystemItem?.DisplayItem.Name) { Dock = DockStyle.Fill };
+          panel.Controls.Add(cont);
+        }
+        if (SelectedIndex > 0)
+        {
+          int idx = SelectedIndex;
+          C4TabControl ctrl = (C4TabControl)SelectedTab.Parent;
+          ctrl.SelectedIndex = idx - 1;
+          ctrl.SelectedIndex = idx;
+        }
+      }
+      finally
+      {
+        Cursor = Cursors.Default;
+
+        ListViewAPI.StartDrawing(Parent);
+      }
+    }
+  }
+}

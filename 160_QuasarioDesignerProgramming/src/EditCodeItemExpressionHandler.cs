@@ -1,0 +1,7 @@
+using Quasario.Client;
+
+namespace Quasario.Designer.Programming
+{
+	// Events
+	public delegate void EditCodeItemExpressionHandler(CodeItem item);
+}

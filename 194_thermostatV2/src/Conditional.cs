@@ -1,0 +1,29 @@
+namespace thermostatV2
+{
+	/// <summary>
+	/// Values start at 1 and run consecutively. IF_OUTDOORTEMPERATURE (10) and
+	/// IF_OUTDOOR_TEMPERATURE (19) are distinct.
+	/// </summary>
+	public enum Conditional
+	{
+		IF_TEMPERATURE = 1,
+		IF_HEAT_SETPOINT,
+		IF_COOL_SETPOINT,
+		IF_HVAC_MODE,
+		IF_FAN_MODE,
+		IF_HOLD_MODE,
+		IF_HVAC_STATE,
+		IF_FAN_STATE,
+		IF_VACATION_MODE,
+		IF_OUTDOORTEMPERATURE,
+		IF_HUMIDITY,
+		IF_HUMIDITY_MODE,
+		IF_HUMIDITY_STATE,
+		IF_HUMIDIFY_SETPOINT,
+		IF_DEHUMIDIFY_SETPOINT,
+		IF_MESSAGE,
+		IF_SINGLE_SETPOINT,
+		IF_PRESET,
+		IF_OUTDOOR_TEMPERATURE
+	}
+}
