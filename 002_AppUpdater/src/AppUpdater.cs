@@ -44,10 +44,11 @@ namespace AppUpdater
 
         private void skipButton_Click(object sender, EventArgs e)
         {
-            RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Quasario\\DriverEditor" + Program.ProductVersion.ToString().Replace(".", ""), true);
+            // The same key that GetSkippedVersion reads and RemoveSkippedVersion clears.
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Quasario\\" + Program.Product, true);
             if (key == null)
             {
-                key = Registry.LocalMachine.CreateSubKey("Software\\Quasario\\DriverEditor" + Program.ProductVersion.ToString().Replace(".", ""), RegistryKeyPermissionCheck.ReadWriteSubTree);
+                key = Registry.LocalMachine.CreateSubKey("Software\\Quasario\\" + Program.Product, RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (key == null)
                 {
                     return;

@@ -189,7 +189,9 @@ namespace IconMaker
                             if (!Directory.Exists(Path.GetDirectoryName(scaleupfilePath)))
                                 Directory.CreateDirectory(Path.GetDirectoryName(scaleupfilePath));
 
-                            scaledUpImage.Save(scaleupfilePath, ImageFormat.Png);
+                            // Saved through a FileStream so the path, with its backslashes, goes
+                            // through the runtime's file layer; Mono's GDI+ would not map them.
+                            using (FileStream fs = File.Create(scaleupfilePath)) scaledUpImage.Save(fs, ImageFormat.Png);
                         }
                     }
 
@@ -207,7 +209,7 @@ namespace IconMaker
                             if (!Directory.Exists(Path.GetDirectoryName(tinyfilePath)))
                                 Directory.CreateDirectory(Path.GetDirectoryName(tinyfilePath));
 
-                            tinyImage.Save(tinyfilePath, ImageFormat.Png);
+                            using (FileStream fs = File.Create(tinyfilePath)) tinyImage.Save(fs, ImageFormat.Png);
                         }
                     }
 
@@ -244,7 +246,7 @@ namespace IconMaker
                                     if (!Directory.Exists(Path.GetDirectoryName(filePath)))
                                         Directory.CreateDirectory(Path.GetDirectoryName(filePath));
 
-                                    scaledImage.Save(filePath, ImageFormat.Png);
+                                    using (FileStream fs = File.Create(filePath)) scaledImage.Save(fs, ImageFormat.Png);
                                 }
                             }
                         }

@@ -56,7 +56,8 @@ namespace IconMaker
             _mi.AlternatePath = _useAlternateStyle;
             // If the source is a directory, process all icon images in it.
             FileInfo src = new FileInfo(_source);
-            if (src == null)
+            // FileInfo is never null; a source that is neither a file nor a folder is invalid.
+            if (!src.Exists && !Directory.Exists(_source))
             {
                 ShowError(ExitCode.InvalidSource);
                 return 2;

@@ -116,7 +116,8 @@ namespace UpdateMe
 			}
 			 
 			return_code = FindProgramName();
-			if (return_code == 1)
+			// FindProgramName returns 3 when the download throws, as it does for every failed download.
+			if (return_code >= 1)
 			{
 				worker.ReportProgress(1, "Error: We had an issue dowloading the new update.\n");
 				m_lastErrorIndex = 1;
