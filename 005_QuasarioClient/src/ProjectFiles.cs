@@ -13,7 +13,7 @@ using Ionic.Utils.Zip;
 
 namespace Quasario.Client
 {
-	internal static class Logger
+	internal static class ProjectFilesLogger
 	{
 		internal static readonly ILog log = LogManager.GetLogger( System.Reflection.MethodBase.GetCurrentMethod().DeclaringType );
 	}
@@ -83,7 +83,7 @@ namespace Quasario.Client
 			catch (Exception ex)
 			{
 				string error = String.Format("Base64Decode of '{0}' failed.\n Reason: {1}", inputText, ex.Message);
-				Logger.log.Error(error);
+				ProjectFilesLogger.log.Error(error);
 				UpdateErrors.errorHappened = true;
 				UpdateErrors.msg = error;
 
