@@ -63,6 +63,7 @@ namespace Quasario.Client
 			m_controller = new Controller(this);
 			m_itemManager = new ItemManager(this);
 			m_configDataManager = new ConfigDataManager(this);
+			m_mediaManager = new MediaManager(this);
 		}
 
 		#region Start
@@ -315,6 +316,23 @@ namespace Quasario.Client
 			m_controllerVersion = m_controller.GetVersionInfo();
 			m_itemManager.Load(m_controller.Request("GetItems")["systemitems"]);
 			m_directorInfo = m_controller.GetDirectorInfo();
+			OnSystemRead();
+		}
+
+		/// <summary>
+		/// Raised on the caller's thread after the item tree was read (connecting, Refresh) and
+		/// after it was emptied (Disconnect), before SystemChanged: the managers of bindings,
+		/// variables, programming and media read their part of the project again (or drop it).
+		/// </summary>
+		internal event Action SystemRead;
+
+		private void OnSystemRead()
+		{
+			Action handler = SystemRead;
+			if (handler != null)
+			{
+				handler();
+			}
 		}
 
 		/// <summary>
@@ -328,6 +346,7 @@ namespace Quasario.Client
 			{
 				m_itemManager.Load(null);
 			}
+			OnSystemRead();
 			if (wasConnected)
 			{
 				Raise(delegate() { if (SystemChanged != null) SystemChanged(); });

@@ -28,7 +28,7 @@ namespace Quasario.Client
 	/// its first public IAgent class made; SendToDevice/SendToDeviceEx go to the agent's item,
 	/// pushed data to IAgent.OnDataFromDriver; last Initialize.
 	/// </summary>
-	public class ConfigDataManager
+	public partial class ConfigDataManager
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -299,6 +299,10 @@ namespace Quasario.Client
 			};
 			driver.GetDirectorAddress += delegate() { return m_system.Controller.IPAddress; };
 			driver.LoadImage += delegate(string reference) { return m_system.FileManager.LoadImage(reference); };
+			driver.MediaScanningProgressChanged += delegate(int deviceId, int total, int current)
+			{
+				m_system.OnMediaScanProgress(deviceId != 0 ? deviceId : id, total, current);
+			};
 		}
 
 		/// <summary>

@@ -20,6 +20,17 @@
 //     <rfnetworks><rfnetwork>zigbee</rfnetwork></rfnetworks>   optional
 //     <dependencies><dependency>name</dependency></dependencies>   optional
 //     <obsolete>false</obsolete>             optional
+//     <connections>                          optional: the device's connections (its bindings,
+//       <connection>                         see Bindings/BindingManager.cs), as the drivers'
+//         <id>2000</id>                        DriverConnection writes them:
+//         <type>5</type>                       1 control, 2 proxy, 3 audio/video, 4 network,
+//                                              5 video, 6 audio, 7 room, ...
+//         <connectionname>HDMI IN 1</connectionname>
+//         <consumer>True</consumer>            True for an input (consumer), False for an output
+//         <hidden>False</hidden>               optional
+//         <classes><class><classname>HDMI</classname></class>...</classes>
+//       </connection> ...
+//     </connections>
 //     <config>...</config>                   optional: the driver configuration a new device
 //                                            starts with (the content of its item data)
 //   </devicedata>
@@ -37,7 +48,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// What a driver file (name.c4i) says; see the top of this file for the format.
 	/// </summary>
-	public class ConfigInfo
+	public partial class ConfigInfo
 	{
 		private string m_filename = "";
 		private string m_path = "";
@@ -55,6 +66,7 @@ namespace Quasario.Client
 		private List<string> m_categories = new List<string>();
 		private List<string> m_rfNetworks = new List<string>();
 		private XmlElement m_defaultConfig;
+		private readonly List<ConnectionDefinition> m_connections = new List<ConnectionDefinition>();
 
 		/// <summary>
 		/// The driver file's name, "tv.c4i".
@@ -100,6 +112,11 @@ namespace Quasario.Client
 		/// The &lt;config&gt; element: the configuration a new device starts with; null when none.
 		/// </summary>
 		public XmlElement DefaultConfig { get { return m_defaultConfig; } }
+
+		/// <summary>
+		/// The connections the file lists (&lt;connections&gt;), in the file's order.
+		/// </summary>
+		internal List<ConnectionDefinition> Connections { get { return m_connections; } }
 
 		public override string ToString()
 		{
@@ -174,6 +191,14 @@ namespace Quasario.Client
 				info.m_driverClass = XmlConvert.ToText(driver["class"]).Trim();
 			}
 			info.m_defaultConfig = root["config"];
+			foreach (XmlNode connection in root.SelectNodes("connections/connection"))
+			{
+				ConnectionDefinition definition = ConnectionDefinition.FromXml((XmlElement)connection);
+				if (definition != null)
+				{
+					info.m_connections.Add(definition);
+				}
+			}
 			info.m_xml = root.OuterXml;
 			return info;
 		}

@@ -11,7 +11,7 @@ namespace Quasario.Client
 	/// The Director the program is connected to, and the requests to it (PROTOCOL.md in
 	/// stubs/director). C4System.Instance.Controller.
 	/// </summary>
-	public class Controller
+	public partial class Controller
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -167,6 +167,24 @@ namespace Quasario.Client
 		{
 			XmlElement reply = Request("SendToDevice", C4SoapParam.Int("iddevice", deviceId), DataParam(data));
 			return reply.InnerXml;
+		}
+
+		/// <summary>
+		/// Adds a code item to an event's programming (CodeItemManager.AddCodeItem by ids): under
+		/// parentId (0: the top), before the code item beforeId (0: last); returns its id.
+		/// </summary>
+		public int AddCodeItem(int eventSource, int eventId, int parentId, int beforeId, int creatorId, CodeItemType type, int deviceId, string description, string xmlData)
+		{
+			return m_system.CodeItemManager.AddByIds(eventSource, eventId, parentId, beforeId, false, type, deviceId, creatorId, description, xmlData);
+		}
+
+		/// <summary>
+		/// Adds a condition or operator to the expression of the conditional parentId, before
+		/// beforeId (0: last); returns its id.
+		/// </summary>
+		public int AddCodeItemExp(int eventSource, int eventId, int parentId, int beforeId, CodeItemType type, int deviceId, string description, string xmlData)
+		{
+			return m_system.CodeItemManager.AddByIds(eventSource, eventId, parentId, beforeId, true, type, deviceId, 0, description, xmlData);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Quasario.Client
 	/// A version number "major.minor.revision.build"; missing parts count as 0 and text after a
 	/// part's digits (as in "3.3.0-beta") is ignored.
 	/// </summary>
-	public class ControllerVersion : IComparable<ControllerVersion>, IComparable
+	public partial class ControllerVersion : IComparable<ControllerVersion>, IComparable
 	{
 		private readonly string m_version;
 		private readonly int[] m_parts = new int[4];

@@ -15,7 +15,7 @@ namespace Quasario.Client
 	/// files (name.c4i) live in its "drivers" subfolder; images in its "images" subfolder (also
 	/// looked for under "drivers/images").
 	/// </summary>
-	public class FileManager
+	public partial class FileManager
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -24,11 +24,21 @@ namespace Quasario.Client
 		private const string IMAGES_FOLDER = "images";
 
 		/// <summary>
-		/// The program folder: the folder of this assembly.
+		/// The program folder: the folder this assembly was loaded from (its original place, also
+		/// when the runtime runs a shadow copy of it).
 		/// </summary>
 		public static string StartupPath
 		{
-			get { return Path.GetDirectoryName(typeof(FileManager).Assembly.Location); }
+			get
+			{
+				Assembly assembly = typeof(FileManager).Assembly;
+				Uri codeBase;
+				if (Uri.TryCreate(assembly.CodeBase, UriKind.Absolute, out codeBase) && codeBase.IsFile)
+				{
+					return Path.GetDirectoryName(codeBase.LocalPath);
+				}
+				return Path.GetDirectoryName(assembly.Location);
+			}
 		}
 
 		/// <summary>

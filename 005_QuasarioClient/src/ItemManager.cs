@@ -17,7 +17,7 @@ namespace Quasario.Client
 	/// ItemMoved, ItemRemoved), which C4System passes on as its own events. Changes asked for
 	/// here go to the Director; each returns once the Director's events for it are in the tree.
 	/// </summary>
-	public class ItemManager
+	public partial class ItemManager
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 

@@ -14,6 +14,16 @@ namespace Quasario.Designer.Interfaces
    public abstract class DesignerView : IDisposable 
    {
       protected DesignerView() {}
+
+      /// <summary>
+      /// Where the host places a view among the views already loaded: Bottom adds it after them,
+      /// AboveBottom puts it just above the last one.
+      /// </summary>
+      public enum ViewPosition
+      {
+         Bottom = 0,
+         AboveBottom = 1
+      }
       #region Public Interface
       /// <summary>
       /// The meaning of the flag bits is left to each subclass.

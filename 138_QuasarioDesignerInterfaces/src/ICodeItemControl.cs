@@ -10,7 +10,8 @@ namespace Quasario.Designer.Interfaces
         Loop,
         Else,
         Comment,
-        Operator
+        Operator,
+        DefaultResponse
     }
 
     /// <summary>

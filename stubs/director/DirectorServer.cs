@@ -15,13 +15,17 @@ namespace Quasario.DirectorStub
   internal sealed class DirectorServer
   {
     private const int DEFAULT_PORT = 5020;
+    /// <summary>The controller's system manager (Sysman.cs): plain port 5800.</summary>
+    private const int DEFAULT_SYSMAN_PORT = 5800;
 
     private readonly object _gate = new object();
     private readonly List<ClientSession> _sessions = new List<ClientSession>();
     private readonly Dispatcher _dispatcher;
+    private readonly Project _project;
 
     private DirectorServer(Project project)
     {
+      _project = project;
       _dispatcher = new Dispatcher(project);
     }
 
@@ -33,10 +37,20 @@ namespace Quasario.DirectorStub
       {
         return Usage("bad DirectorPort setting: " + setting);
       }
+      int sysmanPort = DEFAULT_SYSMAN_PORT;
+      setting = ConfigurationManager.AppSettings["SysmanPort"];
+      if (!string.IsNullOrEmpty(setting) && !int.TryParse(setting, out sysmanPort))
+      {
+        return Usage("bad SysmanPort setting: " + setting);
+      }
       string projectPath = null;
       for (int i = 0; i < args.Length; i++)
       {
         if (args[i] == "--port" && i + 1 < args.Length && int.TryParse(args[i + 1], out port))
+        {
+          i++;
+        }
+        else if (args[i] == "--sysman-port" && i + 1 < args.Length && int.TryParse(args[i + 1], out sysmanPort))
         {
           i++;
         }
@@ -70,6 +84,7 @@ namespace Quasario.DirectorStub
       Console.Out.Flush();
 
       var server = new DirectorServer(project);
+      SysmanServer.Start(server, sysmanPort);
       while (true)
       {
         var session = new ClientSession(listener.AcceptTcpClient(), server);
@@ -84,7 +99,7 @@ namespace Quasario.DirectorStub
     private static int Usage(string problem)
     {
       Console.Error.WriteLine(problem);
-      Console.Error.WriteLine("usage: mono Director.exe [--port N] [--project path.xml]");
+      Console.Error.WriteLine("usage: mono Director.exe [--port N] [--sysman-port N] [--project path.xml]");
       return 1;
     }
 
@@ -109,6 +124,24 @@ namespace Quasario.DirectorStub
           {
             session.Send(message);
           }
+        }
+      }
+    }
+
+    /// <summary>
+    /// Runs a system manager command's work on the project, one at a time with the requests.
+    /// </summary>
+    public T Locked<T>(Func<Project, T> work)
+    {
+      lock (_gate)
+      {
+        try
+        {
+          return work(_project);
+        }
+        finally
+        {
+          _project.Save();
         }
       }
     }

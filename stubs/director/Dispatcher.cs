@@ -57,21 +57,71 @@ namespace Quasario.DirectorStub
         },
         ["GetDeviceState"] = r => p.State(r.Int("iddevice")),
 
+        // Project, controller files, ZigBee (Project.Files.cs)
+        ["GetProject"] = r => p.WholeProject,
+        ["LoadProject"] = r =>
+        {
+          p.LoadProject(r.Xml("project"));
+          return r.Event("ProjectLoaded");
+        },
+        ["GetFiles"] = r => p.ListFiles(r.Str("path", ""), r.Str("pattern", "*"), Project.IsTrue(r.Str("recursive", ""))),
+        ["GetFile"] = r => p.GetFile(r.Str("path")),
+        ["PutFile"] = r =>
+        {
+          p.PutFile(r.Str("path"), r.Str("data"));
+          return null;
+        },
+        ["DeleteFile"] = r =>
+        {
+          p.DeleteFile(r.Str("path"));
+          return null;
+        },
+        ["GetZigbeeNetwork"] = r => p.Zigbee,
+        ["GetDiscoveredDevices"] = r => p.Discovered,
+
         // Bindings
         ["GetBindings"] = r => p.Bindings,
         ["Bind"] = r => r.Event("BindingChanged", p.Bind(r.Int("providerdeviceid"), r.Int("providerbinding"),
           r.Int("consumerdeviceid"), r.Int("consumerbinding"), r.Str("class", ""))),
         ["Unbind"] = r => r.Event("BindingChanged", p.Unbind(r.Int("deviceid"), r.Int("bindingid"))),
+        ["SetBindingFlags"] = r => r.Event("BindingChanged", p.SetBindingFlags(r.Int("deviceid"), r.Int("bindingid"),
+          r.Int("flags"), Project.IsTrue(r.Str("provider", "False")))),
+
+        // Network bindings
+        ["GetNetworkBindings"] = r => p.NetworkBindings,
+        ["AddNetworkBinding"] = r => r.Event("NetworkBindingChanged", p.AddNetworkBinding(r.Int("deviceid"), r.Int("bindingid"),
+          r.Str("addresstype", ""), r.Str("address"))),
+        ["RemoveNetworkBinding"] = r => r.Event("NetworkBindingChanged", p.RemoveNetworkBinding(r.Int("deviceid"), r.Int("bindingid"))),
+        ["IdentifyDevice"] = r =>
+        {
+          p.IdentifyDevice(r.Int("deviceid"), r.Int("bindingid"));
+          return null;
+        },
+        ["CancelIdentify"] = r =>
+        {
+          p.CancelIdentify(r.Int("deviceid"));
+          return null;
+        },
+        ["AllowZigBeeJoin"] = r =>
+        {
+          p.AllowZigBeeJoin(r.Int("deviceid"), r.Int("seconds", 300));
+          return null;
+        },
+        ["GetNetworkConnections"] = r => p.NetworkConnections(),
 
         // Variables
         ["GetVariables"] = r => p.Variables,
         ["AddVariable"] = r =>
         {
-          XElement variable = p.AddVariable(r.Int("deviceid"), r.Str("name"), r.Str("type", ""), r.Str("value", ""));
+          XElement variable = p.AddVariable(r.Int("deviceid"), r.Str("name"), r.Str("type", ""), r.Str("value", ""),
+            r.Str("description", ""), Project.IsTrue(r.Str("readonly", "False")));
           r.Event("VariableAdded", variable);
           return Id(variable);
         },
-        ["SetVariable"] = r => r.Event("VariableModified", p.SetVariable(r.Int("deviceid"), r.Int("id"), r.Str("value"))),
+        ["SetVariable"] = r => r.Event("VariableModified", p.SetVariable(r.Int("deviceid"), r.Int("id"),
+          r.Str("value", null), r.Str("description", null))),
+        ["SetVariableSNMPTrap"] = r => r.Event("VariableModified", p.SetVariableSNMPTrap(r.Int("deviceid"), r.Int("id"),
+          Project.IsTrue(r.Str("enabled")))),
         ["RenameVariable"] = r => r.Event("VariableRenamed", p.RenameVariable(r.Int("deviceid"), r.Int("id"), r.Str("name"))),
         ["DeleteVariable"] = r =>
         {
@@ -82,13 +132,16 @@ namespace Quasario.DirectorStub
 
         // Programming
         ["GetCodeItems"] = r => p.CodeItems(r.Int("deviceid"), r.Int("eventid")),
+        ["GetProgramming"] = r => p.Programming,
         ["AddCodeItem"] = r =>
         {
           int deviceId = r.Int("deviceid"), eventId = r.Int("eventid"), parentId = r.Int("parentid", 0);
+          bool expression = Project.IsTrue(r.Str("expression", "False"));
           XElement codeItem = p.AddCodeItem(deviceId, eventId, parentId, r.Int("index", -1),
-            r.Str("type"), r.Str("display", ""), r.Xml("data", true));
+            r.Str("type"), r.Str("display", ""), r.Xml("data", true), expression);
           r.Event("CodeItemAdded", new XElement("deviceid", deviceId), new XElement("eventid", eventId),
-            new XElement("parentid", parentId), codeItem);
+            new XElement("parentid", parentId), new XElement("index", codeItem.Parent.Elements("codeitem").ToList().IndexOf(codeItem)),
+            new XElement("expression", expression ? "True" : "False"), codeItem);
           return Id(codeItem);
         },
         ["MoveCodeItem"] = r =>
@@ -99,36 +152,109 @@ namespace Quasario.DirectorStub
         },
         ["RemoveCodeItem"] = r =>
         {
-          int id = r.Int("id");
-          p.RemoveCodeItem(id);
-          return r.Event("CodeItemRemoved", new XElement("id", id));
+          int id = r.Int("id"), deviceId = r.Int("deviceid", 0), eventId = r.Int("eventid", 0);
+          p.RemoveCodeItem(id, deviceId, eventId);
+          return id == 0
+            ? r.Event("CodeItemRemoved", new XElement("id", id), new XElement("deviceid", deviceId), new XElement("eventid", eventId))
+            : r.Event("CodeItemRemoved", new XElement("id", id));
         },
         ["EnableCodeItem"] = r =>
         {
-          int id = r.Int("id");
+          int id = r.Int("id"), deviceId = r.Int("deviceid", 0), eventId = r.Int("eventid", 0);
           bool enabled = Project.IsTrue(r.Str("enabled"));
-          p.EnableCodeItem(id, enabled);
-          return r.Event("CodeItemEnabled", new XElement("id", id), new XElement("enabled", enabled ? "True" : "False"));
+          p.EnableCodeItem(id, enabled, deviceId, eventId);
+          var enabledElement = new XElement("enabled", enabled ? "True" : "False");
+          return id == 0
+            ? r.Event("CodeItemEnabled", new XElement("id", id), enabledElement, new XElement("deviceid", deviceId), new XElement("eventid", eventId))
+            : r.Event("CodeItemEnabled", new XElement("id", id), enabledElement);
+        },
+        ["UpdateCodeItem"] = r =>
+        {
+          XElement codeItem = p.UpdateCodeItem(r.Int("id"), r.Str("display", ""), r.Xml("data", true));
+          return r.Event("CodeItemUpdated", new XElement(codeItem.Element("id")), new XElement(codeItem.Element("display")),
+            new XElement(codeItem.Element("data")));
+        },
+        ["ExecuteEvent"] = r =>
+        {
+          foreach (KeyValuePair<int, XElement> sent in p.ExecuteEvent(r.Int("deviceid"), r.Int("eventid")))
+          {
+            r.Event("DataToUI", new XElement("iddevice", sent.Key), new XElement("data", sent.Value));
+          }
+          return r;
         },
 
         // Media
-        ["GetMedia"] = r => p.Media(r.Int("deviceid", 0)),
+        ["GetMedia"] = r => p.Media(r.Int("deviceid", 0), r.Int("id", 0), r.Int("parentid", 0), r.Str("type", "")),
         ["AddMedia"] = r =>
         {
-          XElement media = p.AddMedia(r.Int("deviceid"), r.Str("type", ""), r.Str("name"), r.Xml("data", true));
+          XElement media = p.AddMedia(r.Int("deviceid"), r.Str("type", ""), r.Str("name"), r.Xml("data", true), r.Int("parentid", 0));
           r.Event("MediaAdded", media);
           return Id(media);
         },
+        ["ModifyMedia"] = r =>
+        {
+          XElement media = p.ModifyMedia(r.Int("id"), r.Str("name"), r.Has("data") ? r.Xml("data", true) : null,
+            r.Has("parentid") ? r.Int("parentid") : (int?)null, out int oldParentId);
+          return r.Event("MediaModified", media, new XElement("oldparentid", oldParentId));
+        },
         ["RemoveMedia"] = r =>
         {
-          int id = r.Int("id");
-          p.RemoveMedia(id);
-          return r.Event("MediaRemoved", new XElement("id", id));
+          var dropped = new List<XElement[]>();
+          return MediaRemoved(r, p.RemoveMedia(r.Int("id"), dropped), dropped);
+        },
+        ["RemoveAllMedia"] = r =>
+        {
+          int deviceId = r.Int("deviceid");
+          string type = r.Str("type", "");
+          var dropped = new List<XElement[]>();
+          p.RemoveAllMedia(deviceId, type, dropped);
+          SongsRemoved(r, dropped);
+          return r.Event("AllMediaRemoved", new XElement("deviceid", deviceId), new XElement("type", type.Length == 0 ? "ALL" : type));
+        },
+        ["AddSongToPlaylist"] = r =>
+        {
+          int id = r.Int("id"), songId = r.Int("songid"), index = r.Int("index", -1);
+          XElement playlist = p.AddSongToPlaylist(id, songId, index);
+          return r.Event("SongAddedToPlaylist", new XElement("id", id), new XElement(playlist.Element("deviceid")),
+            new XElement("songid", songId), new XElement("index", index));
+        },
+        ["RemoveSongFromPlaylist"] = r =>
+        {
+          int id = r.Int("id"), songId = r.Int("songid");
+          XElement playlist = p.RemoveSongFromPlaylist(id, songId);
+          return playlist == null ? null : r.Event("SongRemovedFromPlaylist", new XElement("id", id),
+            new XElement(playlist.Element("deviceid")), new XElement("songid", songId));
+        },
+        ["GetMediaScanSchedule"] = r => p.MediaScanSchedule,
+        ["SetMediaScanSchedule"] = r =>
+        {
+          p.SetMediaScanSchedule(r.Xml("schedule"));
+          return null;
         },
       };
     }
 
     private static XElement Id(XElement element) => new XElement(element.Element("id"));
+
+    /// <summary>The events of a media removal: the songs dropped from playlists, then each removed item.</summary>
+    private static Request MediaRemoved(Request r, List<XElement> removed, List<XElement[]> dropped)
+    {
+      SongsRemoved(r, dropped);
+      foreach (XElement media in removed)
+      {
+        r.Event("MediaRemoved", new XElement(media.Element("id")), new XElement(media.Element("deviceid")),
+          new XElement(media.Element("type")), new XElement(media.Element("parentid")));
+      }
+      return r;
+    }
+
+    private static void SongsRemoved(Request r, List<XElement[]> dropped)
+    {
+      foreach (XElement[] entry in dropped)
+      {
+        r.Event("SongRemovedFromPlaylist", entry);
+      }
+    }
 
     internal static string Flat(XElement element) => element.ToString(SaveOptions.DisableFormatting);
 
@@ -198,6 +324,8 @@ namespace Quasario.DirectorStub
 
       private XElement Param(string name) =>
         _request.Elements("param").FirstOrDefault(p => (string)p.Attribute("name") == name);
+
+      public bool Has(string name) => Param(name) != null;
 
       private XElement Required(string name) => Param(name) ?? throw new DirectorException("missing parameter " + name);
 

@@ -19,9 +19,11 @@ namespace Quasario.DirectorStub
   /// replies use (PROTOCOL.md), so a Get request answers with a copy of a section. Ids of items,
   /// variables, code items and media all come from one counter and are never reused.
   /// </summary>
-  internal sealed class Project
+  internal sealed partial class Project
   {
     private const int ROOT_ID = 1;
+    /// <summary>The variables agent: it holds the user variables and has no item.</summary>
+    private const int VARIABLES_AGENT = 100001;
     /// <summary>Item types that are devices: protocol, device, proxy, agent, controller.</summary>
     private static readonly int[] DeviceTypes = { 5, 6, 7, 9, 10 };
 
@@ -36,7 +38,7 @@ namespace Quasario.DirectorStub
     {
       _doc = doc;
       _savePath = savePath;
-      foreach (string section in new[] { "directorinfo", "systemitems", "bindings", "variables", "programming", "media" })
+      foreach (string section in new[] { "directorinfo", "systemitems", "bindings", "networkbindings", "variables", "programming", "media" })
       {
         if (Root.Element(section) == null)
         {
@@ -194,6 +196,7 @@ namespace Quasario.DirectorStub
       item.Remove();
       Section("bindings").Elements("binding").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
       Section("bindings").Descendants("boundto").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
+      Section("networkbindings").Elements("networkbinding").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
       Section("variables").Elements("variable").Where(v => ids.Contains((string)v.Element("deviceid"))).Remove();
       Section("programming").Elements("event").Where(e => ids.Contains((string)e.Attribute("deviceid"))).Remove();
       Section("media").Elements("item").Where(m => ids.Contains((string)m.Element("deviceid"))).Remove();
@@ -279,8 +282,9 @@ namespace Quasario.DirectorStub
       return binding;
     }
 
-    private static XElement Link(XElement binding) =>
-      new XElement("boundto", new XElement(binding.Element("deviceid")), new XElement(binding.Element("bindingid")));
+    private static XElement Link(XElement binding, string bindingClass) =>
+      new XElement("boundto", new XElement(binding.Element("deviceid")), new XElement(binding.Element("bindingid")),
+        bindingClass.Length > 0 ? new XElement("class", bindingClass) : null);
 
     private static bool LinksTo(XElement boundTo, XElement binding) =>
       (string)boundTo.Element("deviceid") == (string)binding.Element("deviceid")
@@ -312,8 +316,8 @@ namespace Quasario.DirectorStub
       XElement provider = Endpoint(providerDevice, providerBinding, true, bindingClass);
       XElement consumer = Endpoint(consumerDevice, consumerBinding, false, bindingClass);
       List<XElement> changed = Disconnect(consumer);
-      provider.Add(Link(consumer));
-      consumer.Add(Link(provider));
+      provider.Add(Link(consumer, bindingClass));
+      consumer.Add(Link(provider, bindingClass));
       if (!changed.Contains(provider))
       {
         changed.Add(provider);
@@ -328,6 +332,113 @@ namespace Quasario.DirectorStub
         ?? throw new DirectorException("no binding " + bindingId + " on device " + deviceId);
       Changed = true;
       return Disconnect(binding);
+    }
+
+    /// <summary>Sets a binding's flags (made when the project has none of that id yet).</summary>
+    public XElement SetBindingFlags(int deviceId, int bindingId, int flags, bool provider)
+    {
+      XElement binding = FindBinding(deviceId, bindingId) ?? Endpoint(deviceId, bindingId, provider, "");
+      binding.SetElementValue("flags", flags);
+      Changed = true;
+      return binding;
+    }
+
+    // ---- Network bindings ----
+
+    public XElement NetworkBindings => Copy(Section("networkbindings"));
+
+    private XElement FindNetworkBinding(int deviceId, int bindingId)
+    {
+      return Section("networkbindings").Elements("networkbinding").FirstOrDefault(b =>
+        ToInt((string)b.Element("deviceid")) == deviceId && ToInt((string)b.Element("bindingid")) == bindingId);
+    }
+
+    /// <summary>Gives a device's network binding an address; a device may be identified once.</summary>
+    public XElement AddNetworkBinding(int deviceId, int bindingId, string addressType, string address)
+    {
+      Item(deviceId);
+      if (address.Trim().Length == 0)
+      {
+        throw new DirectorException("no address given");
+      }
+      XElement other = Section("networkbindings").Elements("networkbinding").FirstOrDefault(b =>
+        (string)b.Element("address") == address.Trim() && (string)b.Element("addresstype") == addressType
+        && !(ToInt((string)b.Element("deviceid")) == deviceId && ToInt((string)b.Element("bindingid")) == bindingId));
+      if (other != null)
+      {
+        throw new DirectorException("address " + address + " is already device " + (string)other.Element("deviceid") + "'s");
+      }
+      XElement binding = FindNetworkBinding(deviceId, bindingId);
+      if (binding == null)
+      {
+        binding = new XElement("networkbinding", new XElement("deviceid", deviceId), new XElement("bindingid", bindingId),
+          new XElement("addresstype"), new XElement("address"));
+        Section("networkbindings").Add(binding);
+      }
+      binding.SetElementValue("addresstype", addressType);
+      binding.SetElementValue("address", address.Trim());
+      Changed = true;
+      return binding;
+    }
+
+    /// <summary>Takes a network binding's address away; returns it with an empty address.</summary>
+    public XElement RemoveNetworkBinding(int deviceId, int bindingId)
+    {
+      XElement binding = FindNetworkBinding(deviceId, bindingId)
+        ?? throw new DirectorException("no network binding " + bindingId + " on device " + deviceId);
+      binding.Remove();
+      Changed = true;
+      return new XElement("networkbinding", new XElement("deviceid", deviceId), new XElement("bindingid", bindingId),
+        new XElement(binding.Element("addresstype")), new XElement("address"));
+    }
+
+    /// <summary>
+    /// Waits for the device of a network binding to identify itself (no device on this network
+    /// answers the stand-in, so it waits until cancelled).
+    /// </summary>
+    public void IdentifyDevice(int deviceId, int bindingId)
+    {
+      Item(deviceId);
+      Section("networkbindings").SetAttributeValue("identifying", deviceId + ":" + bindingId);
+    }
+
+    public void CancelIdentify(int deviceId)
+    {
+      string waiting = (string)Section("networkbindings").Attribute("identifying") ?? "";
+      if (waiting.StartsWith(deviceId + ":", StringComparison.Ordinal))
+      {
+        Section("networkbindings").SetAttributeValue("identifying", null);
+      }
+    }
+
+    /// <summary>Opens the ZigBee mesh of a ZigBee server (a device) for joining; 0 seconds closes it.</summary>
+    public void AllowZigBeeJoin(int deviceId, int seconds)
+    {
+      Item(deviceId);
+      Section("networkbindings").SetAttributeValue("zigbeejoin", seconds > 0 ? deviceId + ":" + seconds : null);
+    }
+
+    /// <summary>
+    /// The network connections: the Director's own, and one per addressed network binding (no
+    /// device answers the stand-in, so none is connected).
+    /// </summary>
+    public XElement NetworkConnections()
+    {
+      var connections = new XElement("connections", new XElement("connection",
+        new XElement("id", "Director"), new XElement("name", "Director"), new XElement("deviceid", 0),
+        new XElement("bindingid", 0), new XElement("type", "IPAddress"), new XElement("address", "127.0.0.1"),
+        new XElement("connected", "True")));
+      foreach (XElement binding in Section("networkbindings").Elements("networkbinding"))
+      {
+        int deviceId = ToInt((string)binding.Element("deviceid"));
+        string name = (string)Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == deviceId)?.Element("name") ?? "";
+        connections.Add(new XElement("connection",
+          new XElement("id", deviceId + ":" + (string)binding.Element("bindingid")), new XElement("name", name),
+          new XElement(binding.Element("deviceid")), new XElement(binding.Element("bindingid")),
+          new XElement("type", (string)binding.Element("addresstype")), new XElement(binding.Element("address")),
+          new XElement("connected", "False")));
+      }
+      return connections;
     }
 
     // ---- Variables ----
@@ -346,9 +457,18 @@ namespace Quasario.DirectorStub
       return variable;
     }
 
-    public XElement AddVariable(int deviceId, string name, string type, string value)
+    /// <summary>The device must be an item of the project, or the variables agent.</summary>
+    private void RequireDevice(int deviceId)
     {
-      Item(deviceId);
+      if (deviceId != VARIABLES_AGENT)
+      {
+        Item(deviceId);
+      }
+    }
+
+    public XElement AddVariable(int deviceId, string name, string type, string value, string description = "", bool readOnly = false)
+    {
+      RequireDevice(deviceId);
       if (Section("variables").Elements("variable").Any(v =>
         ToInt((string)v.Element("deviceid")) == deviceId && (string)v.Element("name") == name))
       {
@@ -356,16 +476,37 @@ namespace Quasario.DirectorStub
       }
       var variable = new XElement("variable",
         new XElement("deviceid", deviceId), new XElement("id", _nextId++), new XElement("name", name),
-        new XElement("type", type), new XElement("value", value), new XElement("readonly", "False"));
+        new XElement("type", type), new XElement("value", value), new XElement("readonly", readOnly ? "True" : "False"));
+      if (description.Length > 0)
+      {
+        variable.Add(new XElement("description", description));
+      }
       Section("variables").Add(variable);
       Changed = true;
       return variable;
     }
 
-    public XElement SetVariable(int deviceId, int id, string value)
+    /// <summary>Sets a variable's value and (when given) its description; null keeps either.</summary>
+    public XElement SetVariable(int deviceId, int id, string value, string description = null)
     {
       XElement variable = Variable(deviceId, id, true);
-      variable.SetElementValue("value", value);
+      if (value != null)
+      {
+        variable.SetElementValue("value", value);
+      }
+      if (description != null)
+      {
+        variable.SetElementValue("description", description);
+      }
+      Changed = true;
+      return variable;
+    }
+
+    /// <summary>Turns the SNMP trap sent on each change of a variable on or off (read-only ones too).</summary>
+    public XElement SetVariableSNMPTrap(int deviceId, int id, bool enabled)
+    {
+      XElement variable = Variable(deviceId, id, false);
+      variable.SetElementValue("snmptrap", enabled ? "True" : "False");
       Changed = true;
       return variable;
     }
@@ -393,7 +534,7 @@ namespace Quasario.DirectorStub
         ToInt((string)e.Attribute("deviceid")) == deviceId && ToInt((string)e.Attribute("eventid")) == eventId);
       if (code == null && create)
       {
-        Item(deviceId);
+        RequireDevice(deviceId);
         code = new XElement("event", new XAttribute("deviceid", deviceId), new XAttribute("eventid", eventId));
         Section("programming").Add(code);
       }
@@ -412,11 +553,18 @@ namespace Quasario.DirectorStub
       return new XElement("codeitems", code?.Elements("codeitem").Select(Copy));
     }
 
-    /// <summary>Where code items go: the event's list for parent 0, else the parent's subitems.</summary>
-    private XElement Container(XElement code, int parentId)
+    /// <summary>
+    /// Where code items go: the event's list for parent 0, else the parent's subitems, or with
+    /// expression the parent's (a conditional's) expression.
+    /// </summary>
+    private XElement Container(XElement code, int parentId, bool expression = false)
     {
       if (parentId == 0)
       {
+        if (expression)
+        {
+          throw new DirectorException("an expression item needs a conditional");
+        }
         return code;
       }
       XElement parent = CodeItem(parentId);
@@ -424,13 +572,17 @@ namespace Quasario.DirectorStub
       {
         throw new DirectorException("code item " + parentId + " belongs to another event");
       }
-      return Child(parent, "subitems");
+      return Child(parent, expression ? "expression" : "subitems");
     }
 
-    public XElement AddCodeItem(int deviceId, int eventId, int parentId, int index, string type, string display, IEnumerable<XNode> data)
+    /// <summary>The whole programming: every event's code items (event attribute enabled="False" when off).</summary>
+    public XElement Programming => Copy(Section("programming"));
+
+    public XElement AddCodeItem(int deviceId, int eventId, int parentId, int index, string type, string display, IEnumerable<XNode> data,
+      bool expression = false)
     {
       XElement code = EventCode(deviceId, eventId, true);
-      XElement container = Container(code, parentId);
+      XElement container = Container(code, parentId, expression);
       var codeItem = new XElement("codeitem",
         new XElement("id", _nextId++), new XElement("type", type), new XElement("enabled", "True"),
         new XElement("display", display), new XElement("data", Copy(data)), new XElement("subitems"));
@@ -453,42 +605,261 @@ namespace Quasario.DirectorStub
       Changed = true;
     }
 
-    public void RemoveCodeItem(int id)
+    /// <summary>Removes a code item; id 0: every code item of the event.</summary>
+    public void RemoveCodeItem(int id, int deviceId = 0, int eventId = 0)
     {
-      CodeItem(id).Remove();
+      if (id == 0)
+      {
+        EventCode(deviceId, eventId, false)?.Elements("codeitem").Remove();
+      }
+      else
+      {
+        CodeItem(id).Remove();
+      }
       Changed = true;
     }
 
-    public void EnableCodeItem(int id, bool enabled)
+    /// <summary>Enables or disables a code item; id 0: the event itself.</summary>
+    public void EnableCodeItem(int id, bool enabled, int deviceId = 0, int eventId = 0)
     {
-      CodeItem(id).SetElementValue("enabled", enabled ? "True" : "False");
+      if (id == 0)
+      {
+        EventCode(deviceId, eventId, true).SetAttributeValue("enabled", enabled ? null : "False");
+      }
+      else
+      {
+        CodeItem(id).SetElementValue("enabled", enabled ? "True" : "False");
+      }
       Changed = true;
+    }
+
+    /// <summary>Gives a code item a new display text and data (its command or condition).</summary>
+    public XElement UpdateCodeItem(int id, string display, IEnumerable<XNode> data)
+    {
+      XElement codeItem = CodeItem(id);
+      codeItem.SetElementValue("display", display);
+      Child(codeItem, "data").ReplaceNodes(Copy(data));
+      Changed = true;
+      return codeItem;
+    }
+
+    /// <summary>
+    /// Runs an event's programming as if the event fired: each enabled command at the top of an
+    /// enabled event goes to its device (as SendToDevice). Conditionals, loops and the items under
+    /// them are not run: the stand-in has no device values to test. Returns the commands sent.
+    /// </summary>
+    public List<KeyValuePair<int, XElement>> ExecuteEvent(int deviceId, int eventId)
+    {
+      var sent = new List<KeyValuePair<int, XElement>>();
+      XElement code = EventCode(deviceId, eventId, false);
+      if (code == null || (code.Attribute("enabled") != null && !IsTrue((string)code.Attribute("enabled"))))
+      {
+        return sent;
+      }
+      foreach (XElement codeItem in code.Elements("codeitem").ToList())
+      {
+        string type = (string)codeItem.Element("type") ?? "";
+        if (!IsTrue((string)codeItem.Element("enabled")) || (type != "1" && !type.Equals("Command", StringComparison.OrdinalIgnoreCase)))
+        {
+          continue;
+        }
+        XElement data = codeItem.Element("data");
+        int target = ToInt((string)data?.Element("iddevice"));
+        XElement command = data?.Elements().FirstOrDefault(e => e.Name.LocalName != "iddevice" && e.Name.LocalName != "creator"
+          && e.Name.LocalName != "creatorstate" && e.Name.LocalName != "text");
+        if (target == 0 || command == null)
+        {
+          continue;
+        }
+        SendToDevice(target, command, out bool isGet);
+        if (!isGet)
+        {
+          sent.Add(new KeyValuePair<int, XElement>(target, new XElement(command)));
+        }
+      }
+      return sent;
     }
 
     // ---- Media ----
 
-    public XElement Media(int deviceId)
+    private IEnumerable<XElement> MediaItems => Section("media").Elements("item");
+
+    private static int ParentOf(XElement media) => ToInt((string)media.Element("parentid"));
+
+    private static int DeviceOf(XElement media) => ToInt((string)media.Element("deviceid"));
+
+    private XElement MediaItem(int id)
     {
-      return new XElement("media", Section("media").Elements("item")
-        .Where(m => deviceId == 0 || ToInt((string)m.Element("deviceid")) == deviceId).Select(Copy));
+      return MediaItems.FirstOrDefault(m => IdOf(m) == id) ?? throw new DirectorException("no media " + id);
     }
 
-    public XElement AddMedia(int deviceId, string type, string name, IEnumerable<XNode> data)
+    /// <summary>
+    /// The media items that match every filter given: device (0 for all), id, parent and type.
+    /// An id that names no media fails.
+    /// </summary>
+    public XElement Media(int deviceId, int id = 0, int parentId = 0, string type = "")
+    {
+      if (id != 0)
+      {
+        MediaItem(id);
+      }
+      return new XElement("media", MediaItems
+        .Where(m => deviceId == 0 || DeviceOf(m) == deviceId)
+        .Where(m => id == 0 || IdOf(m) == id)
+        .Where(m => parentId == 0 || ParentOf(m) == parentId)
+        .Where(m => type.Length == 0 || (string)m.Element("type") == type)
+        .Select(Copy));
+    }
+
+    /// <summary>
+    /// Adds a media item to a device; a parent (a song's album) must be media of the same device.
+    /// A playlist gets an empty song list.
+    /// </summary>
+    public XElement AddMedia(int deviceId, string type, string name, IEnumerable<XNode> data, int parentId = 0)
     {
       Item(deviceId);
+      if (parentId != 0 && DeviceOf(MediaItem(parentId)) != deviceId)
+      {
+        throw new DirectorException("media " + parentId + " is not media of device " + deviceId);
+      }
       var media = new XElement("item",
         new XElement("id", _nextId++), new XElement("type", type), new XElement("name", name),
-        new XElement("deviceid", deviceId), new XElement("data", Copy(data)));
+        new XElement("deviceid", deviceId), new XElement("parentid", parentId), new XElement("data", Copy(data)));
+      if (type == "PLAYLIST")
+      {
+        media.Add(new XElement("songs"));
+      }
       Section("media").Add(media);
       Changed = true;
       return media;
     }
 
-    public void RemoveMedia(int id)
+    /// <summary>
+    /// Changes a media item's name, and its data and parent when given (null keeps them).
+    /// oldParentId is the parent it had.
+    /// </summary>
+    public XElement ModifyMedia(int id, string name, IEnumerable<XNode> data, int? parentId, out int oldParentId)
     {
-      XElement media = Section("media").Elements("item").FirstOrDefault(m => IdOf(m) == id)
-        ?? throw new DirectorException("no media " + id);
-      media.Remove();
+      XElement media = MediaItem(id);
+      oldParentId = ParentOf(media);
+      if (parentId.HasValue && parentId.Value != oldParentId)
+      {
+        if (parentId.Value == id || (parentId.Value != 0 && DeviceOf(MediaItem(parentId.Value)) != DeviceOf(media)))
+        {
+          throw new DirectorException("media " + id + " cannot go under media " + parentId.Value);
+        }
+        media.SetElementValue("parentid", parentId.Value);
+      }
+      media.SetElementValue("name", name);
+      if (data != null)
+      {
+        Child(media, "data").ReplaceNodes(Copy(data));
+      }
+      Changed = true;
+      return media;
+    }
+
+    /// <summary>
+    /// Removes a media item with the items under it and drops the removed songs from every
+    /// playlist. Returns the removed items, those under it first, and the playlist entries
+    /// dropped (playlist, device, song).
+    /// </summary>
+    public List<XElement> RemoveMedia(int id, List<XElement[]> droppedFromPlaylists)
+    {
+      return RemoveMediaItems(new[] { MediaItem(id) }, droppedFromPlaylists);
+    }
+
+    /// <summary>
+    /// Removes a device's media (of one type when given, else all of it) as RemoveMedia does.
+    /// </summary>
+    public List<XElement> RemoveAllMedia(int deviceId, string type, List<XElement[]> droppedFromPlaylists)
+    {
+      Item(deviceId);
+      List<XElement> items = MediaItems.Where(m => DeviceOf(m) == deviceId)
+        .Where(m => type.Length == 0 || (string)m.Element("type") == type).ToList();
+      return RemoveMediaItems(items, droppedFromPlaylists);
+    }
+
+    private List<XElement> RemoveMediaItems(IEnumerable<XElement> items, List<XElement[]> droppedFromPlaylists)
+    {
+      var removed = new List<XElement>();
+      foreach (XElement media in items)
+      {
+        foreach (XElement child in MediaItems.Where(m => ParentOf(m) == IdOf(media)).ToList())
+        {
+          if (!removed.Contains(child))
+          {
+            removed.Add(child);
+          }
+        }
+        if (!removed.Contains(media))
+        {
+          removed.Add(media);
+        }
+      }
+      var ids = new HashSet<int>(removed.Select(IdOf));
+      foreach (XElement playlist in MediaItems.Where(m => !ids.Contains(IdOf(m))))
+      {
+        foreach (XElement songId in playlist.Elements("songs").Elements("songid").Where(s => ids.Contains(ToInt(s.Value))).ToList())
+        {
+          songId.Remove();
+          droppedFromPlaylists.Add(new[] { new XElement("id", IdOf(playlist)), new XElement("deviceid", DeviceOf(playlist)), new XElement("songid", songId.Value) });
+        }
+      }
+      foreach (XElement media in removed)
+      {
+        media.Remove();
+      }
+      Changed = true;
+      return removed;
+    }
+
+    /// <summary>Puts a song in a playlist at the index (-1 or out of range appends); returns the playlist.</summary>
+    public XElement AddSongToPlaylist(int id, int songId, int index)
+    {
+      XElement playlist = MediaItem(id);
+      if ((string)playlist.Element("type") != "PLAYLIST" || (string)MediaItem(songId).Element("type") != "SONG")
+      {
+        throw new DirectorException("media " + songId + " is not a song or media " + id + " is not a playlist");
+      }
+      XElement songs = Child(playlist, "songs");
+      List<XElement> entries = songs.Elements("songid").ToList();
+      var entry = new XElement("songid", songId);
+      if (index < 0 || index >= entries.Count)
+      {
+        songs.Add(entry);
+      }
+      else
+      {
+        entries[index].AddBeforeSelf(entry);
+      }
+      Changed = true;
+      return playlist;
+    }
+
+    /// <summary>
+    /// Takes every entry of the song out of the playlist; returns the playlist, or null when the
+    /// song was not in it.
+    /// </summary>
+    public XElement RemoveSongFromPlaylist(int id, int songId)
+    {
+      XElement playlist = MediaItem(id);
+      List<XElement> entries = playlist.Elements("songs").Elements("songid").Where(s => ToInt(s.Value) == songId).ToList();
+      if (entries.Count == 0)
+      {
+        return null;
+      }
+      entries.ForEach(e => e.Remove());
+      Changed = true;
+      return playlist;
+    }
+
+    /// <summary>The schedule of the digital media scan, as the client last set it (empty when never set).</summary>
+    public XElement MediaScanSchedule => Copy(Child(Section("media"), "scanschedule"));
+
+    public void SetMediaScanSchedule(IEnumerable<XNode> schedule)
+    {
+      Child(Section("media"), "scanschedule").ReplaceNodes(Copy(schedule));
       Changed = true;
     }
   }

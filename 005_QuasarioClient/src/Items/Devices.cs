@@ -6,7 +6,7 @@ namespace Quasario.Client
 	/// A device (type 6), and the base of the other device kinds. Its driver comes from its
 	/// driver file (ConfigDataFile).
 	/// </summary>
-	public class Device : SystemItem
+	public partial class Device : SystemItem
 	{
 		internal Device(ItemManager manager, int type) : base(manager, type)
 		{

@@ -5,7 +5,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// The project: the root of the item tree (type 1). Its children are sites and agents.
 	/// </summary>
-	public class SystemRoot : SystemItem
+	public partial class SystemRoot : SystemItem
 	{
 		internal SystemRoot(ItemManager manager) : base(manager, ItemManager.TYPE_ROOT)
 		{
@@ -142,7 +142,7 @@ namespace Quasario.Client
 	/// A room (type 8); its children are devices. A room is also a device on the Director: it
 	/// takes commands (SendToDevice) and has a driver when the project names one.
 	/// </summary>
-	public class Room : SystemItem
+	public partial class Room : SystemItem
 	{
 		internal Room(ItemManager manager) : base(manager, ItemManager.TYPE_ROOM)
 		{

@@ -127,7 +127,7 @@ namespace Quasario.Client.Settings
 			set { this["AccountListColumns"] = value; }
 		}
 
-		private StringCollection List(string name)
+		internal StringCollection List(string name)
 		{
 			lock (m_lock)
 			{

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BrightIdeasSoftware;
+using DriverEditor;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Quasario.Tests.DriverEditor
+{
+    public class DriverEditorTests
+    {
+        private const string Project =
+            "<Driver type=\"c4z\"><Items>" +
+            "<Item type=\"file\" c4zDir=\"\" name=\"driver.xml\" exclude=\"false\" />" +
+            "<Item type=\"file\" c4zDir=\"\" name=\"driver.lua\" exclude=\"false\" />" +
+            "</Items></Driver>";
+
+        private const string Driver =
+            "<devicedata><version>3</version><manufacturer>Acme</manufacturer><model>Lamp-100</model>" +
+            "<name>Acme Lamp</name><controlmethod>ip</controlmethod><config><properties>" +
+            "<property><name>IP Address</name><type>STRING</type><default>192.168.1.50</default></property>" +
+            "<property><name>Brightness</name><type>RANGED_INTEGER</type><minimum>0</minimum><maximum>100</maximum><default>50</default></property>" +
+            "</properties></config></devicedata>";
+
+        [Fact]
+        public void OpensADriverChangesAPropertyAndTheLuaAndSavesThem()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "drivereditor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string project = Path.Combine(dir, "lamp.c4zproj");
+            File.WriteAllText(project, Project);
+            File.WriteAllText(Path.Combine(dir, "driver.xml"), Driver);
+            File.WriteAllText(Path.Combine(dir, "driver.lua"), "function OnDriverInit()\r\nend\r\n");
+            try
+            {
+                // The editor's windows live on their own STA thread, as in the program.
+                ExceptionDispatchInfo failure = null;
+                var thread = new Thread(() =>
+                {
+                    try { EditAndReadBack(project); }
+                    catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(120000), "the editor did not finish");
+                if (failure != null) failure.Throw();
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static void EditAndReadBack(string project)
+        {
+            string dir = Path.GetDirectoryName(project);
+            // The driver database is made beside the program, from its Data/Drivers.sql.
+            Program.Initialize(Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath));
+
+            using (var form = new MainForm())
+            {
+                form.Show();
+                form.OpenProject(project);
+                Pump();
+                DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+
+                // Change the IP Address default in the properties grid, as a cell edit does.
+                ObjectListView grid = PropertiesGrid(dockPanel);
+                XElement ipAddress = grid.Objects.Cast<XElement>().Single(p => p.Element("name").Value == "IP Address");
+                Control editor = null;
+                grid.CellEditStarting += (s, e) => editor = e.Control;
+                grid.StartCellEdit(grid.ModelToItem(ipAddress), grid.GetColumn("Default").Index);
+                Assert.NotNull(editor);
+                editor.Text = "10.0.0.25";
+                grid.FinishCellEdit();
+
+                EditorLua lua = dockPanel.Contents.OfType<EditorLua>().Single();
+                lua.ActiveEditor.Text += "function OnBrightnessSet(level)\r\nend\r\n";
+
+                form.SaveAll();
+
+                XDocument saved = XDocument.Load(Path.Combine(dir, "driver.xml"));
+                Assert.Equal("10.0.0.25", saved.Root.Element("config").Element("properties").Elements("property")
+                    .Single(p => p.Element("name").Value == "IP Address").Element("default").Value);
+                Assert.Equal("50", saved.Root.Element("config").Element("properties").Elements("property")
+                    .Single(p => p.Element("name").Value == "Brightness").Element("default").Value);
+                Assert.Contains("function OnBrightnessSet(level)", File.ReadAllText(Path.Combine(dir, "driver.lua")));
+
+                // Opened again, the views show what was saved.
+                form.OpenProject(project);
+                Pump();
+                grid = PropertiesGrid(dockPanel);
+                XElement reread = grid.Objects.Cast<XElement>().Single(p => p.Element("name").Value == "IP Address");
+                Assert.Equal("10.0.0.25", grid.GetColumn("Default").GetStringValue(reread));
+                Assert.Contains("function OnBrightnessSet(level)", dockPanel.Contents.OfType<EditorLua>().Single().ActiveEditor.Text);
+                form.Close();
+            }
+        }
+
+        private static ObjectListView PropertiesGrid(DockPanel dockPanel)
+        {
+            ViewProperties properties = dockPanel.Contents.OfType<ViewProperties>().Single();
+            properties.Activate();
+            Pump();
+            return (ObjectListView)properties.Controls.Find("objectListView1", true).Single();
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+        }
+    }
+}
