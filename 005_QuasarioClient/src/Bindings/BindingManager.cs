@@ -119,11 +119,18 @@ namespace Quasario.Client
 				try
 				{
 					bindings = m_system.Controller.Request("GetBindings")["bindings"];
-					networkBindings = m_system.Controller.Request("GetNetworkBindings")["networkbindings"];
 				}
 				catch (C4SoapException ex)
 				{
 					log.Error("Unable to read the bindings", ex);
+				}
+				try
+				{
+					networkBindings = m_system.Controller.Request("GetNetworkBindings")["networkbindings"];
+				}
+				catch (C4SoapException ex)
+				{
+					log.Error("Unable to read the network bindings", ex);
 				}
 			}
 			lock (m_lock)
