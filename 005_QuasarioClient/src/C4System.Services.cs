@@ -9,6 +9,7 @@ using Quasario.Client.Managers;
 namespace Quasario.Client
 {
 	public delegate void ParseConfigDataProgressEventHandler(int current, int total);
+	public delegate void AdvancedLightingSceneUpdateHandler();
 	public delegate void LocateInstalledComposersEventHandler(string message);
 
 	/// <summary>
@@ -389,20 +390,27 @@ namespace Quasario.Client
 		public bool ComposerModifyingProject { get; set; }
 
 		/// <summary>
-		/// Raised when the remote connection to the controller is to be closed.
+		/// Raised (on the UI thread) after the lighting scenes of the project changed
+		/// (UpdateAdvancedLightingScenes).
 		/// </summary>
-		public event Action RemoteDisconnectRequested;
+		public event AdvancedLightingSceneUpdateHandler AdvancedLightingScenesListUpdated;
 
 		/// <summary>
-		/// Asks the remote connection to close (RemoteDisconnectRequested).
+		/// Tells the views that the lighting scenes changed: raises AdvancedLightingScenesListUpdated.
 		/// </summary>
-		public void RequestRemoteDisconnect()
+		public void UpdateAdvancedLightingScenes()
 		{
-			Action handler = RemoteDisconnectRequested;
-			if (handler != null)
-			{
-				handler();
-			}
+			Raise(delegate() { if (AdvancedLightingScenesListUpdated != null) AdvancedLightingScenesListUpdated(); });
+		}
+
+		/// <summary>
+		/// Raised when the remote connection to the controller is to be closed (the remote access
+		/// part closes it). Nothing in this build asks for that yet.
+		/// </summary>
+		public event Action RemoteDisconnectRequested
+		{
+			add { }
+			remove { }
 		}
 
 		/// <summary>

@@ -14,7 +14,6 @@ using Quasario.Designer.Controls;
 using Quasario.Designer.Controls.Collections;
 using Quasario.Designer.Interfaces;
 using Quasario.Client;
-using Quasario.Client.Events;
 
 namespace cybetec
 {

@@ -12,12 +12,9 @@ namespace zendatro
 	using Quasario.Common.Driver;
 	using Quasario.Common.Interfaces;
 	using Quasario.Client;
-	using Quasario.Client.Designer;
 	using Quasario.Designer.Controls;
 	using Quasario.Designer.Interfaces;
-	using Quasario.Client.Controls;
 	using Quasario.Client.Settings;
-	using Quasario.Client.Util;
 
 
 

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.ComponentModel;
 using Quasario.Client;
 using Quasario.Client.Logger;
-using Quasario.Client.Commands;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
 using Quasario.Telemetry;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Quasario.Client;
 using Quasario.Designer.Controls;
-using Quasario.Client.Utilities;
 
 namespace Quasario.Designer.Media
 {

@@ -7,7 +7,6 @@ using Quasario.Common.Driver;
 using Quasario.Rooms.Data;
 using Quasario.Rooms.Data.ControlSurface;
 using Quasario.Common.Data;
-using Quasario.Client.Schedule;
 using Quasario.Client.Settings;
 
 namespace load_controller

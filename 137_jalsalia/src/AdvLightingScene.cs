@@ -6,7 +6,6 @@ using System.Xml;
 using Quasario.Common;
 using Quasario.Common.Designer;
 using Quasario.Client;
-using Quasario.Client.Controls;
 using Quasario.Designer.Controls;
 using Quasario.Common.Driver;
 using System.Drawing;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Designer;
 using Quasario.Client;
-using Quasario.Client.Controls;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
 using Quasario.Common.Driver;

@@ -58,6 +58,7 @@ namespace Quasario.DirectorStub
         ["GetDeviceState"] = r => p.State(r.Int("iddevice")),
 
         // Project, controller files, ZigBee (Project.Files.cs)
+        ["SetItemC4i"] = r => r.Event("ItemChanged", p.SetItemC4i(r.Int("id"), r.Str("c4i"))),
         ["GetProject"] = r => p.WholeProject,
         ["LoadProject"] = r =>
         {

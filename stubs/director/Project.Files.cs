@@ -46,6 +46,15 @@ namespace Quasario.DirectorStub
       Changed = true;
     }
 
+    /// <summary>Points an item at another driver file.</summary>
+    public XElement SetItemC4i(int id, string c4i)
+    {
+      XElement item = Item(id);
+      Child(item, "c4i").Value = c4i ?? "";
+      Changed = true;
+      return item;
+    }
+
     #region Files
 
     /// <summary>The controller's files: &lt;files&gt;&lt;file&gt;&lt;path/&gt;&lt;data&gt;base64&lt;/data&gt;&lt;/file&gt;...&lt;/files&gt;.</summary>

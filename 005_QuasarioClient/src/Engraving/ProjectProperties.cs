@@ -1,7 +1,7 @@
 // The project's properties are kept in the project item's (the root's) item data, one element
 // each: <keycapfinish/>, <textalignment/>, <textsize/> (the engraving defaults of the project's
 // keypads), <customcolors/> (the colour dialog's custom colours), <latitude/>, <longitude/>,
-// <countrycode/>, <countryname/>; read only here: <cityname/>, <cidr/>, <use24hourclock/>,
+// <countrycode/>, <countryname/>; read only here: <cityname/>, <zipcode/>, <cidr/>, <use24hourclock/>,
 // <pushsettings/>, <sslonly/>, <temperaturescale/>, <dinrailinpanel/>, <dinrailarcfault/>,
 // <nominalvoltage/>, <backlight/>, <buttoncolors/> (comma separated), <projectinfo/>
 // (ProjectInfo.cs). A property set on SystemRoot is kept there until
@@ -131,6 +131,11 @@ namespace Quasario.Client
 		public string CityName
 		{
 			get { return GetProperty("cityname"); }
+		}
+
+		public string ZipCode
+		{
+			get { return GetProperty("zipcode"); }
 		}
 
 		/// <summary>

@@ -16,7 +16,7 @@ namespace Quasario.Client
 	/// ItemManager (RenameItem, MoveItem, RemoveItem, ...), which asks the Director.
 	/// An item with a driver file (ConfigDataFile, name.c4i) gets its driver on first use of Driver.
 	/// </summary>
-	public class SystemItem
+	public partial class SystemItem
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 

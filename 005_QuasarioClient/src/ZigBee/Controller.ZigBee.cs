@@ -69,6 +69,28 @@ namespace Quasario.Client
 			get { return m_system.DirectorInformation.DevId; }
 		}
 
+		/// <summary>
+		/// The answer of the Director's controller device to a command; "" when the project has no
+		/// controller device or the command failed (logged).
+		/// </summary>
+		private string AskDirectorDevice(string command)
+		{
+			int id = DirectorDeviceId;
+			if (id == 0)
+			{
+				return "";
+			}
+			try
+			{
+				return SendToDevice(id, command);
+			}
+			catch (C4SoapException ex)
+			{
+				log.Warn("The controller did not answer " + command, ex);
+				return "";
+			}
+		}
+
 		private XmlElement ZigbeeNetwork()
 		{
 			try
@@ -231,8 +253,9 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The controller's languages (the answer to GET_LOCALE: the LOCALE and SECONDARY_LOCALE of
-		/// the last SET_LOCALE); null when not connected.
+		/// The controller's languages (the answer of the Director's controller device to GET_LOCALE:
+		/// the LOCALE and SECONDARY_LOCALE of the last SET_LOCALE; "C" and "" without one); null
+		/// when not connected.
 		/// </summary>
 		public LocaleInfo GetLocale()
 		{
@@ -241,7 +264,7 @@ namespace Quasario.Client
 				return null;
 			}
 			string locale = "", secondary = "";
-			XmlDocument doc = XmlConvert.CreateDocument("<answer>" + SendToDevice(DirectorDeviceId, DeviceCommand("GET_LOCALE")) + "</answer>");
+			XmlDocument doc = XmlConvert.CreateDocument("<answer>" + AskDirectorDevice(DeviceCommand("GET_LOCALE")) + "</answer>");
 			if (doc != null)
 			{
 				foreach (XmlElement param in doc.GetElementsByTagName("param"))
@@ -262,8 +285,8 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// A value the controller keeps by name (the answer to GET_NAME: the value of the last
-		/// SET_NAME); "" when it keeps none.
+		/// A value the controller keeps by name (the answer of the Director's controller device to
+		/// GET_NAME: the value of the last SET_NAME); "" when it keeps none.
 		/// </summary>
 		public string GetDataFromVault(string name)
 		{
@@ -271,7 +294,7 @@ namespace Quasario.Client
 			{
 				return "";
 			}
-			string answer = SendToDevice(DirectorDeviceId, DeviceCommand("GET_" + name.ToUpperInvariant()));
+			string answer = AskDirectorDevice(DeviceCommand("GET_" + name.ToUpperInvariant()));
 			XmlDocument doc = XmlConvert.CreateDocument("<answer>" + answer + "</answer>");
 			return doc != null && doc.DocumentElement.SelectSingleNode("*") == null ? doc.DocumentElement.InnerText.Trim() : "";
 		}

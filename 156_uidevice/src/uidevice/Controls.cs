@@ -7,7 +7,6 @@ using Quasario;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Common.Driver;
-using Quasario.Client.DriverUI;
 
 
 namespace uidevice 
