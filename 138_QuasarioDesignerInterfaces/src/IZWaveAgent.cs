@@ -169,7 +169,10 @@ namespace Quasario.Designer.Interfaces
         notSecure = 2,
         secure = 3,
         secureS2 = 4,
-        secureS0 = 5
+        secureS0 = 5,
+        Running,
+        NotResponding,
+        InitialSyncRequired
     }
 
     public enum ZWaveNodeStatus

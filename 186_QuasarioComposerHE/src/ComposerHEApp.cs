@@ -20,7 +20,7 @@ namespace Quasario.ComposerHE
         private static void Main()
         {
             Quasario.Client.C4System.Instance.PreInitialize();
-            Quasario.Features.Feature.Initialize();
+            Quasario.Features.Feature.Initialize(new Quasario.Features.FeatureFlag(LogManager.GetLogger(typeof(ComposerHEApp))));
 
             // The mutex is registered before logging is configured and before any window exists.
             MutexManager.AddMutex(C4Application.C4ComposerPro, null);

@@ -1079,7 +1079,7 @@ namespace Quasario.Client
 				connection.BindingID = XmlConvert.ToInt(node["bindingid"]);
 				connection.Type = ParseAddressType(XmlConvert.ToText(node["type"]));
 				connection.Address = XmlConvert.ToText(node["address"]).Trim();
-				connection.Port = XmlConvert.ToInt(node["port"]);
+				connection.Port = XmlConvert.ToText(node["port"]).Trim();
 				connection.Connected = XmlConvert.ToBoolean(node["connected"]);
 				connection.Firmware = XmlConvert.ToText(node["firmware"]).Trim();
 				connection.Gateway = XmlConvert.ToText(node["gateway"]).Trim();

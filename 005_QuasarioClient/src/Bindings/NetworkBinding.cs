@@ -127,7 +127,7 @@ namespace Quasario.Client
 
 		public string Address { get; internal set; }
 
-		public int Port { get; internal set; }
+		public string Port { get; internal set; }
 
 		public string Firmware { get; internal set; }
 
