@@ -6,9 +6,10 @@ using System.Windows.Forms;
 using Quasario.Designer.Interfaces;
 using Quasario.Common.Driver;
 
-namespace Quasario.Common.Driver
+// Callers name this class Quasario.Common.Driver.Controller.ControllerBase, so it lives in that namespace.
+namespace Quasario.Common.Driver.Controller
 {
-	public class ControllerBase : DriverBase, IController, IZServerDriver, IDriver, IFileBasedMediaDriver
+	public partial class ControllerBase : DriverBase, IController, IZServerDriver, IDriver, IFileBasedMediaDriver
 	{
 		#region Controller Constants
 			

@@ -158,7 +158,7 @@ namespace Quasario.Common.Driver
 	}
 
 
-	public class DriverCommand
+	public partial class DriverCommand
 	{
 		private string m_name;
         private int m_id = -1;
@@ -875,7 +875,7 @@ namespace Quasario.Common.Driver
 	/// Equality, hashing and ordering all use ID alone. Two connections with the same ID count as
 	/// the same, whatever their names or classes.
 	/// </summary>
-	public class DriverConnection : IEquatable<DriverConnection>, IComparable<DriverConnection>
+	public partial class DriverConnection : IEquatable<DriverConnection>, IComparable<DriverConnection>
 	{
 		public override bool Equals(object obj)
 		{

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
+using Quasario.Common.Driver.Controller;
 
 #endregion
 

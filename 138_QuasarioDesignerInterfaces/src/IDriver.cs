@@ -29,7 +29,9 @@ namespace Quasario.Designer.Interfaces
       AgentNavigation,
       Identify,
       Media,
-      Connections      
+      Connections,
+      // An agent's settings page (the driver update agent's schedule: 158 ManageDriversForm).
+      Configuration
    }
 
    /// <summary>

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -136,6 +137,16 @@ namespace Quasario.DirectorStub
         case "kernelupdate":
           output.AddRange(_director.Locked(p => p.UpdateKernel()));
           restart = true;
+          return "OK";
+        case "passwd":
+          // passwd USER OLD NEW, each base64 (UTF-8) so passwords may hold spaces.
+          string[] fields = argument.Split(' ');
+          if (fields.Length != 3)
+          {
+            throw new DirectorException("usage: passwd USER OLD NEW");
+          }
+          string[] decoded = fields.Select(f => Encoding.UTF8.GetString(Convert.FromBase64String(f))).ToArray();
+          output.AddRange(_director.Locked(p => p.ChangePassword(decoded[0], decoded[1], decoded[2])));
           return "OK";
         case "update":
           bool reboot = false;

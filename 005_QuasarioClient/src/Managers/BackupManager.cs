@@ -41,7 +41,16 @@ namespace Quasario.Client
 		ANNOUNCEMENT_RECORDING = 0x040,
 		WALLPAPER = 0x080,
 		SCREENSAVER = 0x100,
-		SENTINEL = 0x1FF
+		SENTINEL = 0x1FF,
+
+		// What an uploaded project file holds, by the names the account file upload uses
+		// (158 CloudManagement): the same parts, and the project's driver files.
+		RESTORE_PERSONAL_INFO = PERSONAL_INFO,
+		RESTORE_MM_DB = COVER_ART,
+		RESTORE_ANNOUNCEMENTS = ANNOUNCEMENT_RECORDING,
+		RESTORE_SCREENSAVER = SCREENSAVER,
+		RESTORE_WALLPAPERS = WALLPAPER,
+		RESTORE_DRIVERS = 0x200
 	}
 }
 

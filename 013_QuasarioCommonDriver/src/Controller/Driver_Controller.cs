@@ -26,6 +26,11 @@ namespace Quasario.Common.Driver.Controller
         Disabled = 0,
         AnalogInput = 1,
         DigitalInput = 2,
+
+        // Names the controller parts use for these sources.
+        NoSelection = Disabled,
+        LiveAudioInput1 = AnalogInput,
+        LiveAudioInput2 = DigitalInput,
     }
 
     /// <summary>
@@ -35,6 +40,20 @@ namespace Quasario.Common.Driver.Controller
     {
         None = 0,
         HasInputGainControl = 1,
+
+        // Names and flags the controller parts use. The amplifier's analog input (the one with
+        // gain control) is flagged NO_VOLUME_LOCK, and its conditionals page offers the inputs
+        // flagged FAV_DIN_INPUT for the input gain condition.
+        DEFAULT = None,
+        NO_VOLUME_LOCK = HasInputGainControl,
+        FAV_DIN_INPUT = HasInputGainControl,
+        HasGeneralAudioProperties = 2,
+        OneToOne = 4,
+        SupportedOutputTypesEnumerated = 8,
+        Stereo = 16,
+        Input_IsDigital = 32,
+        eAIF_should_be_bound = 64,
+        eAIF_does_not_bind = 128,
     };
 
     /// <summary>
@@ -47,6 +66,16 @@ namespace Quasario.Common.Driver.Controller
         DisableBalance = 1,
         DisableEQ = 2,
         DisableLoudness = 4,
+
+        // Flags the controller parts give their outputs.
+        Digital = 8,
+        DIGITAL_AUDIO_OUT = Digital,
+        DoesStreaming = 16,
+        Output_Stereo = 32,
+        STEREO_OUT = Output_Stereo,
+        Output_IsSPDIFCompatible = 64,
+        Output_SupportsAudioMute = 128,
+        ANALOG_AUDIO_OUT = 256,
     };
 
     public enum  AudioOutputModes

@@ -38,6 +38,20 @@ namespace Quasario.Common.Driver.Lighting
         /// The total energy in kilowatt hours consumed today.
         /// </summary>
         ENERGY_USED_TODAY,
+
+        // Names the lighting parts use for the same readings.
+        MinutesOn = MINUTES_ON,
+        TOTAL_TIME = MINUTES_ON,
+        MinutesOnToday = MINUTES_ON_TODAY,
+        DAILY_TIME = MINUTES_ON_TODAY,
+        MinutesOff = MINUTES_OFF,
+        TOTAL_OFF_TIME = MINUTES_OFF,
+        CurrentPower = CURRENT_POWER,
+        WATTAGE = CURRENT_POWER,
+        EnergyUsed = ENERGY_USED,
+        TOTAL = ENERGY_USED,
+        EnergyUsedToday = ENERGY_USED_TODAY,
+        DAILY = ENERGY_USED_TODAY,
     }
 
 	/// <summary>

@@ -104,7 +104,10 @@ public class TemperatureScale : ILevelScale
 	{
 		FAHRENHEIT = 0,
   		CELSIUS    = 1,
-		KELVIN	   = 2
+		KELVIN	   = 2,
+
+		// The name the thermostat part compares with.
+		Fahrenheit = FAHRENHEIT,
 	};
 
 	// Construction
@@ -130,7 +133,8 @@ public class TemperatureScale : ILevelScale
 
 	public override string ToString()
 	{
-		return m_ScaleType.ToString();
+		// The first declared name (FAHRENHEIT, CELSIUS, KELVIN), not an alias of it.
+		return Quasario.Common.EnumNames.Of(m_ScaleType);
 	}
 
 	public bool IsFahrenheit

@@ -11,7 +11,7 @@ using System.Linq;
 // this file should contain all common functions
 namespace Quasario.Common.Driver.Utilities
 {
-    public static class CommonDriverMethods
+    public static partial class CommonDriverMethods
     {
         #region Misc
         /// <summary>

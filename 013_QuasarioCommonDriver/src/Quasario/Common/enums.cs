@@ -18,6 +18,35 @@ namespace Quasario.Common
 		Room				= 7,
 		Device_Network		= 8,
 		Power_Manage		= 9,
+
+		// Names the driver parts use for these types (each equals the member it stands for).
+		Unknown				= 0,
+		PROXY				= Proxy,
+		SECURITY			= Proxy,
+		AUDIO				= Audio,
+		AUDIO_OUT			= Audio,
+		AudioRf				= Audio,
+		Webcaster			= Audio,
+		audio_digital_coax	= Audio,
+		kSound				= Audio,
+		eConnectionType_RF_Audio = Audio,
+		VIDEO				= Video,
+		SYNC				= Video,
+		S					= Video,
+		S_Video				= Video,
+		eConnectionType_RF_Video = Video,
+		AUDIO_VIDEO			= Audio_Video,
+		AudioVideo			= Audio_Video,
+		AV					= Audio_Video,
+		COMBO				= Audio_Video,
+		Toad				= Audio_Video,
+		eci_HDMI_Pair		= Audio_Video,
+		INPUT				= Control,
+		INPUT_OUTPUT		= Control,
+		Serial				= Control,
+		Bidirectional		= Network,
+		// Either RF kind: only compared with, never the type of a connection.
+		eConnectionType_RF_Any = 10,
 	}
 
 	public enum Facing
@@ -38,6 +67,20 @@ namespace Quasario.Common
 		LessThanOrEqual		= 3,
 		GreaterThan			= 4,
 		GreaterThanOrEqual	= 5,
+
+		// Names the driver parts use for these comparisons.
+		EQ					= Equal,
+		EQUAL				= Equal,
+		NEQ					= NotEqual,
+		NOT_EQUAL			= NotEqual,
+		LT					= LessThan,
+		LESS_THAN			= LessThan,
+		LE					= LessThanOrEqual,
+		LESS_EQUAL_THAN		= LessThanOrEqual,
+		GT					= GreaterThan,
+		GREATER_THAN		= GreaterThan,
+		GE					= GreaterThanOrEqual,
+		GREATER_EQUAL_THAN	= GreaterThanOrEqual,
 	}; 
 }
 
@@ -186,6 +229,63 @@ namespace Quasario.Common.Driver
 		PULSE_ASPECT_RATIO = 152,  // toggles the aspect ratio in HD projectors
 		PIP				   = 153, // Picture in Picture
 
+		// Names the driver parts (the generic A/V driver's wizard pages) use for these codes;
+		// each equals the code it stands for.
+		Play = PLAY, CCID_PLAY = PLAY,
+		Stop = STOP, CCID_STOP = STOP,
+		Pause = PAUSE, CCID_PAUSE = PAUSE,
+		CCID_RECORD = RECORD,
+		SkipForward = SKIP_FWD, CCID_SKIP_FWD = SKIP_FWD,
+		SkipReverse = SKIP_REV, CCID_SKIP_BACK = SKIP_REV,
+		ScanForward = FAST_FWD, SCAN_FWD = FAST_FWD, CCID_SCAN_FWD = FAST_FWD,
+		ScanReverse = FAST_REV, SCAN_REV = FAST_REV, CCID_SCAN_BACK = FAST_REV,
+		Number0 = NUMBER_0, IR_0 = NUMBER_0, CCID_NUMBER_0 = NUMBER_0,
+		Number1 = NUMBER_1, IR_1 = NUMBER_1, CCID_NUMBER_1 = NUMBER_1,
+		Number2 = NUMBER_2, IR_2 = NUMBER_2, CCID_NUMBER_2 = NUMBER_2,
+		Number3 = NUMBER_3, IR_3 = NUMBER_3, CCID_NUMBER_3 = NUMBER_3,
+		Number4 = NUMBER_4, IR_4 = NUMBER_4, CCID_NUMBER_4 = NUMBER_4,
+		Number5 = NUMBER_5, IR_5 = NUMBER_5, CCID_NUMBER_5 = NUMBER_5,
+		Number6 = NUMBER_6, IR_6 = NUMBER_6, CCID_NUMBER_6 = NUMBER_6,
+		Number7 = NUMBER_7, IR_7 = NUMBER_7, CCID_NUMBER_7 = NUMBER_7,
+		Number8 = NUMBER_8, IR_8 = NUMBER_8, CCID_NUMBER_8 = NUMBER_8,
+		Number9 = NUMBER_9, IR_9 = NUMBER_9, CCID_NUMBER_9 = NUMBER_9,
+		Dash = HYPHEN, DASH = HYPHEN, NUM_DASH = HYPHEN, CCID_DASH = HYPHEN,
+		Asterisk = STAR, ASTERISK = STAR, NUM_ASTERISK = STAR, CCID_ASTERISK = STAR,
+		Pound = POUND, NUM_HASH = POUND, CCID_POUND = POUND,
+		ToggleInput = INPUT_TOGGLE, TOGGLE_INPUT = INPUT_TOGGLE,
+		ChannelUp = CHANNEL_UP, NUM_CHANNEL_UP = CHANNEL_UP, CCID_CHANNEL_UP = CHANNEL_UP,
+		ChannelDown = CHANNEL_DOWN, NUM_CHANNEL_DOWN = CHANNEL_DOWN, CCID_CHANNEL_DOWN = CHANNEL_DOWN,
+		VOLUME_UP_ON = VOLUME_UP,
+		VOLUME_DOWN_ON = VOLUME_DOWN,
+		Menu = MENU, IR_MENU = MENU, CCID_MENU = MENU,
+		Enter = ENTER, IR_ENTER = ENTER, CCID_ENTER_ITEM = ENTER,
+		TvVideo = TV_VIDEO, TVVideo = TV_VIDEO, CCID_TV_VIDEO = TV_VIDEO,
+		Up = UP, UpArrow = UP, IR_UP = UP, CCID_ARROW_UP = UP,
+		Down = DOWN, DownArrow = DOWN, IR_DOWN = DOWN, CCID_ARROW_DOWN = DOWN,
+		Left = LEFT, LeftArrow = LEFT, IR_LEFT = LEFT, CCID_ARROW_LEFT = LEFT,
+		Right = RIGHT, RightArrow = RIGHT, IR_RIGHT = RIGHT, CCID_ARROW_RIGHT = RIGHT,
+		IR_EJECT = EJECT_CLOSE,
+		CCID_PAGE_UP = PAGE_UP,
+		CCID_PAGE_DOWN = PAGE_DOWN,
+		Info = INFO, IR_INFO = INFO, CCID_INFO = INFO,
+		Cancel = CANCEL, IR_CANCEL = CANCEL, CCID_CANCEL = CANCEL,
+		Recall = RECALL, IR_RECALL = RECALL, CCID_RECALL = RECALL,
+		CCID_DVR = DVR,
+		CCID_GUIDE = GUIDE,
+		XmSurroundModeTOAD = PULSE_SUR_UP,
+		MuteOn = MUTE_ON,
+		MuteOff = MUTE_OFF,
+		MuteToggle = MUTE_TOGGLE, MUTE_ON_OFF = MUTE_TOGGLE,
+		BASS_UP_ON = BASS_UP,
+		BASS_DOWN_ON = BASS_DOWN,
+		TREBLE_UP_ON = TREBLE_UP,
+		TREBLE_DOWN_ON = TREBLE_DOWN,
+		BALANCE_UP_ON = BALANCE_UP,
+		BALANCE_DOWN_ON = BALANCE_DOWN,
+		LOUDNESS_ON_OFF = LOUDNESS_TOGGLE,
+		TOGGLE_AR = PULSE_ASPECT_RATIO, CCID_ASPECT_RATIO_PULSE = PULSE_ASPECT_RATIO,
+		TOGGLE_PIP = PIP,
+
 		MAX = 1000,
 	};
 
@@ -195,6 +295,12 @@ namespace Quasario.Common.Driver
 		Unknown				= 0,
 		IR					= 1,
 		Serial				= 2,
+
+		// Names the driver parts use for IR control (IR emitted by the controller).
+		Ir					= IR,
+		Local_IR			= IR,
+		InfraredExpander	= IR,
+		Builtin				= IR,
 	};
 }
 
@@ -287,8 +393,42 @@ namespace Quasario.Common.Driver
 	/// </summary>
 	public enum DataDirection {INPUT, OUTPUT, BI_DIRECTION};
 
-	public enum C4Style { BUTTON, RADIO, CHECK_BUTTON	};
-	public enum C4ButtonState { NORMAL, HOVER, DEPRESS, CHECKED, DISABLED };
+	/// <summary>
+	/// The driver parts' pages name the three behaviours in many ways; each name after the first
+	/// three stands for the behaviour its buttons have (by its name or, for names of a look, by
+	/// how the page uses the buttons).
+	/// </summary>
+	public enum C4Style
+	{
+		BUTTON, RADIO, CHECK_BUTTON,
+
+		Button = BUTTON, PushButton = BUTTON, Push = BUTTON, PUSH = BUTTON,
+		Momentary = BUTTON, MOMENTARY = BUTTON, Normal = BUTTON, Standard = BUTTON,
+		ImagesOnly = BUTTON, background = BUTTON, Invisible = BUTTON, FlipHorizontal = BUTTON,
+		Oval = BUTTON, Round = BUTTON, Rectangle = BUTTON, W16 = BUTTON, Style2 = BUTTON,
+		ButtonAndLED = BUTTON,
+
+		Radio = RADIO, RADIO_BUTTON_LARGE = RADIO, EdgeRadioButton = RADIO, Bitmap = RADIO,
+		Circle = RADIO, Default = RADIO, Image = RADIO, image = RADIO, CUSTOM_BUTTON = RADIO,
+		OnOffToggleHybrid = RADIO,
+
+		Check = CHECK_BUTTON, CheckBox = CHECK_BUTTON, Checkbox = CHECK_BUTTON,
+		ToggleCheckbox = CHECK_BUTTON, ToggleButton = CHECK_BUTTON,
+	};
+
+	/// <summary>
+	/// The names after the first five are the ones the driver parts' pages use.
+	/// </summary>
+	public enum C4ButtonState
+	{
+		NORMAL, HOVER, DEPRESS, CHECKED, DISABLED,
+
+		Normal = NORMAL, normal = NORMAL, State0 = NORMAL, Off = NORMAL, UnPressed = NORMAL,
+		AllStates = NORMAL, CUSTOM_BUTTON_RELEASED = NORMAL,
+		Down = DEPRESS,
+		Pressed = CHECKED,
+		Disabled = DISABLED,
+	};
 	/// <summary>
 	/// Callback signatures shared by the drivers. DataFromUIHandler receives the XML as a string
 	/// plus its attributes, while DataFromUIXMLHandler receives the parsed node.

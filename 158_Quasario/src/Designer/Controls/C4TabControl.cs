@@ -9,7 +9,8 @@ using Quasario.Designer.Interfaces;
 
 namespace Quasario.Designer.Controls
 {
-  public class C4TabControl : TabControl
+  // The Windows Forms tab control: Quasario.Designer.Controls.TabControl is the views' own strip.
+  public class C4TabControl : System.Windows.Forms.TabControl
   {
     private static readonly IConfiguredLogger _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 

@@ -15,7 +15,6 @@ using Ionic.Zip;
 
 using BrightIdeasSoftware;
 
-using Telemetry;
 
 using Quasario.Client;
 using Quasario.Client.Settings;
@@ -264,7 +263,7 @@ namespace Quasario.Designer.Controls
                     IScheduledEntry scheduledEntry = null;
                     if (sagent != null)
                     {
-                        IScheduledEntry[] entries = sagent.GetArrayOfEntries();
+                        IScheduledEntry[] entries = (IScheduledEntry[])sagent.GetArrayOfEntries().ToArray(typeof(IScheduledEntry));
 
                         foreach (IScheduledEntry curEntry in entries)
                         {
@@ -673,7 +672,7 @@ namespace Quasario.Designer.Controls
                     }
                     // The verification results decide which files are skipped, through
                     // selectedListErrors, and which ones need a restart.
-                    UpdateEvaluation[] evals = DUAgentV1.VerifyDrivers();
+                    UpdateEvaluation[] evals = DUAgentV1.VerifyDrivers().ToArray();
                     foreach (UpdateEvaluation eval in evals)
                     {
                         try

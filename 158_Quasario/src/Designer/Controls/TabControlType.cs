@@ -7,6 +7,13 @@ namespace Quasario.Designer.Controls
 		/// </summary>
 		Header,
         SubHeader,
-        Palette
+        Palette,
+        // The looks the views ask for besides (a header-like strip, a strip of top tabs, a flat
+        // two-tab strip, split-button style tabs and a dialog's tabs).
+        HighVisibility,
+        Top,
+        Top_2_Tab_Flat,
+        SplitButton,
+        Dialog
     }
 }

@@ -8,15 +8,6 @@ using System.Xml.Serialization;
 namespace Quasario.Rhapsody.Metadata
 {
 	/// <remarks/>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
-	[System.Diagnostics.DebuggerStepThroughAttribute()]
-	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Web.Services.WebServiceBindingAttribute(Name = "RhapsodyDirectMetadataSoapBinding", Namespace = "urn:rhapsodydirectmetadata")]
-	[System.Xml.Serialization.SoapIncludeAttribute(typeof(AlphaIndexPosition))]
-	[System.Xml.Serialization.SoapIncludeAttribute(typeof(ImageSetMetadata))]
-	[System.Xml.Serialization.SoapIncludeAttribute(typeof(AlbumReviewMetadata))]
-	[System.Xml.Serialization.SoapIncludeAttribute(typeof(Sublist))]
-	[System.Xml.Serialization.SoapIncludeAttribute(typeof(LitePlaylistMetadata))]
 	public partial class RhapsodyDirectMetadataAxisAdapterService : System.Web.Services.Protocols.SoapHttpClientProtocol
 	{
 

@@ -9,15 +9,6 @@ namespace Quasario.Rhapsody.Metadata {
     using System.Xml.Serialization;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="RhapsodyDirectMetadataSoapBinding", Namespace="urn:rhapsodydirectmetadata")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(ImageSetMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(LitePlaylistMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlphaIndexPosition))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlbumReviewMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(Sublist))]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
     public partial class RhapsodyDirectMetadataAxisAdapterService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         public void getImagesForArtistAsync(string artistId, string developerKey, string cobrandId, object userState) {
             if ((this.getImagesForArtistOperationCompleted == null)) {

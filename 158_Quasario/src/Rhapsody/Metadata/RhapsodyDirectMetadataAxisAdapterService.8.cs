@@ -6,15 +6,6 @@ namespace Quasario.Rhapsody.Metadata {
     using System.ComponentModel;
 
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="RhapsodyDirectMetadataSoapBinding", Namespace="urn:rhapsodydirectmetadata")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(LitePlaylistMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlbumReviewMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlphaIndexPosition))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(ImageSetMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(Sublist))]
     public partial class RhapsodyDirectMetadataAxisAdapterService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         /// <remarks/>
         public void getInstantPlaylistBasedOnTopTracksAsync(string developerKey, string cobrandId, long filterRightsKey, object userState) {

@@ -8,15 +8,6 @@ namespace Quasario.Rhapsody.Metadata {
         
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="RhapsodyDirectMetadataSoapBinding", Namespace="urn:rhapsodydirectmetadata")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlbumReviewMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(Sublist))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(LitePlaylistMetadata))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AlphaIndexPosition))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(ImageSetMetadata))]
     public partial class RhapsodyDirectMetadataAxisAdapterService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private void OngetAllProgrammedStationsOperationCompleted(object arg) {

@@ -1,0 +1,17 @@
+// Missing from the repository: the pop-up policy the program's browsers share, written from its
+// callers (BrowserFactory and OpenPopupHandler: CreatePopupHandler.Create).
+using DotNetBrowser.Browser.Handlers;
+
+namespace Quasario.Designer.Controls
+{
+    /// <summary>
+    /// Lets every page open its pop-ups; OpenPopupHandler then shows them in their own window.
+    /// </summary>
+    public static class CreatePopupHandler
+    {
+        public static CreatePopupResponse Create(CreatePopupParameters parameters)
+        {
+            return CreatePopupResponse.Create();
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Linq;
+using System.Threading;
+using Quasario.Client;
+using Quasario.Designer.Controls;
+using Quasario.Tests.Support;
+using Xunit;
+
+namespace Quasario.Tests.Controls
+{
+    public class DeviceTreeTests
+    {
+        [Fact]
+        public void ShowsTheProjectsRoomsAndDevicesAndFollowsADeviceAddedOnTheDirector()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    using (var tree = new DeviceTree())
+                    {
+                        tree.Initialize(ItemFilter.Devices);
+                        tree.DTExpandAll();
+
+                        var rows = Enumerable.Range(0, tree.GetItemCount()).Select(i => tree.GetModelObject(i)).OfType<SystemItem>().ToList();
+                        var names = rows.Select(item => item.Name).ToList();
+                        Assert.Contains("Living Room", names);
+                        Assert.Contains("Kitchen", names);
+                        Assert.Contains("TV", names);
+                        Assert.Contains("Thermostat", names);
+                        Device tv = rows.OfType<Device>().Single(d => d.Name == "TV");
+                        Assert.Equal("Living Room", ((SystemItem)tree.GetParent(tv)).Name);
+                        Room kitchen = rows.OfType<Room>().Single(r => r.Name == "Kitchen");
+
+                        var added = new ManualResetEventSlim();
+                        TreeChangedEventHandler handler = () =>
+                        {
+                            if (tree.GetChildren(kitchen).OfType<SystemItem>().Any(item => item.Name == "Pantry Light"))
+                                added.Set();
+                        };
+                        tree.TreeChanged += handler;
+                        Assert.Contains("result=\"1\"", director.Send("AddItem", "parentid", kitchen.ID.ToString(), "type", "6", "name", "Pantry Light", "c4i", "light.c4i"));
+                        Assert.True(added.Wait(10000), "the tree did not show the device added on the Director");
+                        tree.TreeChanged -= handler;
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+    }
+}
