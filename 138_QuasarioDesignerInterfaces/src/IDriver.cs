@@ -31,7 +31,10 @@ namespace Quasario.Designer.Interfaces
       Media,
       Connections,
       // An agent's settings page (the driver update agent's schedule: 158 ManageDriversForm).
-      Configuration
+      Configuration,
+      // The names the agents ask for their two pages by.
+      View = AgentView,
+      Navigation = AgentNavigation
    }
 
    /// <summary>
