@@ -187,8 +187,8 @@ namespace calvilio
 		{
 			switch (controlType)
 			{
-				case DriverControlType.PropertiesGroups:	return true;
-				case DriverControlType.Properties:			return true;
+				case DriverControlType.AgentNavigation:	return true;
+				case DriverControlType.AgentView:			return true;
 				default:					return false;
 			}
 		}
@@ -198,10 +198,10 @@ namespace calvilio
 			Control ctrl = null;
 			switch(controlType)
 			{
-				case DriverControlType.PropertiesGroups:
+				case DriverControlType.AgentNavigation:
 					ctrl = new NavigationControl(this);
 					break;
-				case DriverControlType.Properties:
+				case DriverControlType.AgentView:
 					// The Properties view is kept so IsDirty and UpdateGroupData can reach it.
 					// Each call replaces the previous instance, so only the most recently created
 					// view is used.

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using Quasario.Client;
 using Quasario.Designer.Controls;
-using Quasario.Drawing;
-using Quasario.Helpers;
-using Quasario.Styles;
 
 namespace calvilio
 {

@@ -3,9 +3,6 @@ using System;
 using System.Xml;
 
 using Quasario.Client;
-using Quasario.Helpers;
-using Quasario.MathEquations;
-using Quasario.UI;
 
 namespace calvilio
 {

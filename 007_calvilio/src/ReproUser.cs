@@ -1,9 +1,6 @@
 using System.Xml;
 
 using Quasario.Client;
-using Quasario.Helpers;
-using Quasario.MathEquations;
-using Quasario.UI;
 
 namespace calvilio
 {

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Quasario.Designer.Controls;
+using TabControl = System.Windows.Forms.TabControl;
+using TabPage = System.Windows.Forms.TabPage;
 
 namespace calvilio
 {
@@ -1009,7 +1011,7 @@ namespace calvilio
 			panel_devices.Controls.Clear();
 			if (m_agent.GetPopupTimeout() < 5)
 			{
-				numericUpDown_popupTimeout.Value = 5;
+				numericUpDown_popupTimeout.Value = numericUpDown_popupTimeout.Minimum;
 			}
 			AddControls(m_listDevs);
 			UpdateSipProxyIP();
@@ -1029,7 +1031,8 @@ namespace calvilio
 			UpdateServiceButtons();
 			// Setting Value raises TextChanged, which marks the page dirty. PageNeedsSave must
 			// therefore be reset after this line, not before it.
-			numericUpDown_popupTimeout.Value = (decimal)m_agent.GetPopupTimeout();
+			// Kept within the control's range: 0 means the driver gave no timeout.
+			numericUpDown_popupTimeout.Value = Math.Max(numericUpDown_popupTimeout.Minimum, Math.Min(numericUpDown_popupTimeout.Maximum, (decimal)m_agent.GetPopupTimeout()));
 			PageNeedsSave = false;
 			Cursor.Current = Cursors.Default;
 		}
@@ -1131,7 +1134,8 @@ namespace calvilio
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			m_listDevs = m_agent.Devices;
-			numericUpDown_popupTimeout.Value = (decimal)m_agent.GetPopupTimeout();
+			// Kept within the control's range: 0 means the driver gave no timeout.
+			numericUpDown_popupTimeout.Value = Math.Max(numericUpDown_popupTimeout.Minimum, Math.Min(numericUpDown_popupTimeout.Maximum, (decimal)m_agent.GetPopupTimeout()));
 			panel_devices.SuspendLayout();
 			foreach (IntercomDevice device in m_listDevs)
 			{

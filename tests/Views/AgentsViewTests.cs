@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+
+namespace Quasario.Tests.Views
+{
+    public class AgentsViewTests
+    {
+        [Fact]
+        public void ListsTheProjectsAgentAndOpensItsNavigationAndViewPages()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    // As DesignerForm.LoadView does: the assembly from the program folder, the type by name, Initialize(0).
+                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+                    Assembly assembly = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Agents.dll"));
+                    var view = (DesignerView)Activator.CreateInstance(assembly.GetType("Quasario.Designer.Agents.AgentsView", true));
+                    view.Initialize(0);
+                    Assert.Equal("Agents", view.Name);
+                    Assert.NotNull(view.SmallImage);
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        Pump(() => false, 300);
+
+                        // The project's agent item (Intercom, assembly calvilio) is listed, not yet loaded.
+                        ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
+                        Assert.Equal(new[] { "Intercom" }, agents.Items.Cast<object>().Select(item => item.ToString()));
+                        SystemAgent intercom = system.ItemManager.GetAgentByName("Intercom");
+                        Assert.False(intercom.Loaded);
+
+                        // Selecting it loads the agent from calvilio.dll and opens its pages.
+                        agents.SelectedIndex = 0;
+                        Pump(() => false, 300);
+                        Assert.True(intercom.Loaded);
+                        Assert.Equal("calvilio", intercom.Agent.Assembly);
+                        Assert.Contains(All(view.NavControl), c => c.GetType().FullName == "calvilio.NavigationControl" && c.Visible);
+                        Assert.Contains(All(view.ClientControl), c => c.GetType().FullName == "calvilio.ViewControl" && c.Visible);
+
+                        // The pages asked the Director, through the agent's item, for the intercom's groups and devices.
+                        string state = director.Send("GetDeviceState", "iddevice", intercom.ID.ToString());
+                        Assert.Contains("getGroupList", state);
+                        Assert.Contains("getDeviceList", state);
+                    }
+                    view.Dispose();
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds or the time is up.
+        /// </summary>
+        private static bool Pump(Func<bool> condition, int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                if (condition())
+                    return true;
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+    }
+}
