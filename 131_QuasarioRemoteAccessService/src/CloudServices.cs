@@ -208,7 +208,7 @@ namespace Quasario.RemoteAccessService
             }
         }
 
-        public async Task<ICloudServiceResponse<CustomerSearchResult>> SearchCustomersAsync(string username, Dictionary<CustomerSearchField, (string value, bool exact)> filters, int? limit = null, int? offset = null)
+        public async Task<ICloudServiceResponse<CustomerSearchResult>> SearchCustomersAsync(string username, Dictionary<CustomerSearchField, (string Term, bool ExactMatch)> filters, int? limit = null, int? offset = null)
         {
             if (string.IsNullOrWhiteSpace(username)) { throw new ArgumentNullException(nameof(username)); }
 

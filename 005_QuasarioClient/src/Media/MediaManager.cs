@@ -26,7 +26,7 @@ namespace Quasario.Client
 	/// SongRemovedFromPlaylist) on the UI thread: a change to the songs of an album comes as
 	/// MediaModified of the album (with its songs) after the songs' own events.
 	/// </summary>
-	public class MediaManager
+	public partial class MediaManager
 	{
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 

@@ -6,7 +6,7 @@ namespace Quasario.Client
 	/// What the remote access services need to know about this program and its sign-in, behind an
 	/// interface so tests can pass their own.
 	/// </summary>
-	public interface ISystemInformation
+	public partial interface ISystemInformation
 	{
 		/// <summary>
 		/// The program's client certificate, shown to a controller on a secure connection.

@@ -1,0 +1,34 @@
+using System;
+
+// ReSharper disable CheckNamespace
+namespace Quasario.RemoteAccessService.Annotations
+{
+    /// <summary>
+    /// The marked element's value is never null. A marker for code analysis only.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property |
+        AttributeTargets.Delegate | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Class |
+        AttributeTargets.Interface | AttributeTargets.GenericParameter)]
+    public sealed class NotNullAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// The marked element's value may be null. A marker for code analysis only.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property |
+        AttributeTargets.Delegate | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Class |
+        AttributeTargets.Interface | AttributeTargets.GenericParameter)]
+    public sealed class CanBeNullAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// The marked method raises PropertyChanged for the property named by its argument. A marker
+    /// for code analysis only.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
+}
