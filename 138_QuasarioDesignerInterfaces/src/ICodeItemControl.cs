@@ -11,7 +11,19 @@ namespace Quasario.Designer.Interfaces
         Else,
         Comment,
         Operator,
-        DefaultResponse
+        DefaultResponse,
+        // The names drivers give the same types.
+        COMMAND = Command,
+        Action = Command,
+        ACTION = Command,
+        CONDITIONAL = Conditional,
+        LOOP = Loop,
+        // The names the summary of programming gives them.
+        CODEITEMTYPE_COMMAND = Command,
+        CODEITEMTYPE_CONDITIONAL = Conditional,
+        CODEITEMTYPE_LOOP = Loop,
+        CODEITEMTYPE_ELSE = Else,
+        CODEITEMTYPE_COMMENT = Comment
     }
 
     /// <summary>

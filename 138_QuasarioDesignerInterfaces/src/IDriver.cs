@@ -65,6 +65,13 @@ namespace Quasario.Designer.Interfaces
        DVD = 4,
        Broadcast = 8,
        DigitalVideo = 16,
+       // The names the media view asks by: a store of music and movie files, of music files, a
+       // tuner, and the files the Director scans on its schedule (music, movies).
+       DigitalMedia = AudioFiles | DigitalVideo,
+       JukeBox = AudioFiles,
+       Azio = Broadcast,
+       LocalFiles = AudioFiles,
+       LocalSmartScan = DigitalVideo,
    }
 
    /// <summary>

@@ -227,6 +227,7 @@ namespace Quasario.DirectorStub
             new XElement(playlist.Element("deviceid")), new XElement("songid", songId));
         },
         ["GetMediaScanSchedule"] = r => p.MediaScanSchedule,
+        ["GetMediaImageFileInfo"] = r => p.MediaImageFileInfo(),
         ["SetMediaScanSchedule"] = r =>
         {
           p.SetMediaScanSchedule(r.Xml("schedule"));

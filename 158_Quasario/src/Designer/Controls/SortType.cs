@@ -8,6 +8,9 @@ namespace Quasario.Designer.Controls
 		Alpha,
 		Numeric,
 		Date,
-		IPAddress
+		IPAddress,
+		// The names the media views ask for the same comparisons by.
+		SortTypeAlpha = Alpha, String = Alpha, TEXT = Alpha, Normal = Alpha, Default = Alpha,
+		SortTypeNumeric = Numeric, Int = Numeric, Integer = Numeric, NUMERIC = Numeric
 	}
 }
