@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 
 using System.Reflection;
 using Quasario.Client.Logger;
-using Telemetry;
 
 namespace Quasario.RemoteAccess
 {

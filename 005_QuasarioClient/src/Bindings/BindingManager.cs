@@ -233,6 +233,7 @@ namespace Quasario.Client
 					break;
 				}
 				case "NetworkBindingChanged":
+				case "DeviceUserInitiatedRemove":
 				{
 					XmlElement node = message["networkbinding"];
 					if (node == null)
@@ -256,6 +257,10 @@ namespace Quasario.Client
 					if (binding == null)
 					{
 						binding = new NetworkBinding(record.DeviceID, record.BindingID, "", record.AddressType, record.Address, false, null);
+					}
+					if (message.GetAttribute("name") == "DeviceUserInitiatedRemove")
+					{
+						m_system.Raise(delegate() { m_system.OnDeviceUserInitiatedRemove(binding); });
 					}
 					m_system.Raise(delegate() { m_system.OnNetworkBindingChanged(binding); });
 					break;

@@ -204,7 +204,7 @@ namespace Quasario.Client
 		public int NodeCount { get; private set; }
 		public int Channel { get; private set; }
 		public string PanId { get; private set; }
-		public string XPanId { get; private set; }
+		public Euid XPanId { get; private set; }
 
 		/// <summary>
 		/// When the mesh was read.
@@ -218,7 +218,7 @@ namespace Quasario.Client
 			info.NodeCount = ZigBeeXml.Int(node, "nodecount");
 			info.Channel = ZigBeeXml.Int(node, "channel");
 			info.PanId = ZigBeeXml.Text(node, "panid");
-			info.XPanId = ZigBeeXml.Text(node, "extpanid");
+			info.XPanId = new Euid(ZigBeeXml.Text(node, "extpanid"));
 			info.Timestamp = DateTime.Now;
 			return info;
 		}

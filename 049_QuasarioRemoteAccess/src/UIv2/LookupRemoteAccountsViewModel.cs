@@ -409,7 +409,7 @@ namespace Quasario.RemoteAccess.UIv2
                 // The base filter has a name field with no value. A user field is only added when
                 // SearchField's text names a CustomerSearchField, and anything else is silently
                 // ignored.
-                var filter = Quasario.RemoteAccessService.Extensions.CreateFilter(CustomerSearchField.name, null, false);
+                var filter = Quasario.RemoteAccessService.Extensions.CreateFilter(CustomerSearchField.Name, null, false);
                 if (!string.IsNullOrWhiteSpace(SearchText) && SearchField != null)
                 {
                     var parsed = Enum.TryParse(SearchField.ToString(), out CustomerSearchField field);

@@ -349,7 +349,7 @@ namespace Quasario.RemoteAccess.UIv2
 
                 var searchParams = new Dictionary<CustomerSearchField, (string SearchString, bool SearchMode)>
                 {
-                    { CustomerSearchField.CompanyName, (customer.Name, true) }
+                    { CustomerSearchField.Name, (customer.Name, true) }
                 };
                 // The search asks for one result. No result gives "Not found".
                 var searchResult = await _cloudServices.SearchCustomersAsync(authResponse.Username, searchParams, 1);

@@ -1,0 +1,67 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.ComposerHE;
+using Quasario.Designer;
+using Quasario.Designer.Controls;
+using Quasario.Tests.Support;
+using Xunit;
+
+namespace Quasario.Tests.Shell
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void FileConnectReadsTheDirectorsProjectIntoTheMainWindow()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Contains(form.Views, view => view.Name == "Monitoring");
+
+                    // File > Connect to Director: answer its dialog with the stand-in's address.
+                    var answer = new Timer { Interval = 100 };
+                    answer.Tick += delegate
+                    {
+                        var dialog = Application.OpenForms.OfType<ConnectToDirectorForm>().FirstOrDefault();
+                        if (dialog == null) return;
+                        answer.Stop();
+                        dialog.Address = "127.0.0.1";
+                        dialog.Port = director.Port;
+                        dialog.DialogResult = DialogResult.OK;
+                    };
+                    answer.Start();
+                    form.ExecuteCommand("File.Connect");
+                    answer.Dispose();
+
+                    Assert.True(C4System.Instance.Connected);
+                    DeviceTreeSearch tree = All(form).OfType<DeviceTreeSearch>().First();
+                    DeviceTree devices = tree.GetDeviceTree();
+                    devices.DTExpandAll();
+                    var shown = Enumerable.Range(0, devices.GetItemCount()).Select(i => devices.GetModelObject(i)).OfType<SystemItem>().Select(item => item.Name).ToList();
+                    Assert.Contains("Living Room", shown);
+                    Assert.Contains("TV", shown);
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+    }
+}
