@@ -16,8 +16,14 @@ namespace Quasario.Designer.Interfaces
         COMMAND = Command,
         Action = Command,
         ACTION = Command,
+        Condition = Conditional,
+        LoopCondition = Loop,
+        CIT_While = Loop,
         CONDITIONAL = Conditional,
         LOOP = Loop,
+        // The names the agents' If and While code items give them.
+        If = Conditional,
+        While = Loop,
         // The names the summary of programming gives them.
         CODEITEMTYPE_COMMAND = Command,
         CODEITEMTYPE_CONDITIONAL = Conditional,

@@ -156,7 +156,9 @@ namespace Quasario.Designer.Interfaces
         secondary = 0x8,
         inclusion = 0x10,
         nodeIdServerPresent = 0x20,
-        otherNetwork = 0x40
+        otherNetwork = 0x40,
+        // The same flag as secondary: the controller is not the network's primary.
+        SecondaryController = secondary
     }
 
     /// <summary>
@@ -172,7 +174,19 @@ namespace Quasario.Designer.Interfaces
         secureS0 = 5,
         Running,
         NotResponding,
-        InitialSyncRequired
+        InitialSyncRequired,
+        // The controller's daemon is not installed on the Director.
+        NotInstalled,
+        // Running and included in a network, without security, with S0, with S2, or secured and locked.
+        ActiveUnsecured,
+        ActiveSecured,
+        ActiveSecured2,
+        ActiveSecuredLocked,
+        // Steps of an S2 secure connection: waiting for the DSK, connected, waiting for the security sync, failed.
+        S2_Wait_DSK,
+        S2_Connected,
+        S2_Wait_Security_Sync,
+        S2_Connection_Failed
     }
 
     public enum ZWaveNodeStatus

@@ -881,6 +881,14 @@ namespace BrightIdeasSoftware
 
         [Browsable(false)] public bool IsCellEditing => cellEditor != null;
 
+        /// <summary>Starts editing the model's row in its first editable column.</summary>
+        public void EditModel(object rowModel)
+        {
+            if (!(ModelToItem(rowModel) is OLVListItem item)) return;
+            for (int i = 0; i < Columns.Count; i++)
+                if (GetColumn(i) is OLVColumn c && c.IsEditable) { StartCellEdit(item, i); return; }
+        }
+
         /// <summary>Puts an editor over the cell. CellEditStarting may cancel, adjust or replace it;
         /// Enter or leaving the editor ends the edit (writing the value), Escape cancels it.</summary>
         public virtual void StartCellEdit(OLVListItem item, int subItemIndex)
