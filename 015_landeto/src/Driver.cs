@@ -3,10 +3,8 @@ using System.IO;
 using System.Collections;
 using System.Windows.Forms;
 
+using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.Types;
-using Quasario.Common.Cat5;
-using Quasario.Common.Cat5.Types;
 using WizardPages = Quasario.Common.Driver.WizardPages;
 
 namespace landeto

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Data.Interfaces;
 using Quasario.Designer.Controls;
 using System.ComponentModel;
 

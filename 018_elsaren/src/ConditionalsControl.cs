@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Data.Interfaces;
 
 namespace elsaren
 {

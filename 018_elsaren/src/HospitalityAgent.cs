@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 
-using Quasario.Common.Driver.Interfaces;
-using Quasario.Common.Data.Interfaces;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Collections;
 using Quasario.Designer.Interfaces;
@@ -91,19 +89,19 @@ namespace elsaren
 		{
 			switch (controlType)
 			{
-				case DriverControlType.ViewPage:
+				case DriverControlType.AgentView:
 					return true;
-				case DriverControlType.NavigationIcon:
+				case DriverControlType.AgentNavigation:
 					return true;
-				case DriverControlType.CommandsPage:
+				case DriverControlType.Commands:
 					// These pages and code items are offered only when the project is not
 					// multi-suite; each check asks the driver again, so no cached value is used.
 					return !GetMultiSuiteProject();
-				case DriverControlType.EventsPage:
+				case DriverControlType.Events:
 					return !GetMultiSuiteProject();
-				case DriverControlType.IfItem:
+				case DriverControlType.Conditionals:
 					return !GetMultiSuiteProject();
-				case DriverControlType.WhileItem:
+				case DriverControlType.Loops:
 					return !GetMultiSuiteProject();
 			}
 			return false;
@@ -113,19 +111,19 @@ namespace elsaren
 		{
 			switch (controlType)
 			{
-				case DriverControlType.ViewPage:
+				case DriverControlType.AgentView:
 					return new ViewControl(this);
-				case DriverControlType.NavigationIcon:
+				case DriverControlType.AgentNavigation:
 					return new NavigationControl(this);
-				case DriverControlType.CommandsPage:
+				case DriverControlType.Commands:
 					return GetMultiSuiteProject() ? null : new CommandsControl(this);
-				case DriverControlType.EventsPage:
+				case DriverControlType.Events:
 					// The events page is created even in multi-suite mode, although HasControl
 					// reports it unavailable then.
 					return new EventsControl(this);
-				case DriverControlType.IfItem:
+				case DriverControlType.Conditionals:
 					return GetMultiSuiteProject() ? null : new ConditionalsControl(CodeItemType.If);
-				case DriverControlType.WhileItem:
+				case DriverControlType.Loops:
 					return GetMultiSuiteProject() ? null : new ConditionalsControl(CodeItemType.While);
 			}
 			return null;

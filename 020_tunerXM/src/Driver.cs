@@ -14,7 +14,7 @@ namespace tunerXM
 	/// Proxy for the tuner. It keeps the last state reported in current_state packets and raises
 	/// one event per field so open panels can refresh.
 	/// </summary>
-	public class Driver : ProxyBase
+	public partial class Driver : ProxyBase
 	{
 
 		#region variables

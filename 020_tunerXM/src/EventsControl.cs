@@ -214,12 +214,12 @@ namespace tunerXM
 		private void radioOn_Click(object sender, System.EventArgs e)
 		{
 			// Events is indexed by the Driver.Event value, so its order must match that enum.
-			Send(m_driver.Events[(int)Driver.Event.ON]);
+			Send(m_driver.Events[(int)Event.ON]);
 		}
 
 		private void radioOff_Click(object sender, System.EventArgs e)
 		{
-			Send(m_driver.Events[(int)Driver.Event.OFF]);
+			Send(m_driver.Events[(int)Event.OFF]);
 		}
 
 		private void EventsControl_load(object sender, System.EventArgs e)

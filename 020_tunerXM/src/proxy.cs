@@ -49,7 +49,8 @@ namespace tunerXM
 		START_CH_DOWN			= 7,
 		STOP_CH_DOWN			= 8,
 		ENABLE_TRAPS			= 9,
-		DISABLE_TRAPS			= 10
+		DISABLE_TRAPS			= 10,
+		GET_PROPERTIES			= 11
 	}
 
 	/// <summary>

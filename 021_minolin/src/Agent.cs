@@ -135,7 +135,7 @@ namespace minolin
             // Only these two controls exist. CreateControl returns null for any other type.
             switch (controlType)
             {
-                case DriverControlType.Navigator:
+                case DriverControlType.Navigation:
                     return true;
                 case DriverControlType.View:
                     return true;
@@ -156,7 +156,7 @@ namespace minolin
                 case DriverControlType.View:
                     outControl = new ViewControl(this);
                     break;
-                case DriverControlType.Navigator:
+                case DriverControlType.Navigation:
                     outControl = new NavigationControl(this);
                     break;
             }

@@ -199,7 +199,7 @@ namespace belriro
                 case DriverControlType.View:
                     hasControl = true;
                     break;
-                case DriverControlType.SetUp:
+                case DriverControlType.Configuration:
                     hasControl = false;
                     break;
                 case DriverControlType.Commands:

@@ -3,7 +3,7 @@ using System;
 
 namespace uidevice_glassedge {
 
-  public delegate void UpdateDisplayHandler();
+  // UpdateDisplayHandler is declared once, in Driver.cs (this file repeated it).
 
   public class PropertiesControl : System.Windows.Forms.UserControl {
     private System.ComponentModel.IContainer components;

@@ -1,4 +1,5 @@
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 using Quasario.Designer.Controls;
 using System;
 using System.Collections.Generic;

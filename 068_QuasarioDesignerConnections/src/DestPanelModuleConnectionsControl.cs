@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 using Quasario.Designer.Controls;
 
 namespace Quasario.Designer.Connections

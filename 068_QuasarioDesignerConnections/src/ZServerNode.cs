@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Quasario.Client;
 using System.ComponentModel;
-using Quasario.Utility;
 using System.Drawing;
 
 namespace Quasario.Designer.Connections

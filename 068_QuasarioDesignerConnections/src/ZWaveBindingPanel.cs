@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 using Quasario.Client.Logger;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
@@ -273,8 +274,8 @@ namespace Quasario.Designer.Connections {
 				DeviceID = connection.Device.DeviceID;
 
 				Name = connection.Device.ToString();
-				if (connection.Device.DeviceType.Count() > 0) {
-					DeviceType = connection.Device.DeviceType[0].ToLower();
+				if (((SystemItem)connection.Device).DeviceType.Count() > 0) {
+					DeviceType = ((SystemItem)connection.Device).DeviceType[0].ToLower();
 				}
 
 				Device device = connection.Device;

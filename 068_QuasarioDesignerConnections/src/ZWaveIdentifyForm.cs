@@ -9,8 +9,6 @@ using Quasario.Designer.Controls;
 using Quasario.Client;
 using Quasario.Client.Settings;
 using Quasario.Features;
-using Quasario.Features.Settings;
-using Telemetry;
 using BrightIdeasSoftware;
 
 namespace Quasario.Designer.Connections

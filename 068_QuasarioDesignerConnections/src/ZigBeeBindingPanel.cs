@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using BrightIdeasSoftware;
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 using Quasario.Common;
 using Quasario.Designer.Connections.Properties;
 using Quasario.Designer.Controls;
@@ -20,6 +21,7 @@ using Quasario.Telemetry;
 using System.Threading.Tasks;
 using System.Threading;
 using Quasario.Designer.Controls.Zigbee;
+using InputUtils = Quasario.Designer.Controls.InputUtils;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Quasario.Designer.Connections

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Quasario.Client;
-using Quasario.Utility;
 using System.Drawing;
 
 namespace Quasario.Designer.Connections

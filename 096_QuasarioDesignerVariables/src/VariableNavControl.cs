@@ -208,7 +208,7 @@ namespace Quasario.Designer.Variables
 
             m_list.Items.Clear();
 
-            ArrayList bindings = C4System.Instance.VariableManager.GetVariableBindings();
+            ArrayList bindings = new ArrayList(); // The Director keeps no variable containers.
 
             foreach (VariableBinding binding in bindings)
             {
@@ -305,7 +305,7 @@ namespace Quasario.Designer.Variables
                 if (dlg.NewContainer)
                 {
                     // Containers are created with no initial value.
-                    C4System.Instance.VariableManager.AddVariableBinding(dlg.VariableName, dlg.VariableType, null);
+                    throw new NotSupportedException("The Director keeps no variable containers."); // The dialog offers none.
                 }
                 else
                 {                    
@@ -449,16 +449,14 @@ namespace Quasario.Designer.Variables
             }
         }
 
-        private void OnVariableModified(int deviceID, int variableID, string value)
+        private void OnVariableModified(Variable variable)
         {
             if (this.InvokeRequired)
             {
                 VariableModifiedEventHandler d = new VariableModifiedEventHandler(OnVariableModified);
 
-                object[] p = new object[3];
-                p[0] = deviceID;
-                p[1] = variableID;
-                p[2] = value;
+                object[] p = new object[1];
+                p[0] = variable;
 
                 this.BeginInvoke(d, p);
 
@@ -470,11 +468,11 @@ namespace Quasario.Designer.Variables
                 Variable var = item.Tag as Variable;
                 if (null != var)
                 {
-                    if (variableID == var.VariableID)
+                    if (variable.VariableID == var.VariableID)
                     {
                         // Only the cached object changes; no column shows the value, so the row
                         // text is left as is.
-                        var.Value = value;
+                        var.Value = variable.Value;
                     }
                 }
             }
@@ -618,7 +616,7 @@ namespace Quasario.Designer.Variables
                         MessageBoxIcon.Warning))
                     {
                         // Delete the variable Binding
-                        C4System.Instance.VariableManager.RemoveVariableBinding(bind);
+                        throw new NotSupportedException("The Director keeps no variable containers."); // None are listed.
                     }
                 }
 

@@ -6,7 +6,6 @@ using Quasario.Client;
 using Quasario.Client.Settings;
 using System.Threading;
 using Quasario.Designer.Interfaces;
-using Quasario.Designer.Interfaces.Client;
 
 namespace Quasario.Designer.Design
 {

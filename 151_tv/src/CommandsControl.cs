@@ -209,40 +209,40 @@ namespace tv
             {
                 
                 case ButtonSelections.POWER_ON:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.POWER_ON]);
+                    Send(m_driver.Commands[(int)Command.ON]);
                     break;
                 case ButtonSelections.POWER_OFF:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.POWER_OFF]);
+                    Send(m_driver.Commands[(int)Command.OFF]);
                     break;
                 case ButtonSelections.MENU:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.MENU]);
+                    Send(m_driver.Commands[(int)Command.MENU]);
                     break;
                 case ButtonSelections.CANCEL:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.CANCEL]);
+                    Send(m_driver.Commands[(int)Command.CANCEL]);
                     break;
                 case ButtonSelections.INFO:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.INFO]);
+                    Send(m_driver.Commands[(int)Command.INFO]);
                     break;
                 case ButtonSelections.TVVIDEO:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.TVVIDEO]);
+                    Send(m_driver.Commands[(int)Command.TV_VIDEO]);
                     break;
                 case ButtonSelections.RECALL:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.RECALL]);
+                    Send(m_driver.Commands[(int)Command.RECALL]);
                     break;
                 case ButtonSelections.ENTER:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.ENTER]);
+                    Send(m_driver.Commands[(int)Command.ENTER]);
                     break;
                 case ButtonSelections.UP:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.UP]);
+                    Send(m_driver.Commands[(int)Command.UP]);
                     break;
                 case ButtonSelections.DOWN:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.DOWN]);
+                    Send(m_driver.Commands[(int)Command.DOWN]);
                     break;
                 case ButtonSelections.LEFT:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.LEFT]);
+                    Send(m_driver.Commands[(int)Command.LEFT]);
                     break;
                 case ButtonSelections.RIGHT:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.RIGHT]);
+                    Send(m_driver.Commands[(int)Command.RIGHT]);
                     break;
                 case ButtonSelections.KEYPAD:
                     String szKeypadItem = cmbKeypad.SelectedItem.ToString();
@@ -251,43 +251,43 @@ namespace tv
                     switch (szKeypadItem)
                     {
                         case "0":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_0]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_0]);
                             break;
                         case "1":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_1]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_1]);
                             break;
                         case "2":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_2]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_2]);
                             break;
                         case "3":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_3]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_3]);
                             break;
                         case "4":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_4]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_4]);
                             break;
                         case "5":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_5]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_5]);
                             break;
                         case "6":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_6]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_6]);
                             break;
                         case "7":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_7]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_7]);
                             break;
                         case "8":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_8]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_8]);
                             break;
                         case "9":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_9]);
+                            Send(m_driver.Commands[(int)Command.NUMBER_9]);
                             break;
                         case "#":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_SHARP]);
+                            Send(m_driver.Commands[(int)Command.POUND]);
                             break;
                         case "*":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_STAR]);
+                            Send(m_driver.Commands[(int)Command.STAR]);
                             break;
                         case "-":
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.DIGIT_DASH]);
+                            Send(m_driver.Commands[(int)Command.HYPHEN]);
                             break;
                     }
                     break;                                                
@@ -301,19 +301,19 @@ namespace tv
                             // m_UpDownFlag picks the UP variant when true and the DOWN variant
                             // when false. Start, stop and pulse each have their own pair of driver
                             // commands.
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.CHANNEL_UP_START:(int)Driver.DriverCommand.CHANNEL_DOWN_START]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.START_CH_UP:(int)Command.START_CH_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_STOP:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.CHANNEL_UP_STOP:(int)Driver.DriverCommand.CHANNEL_DOWN_STOP]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.STOP_CH_UP:(int)Command.STOP_CH_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_PULSE:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.CHANNEL_UP_PULSE:(int)Driver.DriverCommand.CHANNEL_DOWN_PULSE]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.PULSE_CH_UP:(int)Command.PULSE_CH_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_SET:
-                            DriverCommand cmdSetChannel = m_driver.Commands[(int)Driver.DriverCommand.SET_CHANNEL];
+                            DriverCommand cmdSetChannel = m_driver.Commands[(int)Command.SET_CHANNEL];
 
                             string szChannelVal   = m_CurrentChannelVal.ToString();  
                             // Every "INTEGER" token in the description text is replaced by the
@@ -339,19 +339,19 @@ namespace tv
                     switch(eVolumeChoice)
                     {
                         case ChannelChoices.CHAN_START:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.VOLUME_UP_START:(int)Driver.DriverCommand.VOLUME_DOWN_START]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.START_VOL_UP:(int)Command.START_VOL_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_STOP:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.VOLUME_UP_STOP:(int)Driver.DriverCommand.VOLUME_DOWN_STOP]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.STOP_VOL_UP:(int)Command.STOP_VOL_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_PULSE:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.VOLUME_UP_PULSE:(int)Driver.DriverCommand.VOLUME_DOWN_PULSE]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.PULSE_VOL_UP:(int)Command.PULSE_VOL_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_SET:
-                            DriverCommand cmdSetVolume = m_driver.Commands[(int)Driver.DriverCommand.SET_VOLUME];
+                            DriverCommand cmdSetVolume = m_driver.Commands[(int)Command.SET_VOLUME_LEVEL];
 
                             string szVolumeVal    = m_CurrentVolumeVal.ToString();   
                             string szDescription = cmdSetVolume.RawDescription.Replace("INTEGER", szVolumeVal);
@@ -373,19 +373,19 @@ namespace tv
                     switch(eTrebleChoice)
                     {
                         case ChannelChoices.CHAN_START:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.TREBLE_UP_START:(int)Driver.DriverCommand.TREBLE_DOWN_START]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.START_TREBLE_UP:(int)Command.START_TREBLE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_STOP:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.TREBLE_UP_STOP:(int)Driver.DriverCommand.TREBLE_DOWN_STOP]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.STOP_TREBLE_UP:(int)Command.STOP_TREBLE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_PULSE:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.TREBLE_UP_PULSE:(int)Driver.DriverCommand.TREBLE_DOWN_PULSE]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.PULSE_TREBLE_UP:(int)Command.PULSE_TREBLE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_SET:
-                            DriverCommand cmdSetTreble = m_driver.Commands[(int)Driver.DriverCommand.SET_TREBLE];
+                            DriverCommand cmdSetTreble = m_driver.Commands[(int)Command.SET_TREBLE_LEVEL];
 
                             string szTrebleVal    = m_CurrentTrebleVal.ToString();   
                             string szDescription = cmdSetTreble.RawDescription.Replace("INTEGER", szTrebleVal);
@@ -405,19 +405,19 @@ namespace tv
                     switch(eBassChoice)
                     {
                         case ChannelChoices.CHAN_START:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BASS_UP_START:(int)Driver.DriverCommand.BASS_DOWN_START]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.START_BASS_UP:(int)Command.START_BASS_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_STOP:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BASS_UP_STOP:(int)Driver.DriverCommand.BASS_DOWN_STOP]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.STOP_BASS_UP:(int)Command.STOP_BASS_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_PULSE:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BASS_UP_PULSE:(int)Driver.DriverCommand.BASS_DOWN_PULSE]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.PULSE_BASS_UP:(int)Command.PULSE_BASS_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_SET:
-                            DriverCommand cmdSetBass = m_driver.Commands[(int)Driver.DriverCommand.SET_BASS];
+                            DriverCommand cmdSetBass = m_driver.Commands[(int)Command.SET_BASS_LEVEL];
 
                             string szBassVal = m_CurrentBassVal.ToString();
                             string szDescription = cmdSetBass.RawDescription.Replace("INTEGER", szBassVal);
@@ -437,19 +437,19 @@ namespace tv
                     switch(eBalanceChoice)
                     {
                         case ChannelChoices.CHAN_START:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BALANCE_UP_START:(int)Driver.DriverCommand.BALANCE_DOWN_START]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.START_BALANCE_UP:(int)Command.START_BALANCE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_STOP:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BALANCE_UP_STOP:(int)Driver.DriverCommand.BALANCE_DOWN_STOP]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.STOP_BALANCE_UP:(int)Command.STOP_BALANCE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_PULSE:
-                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Driver.DriverCommand.BALANCE_UP_PULSE:(int)Driver.DriverCommand.BALANCE_DOWN_PULSE]);
+                            Send(m_driver.Commands[(m_UpDownFlag)?(int)Command.PULSE_BALANCE_UP:(int)Command.PULSE_BALANCE_DOWN]);
                             break;
 
                         case ChannelChoices.CHAN_SET:
-                            DriverCommand cmdSetBalance = m_driver.Commands[(int)Driver.DriverCommand.SET_BALANCE];
+                            DriverCommand cmdSetBalance = m_driver.Commands[(int)Command.SET_BALANCE];
 
                             string szBalanceVal   = m_CurrentBalanceVal.ToString();   
                             string szDescription  = cmdSetBalance.RawDescription.Replace("INTEGER", szBalanceVal);
@@ -467,13 +467,13 @@ namespace tv
                     switch (m_CurrentMuteChoice)
                     {
                         case VolumeChoices.VOL_CHOICE_ON:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.MUTE_ON]);
+                            Send(m_driver.Commands[(int)Command.MUTE_ON]);
                             break;
                         case VolumeChoices.VOL_CHOICE_OFF:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.MUTE_OFF]);
+                            Send(m_driver.Commands[(int)Command.MUTE_OFF]);
                             break;
                         case VolumeChoices.VOL_CHOICE_TOGGLE:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.MUTE_TOGGLE]);
+                            Send(m_driver.Commands[(int)Command.MUTE_TOGGLE]);
                             break;
                     }
 
@@ -482,22 +482,22 @@ namespace tv
                     switch (m_CurrentLoudnessChoice)
                     {
                         case VolumeChoices.VOL_CHOICE_ON:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.LOUDNESS_ON]);
+                            Send(m_driver.Commands[(int)Command.LOUDNESS_ON]);
                             break;
                         case VolumeChoices.VOL_CHOICE_OFF:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.LOUDNESS_OFF]);
+                            Send(m_driver.Commands[(int)Command.LOUDNESS_OFF]);
                             break;
                         case VolumeChoices.VOL_CHOICE_TOGGLE:
-                            Send(m_driver.Commands[(int)Driver.DriverCommand.LOUDNESS_TOGGLE]);
+                            Send(m_driver.Commands[(int)Command.LOUDNESS_TOGGLE]);
                             break;
                     }
 
                     break;
                 case ButtonSelections.PULSE:
-                    Send(m_driver.Commands[(int)Driver.DriverCommand.INPUT_PULSE]);
+                    Send(m_driver.Commands[(int)Command.INPUT_TOGGLE]);
                     break;
                 case ButtonSelections.SET:
-                    DriverCommand cmdSetInput = m_driver.Commands[(int)Driver.DriverCommand.INPUT_SET];                        
+                    DriverCommand cmdSetInput = m_driver.Commands[(int)Command.SET_INPUT];                        
                     
                     // Nothing is sent when no input is selected, because SelectedItem is null
                     // then.

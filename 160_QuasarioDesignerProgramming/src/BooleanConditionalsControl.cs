@@ -381,7 +381,7 @@ namespace Quasario.Designer.Programming
             get
             {
                 // Any type other than CONDITIONAL is rendered as a "While" loop.
-                if ( m_type != CodeItemType.CONDITIONAL )
+                if ( m_type != CodeItemType.Conditional )
                 {
                     return "While";
                 }

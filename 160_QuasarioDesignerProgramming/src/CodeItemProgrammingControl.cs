@@ -336,7 +336,7 @@ namespace Quasario.Designer.Programming
 
 				// If keeps the default Command type set above, not Conditional, so its icon is the
 				// command image.
-				case Quasario.Designer.Interfaces.ProgrammingControlType.If:
+				case Quasario.Designer.Interfaces.ProgrammingControlType.ElseIf:
 					description = m_programmingControlType.ToString();
 					xmlData = "";
 					break;
@@ -359,7 +359,7 @@ namespace Quasario.Designer.Programming
 					// Break and Return are commands whose XML names the control keyword.
 					xmlData = "<devicecommand><command>BREAK</command></devicecommand>";
 					break;
-				case Quasario.Designer.Interfaces.ProgrammingControlType.Return:
+				case Quasario.Designer.Interfaces.ProgrammingControlType.Stop:
 					type = Quasario.Designer.Interfaces.CodeItemType.Command;
 					description = m_programmingControlType.ToString();
 					xmlData = "<devicecommand><command>RETURN</command></devicecommand>";

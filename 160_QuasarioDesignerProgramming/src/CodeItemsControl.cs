@@ -185,7 +185,7 @@ namespace Quasario.Designer.Programming
                         }
 
 					    // Chceck codeitem owner for root items that do not have a parent
-					    if (((codeItem.Type == CodeItemType.Action) && (codeItem.Parent.ID == 0))
+					    if (((codeItem.Type == CodeItemType.Command) && (codeItem.Parent.ID == 0))
 						    || (codeItem.Type == CodeItemType.Comment))
 					    {
 						    m_changeOwner.Enabled = true;
@@ -741,7 +741,7 @@ namespace Quasario.Designer.Programming
 
 					switch (codeItem.Type)
 					{
-                        case CodeItemType.Action:
+                        case CodeItemType.Command:
                             {
                                 node.ImageIndex = node.SelectedImageIndex = imageIndex;
                             }
@@ -827,7 +827,7 @@ namespace Quasario.Designer.Programming
 					CodeItem targetItem = node.Tag as CodeItem;
 					// Items dragged from the palette as Actions are always created with creator 0.
 					// Every other type takes the creator of the item it is dropped on.
-					int creator = (sourceItemData.Type == CodeItemType.Action) ? 0 : targetItem.Creator;
+					int creator = (sourceItemData.Type == CodeItemType.Command) ? 0 : targetItem.Creator;
 
 					if (targetItem != null)
 					{
@@ -1798,7 +1798,7 @@ namespace Quasario.Designer.Programming
 
             switch (codeItem.Type)
             {
-                case CodeItemType.Action:
+                case CodeItemType.Command:
                     node.ImageIndex = node.SelectedImageIndex = imageIndex;
                     break;
 
@@ -2698,7 +2698,7 @@ namespace Quasario.Designer.Programming
 						if( childnode != null ) 
 							xmldata = childnode.InnerXml;
             
-						CodeItemType thetype = CodeItemType.Action;
+						CodeItemType thetype = CodeItemType.Command;
 						if( type == "Conditional" )
 							thetype = CodeItemType.Conditional;
 					
@@ -2794,7 +2794,7 @@ namespace Quasario.Designer.Programming
 						if( childnode != null ) 
 							xmldata = childnode.InnerXml;
             
-						CodeItemType thetype = CodeItemType.Action;
+						CodeItemType thetype = CodeItemType.Command;
 						if( type == "Conditional" )
 							thetype = CodeItemType.Conditional;
 
@@ -3041,7 +3041,7 @@ namespace Quasario.Designer.Programming
 			{
 				try
 				{
-					Driver drv = d.Driver;
+					IDriver drv = d.Driver;
 					// Same driver-name rule as ProxyType. Devices with no driver throw
 					// NullReferenceException and are skipped.
 					string drvCtrlName = drv.ConfigDataFilePath.Substring(0, drv.ConfigDataFilePath.IndexOf("."));
@@ -3568,7 +3568,7 @@ namespace Quasario.Designer.Programming
 					CodeItem codeItemOwner = this.SelectedNode.Tag as CodeItem;
 					if (codeItem != null)
 					{
-						if (codeItem.Type == CodeItemType.Action || (codeItem.Type == CodeItemType.Comment))
+						if (codeItem.Type == CodeItemType.Command || (codeItem.Type == CodeItemType.Comment))
 						{
 							if (codeItem.Creator == 0)
 							{
@@ -3581,13 +3581,13 @@ namespace Quasario.Designer.Programming
 							
 							C4System.Instance.CodeItemManager.RemoveCodeItem(codeItem);
 
-							if (codeItem.Type == CodeItemType.Action)
+							if (codeItem.Type == CodeItemType.Command)
 							{
 								// NextCodeItem reads SelectedNode, which is still the old node at
 								// this point because removal is applied later, through
 								// OnCodeItemRemoved.
 								C4System.Instance.CodeItemManager.AddCodeItem(codeItemOwner.Parent, NextCodeItem(this.SelectedNode),
-																				CodeItemType.Action, codeItemOwner.DeviceID, codeItemOwner.Creator,
+																				CodeItemType.Command, codeItemOwner.DeviceID, codeItemOwner.Creator,
 																				codeItemOwner.Description, codeItemOwner.XmlData);
 							}
 							else if (codeItem.Type == CodeItemType.Comment)

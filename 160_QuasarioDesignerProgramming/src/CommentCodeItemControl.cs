@@ -6,7 +6,6 @@ using Quasario;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Properties;
-using Quasario.Designer.TestUI;
 
 namespace Quasario.Designer.Programming
 {

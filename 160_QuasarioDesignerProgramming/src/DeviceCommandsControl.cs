@@ -317,7 +317,7 @@ namespace Quasario.Designer.Programming
             xmlWrite.Close();
 
             // Notify recipients of changes
-            if (CodeItemChanged != null) { CodeItemChanged(CodeItemType.DEVICE_ACTION, displayString, sw.ToString()); }
+            if (CodeItemChanged != null) { CodeItemChanged(CodeItemType.Command, displayString, sw.ToString()); }
         }
 
         #endregion

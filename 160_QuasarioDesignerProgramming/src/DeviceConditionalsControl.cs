@@ -447,7 +447,7 @@ namespace Quasario.Designer.Programming
 			get
 			{
 				// Any type other than CONDITIONAL is shown as "While".
-				if (m_type == CodeItemType.CONDITIONAL)
+				if (m_type == CodeItemType.Conditional)
 					return "If";
 				else
 					return "While";

@@ -309,7 +309,7 @@ namespace Quasario.Designer.Programming
 			// figure out the device name..
 			string text = String.Empty;
 			int deviceID = codeItem.DeviceID;
-			if (codeItem.Type == CodeItemType.ScriptFunction)		// Script..
+			if (codeItem.Type == CodeItemType.Conditional)		// Script..
 			{
 				text = C4System.Instance.ItemManager.ReplaceText(codeItem.DeviceID, CodeItemCommon.processCodeItemDescription(codeItem.Description.Replace("\n", " ")));
 			}
@@ -337,7 +337,7 @@ namespace Quasario.Designer.Programming
 
 			switch (codeItem.Type)
 			{
-				case CodeItemType.ScriptFunction:			// if .. w/ or w/o not specified..
+				case CodeItemType.Conditional:			// if .. w/ or w/o not specified..
 					node.ImageIndex = node.SelectedImageIndex = index;
 					break;
 
@@ -369,7 +369,7 @@ namespace Quasario.Designer.Programming
 					{
 						if (codeItemData.IsConditional)	// Conditional
 						{
-							if (codeItem.Type == CodeItemType.ScriptFunction)		// Script..
+							if (codeItem.Type == CodeItemType.Conditional)		// Script..
 							{
 								System.Windows.Forms.Cursor.Current = replaceCursor_;
 								e.Effect = DragDropEffects.Copy;
@@ -396,7 +396,7 @@ namespace Quasario.Designer.Programming
 					}
 					else if (codeItemData.IsOperator)		// Replace down in the nodes..
 					{
-						if (codeItem.Type == CodeItemType.ScriptFunction)		// Script..  Insert
+						if (codeItem.Type == CodeItemType.Conditional)		// Script..  Insert
 						{
 							// An operator may be added to the root only when the expression is
 							// empty or ends in a conditional. This keeps two operators from
@@ -587,7 +587,7 @@ namespace Quasario.Designer.Programming
 					{
 						// Let's figure out where it needs to go..
 						CodeItem parentItem = parentNode.Tag as CodeItem;
-						if ((parentItem != null) && (parentItem.Type == CodeItemType.ScriptFunction))
+						if ((parentItem != null) && (parentItem.Type == CodeItemType.Conditional))
 						{
 							// If they tried to add a CodeItem, we'll add a Or operator and
 							// the CodeItem to the parent..

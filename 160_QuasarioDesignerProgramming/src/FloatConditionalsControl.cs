@@ -385,7 +385,7 @@ namespace Quasario.Designer.Programming
         {
             get
             {
-                if (m_type != CodeItemType.IF)
+                if (m_type != CodeItemType.Conditional)
                     return "While";
                 else
                     return "If";

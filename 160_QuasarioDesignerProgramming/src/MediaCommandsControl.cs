@@ -237,7 +237,7 @@ namespace Quasario.Designer.Programming
 
                     if (CodeItemChanged != null)
                     {
-                        CodeItemChanged(Interfaces.CodeItemType.COMMAND, itemText, itemData);
+                        CodeItemChanged(Interfaces.CodeItemType.Command, itemText, itemData);
                     }
                 }
             }

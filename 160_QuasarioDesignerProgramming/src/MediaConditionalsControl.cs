@@ -9,6 +9,7 @@ using Quasario.Client;
 using Quasario.Designer;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
+using MediaInfo = Quasario.Designer.Controls.MediaInfo;
 
 namespace Quasario.Designer.Programming
 {
@@ -218,7 +219,7 @@ namespace Quasario.Designer.Programming
 					// The description uses the operator as shown ("=" or "!="), while the XML uses
 					// the mapped form.
 					description = string.Format("{0} NAME->{1} {2} {3}",
-						m_type == CodeItemType.If ? "If" : "While",
+						m_type == CodeItemType.Conditional ? "If" : "While",
 						m_variable.Name,
 						m_valueOperatorsCombo.Text,
 						m_mediaLabel.Text);
@@ -256,7 +257,7 @@ namespace Quasario.Designer.Programming
 				if (type != null)
 				{
 					description = string.Format("{0} NAME->{1} {2} {3}",
-						m_type == CodeItemType.If ? "If" : "While",
+						m_type == CodeItemType.Conditional ? "If" : "While",
 						m_variable.Name,
 						m_typeOperatorsCombo.Text,
 						type.Name);

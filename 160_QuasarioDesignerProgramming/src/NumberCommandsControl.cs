@@ -451,7 +451,7 @@ namespace Quasario.Designer.Programming
             // Unlike the conditional control, this always raises the event, tagged as
             // DeviceCommand.
             if (CodeItemChanged != null)
-                CodeItemChanged(CodeItemType.DeviceCommand, description, code);
+                CodeItemChanged(CodeItemType.Command, description, code);
         }
 
         private void OnLoad(object sender, System.EventArgs e)

@@ -393,7 +393,7 @@ namespace Quasario.Designer.Programming
 		/// <summary>
 		/// Any type other than CONDITIONAL is shown as "While".
 		/// </summary>
-		private string ConditionalString { get { return m_type == Quasario.Designer.Interfaces.CodeItemType.CONDITIONAL ? "If" : "While"; } }
+		private string ConditionalString { get { return m_type == Quasario.Designer.Interfaces.CodeItemType.Conditional ? "If" : "While"; } }
 
 		
 		// creates all the 'Comparison' items that go in the comparison list

@@ -272,12 +272,12 @@ namespace Quasario.Designer.Programming
 			// update when in the correct tab.
 			switch(type)
 			{
-				case CodeItemType.DeviceSource :
+				case CodeItemType.Command :
 					m_lastCommandsCodeItem = codeItem;
 					showCodeItemDescription = (m_tabControl.SelectedTab == m_commandsTab);
 					break;
 
-				case CodeItemType.Call :
+				case CodeItemType.DefaultResponse :
 					m_lastCommandsCodeItem = codeItem;
 					showCodeItemDescription = (m_tabControl.SelectedTab == m_commandsTab);
 					break;
@@ -855,7 +855,7 @@ namespace Quasario.Designer.Programming
 				}
 				else if (agent != null)
 				{
-					loopsControl = agent.CreateControl(DriverControlType.LoopConditionals);
+					loopsControl = agent.CreateControl(DriverControlType.Loops);
 				}
 				else if (room != null)
 				{

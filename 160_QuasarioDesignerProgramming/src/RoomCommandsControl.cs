@@ -165,7 +165,7 @@ namespace Quasario.Designer.Programming
 			if( CodeItemChanged != null )
 			{
 				// The type is always COMMAND for this control.
-				CodeItemChanged( Quasario.Designer.Interfaces.CodeItemType.COMMAND, codeItemText, xmlData );
+				CodeItemChanged( Quasario.Designer.Interfaces.CodeItemType.Command, codeItemText, xmlData );
 			}
 		}
 

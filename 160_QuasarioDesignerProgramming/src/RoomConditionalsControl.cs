@@ -81,7 +81,7 @@ namespace Quasario.Designer.Programming
 		{
 			get
 			{
-				if (m_type != CodeItemType.IF)
+				if (m_type != CodeItemType.Conditional)
 					return "While";
 				else
 					return "If";

@@ -257,7 +257,7 @@ namespace Quasario.Designer.Programming
 
 			if (CodeItemChanged != null)
 			{
-				CodeItemChanged(CodeItemType.SIMPLE_COMMAND, args, xml);
+				CodeItemChanged(CodeItemType.Command, args, xml);
 			}
 		}
 

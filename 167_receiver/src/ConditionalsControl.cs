@@ -139,7 +139,7 @@ namespace receiver
 		/// </summary>
 		private string Prepend( DriverConditional conditional )
 		{
-			if( m_type == CodeItemType.StateTriggeredEvent )
+			if( m_type == CodeItemType.Loop )
 				return "While " + conditional.RawDescription;
 			return "If " + conditional.RawDescription;
 		}

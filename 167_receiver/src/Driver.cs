@@ -152,13 +152,13 @@ namespace receiver
 			Events.Add( new DriverEvent( (int)Event.OFF, "Off", "When NAME turns Off") );
 			// The receiver connection is the only one built with true; the three selection and
 			// volume connections use false and share the value 7.
-			Connections.Add( new DriverConnection( (int)ConnectionID.RECEIVER, "Receiver",
+			Connections.Add( new DriverConnection( (int)ProxyConnection.RECEIVER, "Receiver",
 				2, true, "RECEIVER") );
-			Connections.Add( new DriverConnection( (int)ConnectionID.VIDEO_ONLY_INPUT_SELECTION,
+			Connections.Add( new DriverConnection( (int)RoomConnection.VIDEO_SELECTION,
 				"Video Only Input Selection", 7, false, "VIDEO_SELECTION" ) );
-			Connections.Add( new DriverConnection( (int)ConnectionID.AUDIO_ONLY_INPUT_SELECTION,
+			Connections.Add( new DriverConnection( (int)RoomConnection.AUDIO_SELECTION,
 				"Audio Only Input Selection", 7, false, "AUDIO_SELECTION" ) );
-			Connections.Add( new DriverConnection( (int)ConnectionID.AUDIO_ONLY_VOLUME_SELECTION,
+			Connections.Add( new DriverConnection( (int)RoomConnection.AUDIO_VOLUME,
 				"Audio Only Volume", 7, false, "AUDIO_VOLUME" ) );
 			// Null marks the output table as not built yet; EnsureInputsLoaded tests for this
 			// before building it.

@@ -51,6 +51,25 @@ namespace Quasario.Designer
             }
         }
 
+        /// <summary>
+        /// The most characters the text may hold; 0 for no limit.
+        /// </summary>
+        public int MaxLength
+        {
+            get { return m_messageTextBox.MaxLength == int.MaxValue ? 0 : m_messageTextBox.MaxLength; }
+            set { m_messageTextBox.MaxLength = value > 0 ? value : int.MaxValue; }
+        }
+
+        /// <summary>
+        /// The text of the button that closes the dialog: OK while editing, Close otherwise. Set
+        /// it after EnableEditing.
+        /// </summary>
+        public string CloseText
+        {
+            get { return ((Button)AcceptButton).Text; }
+            set { ((Button)AcceptButton).Text = value; }
+        }
+
         private void UpdateEditing()
         {
             m_messageTextBox.ReadOnly = !m_enableEditing;

@@ -218,7 +218,7 @@ namespace thermostat
             // The event has no subscriber until the host attaches one, so a null check guards the
             // raise.
             if (CodeItemChanged != null)
-                CodeItemChanged(CodeItemType.LuaCommand, text, command.Data);
+                CodeItemChanged(CodeItemType.Command, text, command.Data);
         }
 
         private void s_mode_SelectedIndexChanged(object sender, EventArgs e)

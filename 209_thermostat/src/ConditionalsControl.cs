@@ -233,7 +233,7 @@ namespace thermostat
 		{
 			// The description is a template; the handlers replace STRING, INTEGER and LOGIC in it;
 			// for example, "LOGIC INTEGER" with ">=" and 72 reads ">= 72".
-			return (m_type == CodeItemType.Until ? "While " : "If ") + conditional.RawDescription;
+			return (m_type == CodeItemType.Loop ? "While " : "If ") + conditional.RawDescription;
 		}
 		
 		private void Send(DriverConditional Conditional, string text)

@@ -8,6 +8,7 @@ using Quasario.Designer;
 using Quasario.Designer.Controls;
 using Quasario.Tests.Support;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.Shell
 {
@@ -52,15 +53,6 @@ namespace Quasario.Tests.Shell
                 {
                     C4System.Instance.Disconnect();
                 }
-            }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child)) yield return grandChild;
             }
         }
     }

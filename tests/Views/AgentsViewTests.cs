@@ -9,6 +9,7 @@ using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Tests.Support;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.Views
 {
@@ -23,11 +24,8 @@ namespace Quasario.Tests.Views
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    // As DesignerForm.LoadView does: the assembly from the program folder, the type by name, Initialize(0).
-                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
-                    Assembly assembly = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Agents.dll"));
-                    var view = (DesignerView)Activator.CreateInstance(assembly.GetType("Quasario.Designer.Agents.AgentsView", true));
-                    view.Initialize(0);
+                    // As DesignerForm.LoadView does.
+                    DesignerView view = LoadView("Quasario.Designer.Agents.dll", "Quasario.Designer.Agents.AgentsView");
                     Assert.Equal("Agents", view.Name);
                     Assert.NotNull(view.SmallImage);
 
@@ -67,32 +65,6 @@ namespace Quasario.Tests.Views
                     system.Disconnect();
                 }
             }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
-        /// <summary>
-        /// Runs the message loop until the condition holds or the time is up.
-        /// </summary>
-        private static bool Pump(Func<bool> condition, int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < milliseconds)
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
         }
     }
 }

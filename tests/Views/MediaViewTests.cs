@@ -9,6 +9,7 @@ using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Tests.Support;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.Views
 {
@@ -25,11 +26,8 @@ namespace Quasario.Tests.Views
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    // As DesignerForm.LoadView does: the assembly from the program folder, the type by name, Initialize(0).
-                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
-                    Assembly assembly = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Media.dll"));
-                    var view = (DesignerView)Activator.CreateInstance(assembly.GetType("Quasario.Designer.Media.MediaView", true));
-                    view.Initialize(0);
+                    // As DesignerForm.LoadView does.
+                    DesignerView view = LoadView("Quasario.Designer.Media.dll", "Quasario.Designer.Media.MediaView");
                     Assert.Equal("Media", view.Name);
                     Assert.Equal("&Media", view.MenuItem.Text);
 
@@ -49,7 +47,7 @@ namespace Quasario.Tests.Views
 
                         // The page the navigator makes for a device of music files, shown as selecting its node does.
                         Device storage = Assert.IsType<ProxyDevice>(system.ItemManager.DeviceFromID(MusicStorage));
-                        var page = (Control)Activator.CreateInstance(assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
+                        var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
                         view.SelectObject(page);
                         Assert.Same(view.ClientControl, page.Parent);
 
@@ -93,32 +91,6 @@ namespace Quasario.Tests.Views
                     system.Disconnect();
                 }
             }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
-        /// <summary>
-        /// Runs the message loop until the condition holds or the time is up.
-        /// </summary>
-        private static bool Pump(Func<bool> condition, int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < milliseconds)
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
         }
     }
 }

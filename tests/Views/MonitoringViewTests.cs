@@ -10,6 +10,7 @@ using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
 using Quasario.Tests.Support;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.Views
 {
@@ -24,11 +25,8 @@ namespace Quasario.Tests.Views
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    // As DesignerForm.LoadView does: the assembly from the program folder, the type by name, Initialize(0).
-                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
-                    Assembly assembly = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Monitoring.dll"));
-                    var view = (DesignerView)Activator.CreateInstance(assembly.GetType("Quasario.Designer.Monitoring.MonitoringView", true));
-                    view.Initialize(0);
+                    // As DesignerForm.LoadView does.
+                    DesignerView view = LoadView("Quasario.Designer.Monitoring.dll", "Quasario.Designer.Monitoring.MonitoringView");
                     Assert.Equal("Monitoring", view.Name);
 
                     using (var form = new Form { Width = 1000, Height = 700 })
@@ -50,7 +48,7 @@ namespace Quasario.Tests.Views
                         // Selecting the room in the tree shows its devices in the list tab.
                         search.SelectedObject = livingRoom;
                         Func<IEnumerable<string>> tiles = () => All(view.ClientControl).Where(c => c.GetType().Name == "DeviceControl")
-                            .SelectMany(c => c.Controls.OfType<Label>()).Select(l => l.Text).ToList();
+                            .SelectMany(c => All(c).OfType<Label>()).Select(l => l.Text).ToList();
                         Assert.True(Pump(() => tiles().Contains("TV"), 10000), "the list tab did not show the room's devices");
                         Assert.Contains("Receiver", tiles());
                         Assert.Contains("Ceiling Light", tiles());
@@ -67,32 +65,6 @@ namespace Quasario.Tests.Views
                     system.Disconnect();
                 }
             }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
-        /// <summary>
-        /// Runs the message loop until the condition holds or the time is up.
-        /// </summary>
-        private static bool Pump(Func<bool> condition, int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < milliseconds)
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Quasario.Designer.Programming.VariableControls
 		private string ConditionalString
 		{
 			// Any type other than CONDITIONAL is worded as a While loop.
-			get { return _type != CodeItemType.CONDITIONAL ? "While" : "If"; }
+			get { return _type != CodeItemType.Conditional ? "While" : "If"; }
 		}
 
 		private bool _isLoaded = false;

@@ -45,6 +45,7 @@ namespace Quasario.Common
 		INPUT_OUTPUT		= Control,
 		Serial				= Control,
 		Bidirectional		= Network,
+		RoomControl			= Room,
 		// Either RF kind: only compared with, never the type of a connection.
 		eConnectionType_RF_Any = 10,
 	}

@@ -1,0 +1,7 @@
+// Missing part code, written from its callers (Driver): the handlers of the driver's change events.
+namespace landeto
+{
+    public delegate void EventDeviceFirmware();
+    public delegate void EventDeviceZigbeeFirmware();
+    public delegate void EventDebounce();
+}

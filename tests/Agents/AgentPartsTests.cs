@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+
+namespace Quasario.Tests.Agents
+{
+    public class AgentPartsTests
+    {
+        /// <summary>
+        /// Loads the project's agent item from its assembly in bin/, opens its navigation and view
+        /// pages in a form, and finds the request the pages sent through the agent's item at the Director.
+        /// </summary>
+        [Theory]
+        [InlineData("Access", "minolin", "QUERY_CURRENT_SETTINGS")]
+        [InlineData("Hospitality", "elsaren", "GET_SERVICE_ENDPOINT")]
+        [InlineData("Identity", "belriro", "GET_USERS")]
+        public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName(name);
+                    Assert.Equal(assembly, item.AssemblyName);
+                    Assert.True(system.ItemManager.LoadAgent(item));
+                    Assert.Equal(assembly, item.Agent.Assembly);
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                        Control view = item.CreateControl(DriverControlType.AgentView);
+                        Assert.NotNull(navigation);
+                        Assert.NotNull(view);
+                        navigation.Dock = DockStyle.Left;
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        form.Controls.Add(navigation);
+                        form.Show();
+                        Pump(300);
+                        Assert.True(view.Visible && navigation.Visible);
+                    }
+
+                    string state = director.Send("GetDeviceState", "iddevice", item.ID.ToString());
+                    Assert.Contains(command, state);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the message loop for the given time.
+        /// </summary>
+        private static void Pump(int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Common.Driver;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+
+namespace Quasario.Tests.Drivers
+{
+    public class DriverPartsTests
+    {
+        // One row per driver part: the device of the Director stand-in's project, its driver file, the
+        // control of its Commands page that picks a command, and the command that picks. A driver
+        // without a Commands page names the page whose control sends the command itself.
+        [Theory]
+        [InlineData(7, "tv.c4i", "OnButton", "ON")]
+        [InlineData(9, "light.c4i", "radioButtonOn", "ON")]
+        [InlineData(8, "receiver.c4i", "OnButton", "ON")]
+        [InlineData(10, "thermostat.c4i", "ButtonLockOff_radioButton", "SET_LOCK")]
+        [InlineData(1014, "quasario10buttonkeypad.c4i", "radioButtonSetBacklight", "SET_BACKLIGHT_LEVEL")]
+        [InlineData(1016, "light_ip_quasario_ldz-102-w.c4i", "buttonHoldRampRateUp", "SET_HOLD_RAMP_RATE_UP", DriverControlType.Properties)]
+        [InlineData(1020, "tunerXM.c4i", "radioSetChannel", "XM_SELECT_CHANNEL")]
+        [InlineData(1022, "zaldaza.c4i", "lowVoltageOnRB", "Power12vOutput")]
+        [InlineData(1025, "uideviceglassedge.c4i", "rb_ScreenSaverEnter", "SCREENSAVER_ENTER")]
+        public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Device device = system.ItemManager.DeviceFromID(id);
+                    Assert.Equal(c4i, device.ConfigDataFile);
+                    var driver = Assert.IsAssignableFrom<DriverBase>(device.Driver);
+                    string fromDirector = null;
+                    driver.DataFromDevice += data => fromDirector += data;
+
+                    string picked = null;
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        foreach (DriverControlType type in Enum.GetValues(typeof(DriverControlType)).Cast<DriverControlType>().Distinct().Where(driver.HasControl))
+                        {
+                            Control page = driver.CreateControl(type);
+                            Assert.True(page != null, type + " page");
+                            form.Controls.Add(page);
+                            Application.DoEvents();
+                            if (type == commandPage)
+                            {
+                                if (type == DriverControlType.Commands)
+                                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                                Press(page.Controls.Find(commandControl, true).Single());
+                            }
+                            form.Controls.Remove(page);
+                            page.Dispose();
+                        }
+                    }
+                    if (commandPage == DriverControlType.Commands)
+                    {
+                        Assert.Contains("<command>" + command + "</command>", picked);
+
+                        // The command goes out through the driver's SendToDevice; the Director records it and sends it back as data for the device.
+                        driver.DataToDriver(picked);
+                    }
+                    string state = "";
+                    for (int i = 0; i < 100 && (fromDirector == null || !fromDirector.Contains("<command>" + command + "</command>") || !state.Contains("<command>" + command + "</command>")); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                        state = director.Send("GetDeviceState", "iddevice", id.ToString());
+                    }
+                    Assert.Contains("<command>" + command + "</command>", state);
+                    Assert.Contains("<command>" + command + "</command>", fromDirector);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        // A click as the page's own handlers receive it: C4Button reports clicks from mouse-up.
+        private static void Press(Control control)
+        {
+            if (control is C4Button)
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            else if (control is Button)
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            else
+                ((RadioButton)control).PerformClick();
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Designer.Controls;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+using static Quasario.Tests.Support.Ui;
+
+namespace Quasario.Tests.Views
+{
+    public class ProgrammingViewTests
+    {
+        [Fact]
+        public void SelectsTheTVsEventAndAddsAVariableCommandToItsScriptOnTheDirector()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    // As DesignerForm.LoadView does.
+                    DesignerView view = LoadView("Quasario.Designer.Programming.dll", "Quasario.Designer.Programming.ProgrammingView");
+                    Assert.Equal("Programming", view.Name);
+                    Assert.NotNull(view.SmallImage);
+
+                    using (var form = new Form { Width = 1260, Height = 860 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.NavControl.Width = 300;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        DeviceTree eventsTree = All(view.NavControl).OfType<DeviceTree>().Single();
+                        DeviceTree actionsTree = All(view.ClientControl).OfType<DeviceTree>().Single();
+                        Assert.True(Pump(() => eventsTree.GetItemCount() > 0 && actionsTree.GetItemCount() > 0, 10000), "the device trees stayed empty");
+
+                        // The TV's events page comes from its driver; choosing "On" (event 1) shows that event's script.
+                        eventsTree.DTExpandAll();
+                        eventsTree.SelectedObject = system.ItemManager.ItemFromID(7);
+                        ListBox events = null;
+                        Assert.True(Pump(() => (events = All(view.NavControl).OfType<ListBox>().FirstOrDefault()) != null, 5000), "the TV showed no events");
+                        events.SelectedIndex = events.Items.Cast<object>().Select(e => e.ToString()).ToList().IndexOf("On");
+                        var script = (TreeView)All(view.ClientControl).Single(c => c.Name == "m_codeItemsControl");
+                        Assert.True(Pump(() => Texts(script).Contains("Ceiling Light: Set level to 50"), 5000), "the event's script was not shown");
+
+                        // The thermostat's SETPOINT variable offers its commands; "Set to Value" 23 is the command the view holds.
+                        actionsTree.DTExpandAll();
+                        actionsTree.SelectedObject = Enumerable.Range(0, actionsTree.GetItemCount()).Select(i => actionsTree.GetModelObject(i)).OfType<Variable>().Single(v => v.Name == "SETPOINT");
+                        NumericUpDown value = null;
+                        Assert.True(Pump(() => (value = All(view.ClientControl).OfType<NumericUpDown>().FirstOrDefault(c => c.Name == "m_valueBox")) != null, 5000), "the variable's commands were not shown");
+                        value.Value = 23;
+                        Pump(() => false, 200);
+
+                        // A double-click on the command's tile adds it at the end of the script.
+                        PictureBox tile = All(All(view.ClientControl).Single(c => c.Name == "m_codeItemDataControl")).OfType<PictureBox>().Single();
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                        Assert.True(Pump(() => Texts(script).Contains("Thermostat->SETPOINT = 23"), 5000), "the script did not show the added command");
+                        Assert.Equal(new[] { "Ceiling Light: Set level to 50", "Thermostat->SETPOINT = 23" }, Texts(script));
+                    }
+                    view.Dispose();
+
+                    // The Director holds the command last in the TV's event 1: the thermostat's variable set to 23.
+                    string code = director.Send("GetCodeItems", "deviceid", "7", "eventid", "1");
+                    int added = code.IndexOf("owneriditem=\"12\"", StringComparison.Ordinal);
+                    Assert.True(added > code.IndexOf("SET_LEVEL", StringComparison.Ordinal), code);
+                    Assert.Contains("<iddevice>10</iddevice>", code);
+                    Assert.Contains(">23<", code.Substring(added));
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        private static List<string> Texts(TreeView tree)
+        {
+            return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
+        }
+    }
+}
