@@ -20,7 +20,7 @@ namespace Quasario.Tests.Controls
                 {
                     using (var tree = new DeviceTree())
                     {
-                        tree.Initialize(ItemFilter.Devices);
+                        tree.Initialize(ItemFilter.Devices | ItemFilter.ShowSystemAgent);
                         tree.DTExpandAll();
 
                         var rows = Enumerable.Range(0, tree.GetItemCount()).Select(i => tree.GetModelObject(i)).OfType<SystemItem>().ToList();
@@ -29,6 +29,8 @@ namespace Quasario.Tests.Controls
                         Assert.Contains("Kitchen", names);
                         Assert.Contains("TV", names);
                         Assert.Contains("Thermostat", names);
+                        // The project's agents stand once each under the project, beside its sites.
+                        Assert.Single(names, "Intercom");
                         Device tv = rows.OfType<Device>().Single(d => d.Name == "TV");
                         Assert.Equal("Living Room", ((SystemItem)tree.GetParent(tv)).Name);
                         Room kitchen = rows.OfType<Room>().Single(r => r.Name == "Kitchen");

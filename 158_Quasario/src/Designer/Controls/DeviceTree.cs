@@ -392,7 +392,11 @@ namespace Quasario.Designer.Controls
 			if (item is SystemRoot && (m_filter & ItemFilter.ShowSystemAgent) != 0)
 			{
 				var withAgents = new ArrayList(item.Children);
-				withAgents.AddRange(C4System.Instance.ItemManager.Agents);
+				foreach (SystemAgent agent in C4System.Instance.ItemManager.Agents)
+				{
+					if (!withAgents.Contains(agent))
+						withAgents.Add(agent);
+				}
 				children = withAgents;
 			}
 
