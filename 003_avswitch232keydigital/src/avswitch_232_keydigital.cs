@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.StaticHelpers;
 using Quasario.Common.Driver.WizardPages;
 using Quasario.Designer.Interfaces;
 

@@ -355,14 +355,14 @@ namespace Quasario.Client
 		/// The devices of a type: the driver file name without ".c4i" ("tv" for tv.c4i) or the
 		/// device type name, either in any letter case.
 		/// </summary>
-		public ItemList<Device> GetDevicesOfType(string type)
+		public DeviceList GetDevicesOfType(string type)
 		{
 			return GetDevicesOfType(new string[] { type });
 		}
 
-		public ItemList<Device> GetDevicesOfType(string[] types)
+		public DeviceList GetDevicesOfType(string[] types)
 		{
-			return Collect<Device>(m_root, delegate(Device device)
+			return new DeviceList(Collect<Device>(m_root, delegate(Device device)
 			{
 				string type = TypeOf(device);
 				foreach (string wanted in types)
@@ -374,7 +374,7 @@ namespace Quasario.Client
 					}
 				}
 				return false;
-			});
+			}));
 		}
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// Reads values from XML nodes, taking a missing node as the type's empty value.
 	/// </summary>
-	public static class XmlConvert
+	public static partial class XmlConvert
 	{
 		/// <summary>
 		/// The node's text; "" for a null node.

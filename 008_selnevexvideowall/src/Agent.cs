@@ -366,16 +366,16 @@ namespace selnevex_videowall
             bool hasControl = false;
             switch (controlType)
             {
-                case DriverControlType.METHODS:
+                case DriverControlType.AgentNavigation:
                     hasControl = true;
                     break;
-                case DriverControlType.VIEW:
+                case DriverControlType.AgentView:
                     hasControl = true;
                     break;
-                case DriverControlType.COMMANDS:
+                case DriverControlType.Commands:
                     hasControl = true;
                     break;
-                case DriverControlType.EVENTS:
+                case DriverControlType.Events:
                     hasControl = true;
                     break;
                 default:
@@ -390,16 +390,16 @@ namespace selnevex_videowall
             Control control = null;
             switch (controlType)
             {
-                case DriverControlType.METHODS:
+                case DriverControlType.AgentNavigation:
                     control = new NavigationControl(this);
                     break;
-                case DriverControlType.VIEW:
+                case DriverControlType.AgentView:
                     control = new ViewControl(this);
                     break;
-                case DriverControlType.COMMANDS:
+                case DriverControlType.Commands:
                     control = new CommandsControl(this);
                     break;
-                case DriverControlType.EVENTS:
+                case DriverControlType.Events:
                     control = new EventsControl(this);
                     break;
                 default:

@@ -31,7 +31,7 @@ namespace Quasario.Common.Driver
 	/// the SendToDevice and SendToDeviceEx events; everything the device sends back arrives in
 	/// OnDataToUI, which hands it to the registered data handlers and then to OnDataFromDriver.
 	/// </summary>
-	public class DriverBase : IDriver
+	public partial class DriverBase : IDriver
 	{
 		#region IDriver events
 		public event SendToDeviceEventHandler SendToDevice;

@@ -13,7 +13,7 @@ namespace Quasario.Designer.Diagnostics
                 @"Quasario\Diagnostics");
             EnvironmentWrapper = new EnvironmentWrapper();
             FileSystemWrapper = new Quasario.Client.FileSystemWrapper();
-            Client = new HttpClient();
+            Client = new HttpClient(new UnreachableHttpHandler());
         }
 
         public string DiagnosticsPath { get; }

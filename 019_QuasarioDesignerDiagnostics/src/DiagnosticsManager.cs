@@ -162,6 +162,6 @@ namespace Quasario.Designer.Diagnostics
                         ? defaultValue
                         : (version, directory);
                 })
-                .OrderByDescending(tuple => tuple.Version);
+                .OrderByDescending(tuple => tuple.Item1);
     }
 }

@@ -6,7 +6,6 @@ using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Controller;
 using Quasario.Common.Driver.WizardPages;
-using Quasario.Common.Driver.Controller.SpecialControllers;
 
 namespace alrarex
 {

@@ -9,12 +9,13 @@ using Quasario.Common.Driver.WizardPages;
 using Quasario.Common.Driver.Controller;
 using Quasario.Common;
 using Quasario.Client;
+using Binding = Quasario.Client.Binding;
 
 namespace pellevik
 {
 	// This is the main class for the driver. It must be derived from the Quasario.Common.Driver.DriverBase base class.
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-    public class Driver : ControllerBase
+    public partial class Driver : ControllerBase
     {
         public Driver()
         : base("100054", "pellevik")

@@ -113,7 +113,7 @@ namespace Quasario.Reports
 			// 
 			// KeypadBindingSource
 			// 
-			this.KeypadBindingSource.DataSource = typeof(Quasario.Client.Keypad);
+			this.KeypadBindingSource.DataSource = typeof(Quasario.Reports.Keypad);
 			// 
 			// reportViewer1
 			// 

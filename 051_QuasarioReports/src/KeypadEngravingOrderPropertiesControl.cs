@@ -680,7 +680,7 @@ namespace Quasario.Reports
 
         private IContainer components;
         private GradientPanel m_bottomHeader;
-        private Panel panel1;
+        private System.Windows.Forms.Panel panel1;
         private Label m_description;
         private DeviceTree m_DeviceTree;
         private Button exportDevicesButton;

@@ -27,7 +27,7 @@ namespace Quasario.Reports
 				int deviceID = panel.ID;
 				string deviceType = panel.DeviceType;
 				int devDriverId = panel.Driver.DeviceID;
-				int driverID = panel.Driver.DriverID;
+				string driverID = panel.Driver.DriverID;
 				string driverToString = panel.Driver.ToString();
 				string driverName = panel.Driver.Name;
 
@@ -50,7 +50,7 @@ namespace Quasario.Reports
 					foreach (string bindingClass in binding.Classes)
 					{
 						string bindingInfo = binding.BindingInfo;
-						int bindingType = binding.BindingType;
+						BindingType bindingType = binding.BindingType;
 					}
 				}
 			}
@@ -151,7 +151,7 @@ namespace Quasario.Reports
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Button displayReportButton;
 		private Quasario.Designer.Controls.GradientPanel m_bottomHeader;
-		private Panel panel1;
+		private System.Windows.Forms.Panel panel1;
 		private Label m_noConnectionsLabel;
 	}
 }

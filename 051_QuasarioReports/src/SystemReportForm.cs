@@ -610,10 +610,10 @@ namespace Quasario.Reports
 					}
 					else
 					{
-						SystemAgent agent = C4System.Instance.ItemManager.AgentFromID(ci.EventSource);
-						if (agent != null)
+						SystemAgent owner = C4System.Instance.ItemManager.AgentFromID(ci.EventSource);
+						if (owner != null)
 						{
-							variableDesc = string.Format("{0}{1}", agent.Name, variableDesc);
+							variableDesc = string.Format("{0}{1}", owner.Name, variableDesc);
 						}
 					}
 				}

@@ -1,5 +1,4 @@
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.Generic;
 using Quasario.Common.Driver.WizardPages;
 
 namespace quasario_hc300{

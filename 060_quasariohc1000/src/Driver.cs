@@ -13,7 +13,7 @@ namespace quasario_hc1000
     /// <summary>
     /// This class controls the driver object that represents the HC1000 controller as a whole.
     /// </summary>
-    public class Driver : ControllerBase
+    public partial class Driver : ControllerBase
     {
         // The MediaTypes being served by the driver.
         private MediaTypes m_MediaTypes;

@@ -45,16 +45,16 @@ namespace brilatix
             Boolean ret = false;
             switch (controlType)
             {
-                case DriverControlType.ContactGroup:
+                case DriverControlType.AgentNavigation:
                     ret = true;
                     break;
-                case DriverControlType.Install:
+                case DriverControlType.AgentView:
                     ret = true;
                     break;
-                case DriverControlType.Program:
+                case DriverControlType.Commands:
                     ret = true;
                     break;
-                case DriverControlType.Condition:
+                case DriverControlType.Conditionals:
                     ret = false;
                     break;
                 default:
@@ -72,9 +72,9 @@ namespace brilatix
             Control ctrl = null;
             switch (controlType)
             {
-                case DriverControlType.Program:
+                case DriverControlType.Commands:
                     return new CommandsControl(this);
-                case DriverControlType.Install:
+                case DriverControlType.AgentView:
                     return new ViewControl(this);
                 default:
                     ctrl = null;

@@ -157,11 +157,11 @@ namespace brilatix
 				// For example "Jump to camera Porch in ALL navigators for 1 minute", using each
 				// object's ToString.
 				string text = String.Format("Jump to camera {0} in {1} for {2}", this._selectedCamera, this.NavigatorNames(), this.timeoutCombo.SelectedItem);
-                this.CodeItemChanged?.Invoke(CodeItemType.Program, text, command.Data);
+                this.CodeItemChanged?.Invoke(CodeItemType.Command, text, command.Data);
             }
             else
             {
-                this.CodeItemChanged?.Invoke(CodeItemType.Program, null, null);
+                this.CodeItemChanged?.Invoke(CodeItemType.Command, null, null);
             }
         }
 

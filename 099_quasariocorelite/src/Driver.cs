@@ -2,6 +2,7 @@ using Quasario.Common;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using Binding = Quasario.Client.Binding;
 using Quasario.Common.Driver.Controller;
 using Quasario.Common.Driver.WizardPages;
 using Quasario.Common.Driver;

@@ -37,8 +37,8 @@ namespace cyravia
         {
             switch (controlType)
             {
-                case DriverControlType.Control_Tab:
-                case DriverControlType.Connection_View:
+                case DriverControlType.AgentView:
+                case DriverControlType.Connections:
                     return true;
             }
 
@@ -52,7 +52,7 @@ namespace cyravia
         {
             switch (controlType)
             {
-                case DriverControlType.Control_Tab:
+                case DriverControlType.AgentView:
                     return new AgentViewControl();
             }
 

@@ -1,9 +1,6 @@
 using Quasario.Common.Driver;
 using System.Windows.Forms;
 using Quasario.Common;
-using Quasario.Common.Serial;
-using Quasario.Common.Ethernet;
-using Quasario.Common.UPnP;
 using Quasario.Designer.Interfaces;
 
 

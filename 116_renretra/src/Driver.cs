@@ -7,7 +7,6 @@ using System.Xml;
 using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.WizardPages;
-using Quasario.Common.Utility;
 
 namespace renretra
 {

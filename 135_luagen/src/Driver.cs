@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace lua_gen
 {
-	public class Driver : DriverBase
+	public partial class Driver : DriverBase
 	{
 		private new static readonly IConfiguredLogger log = C4SystemHelper.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -585,6 +585,8 @@ namespace lua_gen
 				command = new DriverCommand("GET_EVENTS");
 
 				result = DataToDriverEx(command);
+				if (result == null)
+					return eventList;
 
 				// Only the first event for each ID is kept. Later duplicates returned by
 				// GET_EVENTS are ignored.

@@ -122,13 +122,13 @@ namespace lua_gen
 			if (m_driver.DynamicEvents.Count > 0)
 			{
 				//Get our static sortable flag, whether wer're dynamic or static
-				sortable = m_driver.Events.SortList && m_driver.DynamicEvents.SortList;
+				sortable = m_driver.Events.SortList() && m_driver.DynamicEvents.SortList();
 				toLoad.AddRange(m_driver.Events.Values.Cast<C4DriverEvent>().ToList());
 				toLoad.AddRange(m_driver.DynamicEvents.Values.Cast<C4DriverEvent>().ToList());
 			}
 			else
 			{
-				sortable = m_driver.Events.SortList;
+				sortable = m_driver.Events.SortList();
 				toLoad.AddRange(m_driver.Events.Values.Cast<C4DriverEvent>().ToList());
 			}
 

@@ -29,7 +29,10 @@ namespace Quasario.Designer.Interfaces
         CODEITEMTYPE_CONDITIONAL = Conditional,
         CODEITEMTYPE_LOOP = Loop,
         CODEITEMTYPE_ELSE = Else,
-        CODEITEMTYPE_COMMENT = Comment
+        CODEITEMTYPE_COMMENT = Comment,
+        // The names the generic Lua driver (135 luagen) gives a picked command and a loop.
+        SendOperationOfSelectedCodeItem = Command,
+        Repeater = Loop
     }
 
     /// <summary>

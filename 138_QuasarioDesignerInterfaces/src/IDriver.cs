@@ -32,6 +32,8 @@ namespace Quasario.Designer.Interfaces
       Connections,
       // An agent's settings page (the driver update agent's schedule: 158 ManageDriversForm).
       Configuration,
+      // The generic Lua driver's advanced page (135 luagen).
+      Advanced,
       // The names the agents ask for their two pages by.
       View = AgentView,
       Navigation = AgentNavigation
@@ -72,6 +74,8 @@ namespace Quasario.Designer.Interfaces
        Azio = Broadcast,
        LocalFiles = AudioFiles,
        LocalSmartScan = DigitalVideo,
+       // The music files a controller with a hard drive serves (quasariohc1000).
+       AudioSample = AudioFiles,
    }
 
    /// <summary>

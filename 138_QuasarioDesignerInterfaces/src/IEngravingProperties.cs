@@ -16,7 +16,18 @@ namespace Quasario.Designer.Interfaces
       Snow_White,
       Biscuit,
       Midnight_Black,
-      Gray
+      Gray,
+      // The finishes of the newer keypads, as the reports' keypad engraving names them.
+      black_metal,
+      black_standard,
+      black_glossy,
+      gloss_black,
+      matte_black,
+      white_metal,
+      white_standard,
+      white_glossy,
+      matte_white,
+      gloss_white
    }
 
    public enum TextSize
@@ -24,7 +35,12 @@ namespace Quasario.Designer.Interfaces
       Standard = 0,
       Large,
       StandardContemporary,
-      LargeContemporary
+      LargeContemporary,
+      // Other names of the contemporary (outline) sizes.
+      Standard_Outline = StandardContemporary,
+      Large_Outline = LargeContemporary,
+      C_Standard = StandardContemporary,
+      C_Large = LargeContemporary
    }
 
    /// <summary>

@@ -186,7 +186,14 @@ namespace Quasario.Designer.Interfaces
         S2_Wait_DSK,
         S2_Connected,
         S2_Wait_Security_Sync,
-        S2_Connection_Failed
+        S2_Connection_Failed,
+        // Other names of the first six (the system report's).
+        NOT_READY = notReady,
+        FIRMWARE_UPDATE_REQUIRED = firmwareUpdateRequired,
+        NOT_SECURE = notSecure,
+        SECURE = secure,
+        SECURE_S2 = secureS2,
+        SECURE_S0 = secureS0
     }
 
     public enum ZWaveNodeStatus
@@ -210,7 +217,17 @@ namespace Quasario.Designer.Interfaces
         invalidCountryCode = 0x4,
         firmwareFileNotFound = 0x8,
         lostSocket = 0x10,
-        timeout = 0x20
+        timeout = 0x20,
+        moduleInitializing = 0x40,
+        connecting = 0x80,
+        // Other names (the system report's).
+        NONE = noDetail,
+        MODULE_NOT_PRESENT = moduleNotPresent,
+        MODULE_INITIALIZING = moduleInitializing,
+        SETUP_INVALID_COUNTRY_CODE = invalidCountryCode,
+        FIRMWARE_NOT_FOUND = firmwareFileNotFound,
+        CONNECTING = connecting,
+        TIMEOUT = timeout
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ using Quasario.Common.Driver.WizardPages;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using Binding = Quasario.Client.Binding;
 
 namespace elnevo
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Quasario.Common.Designer.UI.Controls;
 using Quasario.Designer.Interfaces;
 
 namespace quasario_mechanical_switch

@@ -170,22 +170,22 @@ namespace selnevex_driverupdate
             bool bret = false;
             switch (controlType)
             {
-                case DriverControlType.UseMemberProperty:
+                case DriverControlType.Properties:
                     {
                         bret = false;
                         break;
                     }
-                case DriverControlType.CustomConfigurator:
+                case DriverControlType.Configuration:
                     {
                         bret = true;
                         break;
                     }
-                case DriverControlType.CustomEditor:
+                case DriverControlType.Control:
                     {
                         bret = false;
                         break;
                     }
-                case DriverControlType.Information:
+                case DriverControlType.Identify:
                     {
                         bret = false;
                         break;
@@ -203,17 +203,17 @@ namespace selnevex_driverupdate
 
             switch (controlType)
             {
-                case DriverControlType.UseMemberProperty:
+                case DriverControlType.Properties:
                     {
                         ctl = null;
                         break;
                     }
-                case DriverControlType.CustomConfigurator:
+                case DriverControlType.Configuration:
                     {
                         ctl = new ManageDriversControl(this);
                         break;
                     }
-                case DriverControlType.CustomEditor:
+                case DriverControlType.Control:
                     {
                         ctl = null;
                         break;

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 
 using Quasario.Common;
-using Quasario.Common.Media;
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.Creation;
 using Quasario.Common.Driver.WizardPages;
-using Quasario.Common.Driver.Message;
 using Quasario.Common.Driver.Controller;
 using System.Drawing;
 

@@ -24,7 +24,7 @@ namespace Quasario.Designer
     /// shows the project's system tree. The File menu connects to a Director and loads, backs up
     /// and refreshes its project through the client library.
     /// </summary>
-    public class DesignerForm : Form
+    public partial class DesignerForm : Form
     {
         private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -79,8 +79,11 @@ namespace Quasario.Designer
             // client's dialogs belong to this window.
             C4System.Instance.Initialize();
             C4System.Instance.OwnerWindow = this;
+            // Browser pop-ups and downloads that have no window of their own belong to this window.
+            BrowserFactory.DefaultParent = this;
 
             BuildMenus();
+            AddTools();
             Menu = m_mainMenu;
 
             C4System.Instance.SystemChanged += new SystemChangedEventHandler(OnSystemChanged);

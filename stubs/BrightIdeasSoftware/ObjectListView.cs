@@ -1136,6 +1136,8 @@ namespace BrightIdeasSoftware
                     bar.Scroll -= ScrollBarScroll;
                     bar.Scroll += ScrollBarScroll;
                 }
+            // A list made while hidden (e.g. on a tab not yet shown) fills its width once it has a window.
+            ResizeFreeSpaceFillingColumns();
         }
 
         void ScrollBarScroll(object sender, ScrollEventArgs e) => Scroll?.Invoke(this, e);

@@ -233,6 +233,34 @@ namespace Quasario.DirectorStub
           p.SetMediaScanSchedule(r.Xml("schedule"));
           return null;
         },
+
+        // Access control: users and groups (Project.AccessControl.cs)
+        ["GetUsers"] = r => p.Users,
+        ["GetGroups"] = r => p.Groups,
+        ["AddUser"] = r => Id(p.SetUser(0, r.Str("login"), r.Str("fullname", ""), r.Str("email", ""), r.Str("phone", ""),
+          r.Str("password", ""), Project.IsTrue(r.Str("superuser", "False")))),
+        ["ModifyUser"] = r =>
+        {
+          p.SetUser(r.Int("id"), r.Str("login"), r.Str("fullname", ""), r.Str("email", ""), r.Str("phone", ""),
+            r.Str("password", ""), Project.IsTrue(r.Str("superuser", "False")));
+          return null;
+        },
+        ["RemoveUser"] = r => { p.RemoveUser(r.Int("id")); return null; },
+        ["ClearUserGroups"] = r => { p.ClearUserGroups(r.Int("id")); return null; },
+        ["AddUserGroup"] = r => { p.AddUserGroup(r.Int("id"), r.Int("groupid")); return null; },
+        ["AddGroup"] = r => Id(p.SetGroup(0, r.Str("name"))),
+        ["ModifyGroup"] = r => { p.SetGroup(r.Int("id"), r.Str("name")); return null; },
+        ["RemoveGroup"] = r => { p.RemoveGroup(r.Int("id")); return null; },
+        ["SetGroupPermission"] = r =>
+        {
+          p.SetGroupPermission(r.Int("id"), r.Str("name"), r.Str("key", ""), Project.IsTrue(r.Str("read", "False")),
+            Project.IsTrue(r.Str("write", "False")), Project.IsTrue(r.Str("execute", "False")));
+          return null;
+        },
+        ["ClearGroupRooms"] = r => { p.ClearGroupRooms(r.Int("id")); return null; },
+        ["AddGroupRoom"] = r => { p.AddGroupRoom(r.Int("id"), r.Int("roomid")); return null; },
+        ["ClearGroupAdmins"] = r => { p.ClearGroupAdmins(r.Int("id")); return null; },
+        ["AddGroupAdmin"] = r => { p.AddGroupAdmin(r.Int("id"), r.Int("admingroupid")); return null; },
       };
     }
 

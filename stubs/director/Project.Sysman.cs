@@ -23,6 +23,9 @@ namespace Quasario.DirectorStub
 
     public string Uuid => (string)Section("directorinfo").Element("uuid") ?? "";
 
+    /// <summary>The controller's time zone: the Director's <c>&lt;timezone&gt;</c>, else UTC.</summary>
+    public string Timezone => (string)Section("directorinfo").Element("timezone") ?? "UTC";
+
     /// <summary>True when the repository's kernel is newer than the running one.</summary>
     public bool KernelUpdateAvailable()
     {

@@ -129,6 +129,8 @@ namespace Quasario.DirectorStub
       {
         case "hostname":
           return "OK " + _director.Locked(p => p.Hostname);
+        case "timezone":
+          return "OK " + _director.Locked(p => p.Timezone);
         case "kernelcheck":
           return "OK " + (_director.Locked(p => p.KernelUpdateAvailable()) ? "True" : "False");
         case "sources":

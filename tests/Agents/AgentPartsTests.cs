@@ -19,6 +19,7 @@ namespace Quasario.Tests.Agents
         [InlineData("Access", "minolin", "QUERY_CURRENT_SETTINGS")]
         [InlineData("Hospitality", "elsaren", "GET_SERVICE_ENDPOINT")]
         [InlineData("Identity", "belriro", "GET_USERS")]
+        [InlineData("Video Wall", "selnevex_videowall", "GET_SCENE_LIST")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
             using (var director = new DirectorStandIn())
@@ -49,6 +50,52 @@ namespace Quasario.Tests.Agents
 
                     string state = director.Send("GetDeviceState", "iddevice", item.ID.ToString());
                     Assert.Contains(command, state);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Agents without a navigation page: loads the agent item from its assembly in bin/, opens
+        /// its one page (the view, the Programming view's Commands page, or the settings page
+        /// 158 ManageDriversForm shows) in a form, and finds the request the page sent, if any,
+        /// through the agent's item at the Director.
+        /// </summary>
+        [Theory]
+        [InlineData("Light Properties", "cyravia", DriverControlType.AgentView, null)]
+        [InlineData("Navigation", "brilatix", DriverControlType.Commands, null)]
+        [InlineData("Driver Update", "selnevex_driverupdate", DriverControlType.Configuration, "GET_SETUP")]
+        public void LoadsTheAgentAndOpensItsPage(string name, string assembly, DriverControlType type, string command)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName(name);
+                    Assert.Equal(assembly, item.AssemblyName);
+                    Assert.True(system.ItemManager.LoadAgent(item));
+                    Assert.True(item.HasControl(type));
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control page = item.CreateControl(type);
+                        Assert.NotNull(page);
+                        page.Dock = DockStyle.Fill;
+                        form.Controls.Add(page);
+                        form.Show();
+                        Pump(300);
+                        Assert.True(page.Visible);
+                    }
+
+                    if (command != null)
+                    {
+                        Assert.Contains(command, director.Send("GetDeviceState", "iddevice", item.ID.ToString()));
+                    }
                 }
                 finally
                 {

@@ -26,6 +26,26 @@ namespace Quasario.Tests.Drivers
         [InlineData(1020, "tunerXM.c4i", "radioSetChannel", "XM_SELECT_CHANNEL")]
         [InlineData(1022, "zaldaza.c4i", "lowVoltageOnRB", "Power12vOutput")]
         [InlineData(1025, "uideviceglassedge.c4i", "rb_ScreenSaverEnter", "SCREENSAVER_ENTER")]
+        [InlineData(1003, "avswitch232keydigital.c4i", "SendButton", "SENDSTRING", DriverControlType.Properties)]
+        [InlineData(1075, "dortalor.c4i", "radioSetMedia", "CUSTOM_DISPLAY_MEDIA")]
+        [InlineData(1169, "melvanex.c4i", "radioSetPhoto", "CUSTOM_DISPLAY_PHOTO")]
+        [InlineData(1053, "quasarioeadev.c4i", "radioSetShuffle", "CUSTOM_PHOTO_SHUFFLE")]
+        [InlineData(1054, "quasariohc300.c4i", "radioSetPhotoInterval", "CUSTOM_PHOTO_INTERVAL")]
+        [InlineData(1072, "quasariohc200.c4i", "radioScreenSaverInterval", "SET_SCREENSAVER_START_TIME")]
+        [InlineData(1155, "quasariohc500.c4i", "radioScreenSaverMode", "SET_SCREENSAVER_MODE")]
+        [InlineData(1193, "quaririx.c4i", "radioSetTime", "CUSTOM_DISPLAY_TIME")]
+        [InlineData(1039, "alrarex.c4i", "radioSetDate", "CUSTOM_DISPLAY_DATE")]
+        [InlineData(1083, "quasario_ea1.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1050, "pellevik.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1210, "thermostat232enviracom.c4i", "buttonGetSettings", "CURRENT_SETTINGS", DriverControlType.Properties)]
+        [InlineData(1104, "quasarioea5.c4i", "InputGainSetButton", "SET_INPUT_GAIN", DriverControlType.Properties)]
+        [InlineData(1060, "quasariohc1000.c4i", "radioSetMedia", "CUSTOM_DISPLAY_MEDIA")]
+        [InlineData(1036, "quasario_hc800.c4i", "radioSetDate", "CUSTOM_DISPLAY_DATE")]
+        [InlineData(1071, "quasario_hcGeneric.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1183, "quasario_ea3.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1180, "elnevo.c4i", "radioSetShuffle", "CUSTOM_PHOTO_SHUFFLE")]
+        [InlineData(1099, "quasario_corelite.c4i", "radioScreenSaverMode", "SET_SCREENSAVER_MODE")]
+        [InlineData(1197, "fentato.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
         {
             using (var director = new DirectorStandIn())
@@ -47,6 +67,9 @@ namespace Quasario.Tests.Drivers
                         foreach (DriverControlType type in Enum.GetValues(typeof(DriverControlType)).Cast<DriverControlType>().Distinct().Where(driver.HasControl))
                         {
                             Control page = driver.CreateControl(type);
+                            // A driver may override a page to say it has none (null), as the views allow.
+                            if (page == null && type != commandPage)
+                                continue;
                             Assert.True(page != null, type + " page");
                             form.Controls.Add(page);
                             Application.DoEvents();

@@ -5,7 +5,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// The project: the root of the item tree (type 1). Its children are sites and agents.
 	/// </summary>
-	public partial class SystemRoot : SystemItem
+	public partial class SystemRoot : LocationItem
 	{
 		internal SystemRoot(ItemManager manager) : base(manager, ItemManager.TYPE_ROOT)
 		{
@@ -51,7 +51,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A site (type 2); its children are buildings.
 	/// </summary>
-	public class Site : SystemItem
+	public class Site : LocationItem
 	{
 		internal Site(ItemManager manager) : base(manager, ItemManager.TYPE_SITE)
 		{
@@ -81,7 +81,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A building (type 3); its children are floors.
 	/// </summary>
-	public class Building : SystemItem
+	public class Building : LocationItem
 	{
 		internal Building(ItemManager manager) : base(manager, ItemManager.TYPE_BUILDING)
 		{
@@ -111,7 +111,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A floor (type 4); its children are rooms.
 	/// </summary>
-	public class Floor : SystemItem
+	public class Floor : LocationItem
 	{
 		internal Floor(ItemManager manager) : base(manager, ItemManager.TYPE_FLOOR)
 		{
@@ -142,7 +142,7 @@ namespace Quasario.Client
 	/// A room (type 8); its children are devices. A room is also a device on the Director: it
 	/// takes commands (SendToDevice) and has a driver when the project names one.
 	/// </summary>
-	public partial class Room : SystemItem
+	public partial class Room : LocationItem
 	{
 		internal Room(ItemManager manager) : base(manager, ItemManager.TYPE_ROOM)
 		{

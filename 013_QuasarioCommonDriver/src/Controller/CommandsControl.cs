@@ -68,7 +68,7 @@ namespace Quasario.Common.Driver.Controller
                 label1.Visible = false;
                 m_commandList.Visible = false;
                 m_groupText.Visible = false;
-                CodeItemChanged(CodeItemType.DefaultResponse, "", null);
+                if (CodeItemChanged != null) CodeItemChanged(CodeItemType.DefaultResponse, "", null);
             }
         }
 

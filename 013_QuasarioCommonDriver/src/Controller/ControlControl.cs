@@ -122,6 +122,8 @@ namespace Quasario.Common.Driver.Controller
 
 		protected override void Dispose( bool disposing )
 		{
+			// As the touchscreen page does: the controller stops calling into a disposed page.
+			m_controller.UpdateDisplay -= new EventHandlerDisplayUpdate(UpdateControlDisplay);
 			if( disposing )
 			{
 				if (components != null) 

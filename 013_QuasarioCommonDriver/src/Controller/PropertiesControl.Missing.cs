@@ -65,8 +65,8 @@ namespace Quasario.Common.Driver.Controller
 			m_controller = controller;
 			m_proxy_id = controller.DeviceID;
 			InitializeComponent();
-			if (m_controller.SupportsZServer2)
-				m_controller.UpdateDisplay += new EventHandlerDisplayUpdate(UpdatePropertiesDisplay);
+			// The Load handler registers for display updates; a disposed page stops listening.
+			Disposed += delegate { m_controller.UpdateDisplay -= new EventHandlerDisplayUpdate(UpdatePropertiesDisplay); };
 		}
 
 		/// <summary>

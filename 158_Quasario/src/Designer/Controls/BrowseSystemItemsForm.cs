@@ -18,7 +18,7 @@ namespace Quasario.Designer.Controls
 	/// in DeviceTypes, rooms when DeviceTypes names "roomdevice.c4i", variables when variables are
 	/// shown, any device when DeviceTypes is empty.
 	/// </summary>
-	public class BrowseSystemItemsForm : Form
+	public partial class BrowseSystemItemsForm : Form
 	{
 		private const string ROOM_DEVICE_TYPE = "roomdevice.c4i";
 

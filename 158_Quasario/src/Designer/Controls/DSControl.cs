@@ -101,7 +101,7 @@ namespace Quasario.Designer.Controls
 			m_nameColumn.Text = "Name";
 			m_nameColumn.FillsFreeSpace = true;
 			m_nameColumn.IsEditable = false;
-			m_nameColumn.AspectGetter = delegate (object model) { DSItem item = model as DSItem; return item == null ? string.Empty : item.Name ?? string.Empty; };
+			m_nameColumn.AspectGetter = delegate (object model) { DSItem item = model as DSItem; return item == null ? string.Empty : item.Name ?? (item.CodeItem is Quasario.Client.Binding ? BindingText((Quasario.Client.Binding)item.CodeItem) : string.Empty); };
 			m_nameColumn.ImageGetter = delegate (object model) { DSItem item = model as DSItem; return item == null ? null : item.SmallImage; };
 
 			m_tree.Dock = DockStyle.Fill;
@@ -353,10 +353,33 @@ namespace Quasario.Designer.Controls
 			RequestRefresh();
 		}
 
+		/// <summary>
+		/// A binding row (a DSItem that carries its Binding and no name): the binding's name, then
+		/// the ends it is bound to, e.g. "HDMI IN 1 <-> Receiver: HDMI OUT".
+		/// </summary>
+		private static string BindingText(Quasario.Client.Binding binding)
+		{
+			List<BoundBinding> ends = new List<BoundBinding>();
+			if (binding is ConsumerBinding && ((ConsumerBinding)binding).Provider != null)
+				ends.Add(((ConsumerBinding)binding).Provider);
+			else if (binding is ProviderBinding)
+				ends.AddRange(((ProviderBinding)binding).Consumers);
+
+			List<string> names = new List<string>();
+			foreach (BoundBinding end in ends)
+			{
+				SystemItem device = end.Device;
+				names.Add(string.Format("{0}: {1}", device != null ? device.Name : end.DeviceID.ToString(), end.Name));
+			}
+			return names.Count == 0 ? binding.Name : string.Format("{0} <-> {1}", binding.Name, string.Join(", ", names.ToArray()));
+		}
+
 		private void OnFormatRow(object sender, FormatRowEventArgs e)
 		{
 			DSItem item = e.Model as DSItem;
-			if (item != null && !item.Enabled)
+			// A binding row carries its Binding, which has no enabled state (DSItem.Enabled reads a
+			// CodeItem's).
+			if (item != null && (item.CodeItem == null || item.CodeItem is CodeItem) && !item.Enabled)
 				e.Item.ForeColor = SystemColors.GrayText;
 		}
 

@@ -11,6 +11,8 @@ namespace Quasario.Designer.Controls
 	{
 		Disabled		= 0,
 		Refresh			= 1,
-		RemoteDebugging	= 2
+		RemoteDebugging	= 2,
+		// The diagnostics pages' menu (019 DiagnosticsForm): their remote debugging, at any log level.
+		Development		= 4
 	}
 }

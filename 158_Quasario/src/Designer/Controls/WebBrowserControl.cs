@@ -501,6 +501,15 @@ namespace Quasario.Designer.Controls
                                 taskSource.TrySetResult(ShowContextMenuResponse.Close());
                             }));
                         break;
+                    case WebBrowserContextMenu.Development:
+                        menuItems.Add(new MenuItem("Remote Debugging", (sender, args) =>
+                        {
+                            var webDeb = new WebBrowserForm(parameters.Browser.DevTools.RemoteDebuggingUrl, "remotedebugging");
+                            webDeb.Text = "Debug: " + parameters.Browser.DevTools.RemoteDebuggingUrl;
+                            webDeb.Show();
+                            taskSource.TrySetResult(ShowContextMenuResponse.Close());
+                        }));
+                        break;
                     case WebBrowserContextMenu.Disabled:
                         continue;
                     default:

@@ -1,0 +1,24 @@
+// Missing from the repository: the devices of one category in one room, which the designer
+// wizard's device pages (006_QuasarioDesignerWizard AddDevicesPage, RoomInfoPage) list.
+namespace Quasario.Client
+{
+	public partial class ItemManager
+	{
+		/// <summary>
+		/// The room's devices of a driver category ("Lighting"), as GetDevicesFromCategory finds them
+		/// in the whole project.
+		/// </summary>
+		public ItemList<Device> GetDevicesFromCategoryInRoom(Room room, string category)
+		{
+			ItemList<Device> result = new ItemList<Device>();
+			foreach (Device device in GetDevicesFromCategory(category))
+			{
+				if (room != null && device.Room == room)
+				{
+					result.Add(device);
+				}
+			}
+			return result;
+		}
+	}
+}

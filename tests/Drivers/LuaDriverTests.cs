@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Common.Driver;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+using static Quasario.Tests.Support.Ui;
+
+namespace Quasario.Tests.Drivers
+{
+    public class LuaDriverTests
+    {
+        // One row per Lua driven device of the Director stand-in's project: the control on its
+        // Properties page (the Lua driver's own, or the custom page it holds, named by type) that is
+        // pressed, found by name or text, and the command that reaches the Director.
+        [Theory]
+        [InlineData(1135, "luagen.c4i", "lua_gen.PropertiesControl", "Refresh", "LUA_ACTION")]
+        [InlineData(1135, "luagen.c4i", "lua_gen.LuaPropertyStringControl", "Set_button", "UPDATE_PROPERTY")]
+        [InlineData(1040, "fenvotor.c4i", "fenvotor.PropertiesControl", "buttonSetLatency", "SET_AUDIO_LATENCY")]
+        [InlineData(1082, "avswitch_ip_c4Evtalin.c4i", "avswitch_ip_c4Evtalin.PropertiesControl", null, null)]
+        [InlineData(1206, "securitysystem_232_ademco_vista250.c4i", "securitysystem_232_ademco_vista250.PropertiesControl", "checkBox1", "DebugToggle")]
+        [InlineData(1207, "securitysystem_232_dsc_power832.c4i", "securitysystem_232_dsc_power832.PropertiesControl", "checkBox1", "DebugToggle")]
+        public void ALuaDeviceOpensItsPagesAndItsPropertiesPageReachesTheDirector(int id, string c4i, string pageType, string control, string command)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Device device = system.ItemManager.DeviceFromID(id);
+                    Assert.Equal(c4i, device.ConfigDataFile);
+                    var driver = Assert.IsAssignableFrom<lua_gen.Driver>(device.Driver);
+
+                    string dbg = "";
+                    Application.ThreadException += (o, ev) => dbg += ev.Exception.ToString();
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        // The framework has no page for Advanced, which the Lua driver claims.
+                        foreach (DriverControlType type in Enum.GetValues(typeof(DriverControlType)).Cast<DriverControlType>().Distinct().Where(t => t != DriverControlType.Advanced && driver.HasControl(t)))
+                        {
+                            Control page = driver.CreateControl(type);
+                            // Without commands of its own the Lua driver offers the framework's list, none here.
+                            if (page == null && type == DriverControlType.Commands && driver.GenericCommands.Count == 0)
+                                continue;
+                            Assert.True(page != null, type + " page");
+                            form.Controls.Add(page);
+                            Application.DoEvents();
+                            if (type == DriverControlType.Properties)
+                            {
+                                Control custom = All(form).Concat(new[] { page }).FirstOrDefault(c => c.GetType().FullName == pageType);
+                                if (custom == null) throw new Exception("DEBUG " + dbg + page.GetType() + " parent=" + page.Parent + " disposed=" + page.IsDisposed + " n=" + page.Controls.Count + " formn=" + form.Controls.Count + string.Join(",", All(page).Select(c => c.GetType().Name + ":" + c.Name)) + string.Join(",", All(form).Select(c => c.GetType().Name + ":" + c.Name + ":" + c.Text)));
+                                if (control != null)
+                                {
+                                    Control pressed = All(custom).Single(c => c.Name == control || c.Text == control);
+                                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pressed, new object[] { EventArgs.Empty });
+                                }
+                            }
+                            form.Controls.Remove(page);
+                            page.Dispose();
+                        }
+                    }
+                    if (command != null)
+                    {
+                        string state = "";
+                        Pump(() => (state = director.Send("GetDeviceState", "iddevice", id.ToString())).Contains("<command>" + command + "</command>"), 10000);
+                        Assert.Contains("<command>" + command + "</command>", state);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+    }
+}
