@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Quasario.Designer.Controls;
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 
 namespace Quasario.Designer.Wizard
 {

@@ -8,12 +8,10 @@ using System.Drawing;
 using Quasario.Common.Driver;
 using Quasario.Common;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Driver.ControllerTuner;
-using Quasario.Common.Driver.ControllerEncoder;
 
 namespace quasario_sa1
 {
-	public class Driver : Quasario.Common.Driver.ControllerAmp.ControllerAmpBase
+	public partial class Driver : Quasario.Common.Driver.ControllerAmp.ControllerAmpBase
 	{
 		
 		/// <summary>

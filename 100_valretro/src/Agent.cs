@@ -79,7 +79,7 @@ namespace valretro
                     return (new EventsControl(this));
 
                 case DriverControlType.Conditionals:
-                    return (new ConditionalsControl(CodeItemType.ScriptItem));
+                    return (new ConditionalsControl(CodeItemType.Conditional));
             }
 
             return (null);

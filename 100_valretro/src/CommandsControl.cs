@@ -1,5 +1,4 @@
 using Quasario.Common;
-using Quasario.Common.Controls;
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
 using System;
@@ -61,7 +60,7 @@ namespace valretro
 
             if (CodeItemChanged != null)
             {
-                CodeItemChanged(CodeItemType.GeneralItem, cmd.RawDescription, cmd.Data);
+                CodeItemChanged(CodeItemType.Command, cmd.RawDescription, cmd.Data);
             }
         }
 

@@ -1,5 +1,4 @@
 using Quasario.Common;
-using Quasario.Common.Controls;
 using Quasario.Common.Driver.Collections;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;

@@ -87,6 +87,7 @@ namespace Quasario.Wizard_ControllerMigration
 			// 
 			// m_sourcePage
 			// 
+			this.m_sourcePage.Size = new System.Drawing.Size(516, 280);
 			this.m_sourcePage.Controls.Add(this.m_sourceNoteLabel);
 			this.m_sourcePage.Controls.Add(this.m_sourceList);
 			this.m_sourcePage.Description = "Select the controller of the project to replace.";
@@ -149,6 +150,7 @@ namespace Quasario.Wizard_ControllerMigration
 			// 
 			// m_targetPage
 			// 
+			this.m_targetPage.Size = new System.Drawing.Size(516, 280);
 			this.m_targetPage.Controls.Add(this.m_zigbeeCheckBox);
 			this.m_targetPage.Controls.Add(this.m_targetList);
 			this.m_targetPage.Description = "Select the controller model that replaces the old controller.";
@@ -205,6 +207,7 @@ namespace Quasario.Wizard_ControllerMigration
 			// 
 			// m_confirmPage
 			// 
+			this.m_confirmPage.Size = new System.Drawing.Size(516, 280);
 			this.m_confirmPage.Controls.Add(this.m_summaryBox);
 			this.m_confirmPage.Description = "Check the migration before it starts.";
 			this.m_confirmPage.Name = "m_confirmPage";
@@ -223,6 +226,7 @@ namespace Quasario.Wizard_ControllerMigration
 			// 
 			// m_resultPage
 			// 
+			this.m_resultPage.Size = new System.Drawing.Size(516, 280);
 			this.m_resultPage.Controls.Add(this.m_reportBox);
 			this.m_resultPage.Controls.Add(this.m_reportLabel);
 			this.m_resultPage.Controls.Add(this.m_bindingsList);

@@ -34,7 +34,6 @@ namespace Quasario.AutomationWizard
 				item.Plugin = plugin;
 				item.SetAllowExecute = plugin.AllowRemoteExecute || !C4System.Instance.IsRemoteController;
 				item.Width = wizardsPanel.ClientSize.Width - 8;
-				item.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 				wizardsPanel.Controls.Add(item);
 			}
 			emptyLabel.Visible = Program.Wizards.Count == 0;

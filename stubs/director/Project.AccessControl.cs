@@ -149,7 +149,7 @@ namespace Quasario.DirectorStub
       Changed = true;
     }
 
-    /// <summary>The members of the admin group may administer the group.</summary>
+    /// <summary>The group becomes an administrator for the other group.</summary>
     public void AddGroupAdmin(int id, int adminGroupId)
     {
       XElement admins = Child(Group(id), "admins");

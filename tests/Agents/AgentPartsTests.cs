@@ -20,6 +20,7 @@ namespace Quasario.Tests.Agents
         [InlineData("Hospitality", "elsaren", "GET_SERVICE_ENDPOINT")]
         [InlineData("Identity", "belriro", "GET_USERS")]
         [InlineData("Video Wall", "selnevex_videowall", "GET_SCENE_LIST")]
+        [InlineData("Hospitality WMB", "valretro", "GET_WMB_DEVICES")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
             using (var director = new DirectorStandIn())

@@ -40,12 +40,25 @@ namespace Quasario.Tests.Drivers
         [InlineData(1210, "thermostat232enviracom.c4i", "buttonGetSettings", "CURRENT_SETTINGS", DriverControlType.Properties)]
         [InlineData(1104, "quasarioea5.c4i", "InputGainSetButton", "SET_INPUT_GAIN", DriverControlType.Properties)]
         [InlineData(1060, "quasariohc1000.c4i", "radioSetMedia", "CUSTOM_DISPLAY_MEDIA")]
+        [InlineData(1119, "tornetia.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1037, "quasariocore5.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1036, "quasario_hc800.c4i", "radioSetDate", "CUSTOM_DISPLAY_DATE")]
         [InlineData(1071, "quasario_hcGeneric.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1183, "quasario_ea3.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1180, "elnevo.c4i", "radioSetShuffle", "CUSTOM_PHOTO_SHUFFLE")]
         [InlineData(1099, "quasario_corelite.c4i", "radioScreenSaverMode", "SET_SCREENSAVER_MODE")]
         [InlineData(1197, "fentato.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
+        [InlineData(1079, "securitysystem232genetworx.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
+        [InlineData(1150, "outletmodulev2.c4i", "rbLEDEnabled", "SET_LED_ENABLED", DriverControlType.Properties)]
+        [InlineData(1064, "avswitch232extronMAV.c4i", "SendButton", "SENDSTRING", DriverControlType.Properties)]
+        [InlineData(1124, "pool232pentairintellitouch.c4i", "button2", "RAWDATA", DriverControlType.Properties)]
+        [InlineData(1208, "securitysystem232geadvent.c4i", "checkBox1", "DebugToggle", DriverControlType.Properties)]
+        [InlineData(1092, "securitysystem232ADT.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
+        [InlineData(1035, "amp16ipquasario.c4i", "InputsLocked_checkBox", "SET_INPUT_LOCK_STATE", DriverControlType.Properties)]
+        [InlineData(1062, "tuneripquasario.c4i", "checkBox_TuneMethod", "SET_MODE", DriverControlType.Properties)]
+        [InlineData(1066, "discchanger232sonycx777es.c4i", "AutoScan_CheckBox", "SET_AUTOSCAN", DriverControlType.Properties)]
+        [InlineData(1127, "securitysystem232honeywellapex61.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
+        [InlineData(1086, "securitysystem232elkM1.c4i", "checkBox1", "DebugToggle", DriverControlType.Properties)]
         public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
         {
             using (var director = new DirectorStandIn())
@@ -112,7 +125,7 @@ namespace Quasario.Tests.Drivers
         {
             if (control is C4Button)
                 typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
-            else if (control is Button)
+            else if (control is Button || control is CheckBox)
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
             else
                 ((RadioButton)control).PerformClick();

@@ -35,8 +35,6 @@ namespace Quasario.Tests.Drivers
                     Assert.Equal(c4i, device.ConfigDataFile);
                     var driver = Assert.IsAssignableFrom<lua_gen.Driver>(device.Driver);
 
-                    string dbg = "";
-                    Application.ThreadException += (o, ev) => dbg += ev.Exception.ToString();
                     using (var form = new Form())
                     {
                         form.Show();
@@ -52,8 +50,7 @@ namespace Quasario.Tests.Drivers
                             Application.DoEvents();
                             if (type == DriverControlType.Properties)
                             {
-                                Control custom = All(form).Concat(new[] { page }).FirstOrDefault(c => c.GetType().FullName == pageType);
-                                if (custom == null) throw new Exception("DEBUG " + dbg + page.GetType() + " parent=" + page.Parent + " disposed=" + page.IsDisposed + " n=" + page.Controls.Count + " formn=" + form.Controls.Count + string.Join(",", All(page).Select(c => c.GetType().Name + ":" + c.Name)) + string.Join(",", All(form).Select(c => c.GetType().Name + ":" + c.Name + ":" + c.Text)));
+                                Control custom = All(form).Concat(new[] { page }).First(c => c.GetType().FullName == pageType);
                                 if (control != null)
                                 {
                                     Control pressed = All(custom).Single(c => c.Name == control || c.Text == control);

@@ -146,11 +146,11 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The members of admin may administer group.
+		/// Makes group an administrator for the group administered.
 		/// </summary>
-		public static void AddAdminToGroup(Group group, Group admin)
+		public static void AddAdminToGroup(Group group, Group administered)
 		{
-			Ask("AddGroupAdmin", Id("id", group.Id), Id("admingroupid", admin.Id));
+			Ask("AddGroupAdmin", Id("id", group.Id), Id("admingroupid", administered.Id));
 		}
 
 		private static void SetPermission(Group group, Permission permission)

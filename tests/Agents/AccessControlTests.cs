@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.Designer.Interfaces;
+using Quasario.Tests.Support;
+using Xunit;
+using static Quasario.Tests.Support.Ui;
+
+namespace Quasario.Tests.Agents
+{
+    public class AccessControlTests
+    {
+        /// <summary>
+        /// Loads the access control agent from its assembly in bin/, shows the project's users on
+        /// choosing "Users" in its navigation page, and adds a user in a group through the view's
+        /// Add button and its user form, which the Director keeps.
+        /// </summary>
+        [Fact]
+        public void ListsTheUsersAndAddsOneInAGroup()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName("Security Administration");
+                    Assert.Equal("Quasario.Designer.AccessControl", item.AssemblyName);
+                    Assert.True(system.ItemManager.LoadAgent(item));
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                        Control view = item.CreateControl(DriverControlType.AgentView);
+                        navigation.Dock = DockStyle.Left;
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        form.Controls.Add(navigation);
+                        form.Show();
+                        Pump(() => false, 300);
+
+                        ListView choices = All(navigation).OfType<ListView>().Single();
+                        ListView list = All(view).OfType<ListView>().Single();
+                        choices.Items.Cast<ListViewItem>().Single(i => i.Text == "Users").Selected = true;
+                        Func<string, ListViewItem> row = login =>
+                            list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems.Count > 4 && i.SubItems[1].Text == login);
+                        Assert.True(Pump(() => row("ann") != null, 5000), "the Director's users were not listed");
+                        Assert.Equal("Family", row("ann").SubItems[4].Text);
+
+                        // Add opens the user form; it is filled in and confirmed as the user does.
+                        var timer = new Timer { Interval = 100 };
+                        timer.Tick += (s, e) =>
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "UserForm");
+                            if (dialog == null)
+                                return;
+                            timer.Stop();
+                            // The form's fields are public, as the view fills them.
+                            Func<object, string, object> Field = (o, name) => o.GetType().GetField(name).GetValue(o);
+                            ((TextBox)Field(dialog, "login_text_box_")).Text = "bobby";
+                            ((TextBox)Field(dialog, "fullname_text_box_")).Text = "Bob Green";
+                            ((TextBox)Field(dialog, "password_text_box_")).Text = "secret2";
+                            ((TextBox)Field(dialog, "verify_text_box_")).Text = "secret2";
+                            var groups = (CheckedListBox)Field(dialog, "groups_checked_list_box_");
+                            groups.SetItemChecked(groups.Items.Cast<object>().ToList().FindIndex(g => g.ToString() == "Installers"), true);
+                            ((Button)Field(dialog, "ok_button_")).PerformClick();
+                        };
+                        timer.Start();
+                        All(view).OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                        timer.Dispose();
+
+                        string users = director.Send("GetUsers");
+                        Assert.Contains("<login>bobby</login><fullname>Bob Green</fullname>", System.Text.RegularExpressions.Regex.Replace(users, @">\s+<", "><"));
+                        Assert.True(Pump(() => row("bobby") != null, 5000), "the new user was not listed");
+                        Assert.Equal("Installers", row("bobby").SubItems[4].Text);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+    }
+}
