@@ -47,6 +47,7 @@ namespace Quasario.Client
 		private readonly FileManager m_fileManager = new FileManager();
 		private SynchronizationContext m_context;
 		private int m_contextThreadId;
+		private Control m_invoker;
 		private ControllerVersion m_controllerVersion = new ControllerVersion("0.0.0.0");
 		private ControllerVersion m_applicationVersion = new ControllerVersion("0.0.0.0");
 		private DirectorInfo m_directorInfo = new DirectorInfo();
@@ -116,6 +117,14 @@ namespace Quasario.Client
 			SynchronizationContext context = SynchronizationContext.Current;
 			if (context != null)
 			{
+				// Mono's WindowsFormsSynchronizationContext posts to the first thread that used
+				// Windows Forms, not to this one: a control made on this thread posts here.
+				if (context is WindowsFormsSynchronizationContext && (m_invoker == null || m_invoker.InvokeRequired))
+				{
+					Control invoker = new Control();
+					invoker.CreateControl();
+					m_invoker = invoker;
+				}
 				m_context = context;
 				m_contextThreadId = Thread.CurrentThread.ManagedThreadId;
 			}
@@ -504,6 +513,10 @@ namespace Quasario.Client
 			if (context == null || Thread.CurrentThread.ManagedThreadId == m_contextThreadId)
 			{
 				call(null);
+			}
+			else if (context is WindowsFormsSynchronizationContext)
+			{
+				m_invoker.BeginInvoke(call, new object[] { null });
 			}
 			else
 			{

@@ -334,12 +334,12 @@ namespace jalnorix
             }
             // Groups and devices are listed once, on load; later changes in the driver do not
             // reach the combos.
-            IList<IntercomGroup> groups = m_driver.BuildGroupList();
+            System.Collections.IList groups = m_driver.BuildGroupList();
             foreach(IntercomGroup group in groups)
             {
                 groupNames.Items.Add(group);
             }
-            IList<string> aors = m_driver.BuildDeviceList();
+            System.Collections.IList aors = m_driver.BuildDeviceList();
             foreach(string aor in aors)
             {
                 deviceNames.Items.Add(aor);

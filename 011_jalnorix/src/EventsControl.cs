@@ -56,7 +56,7 @@ namespace jalnorix
             ShowCurrentEvent(true, Driver.DoorStationDevice.CUSTOMBUTTON);
         }
 
-        private void FireEventItemChanged(Driver.DriverEvent Event)
+        private void FireEventItemChanged(DriverEvent Event)
         {
             if (EventItemChanged != null)
                 EventItemChanged(Event.ID, Event.RawDescription);

@@ -337,6 +337,8 @@ namespace jalnorix
             document.LoadXml(strXML);
             XmlNode root = document.SelectSingleNode("//groups");
             // The reply is expected to contain a groups element, whose children are the groups.
+            // An agent that does not know the request (no groups element) lists nothing.
+            if (root != null)
             foreach (XmlNode node in root)
             {
                 XmlNode namenode = node.SelectSingleNode("name");
@@ -396,6 +398,8 @@ namespace jalnorix
             document.LoadXml(strXML);
             // The reply is expected to contain a devices element, whose children are the devices.
             XmlNode root = document.SelectSingleNode("//devices");
+            // An agent that does not know the request (no devices element) lists nothing.
+            if (root != null)
             foreach (XmlNode node in root)
             {
                 XmlNode deviceIdNode = node.SelectSingleNode("idDevice");

@@ -16,6 +16,7 @@ using Quasario.Client;
 
 using System.Windows.Forms;
 using System.Diagnostics;
+using XmlConvert = System.Xml.XmlConvert;
 
 namespace selnevex_melrevo
 {
@@ -180,10 +181,10 @@ namespace selnevex_melrevo
                 case DriverControlType.View:
                     hasControl = true;
                     break;
-                case DriverControlType.Source:
+                case DriverControlType.Media:
                     hasControl = false;
                     break;
-                case DriverControlType.Settings:
+                case DriverControlType.Configuration:
                     hasControl = false;
                     break;
                 default:

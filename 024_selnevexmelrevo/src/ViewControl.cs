@@ -325,7 +325,7 @@ namespace selnevex_melrevo
 			// Cleared first so repeated refreshes do not duplicate rows.
 			this.appListView.Items.Clear();
 			
-			Agent.App[] apps = m_agent.GetApps();
+			Agent.App[] apps = m_agent.GetApps().ToArray();
 			foreach(Agent.App app in apps)
 			{
 				this.appListView.Items.Add(new AppListItem(app));   

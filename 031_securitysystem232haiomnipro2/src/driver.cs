@@ -102,6 +102,14 @@ namespace securitysystem_232_hai_omnipro2
 				set { m_Scale = value;}
 			}
 
+			/// <summary>
+			/// The panel model the driver last reported (m_Model); empty until it reports one.
+			/// </summary>
+			public new string Model
+			{
+				get { return m_Model; }
+			}
+
 			public string DebugText
 			{
 				get { return m_propDebugText; }

@@ -592,9 +592,9 @@ namespace cylazo
 			// default.
 			int.TryParse((string)elem.Element("deviceid"), out deviceid);
 			var homeid = (string)elem.Element("homeid");
-			var status = ZWaveDaemonStatus.unknown;
+			var status = ZWaveDaemonStatus.notReady;
 			Enum.TryParse((string)elem.Element("status"), out status);
-			var detail = ZWaveDaemonStatusDetail.unknown;
+			var detail = ZWaveDaemonStatusDetail.noDetail;
 			Enum.TryParse((string)elem.Element("detail"), out detail);
 
 			if (ZWaveDaemonStatusEvent != null)

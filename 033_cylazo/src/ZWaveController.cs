@@ -81,7 +81,7 @@ namespace cylazo
 			{
 				Status = status;
 				// Any status other than stopped or running resets firmware progress to zero.
-				if (status != ZWaveDaemonStatus.stopped && status != ZWaveDaemonStatus.running)
+				if (status != ZWaveDaemonStatus.Stopped && status != ZWaveDaemonStatus.Running)
 				{
 					FirmwareUpdatePercentComplete = 0;
 				}

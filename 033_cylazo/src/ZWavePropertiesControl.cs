@@ -62,21 +62,21 @@ namespace cylazo
                 {
                     return "Updating (" + c.FirmwareUpdatePercentComplete + "%)";
                 }
-                if (c.StatusDetail != ZWaveDaemonStatusDetail.None)
+                if (c.StatusDetail != ZWaveDaemonStatusDetail.noDetail)
                 {
                     switch (c.StatusDetail)
                     {
-                        case ZWaveDaemonStatusDetail.ModuleNotPresent:
+                        case ZWaveDaemonStatusDetail.moduleNotPresent:
                             return "Module Not Present";
-                        case ZWaveDaemonStatusDetail.ModuleInitializing:
+                        case ZWaveDaemonStatusDetail.moduleInitializing:
                             return "Module Initializing";
-                        case ZWaveDaemonStatusDetail.InvalidCountryCode:
+                        case ZWaveDaemonStatusDetail.invalidCountryCode:
                             return "Invalid Country Code";
-                        case ZWaveDaemonStatusDetail.FirmwareNotFound:
+                        case ZWaveDaemonStatusDetail.firmwareFileNotFound:
                             return "Firmware Not Found";
-                        case ZWaveDaemonStatusDetail.Connecting:
+                        case ZWaveDaemonStatusDetail.connecting:
                             return "Connecting";
-                        case ZWaveDaemonStatusDetail.Timeout:
+                        case ZWaveDaemonStatusDetail.timeout:
                             return "Timeout";
                         default:
                             return "Unknown";
@@ -84,17 +84,17 @@ namespace cylazo
                 }
                 switch (c.Status)
                 {
-                    case ZWaveDaemonStatus.NotReady:
+                    case ZWaveDaemonStatus.notReady:
                         return "Not Ready";
-                    case ZWaveDaemonStatus.NeedFirmwareUpdate:
+                    case ZWaveDaemonStatus.firmwareUpdateRequired:
                         return "Firmware Update Required";
-                    case ZWaveDaemonStatus.NotSecure:
+                    case ZWaveDaemonStatus.notSecure:
                         return "Not Secure";
-                    case ZWaveDaemonStatus.Secure:
+                    case ZWaveDaemonStatus.secure:
                         return "Secure";
-                    case ZWaveDaemonStatus.SecureS0:
+                    case ZWaveDaemonStatus.secureS0:
                         return "SecureS0";
-                    case ZWaveDaemonStatus.SecureS2:
+                    case ZWaveDaemonStatus.secureS2:
                         return "SecureS2";
                     default:
                         return "Unknown";
@@ -148,9 +148,9 @@ namespace cylazo
 
                 // Role is a flag set. When several flags are present, the first match in this
                 // order wins, and any other value falls back to the enum's own text.
-                if (c.Role.HasFlag(ZWaveControllerRole.NodeIdServer))
+                if (c.Role.HasFlag(ZWaveControllerRole.nodeIdServerPresent))
                     return "Node ID Server";
-                if (c.Role.HasFlag(ZWaveControllerRole.InclusionController))
+                if (c.Role.HasFlag(ZWaveControllerRole.inclusion))
                     return "Inclusion controller";
                 if (c.Role.HasFlag(ZWaveControllerRole.SecondaryController))
                     return "Secondary controller";
@@ -162,7 +162,7 @@ namespace cylazo
             // During a restore, a NotReady status is fed into the progress handler as 100% with
             // the detail name as the message. Because that message is never empty, the handler's
             // error branch closes the dialog and shows it. The handler then unsubscribes itself.
-            if (this.m_restoringMesh && this.m_ProgressDialog != null && status == ZWaveDaemonStatus.NotReady)
+            if (this.m_restoringMesh && this.m_ProgressDialog != null && status == ZWaveDaemonStatus.notReady)
             {
                 Zagent_ZwaveBackupRestorePercentComplete(string.Empty, 100, detail.ToString());
                 this.zagent.ZWaveDaemonStatusEvent -= Zagent_ZWaveDaemonStatusEvent;

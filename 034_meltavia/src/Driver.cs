@@ -8,16 +8,10 @@ using Quasario.Client;
 using Quasario.Client.Settings;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.Item;
-using Quasario.Common.View;
 using Quasario.Common.Driver.Lighting;
 using Quasario.Designer;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
-using Quasario.Designer.Controls.Config;
-using Quasario.Designer.Controls.Config.Views;
-using Quasario.Designer.Controls.Config.Views.Configuration;
-using Quasario.Designer.Common.Util;
 
 namespace meltavia
 {

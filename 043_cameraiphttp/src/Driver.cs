@@ -28,21 +28,21 @@ namespace camera_ip_http
 
 		public bool m_capturing = false;
 
-		public event Quasario.Common.EventHandlerEvent OnEvent;
+		public event EventHandlerEvent OnEvent;
 
 		public Driver()
 			: base("HTTP_IP_CAMERA", "camera_ip_http", "camera_ip_http")
 		{
 			// Subscribing an empty handler means OnEvent is never null, so the calls below that
 			// invoke it without a null check cannot throw for lack of listeners.
-			this.OnEvent += new Quasario.Common.EventHandlerEvent(this.EventHandlerDummy);
+			this.OnEvent += new EventHandlerEvent(this.EventHandlerDummy);
 		}
 
 		protected override System.Windows.Forms.Form OnGetWizardForm()
 		{
 			return null;
 		}
-		private void EventHandlerDummy(Quasario.Common.Driver.ProtocolBase.Event e, string val)
+		private void EventHandlerDummy(Event e, string val)
 		{
 		}
 

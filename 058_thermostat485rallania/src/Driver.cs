@@ -30,7 +30,7 @@ namespace thermostat_485_rallania
 		{
 			set 
 			{
-				if(OnEvent != null) OnEvent(Event.DebugText, m_propDebugText);
+				if(OnEvent != null) OnEvent(thermostat_485_rallania.Event.DebugText, m_propDebugText);
 			}
 			get
 			{
@@ -53,14 +53,14 @@ namespace thermostat_485_rallania
 			XmlNode node = doc.SelectSingleNode("//recverror");
 			if(node != null)
 			{
-				if(OnEvent != null) OnEvent(Event.RecvError, node.InnerXml);
+				if(OnEvent != null) OnEvent(thermostat_485_rallania.Event.RecvError, node.InnerXml);
 			}
 			node = doc.SelectSingleNode("//datain");
 			if(node != null)
 			{
 				DebugText = node.InnerXml;
 				m_propDebugText = node.InnerXml;
-                if (OnEvent != null) OnEvent(Event.DebugText, m_propDebugText);
+                if (OnEvent != null) OnEvent(thermostat_485_rallania.Event.DebugText, m_propDebugText);
 			}
             node = doc.SelectSingleNode("//serialdebug");
             if (node != null)
@@ -68,7 +68,7 @@ namespace thermostat_485_rallania
                 if (OnEvent != null)
                 {
                     m_propDebugOn = node.InnerXml == "1";
-                    OnEvent(Event.SerialDebug, node.InnerXml);
+                    OnEvent(thermostat_485_rallania.Event.SerialDebug, node.InnerXml);
                 }
             }
 

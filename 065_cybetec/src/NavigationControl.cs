@@ -6,6 +6,7 @@ using System.Threading;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
 using Quasario.Client;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 
 namespace cybetec
 {

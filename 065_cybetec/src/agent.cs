@@ -3,15 +3,11 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using Quasario.Agents;
-using Quasario.Agents.Collections;
 using Quasario.Common;
-using Quasario.Common.Collections;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Collections;
 using Quasario.Designer;
 using Quasario.Designer.Controls;
-using Quasario.Designer.Controls.Collections;
 using Quasario.Designer.Interfaces;
 using Quasario.Client;
 
@@ -164,22 +160,22 @@ namespace cybetec
 
             switch (controlType)
             {
-                case DriverControlType.NavigationConnectorUserControl:
+                case DriverControlType.AgentNavigation:
                     hasIt = true; // left navigation tree control
 
                     break;
 
-                case DriverControlType.MainViewTabUserControl:
+                case DriverControlType.AgentView:
                     hasIt = true; // right view control
 
                     break;
 
-                case DriverControlType.FullViewUserControl:
+                case DriverControlType.Control:
                     hasIt = false;
 
                     break;
 
-                case DriverControlType.PopupDisplayUserControl:
+                case DriverControlType.Properties:
                     hasIt = true;
 
                     break;
@@ -202,7 +198,7 @@ namespace cybetec
 
             switch (controlType)
             {
-                case DriverControlType.NavigationConnectorUserControl:
+                case DriverControlType.AgentNavigation:
                     {
                         // Each call replaces the stored control, so the helpers always act on the
                         // most recently created instance.
@@ -210,7 +206,7 @@ namespace cybetec
                         return this.navigationControl_;
                     }
 
-                case DriverControlType.MainViewTabUserControl:
+                case DriverControlType.AgentView:
                     {
                         viewControl_ = new ViewControl(this);
                         return viewControl_;

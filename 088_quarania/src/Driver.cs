@@ -13,13 +13,14 @@ namespace quarania
 	/// <summary>
 	/// The event delegates below let the property pages follow settings as the driver reports them.
 	/// </summary>
-	public delegate void FaultDelegate(FaultConditions fault);
-	public delegate void NetworkDelegate(NetworkData data, string value);
-	public delegate void DimmingModeDelegate(DimmingModes value);
-	public delegate void RockerDelegate(RockerSetting setting, bool value);
-    public delegate void RockerButtonDelegate(int value);
-    public delegate void SwitchLegModeDelegate(SwitchLegModes mode);
-    public delegate void MiscDelegate();
+	// These delegates are declared again, the same, in lights_gen3_dualload.cs; that copy is built.
+	//public delegate void FaultDelegate(FaultConditions fault);
+	//public delegate void NetworkDelegate(NetworkData data, string value);
+	//public delegate void DimmingModeDelegate(DimmingModes value);
+	//public delegate void RockerDelegate(RockerSetting setting, bool value);
+    //public delegate void RockerButtonDelegate(int value);
+    //public delegate void SwitchLegModeDelegate(SwitchLegModes mode);
+    //public delegate void MiscDelegate();
 
     /// <summary>
     /// One button's indicator settings, parsed from a button XML node. Each setter sends a

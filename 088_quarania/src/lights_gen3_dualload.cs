@@ -75,7 +75,9 @@ namespace quarania
         DETECT_FORWARD,
         DETECT_REVERSE,
         FORCE_FORWARD_PHASE,
-        FORCE_REVERSE_PHASE
+        FORCE_REVERSE_PHASE,
+        // Asks the dimmer to sense the load again; the driver resends it even when unchanged.
+        FORCE_AUTOMATIC_SENSE
     };
 
     /// <summary>

@@ -8,12 +8,8 @@ namespace securitypanel
 	
 	using System.Windows.Forms;
 
-	using Quasario.Client.Controls;
-	using ObjectListView = Quasario.Client.Controls.ObjectListView;
 	using Quasario.Client.Settings;
 	using Quasario.Common;
-	using Quasario.IP;
-	using Quasario.BusIPProtocol;
 
 	public class PanelPartitionInfoEditDlg : SizeManagedForm
 	{

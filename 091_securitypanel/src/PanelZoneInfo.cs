@@ -4,10 +4,7 @@ namespace securitypanel
     using System.Collections.Generic;
     using System.Timers;
     
-    using ObjectCollection = Quasario.Client.Controls.ObjectCollection;
-    using ObjectListView = Quasario.Client.Controls.ObjectListView;
     using Quasario.Common;
-    using Quasario.UPnP.SecurityPanel;
 
 	/// <summary>
 	/// SecurityZoneInfo additions for Panels

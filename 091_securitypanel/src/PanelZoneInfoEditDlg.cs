@@ -6,12 +6,8 @@ using System.Timers;
 
 using System.Windows.Forms;
 
-using Quasario.Client.Controls;
-using ObjectListView = Quasario.Client.Controls.ObjectListView;
 using Quasario.Client.Settings;
 using Quasario.Common;
-using Quasario.IP;
-using Quasario.BusIPProtocol;
 
 namespace securitypanel
 {

@@ -41,7 +41,7 @@ namespace securitypanel
             InitializeComponent();
             // This subscription is removed in Dispose; without that, the driver would keep this
             // control alive and go on calling into a disposed control.
-            driver.UpdateDisplay += new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay);
+            driver.UpdateDisplay += new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay);
             rbd = new BrightIdeasSoftware.RowBorderDecoration();
             rbd.BorderPen = new Pen(Color.FromArgb(128, Color.Red), 2);
             rbd.BoundsPadding = new Size(1, 1);
@@ -143,7 +143,7 @@ namespace securitypanel
                 // Driver events can come from other threads, so the call is re-posted to the UI
                 // thread. BeginInvoke returns without waiting, so the caller does not block on the
                 // redraw.
-                this.BeginInvoke(new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay), null);
+                this.BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay), null);
                 return;
             }
             DisplayPartitions();
@@ -246,7 +246,7 @@ namespace securitypanel
         {
             // A new delegate built from the same method compares equal to the one added in the
             // constructor, so removal works.
-            m_driver.UpdateDisplay -= new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay);
+            m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay);
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);

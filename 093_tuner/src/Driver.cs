@@ -11,6 +11,7 @@ using Quasario.Common.Driver;
 
 namespace tuner
 {
+#if TUNER_SHORT_ENUM_REPEATS // Left out: shorter repeats of Command and Conditional in driver.2.cs, which are built.
 	public enum Command
 	{
 		SET_INPUT,
@@ -33,6 +34,7 @@ namespace tuner
 		IS_ON,
 		IS_OFF
 	}
+#endif
 
 	public enum State
 	{

@@ -121,7 +121,7 @@ namespace quasario_trident1
         {
             get
             {
-                return new CommandsControl(this);
+                return new Quasario.Common.Driver.ControllerAmp.CommandsControl(this);
             }
         }
 

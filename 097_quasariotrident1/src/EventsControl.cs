@@ -358,7 +358,7 @@ namespace quasario_trident1
 
             // add input connection names
 
-            for (int i = 0; i < driver.m_audioEventInputCount; i++)
+            for (int i = 0; i < Driver.m_audioEventInputCount; i++)
             {
                 InputListCombo.Items.Add(driver.m_AudioEventEventName[i]);
             }

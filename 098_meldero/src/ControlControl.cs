@@ -8,8 +8,6 @@ namespace meldero
     using Quasario.Client;
     using Quasario.Common;
     using Quasario.Common.Driver;
-    using Quasario.Common.Driver.FormControls;
-    using Quasario.Common.Driver.PropertyEditors;
     using Quasario.Common.Driver.WizardPages;
 
     public class ControlControl : System.Windows.Forms.UserControl
@@ -51,6 +49,9 @@ namespace meldero
         {
 			if( disposing )
 			{
+				// Load subscribed it; a disposed page must not be redrawn by the driver.
+				if (m_driver != null)
+					m_driver.UpdateDisplay -= new EventHandlerDisplayUpdate(this.UpdateControlDisplay);
 				if(components != null)
 				{
 					components.Dispose();

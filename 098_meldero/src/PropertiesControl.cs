@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasario.Common.Driver;
-using Quasario.Common.Interface.Device;
 
 namespace meldero
 {
@@ -356,7 +355,8 @@ namespace meldero
 	}
 
 	// Delegate definitions
-	public delegate void EventDataChanged(byte backlightLevel, byte backlightPresetLevel, Boolean clickState, Boolean volumeFollowsRoom);
+	// EventDataChanged and EventVersion are declared again, the same, in driver.cs; that copy is built.
+	//public delegate void EventDataChanged(byte backlightLevel, byte backlightPresetLevel, Boolean clickState, Boolean volumeFollowsRoom);
 	public delegate void EventHandlerDisplayUpdate();
-	public delegate void EventVersion(String version);
+	//public delegate void EventVersion(String version);
 }

@@ -9,7 +9,6 @@ namespace meldero
     using Quasario.Common;
     using Quasario.Common.Driver;
     using Quasario.Common.Driver.WizardPages;
-    using Quasario.Common.ProgramEditing;
 
     /// <summary>
     /// Every raise carries all four current values, so a handler gets a full snapshot whichever
@@ -79,6 +78,8 @@ namespace meldero
         public Driver( )
             : base( "100040", "meldero" )
         {
+            // The press event, which EventsControl reads from the driver's list by its ID.
+            m_events.Add( new DriverEvent( (int)EventId.SHORTCUT, "When NAME bottom button is pressed" ) );
             m_events.Add( new DriverEvent( (int)EventId.SHORTCUTRELEASE, "When NAME bottom button is released" ) );
         }
         #endregion

@@ -97,7 +97,7 @@ namespace fenmelia
 						XmlNode node = x.SelectSingleNode("//sceneid");
 						if (node != null)
 						{
-							int id = XmlConvert.ToInt32(node.InnerText);
+							int id = XmlConvert.ToInt32(node);
 							// Only positive IDs are forwarded; zero or a negative value raises no
 							// deletion event.
 							if (id > 0 && WakeupDeleted != null)
@@ -218,7 +218,7 @@ namespace fenmelia
 					XmlNodeList macroNodes = doc.SelectNodes("//macro");
 					foreach (XmlNode node in macroNodes)
 					{
-						macros.Add(new MacroEntry(XmlConvert.ToInt32(node.SelectSingleNode("id").InnerText), XmlConvert.ToText(node.SelectSingleNode("name"))));
+						macros.Add(new MacroEntry(XmlConvert.ToInt32(node.SelectSingleNode("id")), XmlConvert.ToText(node.SelectSingleNode("name"))));
 					}
 				}
 				catch (XmlException)
@@ -251,7 +251,7 @@ namespace fenmelia
 				case DriverControlType.Commands:
 					hasControl = true;
 					break;
-				case DriverControlType.DataView:
+				case DriverControlType.AgentView:
 					hasControl = true;
 					break;
 				case DriverControlType.Events:
@@ -275,7 +275,7 @@ namespace fenmelia
 				case DriverControlType.Commands:
 					control = new CommandsControl(this);
 					break;
-				case DriverControlType.DataView:
+				case DriverControlType.AgentView:
 					control = new ViewControl(this);
 					break;
 				case DriverControlType.Events:

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Xml;
 using Quasario.Common;
-using Quasario.Common.Logging;
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.CommProtocols;
 using Quasario.Common.Driver.WizardPages;
 
 namespace avswitch_ip_quasario

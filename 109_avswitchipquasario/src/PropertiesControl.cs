@@ -106,6 +106,9 @@ namespace avswitch_ip_quasario
             {
                 components.Dispose();
             }
+            // A closed page stops listening: the driver's later replies would invoke on it.
+            if (disposing && m_driver != null)
+                m_driver.OnPropertyChanged -= OnPropertyChanged;
             base.Dispose(disposing);
         }
 

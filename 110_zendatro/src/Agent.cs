@@ -72,16 +72,16 @@ namespace zendatro
 
             switch (controlType)
             {
-                case DriverControlType.NavigationControl:
+                case DriverControlType.AgentNavigation:
                     retVal = true;
                     break;
-                case DriverControlType.ViewControl:
+                case DriverControlType.AgentView:
                     retVal = true;
                     break;
-                case DriverControlType.CommandControl:
+                case DriverControlType.Commands:
                     retVal = true;
                     break;
-                case DriverControlType.EventControl:
+                case DriverControlType.Events:
                     retVal = true;
                     break;
                 default:
@@ -102,16 +102,16 @@ namespace zendatro
 
             switch (controlType)
             {
-                case DriverControlType.NavigationControl:
+                case DriverControlType.AgentNavigation:
                     retVal = new zendatro.NavigationControl(this);
                     break;
-                case DriverControlType.ViewControl:
+                case DriverControlType.AgentView:
                     retVal = new zendatro.ViewControl(this);
                     break;
-                case DriverControlType.CommandControl:
+                case DriverControlType.Commands:
                     retVal = new zendatro.CommandsControl(this);
                     break;
-                case DriverControlType.EventControl:
+                case DriverControlType.Events:
                     retVal = new zendatro.EventsControl(this);
                     break;
                 default:

@@ -10,7 +10,6 @@ namespace zendatro
 	using Quasario;
 	using Quasario.Common;
 	using Quasario.Common.Driver;
-	using Quasario.Common.Interfaces;
 	using Quasario.Client;
 	using Quasario.Designer.Controls;
 	using Quasario.Designer.Interfaces;

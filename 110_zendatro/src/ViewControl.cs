@@ -663,8 +663,9 @@ namespace zendatro
 		#endregion
 		}
 		#region delegates
-		internal delegate void TemplateChangedHandler();
-		internal delegate void TemplateListChangedHandler();
-		internal delegate void TemplateSelectionChangedHandler(object item);
+		// Repeat: these three delegates stand, with the same signatures, at the top of Agent.cs.
+		//internal delegate void TemplateChangedHandler();
+		//internal delegate void TemplateListChangedHandler();
+		//internal delegate void TemplateSelectionChangedHandler(object item);
 		#endregion
 }

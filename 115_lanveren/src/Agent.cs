@@ -220,9 +220,9 @@ namespace lanveren
 			{
 				case DriverControlType.View:
 				case DriverControlType.Navigation:
-				case DriverControlType.Command:
-				case DriverControlType.Event:
-				case DriverControlType.Conditional:
+				case DriverControlType.Commands:
+				case DriverControlType.Events:
+				case DriverControlType.Conditionals:
 					return true;
 				default:
 					return false;
@@ -240,13 +240,13 @@ namespace lanveren
 				case DriverControlType.Navigation:
 					ctrl = new NavigationControl(this);
 					break;
-				case DriverControlType.Command:
+				case DriverControlType.Commands:
 					ctrl = new CommandsControl(this);
 					break;
-				case DriverControlType.Event:
+				case DriverControlType.Events:
 					ctrl = new EventsControl(this);
 					break;
-				case DriverControlType.Conditional:
+				case DriverControlType.Conditionals:
 					ctrl = new ConditionalsControl(this, CodeItemType.Conditional);
 					break;
 				default:

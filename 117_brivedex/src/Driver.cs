@@ -5,10 +5,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml;
 using Quasario;
-using Quasario.Drawing;
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.CommonLibrary.UI;
-using Quasario.Common.Driver.CommonLibrary;
 using Quasario.Common.Driver.WizardPages;
 
 namespace brivedex

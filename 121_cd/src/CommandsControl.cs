@@ -715,7 +715,7 @@ namespace cd
 
 		private void buttonGoToTrack_Click(object sender, EventArgs e)
 		{
-			Send(m_driver.Commands[25]);
+			Send(m_driver.Commands[Command.GO_TO_TRACK.ToString()]);
 		}
 		private int iSelected = 0;
 		private void radioKeypad_Click(object sender, EventArgs e)

@@ -8,11 +8,12 @@ namespace cd
 	/// <summary>
 	/// Template Code for Driver
 	/// </summary>
-	public class Driver : ProxyBase
+	public partial class Driver : ProxyBase
 	{
 		private bool m_on;
 		public Driver() : base("15", "CD", "cd")
 		{
+			AddCommandsConditionalsAndEvents();
 		}
 		public event EventHandlerPowerChanged PowerChanged;
 		public event EventHandlerTrackChanged TrackChanged;

@@ -79,7 +79,7 @@ namespace evberia {
                 case DriverControlType.Events:
                 case DriverControlType.Commands:
                 case DriverControlType.View:
-                case DriverControlType.Navigate:
+                case DriverControlType.Navigation:
                     return true;
             }
             return false;
@@ -90,7 +90,7 @@ namespace evberia {
                 case DriverControlType.View:
                     return new ViewControl(this);
 
-                case DriverControlType.Navigate:
+                case DriverControlType.Navigation:
                     return new NavigationControl(this);
 
                 case DriverControlType.Commands:

@@ -6,11 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Quasario.Common.Driver;
-using Quasario.Common.Highlights;
-using Quasario.Common.Data;
-using Quasario.Common.Programming;
-using Quasario.Common.Communications;
-using Quasario.Common.Geometry;
 
 namespace doorstation
 {

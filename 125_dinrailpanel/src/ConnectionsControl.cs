@@ -11,6 +11,7 @@ using Quasario.Designer.Controls;
 using Quasario.Common.Driver;
 using Quasario.Designer.Connections;
 using Binding = Quasario.Client.Binding;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 
 namespace din_rail_panel
 {

@@ -5,8 +5,6 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.Data;
-using Quasario.Rooms.Data;
 
 namespace load_controller
 {

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Rooms.Data;
-using Quasario.Rooms.Data.ControlSurface;
-using Quasario.Common.Data;
 using Quasario.Client.Settings;
 
 namespace load_controller

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.EmbeddedObjects;
 
 // ReSharper disable InconsistentNaming
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Xml;
 
-using Quasario.Common.Comm;
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
 

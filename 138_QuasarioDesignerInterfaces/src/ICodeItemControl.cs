@@ -32,7 +32,57 @@ namespace Quasario.Designer.Interfaces
         CODEITEMTYPE_COMMENT = Comment,
         // The names the generic Lua driver (135 luagen) gives a picked command and a loop.
         SendOperationOfSelectedCodeItem = Command,
-        Repeater = Loop
+        Repeater = Loop,
+        // The name the lock proxy's conditionals page (030 lockproxy) gives a loop.
+        Cond_While = Loop,
+        // The name the fan speed controller's commands page (108) gives a picked command.
+        CodeCommand = Command,
+        // The name the HTTP IP camera's commands page (043 cameraiphttp) gives a picked command.
+        Internal = Command,
+        // The name the media controller's conditionals page (152 belmedex) gives a loop.
+        Until = Loop,
+        // The name the security panel's commands page (031) gives a picked command.
+        ProgrammingCommand = Command,
+        // The name the serial tuner's commands page (211 tuner232cytabex) gives the command it sends.
+        TestDriverCommand = Command,
+        // The names the streaming speaker amplifier (159 quasarioesstrmspkr5) gives its conditionals and loops.
+        eConditional = Conditional,
+        eLoop = Loop,
+        // The names the fan proxy (173 fan) gives its conditionals and loops.
+        CONDITIONALS = Conditional,
+        LOOPS = Loop,
+        // The name the DVD proxy's conditionals page (166 dvd) gives a loop.
+        Conditional_While = Loop,
+        // The names the Nimbus amplifier (097 quasariotrident1) and jalnorix (011) give their conditionals and
+        // loops; DEFAULT is the type of a conditionals page made without one (the enum's zero value).
+        IfConditional = Conditional,
+        WhileConditional = Loop,
+        WHILE_CONDITIONAL = Loop,
+        // The name the relay proxy's conditionals page (179 talvonor) gives a loop.
+        WHILE = Loop,
+        DEFAULT = 0,
+        // The name the media proxy's conditionals page (142 media) gives a conditional.
+        CONDITION = Conditional,
+        // The name the dual-load dimmer's commands page (148 selrarix) gives a picked command.
+        Function = Command,
+        // The name the backup agent's commands page (144 lorretia) gives a picked command.
+        Script = Command,
+        // The name the contact sensor's conditionals page (172 bridelio) gives a loop.
+        WhileCondition = Loop,
+        // The name the room driver's conditionals page (164 roomdevice) gives a loop.
+        RepeatWhileConditional = Loop,
+        // The names the satellite receiver's pages (130 satellite) give a picked command and a loop.
+        driverCommand = Command,
+        WhileTrigger = Loop,
+        // The name the blinds proxy's conditionals page (192 blind) gives a loop ("While ...").
+        Trigger = Loop,
+        // The names the in-wall keypad's pages (189 garrinia) give a picked command and a conditional.
+        DriverCommand = Command,
+        IfCondition = Conditional,
+        // The name the remote commissioning commands page (105 remotecommissioning) gives a picked command.
+        CommandScript = Command,
+        // The name the blinds' conditionals page (077 blindV2) gives a loop.
+        ConditionalExpressionWhile = Loop
     }
 
     /// <summary>

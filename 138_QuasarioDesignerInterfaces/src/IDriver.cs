@@ -34,6 +34,16 @@ namespace Quasario.Designer.Interfaces
       Configuration,
       // The generic Lua driver's advanced page (135 luagen).
       Advanced,
+      // A menu agent's form (IMenuAgent.MenuForm; 163 galroto).
+      Menu,
+      // A tab agent's tab (ITabAgent.CreateTabControl; 033 cylazo).
+      Tab,
+      // The designer controls a room lets the designer add (164 roomdevice HasControl).
+      COLLAPSIBLE,
+      BUTTON,
+      LIST,
+      LABEL,
+      TEXTBOX,
       // The names the agents ask for their two pages by.
       View = AgentView,
       Navigation = AgentNavigation

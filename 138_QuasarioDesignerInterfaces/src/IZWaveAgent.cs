@@ -187,6 +187,8 @@ namespace Quasario.Designer.Interfaces
         S2_Connected,
         S2_Wait_Security_Sync,
         S2_Connection_Failed,
+        // The daemon is stopped (while the module's firmware is updated; 033 cylazo).
+        Stopped,
         // Other names of the first six (the system report's).
         NOT_READY = notReady,
         FIRMWARE_UPDATE_REQUIRED = firmwareUpdateRequired,

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Xml;
 
-using Quasario.Common.Overrides;
 using Quasario.Client;
 using Quasario.Common;
 using Quasario.Designer;

@@ -191,7 +191,7 @@ namespace ixlarel
         {
             List<IntercomGroup> icGroupList;
 
-            icGroupList = m_driver.BuildGroupList();
+            icGroupList = m_driver.BuildGroupList().Cast<IntercomGroup>().ToList();
             foreach (IntercomGroup group in icGroupList)
             {
                 cbIntercomGroup.Items.Add(group);

@@ -236,7 +236,7 @@ namespace valnelia
                 this.m_engravingModel.StoredEngraving = this.m_driver.Engraving;
                 // The slot width is set to 2^31 (2147483648), which lets the engraving model
                 // accept text of any length without wrapping or truncation.
-                this.m_engravingModel.SlotSize = 2147483648f;
+                this.m_engravingModel.SlotSize = int.MaxValue;
                 this.m_engravingModel.Alignment = (int)this.m_driver.Alignment;
                 this.m_engravingModel.StoredSize = (int)this.m_driver.EngravingTextSize;
                 this.m_engravingModel.Finish = (int)this.m_driver.Finishing;
@@ -366,7 +366,7 @@ namespace valnelia
             // match is shown: over-temperature, then over-wattage, then short circuit, then MOSFET
             // failure. Reset is allowed only for over-wattage, short circuit and MOSFET failure.
             // An unrecognised bit shows "Error" with reset disabled.
-            if (faults == FaultConditions.no_faults)
+            if (faults == FaultConditions.OK)
             {
                 this.resetBtn.Enabled = false;
                 this.faultStatusTxt.Text = "- - - OK - - -";
@@ -409,7 +409,7 @@ namespace valnelia
                 base.BeginInvoke(new WarningDelegate(this.warningChanged), new object[] { warnings });
                 return;
             }
-            if (warnings == WarningConditions.no_warnings)
+            if (warnings == WarningConditions.OK)
             {
                 this.warningsNoLoad.Visible = false;
                 return;
@@ -435,7 +435,7 @@ namespace valnelia
             }
             switch (setting)
             {
-                case RockerSetting.BUTTONS_CONTROL_LOAD:
+                case RockerSetting.CONTROL_LOAD:
                     this.controlLoadCB.Checked = value;
                     return;
                 case RockerSetting.LED_FOLLOW_LOAD:

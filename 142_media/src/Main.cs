@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace media
 {
 	public enum Conditional {ONLINE, CURRENT_STATUS};
-	public enum Event {PLAYING, STOPPED, PAUSED};
+	public enum Event {PLAYING, STOPPED, PAUSED, PLAY = PLAYING, STOP = STOPPED, PAUSE = PAUSED};
 	/// <summary>
 	/// Member order fixes each integer value, so adding at the end keeps existing values, while
 	/// inserting or reordering shifts them for any code that stores or compares them as numbers.

@@ -140,7 +140,7 @@ namespace media
 			else if (scrollInfo.nPos > scrollInfo.nMax) { scrollInfo.nPos = scrollInfo.nMax; }
 			scrollInfo.fMask = SIF_POS;
 			ScrollInfoStruct scrollInfo1 = scrollInfo;
-			ScrollUtility.SetScrollInfo (handle, orientation, ref scrollInfo1, true);
+			try { ScrollUtility.SetScrollInfo (handle, orientation, ref scrollInfo1, true); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
 		}
 		
 		private static int LOWORD (int value32)
@@ -180,7 +180,8 @@ namespace media
 			scrollInfo.fMask = SIF_ALL;
 			scrollInfo.cbSize = Marshal.SizeOf(scrollInfo);
 
-			GetScrollInfo (handle, orientation, ref scrollInfo);
+			// Under Mono there is no User32 scroll call: the fields then read as zero, as on failure.
+			try { GetScrollInfo (handle, orientation, ref scrollInfo); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
 			return scrollInfo;
 		}
 	}

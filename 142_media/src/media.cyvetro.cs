@@ -338,7 +338,7 @@ namespace media {
             if (selectedItem != null)
             {
                 DriverCommand dc = new DriverCommand(selectedItem.ID);                
-                DoCodeItemChanged(CodeItemType.COMMAND, "Send '" + selectedItem.ToString() + "' to NAME", CurCommand.Cmd.Data);
+                DoCodeItemChanged(CodeItemType.COMMAND, "Send '" + selectedItem.ToString() + "' to NAME", dc.Data);
             }
         }
 

@@ -258,19 +258,19 @@ namespace lorretia
       bool bHasControl = false;
       switch (controlType)
       {
-          case DriverControlType.PRIMARY:
+          case DriverControlType.AgentNavigation:
               bHasControl = true;
               break;
 
-          case DriverControlType.VIEW:
+          case DriverControlType.AgentView:
               bHasControl = true;
               break;
 
-          case DriverControlType.SETTINGS:
+          case DriverControlType.Configuration:
               bHasControl = true;
               break;
 
-          case DriverControlType.EVENTS:
+          case DriverControlType.Events:
               bHasControl = true;
               break;
 
@@ -289,18 +289,18 @@ namespace lorretia
       System.Windows.Forms.Control control = null;
       switch (controlType)
       {
-          case DriverControlType.VIEW:
+          case DriverControlType.AgentView:
               control = new ViewControl(this);
               break;
 
-          case DriverControlType.EVENTS:
+          case DriverControlType.Events:
               control = new EventsControl(this);
               break;
 
-          case DriverControlType.SETTINGS:
+          case DriverControlType.Configuration:
               break;
 
-          case DriverControlType.PRIMARY:
+          case DriverControlType.AgentNavigation:
               break;
 
           default:

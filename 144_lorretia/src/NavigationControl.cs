@@ -301,6 +301,8 @@ namespace lorretia
         {
             private string m_backupname;
             private int m_backupid;
+            // The selected backup's details as the view checks them; empty while none are loaded.
+            public static string BackupJSON = string.Empty;
 
 
             public NavListItem(string name, int id)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Quasario.Designer.Interfaces.View;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
 using System.Drawing;

@@ -10,10 +10,11 @@ using Quasario.Designer.Interfaces;
 
 namespace selrarix 
 {
-	public delegate void EnergyDelegate(EnergyData data, int value);
-	public delegate void PropertiesDelegate();
-	public delegate void MiscDelegate();
-	public delegate void SwitchLegModeDelegate(SwitchLegModes mode);
+	// These delegates are declared again, the same, in PropertiesControl.cs; that copy is built.
+	//public delegate void EnergyDelegate(EnergyData data, int value);
+	//public delegate void PropertiesDelegate();
+	//public delegate void MiscDelegate();
+	//public delegate void SwitchLegModeDelegate(SwitchLegModes mode);
 	
 	public class Driver : ProtocolBase, IDriverProperties
 	{

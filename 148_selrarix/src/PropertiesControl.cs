@@ -1,6 +1,4 @@
-using C4.Interfaces;
 using Quasario.Common.Driver.Lighting;
-using Quasario.Common.Resolution;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -19,6 +17,7 @@ namespace selrarix
         UNKNOWN = -1,           // Hasn't been detected yet
         NON_SWITCH_LEG = 0,     // Non switch leg, allows dimming
         SWITCH_LEG = 1,         // Switch leg, indicates to user only switching available between on or off, (no dimming)
+        None = UNKNOWN,         // The name the driver starts with
     }
 
     /// <summary>
@@ -35,6 +34,10 @@ namespace selrarix
         FORCE_REVERSE_PHASE = 4,        // Forces the driver to use Reverse Phase dimming.
         SWITCH = 5,                     // Forces the driver be switch only
         SWITCH_FORCED_BY_FIRMWARE = 6,  //switch driver forced reverse phase, so the reverse phase LED should remain lit even in switch driver mode.
+        // The names the driver uses: it starts at trailing edge (reverse phase) until the device
+        // reports, and resends None (automatic detection) even when unchanged.
+        Trailing = DETECT_REVERSE,
+        None = AUTO_DETECT,
     }
 
     /// <summary>

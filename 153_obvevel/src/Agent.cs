@@ -98,10 +98,10 @@ namespace obvevel
         case DriverControlType.View:
           retVal = true;
           break;
-        case DriverControlType.Command:
+        case DriverControlType.Commands:
           retVal = true;
           break;
-        case DriverControlType.Event:
+        case DriverControlType.Events:
           retVal = true;
           break;
         default:
@@ -122,10 +122,10 @@ namespace obvevel
         case DriverControlType.View:
           retVal = new ViewControl(this);
           break;
-        case DriverControlType.Command:
+        case DriverControlType.Commands:
           retVal = new CommandsControl(this);
           break;
-        case DriverControlType.Event:
+        case DriverControlType.Events:
           retVal = new EventsControl(this);
           break;
         default:

@@ -11,7 +11,7 @@ using Quasario.Designer.Interfaces;
 
 namespace quasario_esstrmspkr5
 {
-    public class Driver : ControllerAmpBase
+    public partial class Driver : ControllerAmpBase
     {
         /// <summary>
         /// Static so it can be passed to the base constructor, where instance fields are not yet

@@ -13,10 +13,6 @@ using System.Linq;
 
 namespace galroto
 {
-	public delegate void ReceivedSysInfoEventHandler(IDesignerItem item, XmlNode data);
-	public delegate void IsTroubleReportingEventHandler(bool isEnabled);
-	public delegate void ReportTroubleResultEventHandler(ReportTroubleResult result);
-
 	public class Agent : AgentBase, IMenuAgent
 	{
         private static readonly IConfiguredLogger log = C4SystemHelper.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -174,7 +170,7 @@ namespace galroto
 		/// </summary>
 		public override bool HasControl(DriverControlType controlType) {
 			bool hasControl = false;
-			if(controlType == DriverControlType.NET_CTRL_TYPE_MENU)
+			if(controlType == DriverControlType.Menu)
 			{
 				hasControl = true;
 			}

@@ -6,12 +6,9 @@ namespace roomdevice
     using System.Windows.Forms;
 
     using Quasario.Designer.Interfaces;
-    using Quasario.Common.Util;
-    using Quasario.Common.Formulas;
     using Quasario.Common;
     using Quasario.Client;
     using Quasario.Common.Driver;
-    using shared;
 
     /// <summary>
     /// Summary description for ConditionalsControl.

@@ -32,11 +32,19 @@ namespace bridelio
                 new DriverConditional(Conditional.IS_CLOSED.ToString(), "NAME is closed"));
             Conditionals.Add(
                 new DriverConditional(Conditional.IS_VERIFIED.ToString(), "State of NAME is verified"));
+            // ConditionalsControl also reads IS_OPEN and IS_CLOSED by their numbers.
+            Conditionals[(int)Conditional.IS_OPEN] = Conditionals[Conditional.IS_OPEN.ToString()];
+            Conditionals[(int)Conditional.IS_CLOSED] = Conditionals[Conditional.IS_CLOSED.ToString()];
 
             // Event IDs are ContactState values, and EventsControl indexes Events by the same
             // values.
             Events.Add(new DriverEvent((int) ContactState.OPENED, "Opened", "When NAME opens"));
             Events.Add(new DriverEvent((int) ContactState.CLOSED, "Closed", "When NAME closes"));
+
+            // The states the icon page draws and SetState indexes by ContactState value.
+            States.Add(new DriverState((int)ContactState.OPENED, "Opened"));
+            States.Add(new DriverState((int)ContactState.CLOSED, "Closed"));
+            SetState((int)m_CurrentContactState);
         }
 
         /// <summary>

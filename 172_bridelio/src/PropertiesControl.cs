@@ -291,7 +291,7 @@ namespace bridelio{
 		private void UpdatePropertiesControlDisplay(){
 			//required since driver does not recognize gui object
 			if (InvokeRequired){
-				BeginInvoke(new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
+				BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
 				return;
 			}
 			InvertSensor.Checked = m_driver.InvertSensor;

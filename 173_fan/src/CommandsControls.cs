@@ -7,10 +7,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
-using Quasario.Common.Scripting;
 using Quasario.Designer;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Logging;
 #endregion
 
 namespace fan

@@ -149,10 +149,10 @@ namespace talvonor
         {
             // Every "NAME" in the description is replaced with the driver name, case-sensitively.
             // The verified option keeps its designer text.
-            string description = m_driver.Conditionals[(int)Conditional.OPEN].RawDescription;
+            string description = m_driver.Conditionals[(int)Conditional.IS_OPEN].RawDescription;
             description = description.Replace("NAME", m_driver.Name);
             radioOpen.Text = description;
-            description = m_driver.Conditionals[(int)Conditional.CLOSED].RawDescription;
+            description = m_driver.Conditionals[(int)Conditional.IS_CLOSED].RawDescription;
             description = description.Replace("NAME", m_driver.Name);
             radioClosed.Text = description;
             // Setting Checked in code does not raise Click, so the handler is called directly to

@@ -64,6 +64,11 @@ namespace talvonor
 			Events.Clear();
 			Events.Add(new DriverEvent((int)EventType.OPENED, "Opened", "When NAME opens"));
 			Events.Add(new DriverEvent((int)EventType.CLOSED, "Closed", "When NAME closes"));
+
+			// The states the pages and SetState index by RelayState value; the relay starts opened.
+			States.Add(new DriverState((int)RelayState.OPENED, "Opened"));
+			States.Add(new DriverState((int)RelayState.CLOSED, "Closed"));
+			SetState((int)m_CurrentRelayState);
 		}
 		#endregion
 

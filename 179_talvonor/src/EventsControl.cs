@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasario.Common;
+using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
 
 namespace talvonor

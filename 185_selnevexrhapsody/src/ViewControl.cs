@@ -9,11 +9,6 @@ using Quasario.Client;
 
 namespace selnevex_rhapsody
 {
-	delegate void AccountChangedHandler();
-	delegate void AccountListChangedHandler();
-	delegate void AccountPropertyChangedHandler(object item);
-	delegate void AccountSelectionChangedHandler(object item);
-
 	/// <summary>
 	/// View for displaying and editing the properties of the selected account.
 	/// </summary>

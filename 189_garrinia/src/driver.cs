@@ -502,7 +502,7 @@ using Quasario.Designer.Interfaces;
 
             protected override void OnSaveConfigData(XmlWriter writer)
             {
-                AddCapability(Driver.Capability.button_count.ToString(), this.ButtonCount.ToString());
+                AddCapability(Capability.button_count.ToString(), this.ButtonCount.ToString());
 
                 // Connection 6001 is created only if absent, so an existing one is never replaced,
                 // even when IsZigbee has changed.

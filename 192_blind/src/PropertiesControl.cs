@@ -425,7 +425,7 @@ namespace blind
 			// otherwise it is marshalled with BeginInvoke and returns at once.
 			if (InvokeRequired && !m_DoingInitialLoad)
 			{
-				this.BeginInvoke(new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
+				this.BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
 			}
 			else
 			{

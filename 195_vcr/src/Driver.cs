@@ -4,9 +4,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Collections;
 using Quasario.Common.Driver;
-using Quasario.Common.Driver.Code;
 using Quasario.Designer.Interfaces;
-using Quasario.Designer.Utility.CodeGenerationCommon;
 
 namespace vcr
 {

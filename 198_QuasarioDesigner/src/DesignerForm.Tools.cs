@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Quasario.Client;
+using Quasario.Designer.Interfaces;
 
 namespace Quasario.Designer
 {
@@ -31,6 +32,40 @@ namespace Quasario.Designer
             AddTool(toolsMenu, "Tools.NetworkTools", "&Network Tools...", "Quasario.NetworkTools.dll", "Quasario.NetworkTools.NetworkToolsForm");
             AddTool(toolsMenu, "Tools.Reports", "&Reports...", "Quasario.Reports.exe", "Quasario.Reports.ReportsMainForm");
             AddTool(toolsMenu, "Tools.DesignerWizard", "Home Automation &Interviewer...", "Quasario.Designer.Wizard.dll", "Quasario.Designer.Wizard.DesignerWizardForm");
+            toolsMenu.Popup += new EventHandler(OnToolsMenuPopup);
+        }
+
+        private readonly List<MenuItem> m_menuAgentItems = new List<MenuItem>();
+
+        /// <summary>
+        /// Each agent of the project that is a menu agent (IMenuAgent) adds an item under the
+        /// tools that opens its form, modeless or as a dialog as the agent asks.
+        /// </summary>
+        private void OnToolsMenuPopup(object sender, EventArgs e)
+        {
+            MenuItem toolsMenu = (MenuItem)sender;
+            foreach (MenuItem old in m_menuAgentItems)
+                toolsMenu.MenuItems.Remove(old);
+            m_menuAgentItems.Clear();
+            if (!C4System.Instance.Connected)
+                return;
+
+            foreach (SystemAgent agent in C4System.Instance.ItemManager.Agents)
+            {
+                IMenuAgent menuAgent = C4System.Instance.ItemManager.LoadAgent(agent) ? agent.Agent as IMenuAgent : null;
+                if (menuAgent == null)
+                    continue;
+                MenuItem item = new MenuItem(menuAgent.MenuText, delegate
+                {
+                    Form form = menuAgent.MenuForm;
+                    if (menuAgent.Modeless)
+                        form.Show(this);
+                    else
+                        form.ShowDialog(this);
+                });
+                toolsMenu.MenuItems.Add(item);
+                m_menuAgentItems.Add(item);
+            }
         }
 
         private static MenuItem FindMenuItem(Menu.MenuItemCollection items, string name)

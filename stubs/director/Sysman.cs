@@ -150,6 +150,9 @@ namespace Quasario.DirectorStub
           string[] decoded = fields.Select(f => Encoding.UTF8.GetString(Convert.FromBase64String(f))).ToArray();
           output.AddRange(_director.Locked(p => p.ChangePassword(decoded[0], decoded[1], decoded[2])));
           return "OK";
+        case "testconnection":
+          // The stand-in has no way out to the Internet: every service is unreachable.
+          return "OK Could not connect to " + argument.Replace(' ', ':');
         case "update":
           bool reboot = false;
           output.AddRange(_director.Locked(p => p.UpdatePackages(out reboot)));

@@ -21,6 +21,15 @@ namespace Quasario.Tests.Agents
         [InlineData("Identity", "belriro", "GET_USERS")]
         [InlineData("Video Wall", "selnevex_videowall", "GET_SCENE_LIST")]
         [InlineData("Hospitality WMB", "valretro", "GET_WMB_DEVICES")]
+        [InlineData("Macros", "selnevex_macros", "GET_MACROS")]
+        [InlineData("Guest Services", "evberia", "GET_ALL_SERVICES")]
+        [InlineData("Wakeup/Goodnight", "lanveren", "GET_VISIBLE_LIGHT_DEVICES")]
+        [InlineData("melreVo", "selnevex_melrevo", "GET_ACCOUNTS")]
+        [InlineData("Rhapsody", "selnevex_rhapsody", "GET_ACCOUNT_LIST")]
+        [InlineData("Lighting Scenes", "obvevel", "GET_SCENE_LIST")]
+        [InlineData("SNMP Configuration", "cybetec", "GetDeviceList")]
+        [InlineData("Email Notification", "zendatro", "GET_TEMPLATE_LIST")]
+        [InlineData("Screen Saver", "talvavio", "GET_PHOTO_TIMEOUT")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
             using (var director = new DirectorStandIn())
@@ -69,8 +78,17 @@ namespace Quasario.Tests.Agents
         [InlineData("Light Properties", "cyravia", DriverControlType.AgentView, null)]
         [InlineData("Navigation", "brilatix", DriverControlType.Commands, null)]
         [InlineData("Driver Update", "selnevex_driverupdate", DriverControlType.Configuration, "GET_SETUP")]
+        [InlineData("System Diagnostics", "galroto", DriverControlType.Menu, "IS_TROUBLE_REPORTING_ENABLED")]
+        [InlineData("Z-Wave", "cylazo", DriverControlType.Tab, "GET_CONTROLLER_STATUS")]
+        [InlineData("History", "cysaren", DriverControlType.AgentView, "SET_RECORD_SYSTEM_EVENTS")]
+        [InlineData("Backup", "lorretia", DriverControlType.AgentView, "CHECK_LICENSE")]
+        [InlineData("Timer", "zalrilio", DriverControlType.AgentView, null)]
+        [InlineData("Custom Buttons", "garlania", DriverControlType.Events, "GET_ALL_SCREENS")]
+        [InlineData("Wakeup", "fenmelia", DriverControlType.AgentNavigation, "GET_WAKEUPSCENE_LIST")]
         public void LoadsTheAgentAndOpensItsPage(string name, string assembly, DriverControlType type, string command)
         {
+            // The program's Main sets up the feature flags before any page asks them (cysaren's view does).
+            Quasario.Features.Feature.Initialize(new Quasario.Features.FeatureOffline());
             using (var director = new DirectorStandIn())
             {
                 C4System system = C4System.Instance;

@@ -36,7 +36,7 @@ namespace Quasario.Client
 	/// PropertyChanged with the property's name; HasChanges tells whether the look changed since
 	/// the model was made.
 	/// </summary>
-	public class EngravingModel : INotifyPropertyChanged
+	public partial class EngravingModel : INotifyPropertyChanged
 	{
 		private static readonly string[] s_alignments = Names(typeof(EngravingAlignment));
 		private static readonly string[] s_finishes = Names(typeof(Finish));

@@ -61,11 +61,33 @@ namespace Quasario.Client
 
 		public Control CreateControl(DriverControlType controlType)
 		{
+			IMenuAgent menuAgent = m_agent as IMenuAgent;
+			if (controlType == DriverControlType.Menu && menuAgent != null)
+			{
+				// A menu agent's form, as a page a view shows.
+				Form form = menuAgent.MenuForm;
+				form.TopLevel = false;
+				form.FormBorderStyle = FormBorderStyle.None;
+				form.Visible = true;
+				return form;
+			}
+			ITabAgent tabAgent = m_agent as ITabAgent;
+			if (controlType == DriverControlType.Tab && tabAgent != null)
+			{
+				// A tab agent's tab, brought up to date as it opens.
+				Control tab = tabAgent.CreateTabControl();
+				tabAgent.UpdateTab();
+				return tab;
+			}
 			return m_agent != null ? m_agent.CreateControl(controlType) : null;
 		}
 
 		public bool HasControl(DriverControlType controlType)
 		{
+			if (controlType == DriverControlType.Tab && m_agent is ITabAgent)
+			{
+				return true;
+			}
 			return m_agent != null && m_agent.HasControl(controlType);
 		}
 

@@ -388,7 +388,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A user of an account.
 	/// </summary>
-	public class AccountUser
+	public partial class AccountUser
 	{
 		public string ID { get; set; }
 		public string Firstname { get; set; }
@@ -399,7 +399,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A customer (or the dealer's own) account, as the account services give it.
 	/// </summary>
-	public class CustomerAccount
+	public partial class CustomerAccount
 	{
 		private readonly List<CustomerFile> m_files = new List<CustomerFile>();
 		private readonly List<AccountUser> m_users = new List<AccountUser>();
@@ -453,7 +453,7 @@ namespace Quasario.Client
 	/// <summary>
 	/// A controller's registration with an account.
 	/// </summary>
-	public class ControllerStatus
+	public partial class ControllerStatus
 	{
 		public string OSVersion { get; set; }
 		public string RegistrationStatus { get; set; }

@@ -379,10 +379,13 @@ namespace Quasario.Common.Driver.Controller
 		}
 
 		/// <summary>
-		/// The custom equalizer names of the output, as the DSP last reported them.
+		/// The custom equalizer names of the output, as the DSP last reported them; null, like
+		/// GetEqPresets, when the controller has no equalizer (its pages then list no presets).
 		/// </summary>
 		public List<string> GetCustomEqNames(int outputIndex)
 		{
+			if (GetEqPresets() == null)
+				return null;
 			List<string> names = new List<string>();
 			if (m_eaDspInfo != null && outputIndex >= 0 && outputIndex < m_eaDspInfo.eaDspOutputs.Count)
 				names.AddRange(m_eaDspInfo.eaDspOutputs[outputIndex].eqCustomNames);

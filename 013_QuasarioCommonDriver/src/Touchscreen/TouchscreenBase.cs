@@ -12,7 +12,7 @@ namespace Quasario.Common.Driver.Touchscreen
 	/// Wi-Fi strength and the volume of its two stereo outputs. The device reports its features
 	/// (has_camera, has_motion_sensor ...) and the pages read them here.
 	/// </summary>
-	public class TouchscreenBase : ProtocolBase
+	public partial class TouchscreenBase : ProtocolBase
 	{
 		public delegate void IntercomWifiStrength(int strength);
 

@@ -372,16 +372,16 @@ namespace cysaren
             bool bHasControl = false;
             switch (controlType)
             {
-                case DriverControlType.ViewControl:
+                case DriverControlType.AgentView:
                     bHasControl = true;
                     break;
-                case DriverControlType.SettingsControl:
+                case DriverControlType.Configuration:
                     bHasControl = true;
                     break;
                 case DriverControlType.Commands:
                     bHasControl = true;
                     break;
-                case DriverControlType.ProgrammingControl:
+                case DriverControlType.Conditionals:
                     bHasControl = false;
                     break;
                 default:
@@ -400,7 +400,7 @@ namespace cysaren
                     // Each call builds a new control and replaces the stored reference.
                     commandsControl_ = new CommandsControl(this);
                     return commandsControl_;
-                case DriverControlType.ViewControl:
+                case DriverControlType.AgentView:
                     viewControl_ = new ViewControl(this);
                     return viewControl_;
                 default:

@@ -11,6 +11,8 @@ namespace Quasario.Designer.Controls
 		IPAddress,
 		// The names the media views ask for the same comparisons by.
 		SortTypeAlpha = Alpha, String = Alpha, TEXT = Alpha, Normal = Alpha, Default = Alpha,
-		SortTypeNumeric = Numeric, Int = Numeric, Integer = Numeric, NUMERIC = Numeric
+		SortTypeNumeric = Numeric, Int = Numeric, Integer = Numeric, NUMERIC = Numeric,
+		// The name the SNMP agent's view (065 cybetec) asks the address comparison by.
+		IP = IPAddress
 	}
 }

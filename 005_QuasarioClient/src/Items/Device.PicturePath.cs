@@ -1,0 +1,22 @@
+// Missing client code, written from its callers (139 talvavio, the screen saver agent): the
+// folder of a storage device's pictures.
+using Quasario.Designer.Interfaces;
+
+namespace Quasario.Client
+{
+	public partial class Device
+	{
+		/// <summary>
+		/// The folder of the pictures on the device's media share (IFileBasedMediaDriver.PicturePath);
+		/// null when the device has no media share.
+		/// </summary>
+		public string PicturePath
+		{
+			get
+			{
+				IFileBasedMediaDriver driver = Driver as IFileBasedMediaDriver;
+				return driver != null ? driver.PicturePath : null;
+			}
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Quasario.Client;
+using Quasario.ComposerHE;
+using Quasario.Designer.Controls;
+using Quasario.Tests.Support;
+using Xunit;
+using static Quasario.Tests.Support.Ui;
+
+namespace Quasario.Tests.Tools
+{
+    public class DetectiveSuiteTests
+    {
+        private static DSItem Child(IEnumerable<DSItem> items, string name) => items?.FirstOrDefault(i => i.Name == name);
+
+        [Fact]
+        public void ToolsDetectiveSuiteListsTheProjectsBindingsAndProgrammingAndFollowsAnUnbind()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    form.Show();
+                    form.ExecuteCommand("Tools.DetectiveSuite");
+                    Form suite = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "Quasario.Designer.DetectiveSuite.DetectiveSuiteForm");
+                    try
+                    {
+                        DSControl[] lists = All(suite).OfType<DSControl>().ToArray();
+                        DSControl connections = lists.Single(c => c.DSControlType == DSControlType.Connections);
+                        DSControl programming = lists.Single(c => c.DSControlType == DSControlType.Programming);
+
+                        // Connections: room, device, then the device's bound bindings.
+                        IEnumerable<DSItem> TvBindings() => Child(Child(connections.Items, "Living Room")?.Children.Cast<DSItem>(), "TV")?.Children.Cast<DSItem>() ?? new DSItem[0];
+                        Assert.True(Pump(() => TvBindings().Count() == 2, 10000), "the TV's two bound bindings are not listed");
+                        Assert.Equal(new[] { 2000, 4000 }, TvBindings().Select(b => b.EventOrBindingID).OrderBy(id => id));
+
+                        // Programming: the TV's event with the command under it.
+                        DSItem tvProgramming = null;
+                        Assert.True(Pump(() => (tvProgramming = Child(Child(programming.Items, "Living Room")?.Children.Cast<DSItem>(), "TV")) != null, 10000), "the TV's programming is not listed");
+                        DSItem command = tvProgramming.Children.Cast<DSItem>().Single().Children.Cast<DSItem>().Single();
+                        Assert.Equal("Ceiling Light: Set level to 50", command.Name);
+
+                        // Unbinding the TV's audio on the Director takes it off the list.
+                        Assert.Contains("result=\"1\"", director.Send("Unbind", "deviceid", "7", "bindingid", "4000"));
+                        Assert.True(Pump(() => TvBindings().Select(b => b.EventOrBindingID).SequenceEqual(new[] { 2000 }), 10000), "the unbound audio is still listed");
+                    }
+                    finally
+                    {
+                        suite.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
+    }
+}
