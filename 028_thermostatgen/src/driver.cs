@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Quasario.Designer.Interfaces;
 using Quasario.Common.Driver.Temperature;
 using Quasario.Common.Driver;
+using TemperatureInterval = Quasario.Common.Driver.Temperature.TemperatureInterval;
 
 namespace thermostat_gen
 {

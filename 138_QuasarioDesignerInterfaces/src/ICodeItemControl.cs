@@ -21,6 +21,7 @@ namespace Quasario.Designer.Interfaces
         CIT_While = Loop,
         CONDITIONAL = Conditional,
         LOOP = Loop,
+        WHILE_LOOP = Loop,
         // The names the agents' If and While code items give them.
         If = Conditional,
         While = Loop,

@@ -157,7 +157,7 @@ namespace ipod
 				// Only the position is applied, so range and page size are left as they are. true
 				// asks for a redraw.
 				scrollInfo.fMask = SIF_POS;
-				SetScrollInfo(handle, orientation, ref scrollInfo, true);
+				try { SetScrollInfo(handle, orientation, ref scrollInfo, true); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
 				return;
 			}
 
@@ -214,7 +214,8 @@ namespace ipod
 				ScrollInfoStruct scrollInfo = new ScrollInfoStruct();
 				scrollInfo.fMask = SIF_ALL;
 				scrollInfo.cbSize = Marshal.SizeOf(scrollInfo);
-				GetScrollInfo(handle, orientation, ref scrollInfo);
+				// Under Mono there is no User32 scroll call: the fields then read as zero, as on failure.
+				try { GetScrollInfo(handle, orientation, ref scrollInfo); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
 				return  scrollInfo ;
 			}
 

@@ -105,6 +105,7 @@ namespace Quasario.Tests.Drivers
         [InlineData(1034, "meltavia.c4i", "buttonDimmingMode", "DIMMING_MODE", DriverControlType.Properties)]
         [InlineData(1091, "securitypanel.c4i", "bt_SyncTime", "SET_PANEL_TIME_DATE", DriverControlType.Properties)]
         [InlineData(1142, "media.c4i", "rb_SendCommand", "PLAY")]
+        [InlineData(1187, "ipod.c4i", "rb_ShuffleSongs", "SET_SHUFFLE")]
         [InlineData(1109, "avswitch_ip_quasario.c4i", "ApplyNetworkSettingsButton", "SET_NETWORK_SETTINGS", DriverControlType.Properties)]
         [InlineData(1172, "bridelio.c4i", "InvertSensor", "SET_SENSOR_TYPE", DriverControlType.Properties)]
         [InlineData(1130, "satellite.c4i", "radioOff", "OFF")]
@@ -112,6 +113,7 @@ namespace Quasario.Tests.Drivers
         [InlineData(1105, "remotecommissioning.c4i", "radioBeepStop", "BEEP")]
         [InlineData(1141, "valnelia.c4i", "disableAutoOffRB", "SET_AUTO_OFF")]
         [InlineData(1077, "blindV2.c4i", "radioOpen", "BLINDS_OPEN")]
+        [InlineData(1028, "thermostatgen.c4i", "button_SynchTime", "SET_TIME", DriverControlType.Properties)]
         public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
         {
             using (var director = new DirectorStandIn())

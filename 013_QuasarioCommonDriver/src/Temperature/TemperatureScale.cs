@@ -285,7 +285,7 @@ public class TemperatureValue : LevelValue
 /// TemperatureInterval
 ///////////////////////////////////
 /// <summary> Wrapper object around a Temperature Interval, which has a different OffsetFactor.</summary>
-public class TemperatureInterval : IntervalValue
+public partial class TemperatureInterval : IntervalValue
 {
 #region public_methods
 	public TemperatureInterval( TemperatureScale InScale ) : base(InScale)

@@ -1,0 +1,14 @@
+// Stand-in for the part's missing ConditionalsControl: the Conditionals/Loops page the driver builds,
+// an empty page of the shared base control (the part ships no conditions of its own).
+using Quasario.Common.Driver;
+using Quasario.Designer.Interfaces;
+
+namespace thermostat_gen
+{
+	public class ConditionalsControl : BaseConditionalsControl
+	{
+		public ConditionalsControl(Driver driver, CodeItemType type) : base(type)
+		{
+		}
+	}
+}
