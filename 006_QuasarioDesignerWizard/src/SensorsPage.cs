@@ -1,42 +1,19 @@
 // Missing from the repository: a room page of the designer wizard, written from RoomsSection,
 // which shows it for a room whose RoomInfoPage answer asks for it, and from ControllersPage and
 // UserInterfacePage, the pages of the same kind that are in the repository.
-using System.ComponentModel;
-
 using Quasario.Client;
 
 namespace Quasario.Designer.Wizard
 {
 	public class SensorsPage : AddDevicesPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		/// <summary>
 		/// The room's sensors (the "Sensors" category, as SystemInfoPage asks it).
 		/// </summary>
 		public SensorsPage(Room room) : base(room, "Sensors", DeviceType.Proxies | DeviceType.Combos)
 		{
-			InitializeComponent();
-
-			// Set after InitializeComponent so the room name replaces the heading applied by the
-			// base.
+			// The room name replaces the heading applied by the base.
 			Heading = string.Format("{0}: What sensors are in this room?", room.Name);
 		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && (components != null) )
-			{
-				components.Dispose();
-			}
-			base.Dispose( disposing );
-		}
-
-		#region Component Designer generated code
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-		#endregion
 	}
 }
