@@ -65,6 +65,7 @@ namespace Quasario.Client
 			m_itemManager = new ItemManager(this);
 			m_configDataManager = new ConfigDataManager(this);
 			m_mediaManager = new MediaManager(this);
+			DirectorEvent += OnMediaSessionEvent;
 		}
 
 		#region Start

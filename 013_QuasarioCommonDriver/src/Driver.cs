@@ -1367,7 +1367,7 @@ namespace Quasario.Common.Driver
 	/// <summary>
 	/// Class that defines an Event
 	/// </summary>
-	public class DriverEvent
+	public partial class DriverEvent
 	{
 		private string m_name = "Invalid";
 		private int m_id;

@@ -97,6 +97,8 @@ namespace Quasario.Common.Driver
 		private readonly Dictionary<string, List<DataFromUIXMLHandler>> m_xmlHandlers = new Dictionary<string, List<DataFromUIXMLHandler>>();
 		private readonly Dictionary<string, List<DataFromUIHandler>> m_dataHooks = new Dictionary<string, List<DataFromUIHandler>>();
 		private int m_gettingFromDevice;
+		/// <summary>Set while OnDataToUI calls OnDataFromDriver (its handlers have run).</summary>
+		private int m_inDataToUI;
 		private int m_mediaCount = -1;
 		private MediaTypes m_mediaTypes = MediaTypes.None;
 		#endregion
@@ -943,43 +945,60 @@ namespace Quasario.Common.Driver
 		{
 			if (string.IsNullOrEmpty(xml))
 				return;
-			XmlDocument doc = null;
-			try
-			{
-				doc = new XmlDocument();
-				doc.LoadXml(xml);
-			}
-			catch (XmlException)
-			{
-				doc = null;
-			}
-
+			XmlDocument doc = Parse(xml);
 			if (doc != null)
 			{
 				Dispatch(doc, m_dataHooks);
-				m_gettingFromDevice++;
-				try
-				{
-					Dispatch(doc, m_dataHandlers);
-					foreach (KeyValuePair<string, List<DataFromUIXMLHandler>> pair in m_xmlHandlers)
-					{
-						foreach (XmlNode node in doc.GetElementsByTagName(pair.Key))
-						{
-							foreach (DataFromUIXMLHandler handler in pair.Value.ToArray())
-								handler(node);
-						}
-					}
-				}
-				finally
-				{
-					m_gettingFromDevice--;
-				}
+				RunHandlers(doc);
 			}
 
-			OnDataFromDriver(xml);
+			m_inDataToUI++;
+			try
+			{
+				OnDataFromDriver(xml);
+			}
+			finally
+			{
+				m_inDataToUI--;
+			}
 
 			if (DataFromDevice != null)
 				DataFromDevice(xml);
+		}
+
+		private static XmlDocument Parse(string xml)
+		{
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.LoadXml(xml);
+				return doc;
+			}
+			catch (XmlException)
+			{
+				return null;
+			}
+		}
+
+		private void RunHandlers(XmlDocument doc)
+		{
+			m_gettingFromDevice++;
+			try
+			{
+				Dispatch(doc, m_dataHandlers);
+				foreach (KeyValuePair<string, List<DataFromUIXMLHandler>> pair in m_xmlHandlers)
+				{
+					foreach (XmlNode node in doc.GetElementsByTagName(pair.Key))
+					{
+						foreach (DataFromUIXMLHandler handler in pair.Value.ToArray())
+							handler(node);
+					}
+				}
+			}
+			finally
+			{
+				m_gettingFromDevice--;
+			}
 		}
 
 		private static void Dispatch(XmlDocument doc, Dictionary<string, List<DataFromUIHandler>> table)
@@ -995,11 +1014,18 @@ namespace Quasario.Common.Driver
 		}
 
 		/// <summary>
-		/// Parts override this to read what the device sent. Registered handlers have already
-		/// run when it is called.
+		/// Parts override this to read what the device sent; from OnDataToUI the registered
+		/// handlers have already run. A reply a part hands here itself (as after GET_SETUP) goes
+		/// to the registered handlers.
 		/// </summary>
 		public virtual void OnDataFromDriver(string xml)
 		{
+			if (m_inDataToUI == 0 && !string.IsNullOrEmpty(xml))
+			{
+				XmlDocument doc = Parse(xml);
+				if (doc != null)
+					RunHandlers(doc);
+			}
 		}
 
 		/// <summary>

@@ -12,9 +12,19 @@ namespace Quasario.Common.Driver
 	/// </summary>
 	public class SerialDataException : Exception
 	{
-		public SerialDataException(string message) : base(message)
+		public SerialDataException(string message) : this(message, "")
 		{
 		}
+
+		public SerialDataException(string message, string exceptionItem) : base(message)
+		{
+			ExceptionItem = exceptionItem;
+		}
+
+		/// <summary>
+		/// The malformed escape as typed, from its backslash, so an editor can select it.
+		/// </summary>
+		public string ExceptionItem { get; private set; }
 	}
 
 	/// <summary>
@@ -137,7 +147,7 @@ namespace Quasario.Common.Driver
 					continue;
 				}
 				if (i + 1 >= text.Length)
-					throw new SerialDataException("Escape at the end of \"" + text + "\"");
+					throw new SerialDataException("Escape at the end of \"" + text + "\"", "\\");
 				char e = text[++i];
 				switch (e)
 				{
@@ -148,12 +158,12 @@ namespace Quasario.Common.Driver
 					case 'x':
 						int value;
 						if (i + 2 >= text.Length || !int.TryParse(text.Substring(i + 1, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value))
-							throw new SerialDataException("Bad hex escape in \"" + text + "\"");
+							throw new SerialDataException("Bad hex escape in \"" + text + "\"", text.Substring(i - 1, Math.Min(4, text.Length - i + 1)));
 						sb.Append((char)value);
 						i += 2;
 						break;
 					default:
-						throw new SerialDataException("Unknown escape \\" + e + " in \"" + text + "\"");
+						throw new SerialDataException("Unknown escape \\" + e + " in \"" + text + "\"", "\\" + e);
 				}
 			}
 			return sb.ToString();

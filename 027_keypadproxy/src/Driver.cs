@@ -8,7 +8,7 @@ using Quasario.Designer.Controls;
 
 namespace keypad_proxy
 {
-  public class Driver : ProxyBase, IButtonOwner, IEngravingProperties
+  public partial class Driver : ProxyBase, IButtonOwner, IEngravingProperties
   {
     public const int CONFIGURABLE_BUTTONS = 7;
 
@@ -54,6 +54,8 @@ namespace keypad_proxy
       RegisterDeviceXMLHandler("BUTTON_BEHAVIORS", OnDriverData_BtnBehaviors);
       RegisterDeviceXMLHandler("LED_BEHAVIORS", OnDriverData_LedBehaviors);
       RegisterDeviceXMLHandler("KEYPAD_BUTTON_INFO", OnDriverData_KeypadInfo);
+
+      AddLists();
     }
 
     /// <summary>

@@ -662,7 +662,7 @@ namespace keypad_proxy
 			{
 				this.m_engravingModel.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.HandleEngravingChanges);
 				this.m_engravingModel.StoredEngraving = buttonInfo.Engraving;
-				this.m_engravingModel.SlotSize = buttonInfo.Slots;
+				this.m_engravingModel.SlotSize = (int)buttonInfo.Slots;
 			}
 			finally
 			{

@@ -16,6 +16,7 @@ using Quasario.Designer.Controls;
 using System.Linq;
 
 using Binding = Quasario.Client.Binding;
+using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;
 
 
 namespace din_rail_module

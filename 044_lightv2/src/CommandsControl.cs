@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
 using Quasario.Common;
-using Quasario.DriverPackCommon;
 using Quasario.Common.Driver;
 using Quasario;
-using Quasario.Common.DriverProperty;
 using System.Drawing;
 
 using lighting_common;

@@ -36,9 +36,9 @@ namespace light_v2
         /// </summary>
         static Timer m_sliderAnimationTimer = new Timer();
         private TextBox BrightnessCurrentTextBox;
-        private Button ToggleButton;
-        private Button BottomButton;
-        private Button TopButton;
+        private System.Windows.Forms.Button ToggleButton;
+        private System.Windows.Forms.Button BottomButton;
+        private System.Windows.Forms.Button TopButton;
         private ComboBox comboBoxTime;
         private Label labelRamp;
         private NumericUpDown numericRate;
@@ -58,14 +58,14 @@ namespace light_v2
         private Panel VirtDividerLine;
         private Label LightLevelLabel;
         private Label RampLabel;
-        private Button SetLevelButton;
-        private Button RampButton;
+        private System.Windows.Forms.Button SetLevelButton;
+        private System.Windows.Forms.Button RampButton;
         private PictureBox PercentTriangle;
         private Label PresetLabel;
         private Label BrightnessLabel;
         private Panel HorizontalDivider;
-        private Button brightnessStopButton;
-        private Button colorStopButton;
+        private System.Windows.Forms.Button brightnessStopButton;
+        private System.Windows.Forms.Button colorStopButton;
 
         readonly Driver m_driver = null;
 

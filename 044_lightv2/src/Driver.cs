@@ -6,7 +6,6 @@ using System.Xml;
 using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
-using Quasario.DriverPackCommon;
 
 #endregion
 
@@ -16,7 +15,7 @@ namespace light_v2
     /// Driver class: responsible for driver actions, Proxy behaviors and handling incoming XML from the driver
     /// To use: inherit from DriverBase and configure proxy behaviors in the class constructor.
     /// </summary>
-    public class
+    public partial class
         Driver : DriverBase, IDriverProperties, ILightProxy
     {
         #region Event Handlers
@@ -54,11 +53,13 @@ namespace light_v2
         /// is used by the base class.
         /// </summary>
         public Driver() : base(
-            driverId: "ebda6dc2-1240-46af-8b20-b0635f7e4ba6",
-            driverName: "light_v2",
-            tempFileName: "light_v2"
+            "ebda6dc2-1240-46af-8b20-b0635f7e4ba6",
+            "light_v2",
+            "light_v2"
         )
         {
+            AddCommandsConditionalsAndEvents();
+
             // These components must exist before any handler is registered below. A delegate to an
             // instance method cannot be built on a null target, so registering LightBrightness or
             // LightColor handlers first would throw.

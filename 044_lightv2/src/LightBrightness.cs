@@ -9,7 +9,6 @@ using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
 using Quasario.Common;
 using System.Diagnostics;
-using Quasario.DriverPackCommon;
 
 namespace light_v2
 {

@@ -10,7 +10,7 @@ namespace light_v2
     /// <summary>
     /// Provides common helper functions related to lights
     /// </summary>
-    public class LightUtility
+    public partial class LightUtility
     {
         /// <summary>
         /// Get the logger that we use.

@@ -143,6 +143,21 @@ namespace light_v2 {
         /// Set the default color rate.      SET_LEVEL, SET_LEVEL_TARGET, ON, TOGGLE and OFF do not accept a rate paramter.    Those rates are taken from this default.
         /// </summary>
         SET_COLOR_RATE_DEFAULT,
+        
+        // The setup commands the properties page and LightBrightness send by name.
+        SET_CLICK_RATE_UP,
+        SET_CLICK_RATE_DOWN,
+        SET_HOLD_RATE_UP,
+        SET_HOLD_RATE_DOWN,
+        SET_MIN_ON_LEVEL,
+        SET_MAX_ON_LEVEL,
+        SET_COLD_START_LEVEL,
+        SET_COLD_START_TIME,
+        // The preset requests LightBrightness sends as the ACTION of a C4TYPE_COMMAND request.
+        PRESET_ADD,
+        PRESET_MODIFY,
+        PRESET_REMOVE,
+        PRESET_BINDING_MODIFY,
     }
     
     /// <summary>
@@ -293,6 +308,21 @@ namespace light_v2 {
         /// Debug event (for hardware) representing color change completed
         /// </summary>
         COLOR_CHANGED = 4002,
+        
+        // The names the events page looks the same events up by: the keypad events of a button
+        // (push, release, taps) and the load's own events.
+        EDGE_RISE = PUSH,
+        EDGE_FALL = RELEASE,
+        SINGLE_TAP = SINGLE_CLICK,
+        DOUBLE_TAP = DOUBLE_CLICK,
+        TRIPLE_TAP = TRIPLE_CLICK,
+        DEP_BRIGHTNESS_CHANGING = BRIGHTNESS_CHANGING,
+        DEP_BRIGHTNESS_CHANGED = BRIGHTNESS_CHANGED,
+        DEP_LEVEL_CHANGE = LEVEL_CHANGE,
+        DEP_LIGHT_ON = LIGHT_ON,
+        DEP_LIGHT_OFF = LIGHT_OFF,
+        DEP_COLOR_TEMP_CHANGING = COLOR_CHANGING,
+        DEP_COLOR_TEMP_CHANGED = COLOR_CHANGED,
     }
     
     /// <summary>

@@ -6,12 +6,8 @@ using System.Xml;
 using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Collections;
-using Quasario.Common.Driver.Commands;
-using Quasario.Common.Driver.Parameters;
-using Quasario.Common.Extensions;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Driver.Expressions;
 
 namespace dalletro
 {
@@ -137,8 +133,8 @@ namespace dalletro
 		{
 			switch (controlType)
 			{
-				case DriverControlType.Under_Navigators:
-				case DriverControlType.Center_Embedded:
+				case DriverControlType.AgentView:
+				case DriverControlType.AgentNavigation:
 					return true;
 				default:
 					return false;
@@ -158,10 +154,10 @@ namespace dalletro
 			switch (controlType)
 			{
 				//Under navigators message
-				case DriverControlType.Under_Navigators:
+				case DriverControlType.AgentView:
 					return m_viewCtrl;
 				//Agent embedded in the Navigator
-				case DriverControlType.Center_Embedded:
+				case DriverControlType.AgentNavigation:
 					return m_navCtrl;
 				default:
 					return null;

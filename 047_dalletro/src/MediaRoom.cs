@@ -1,11 +1,6 @@
 using System.Xml;
 using Quasario.Client;
 using Quasario.Common;
-using Quasario.Common.Configuration;
-using Quasario.Common.Data;
-using Quasario.Common.Resolver;
-using Quasario.Common.Services;
-using Quasario.Common.Services.Routing.Protocol;
 
 namespace dalletro
 {

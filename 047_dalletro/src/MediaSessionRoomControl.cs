@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Quasario.Common.Driver;
-using common_code;
-using Utils = Quasario.APL.Utils;
 
 namespace dalletro
 {

@@ -1,6 +1,4 @@
 using System;
-using common_code;
-using Utils = Quasario.APL.Utils;
 using System.Windows.Forms;
 
 namespace dalletro

@@ -6,7 +6,6 @@ using System.Xml;
 
 using Quasario;
 using Quasario.Common.Driver;
-using Quasario.Common.Logging;
 
 namespace security
 {

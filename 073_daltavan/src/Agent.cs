@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Quasario.Common;
-using Quasario.Common.Constants;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Collections;
-using Quasario.Common.Utilities;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
 

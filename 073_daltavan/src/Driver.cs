@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Quasario;
 using Quasario.Common;
-using Quasario.Common.Controls;
 using Quasario.Designer.Interfaces;
 
 using System.Drawing.Imaging;

@@ -1,5 +1,3 @@
-using Quasario.Common.Context;
-using Quasario.Common.Core;
 using Quasario.Common.Driver;
 using Quasario;
 

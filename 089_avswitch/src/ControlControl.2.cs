@@ -15,7 +15,7 @@ namespace avswitch
         /// UNDEFINED is the field's default value, so the first assignment in the constructor
         /// always differs from it and loads the NOT_SELECTED images.
         /// </summary>
-        public enum SwitchButtonState {UNDEFINED=0, NOT_SELECTED, AUDIO_ONLY, VIDEO_ONLY, SELECTED};
+        public enum SwitchButtonState {UNDEFINED=0, NOT_SELECTED, AUDIO_ONLY, VIDEO_ONLY, SELECTED, DOUBLE = SELECTED, OFF = NOT_SELECTED};
 
         public C4Button IOButtonImage;
         private ControlControl m_ParentControl;

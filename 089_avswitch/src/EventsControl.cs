@@ -1,5 +1,4 @@
 using System;
-using Quasario.Common.Designer;
 using Quasario.Common.Driver;
 using System.ComponentModel;
 using System.Drawing;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using Quasario.Common;
-using Quasario.Common.Designer;
 using Quasario.Common.Driver;
 
 

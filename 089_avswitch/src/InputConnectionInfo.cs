@@ -1,6 +1,5 @@
 using Quasario;
 using Quasario.Common;
-using Quasario.Common.Command;
 using Quasario.Common.Driver;
 
 namespace avswitch

@@ -15,7 +15,7 @@ using Quasario.Common.Driver;
 
 namespace avswitch
 {
-	public class Driver : ProxyBase
+	public partial class Driver : ProxyBase
 	{
 		private const int DEFAULT_CONNECTION_COUNT = 0;
 		private bool m_HasBeenInitialized = false;
@@ -39,8 +39,6 @@ namespace avswitch
 		
 		private List<DriverConnection> OutputsArray = null;
 
-		public delegate void EventHandlerDisplayUpdate();
-		public delegate void EventHandlerMaxBoundIndexUpdate();
 
 		public event EventHandlerDisplayUpdate UpdateDisplay;
 		public event EventHandlerMaxBoundIndexUpdate UpdateMaxBoundIndex;
@@ -230,7 +228,7 @@ namespace avswitch
             if (OutputInfoArray == null)
             {
                 //Generate a ConnectionList containing only the Audio and Video Bindings
-                List<DriverConnection> ConnectionList = GetInputs();
+                System.Collections.ArrayList ConnectionList = GetInputs();
                 InputInfoArray = new List<DriverConnection>();
                 foreach (DriverConnection dc in ConnectionList)
                 {
@@ -245,7 +243,7 @@ namespace avswitch
                 InputInfoArray.Sort();
 
 				//Generate a ConnectionlIst containing only the Audio and Video Bindings
-                List<DriverConnection> OutputList = GetOutputs();
+                System.Collections.ArrayList OutputList = GetOutputs();
                 OutputsArray = new List<DriverConnection>();
                 foreach (DriverConnection dc in OutputList)
                 {

@@ -103,9 +103,9 @@ namespace intercom
 			device_ = driver_.Devices.get_intercom(device_id_);
 
 			driver_.UpdateDisplay += new UpdateDisplayHandler(UpdateControlControlDisplay);
-			driver_.OnDeviceStateChanged += new DeviceStateChanged(this.OnDeviceStateChanged);
-			driver_.OnCallStateChanged += new CallStateChanged(this.OnCallStateChanged);
-			driver_.OnGroupChanged += new GroupChanged(this.OnGroupChanged);
+			driver_.OnDeviceStateChanged += new Driver.DeviceStateChanged(this.OnDeviceStateChanged);
+			driver_.OnCallStateChanged += new Driver.CallStateChanged(this.OnCallStateChanged);
+			driver_.OnGroupChanged += new Driver.GroupChanged(this.OnGroupChanged);
 			
 			this.call_group_ = false;
 		}
@@ -116,9 +116,9 @@ namespace intercom
 			// it after disposal. Removing a new delegate works because delegates on the same
 			// method and target compare equal.
 			driver_.UpdateDisplay -= new UpdateDisplayHandler(UpdateControlControlDisplay);
-			driver_.OnDeviceStateChanged -= new DeviceStateChanged(this.OnDeviceStateChanged);
-			driver_.OnCallStateChanged -= new CallStateChanged(this.OnCallStateChanged);
-			driver_.OnGroupChanged -= new GroupChanged(this.OnGroupChanged);
+			driver_.OnDeviceStateChanged -= new Driver.DeviceStateChanged(this.OnDeviceStateChanged);
+			driver_.OnCallStateChanged -= new Driver.CallStateChanged(this.OnCallStateChanged);
+			driver_.OnGroupChanged -= new Driver.GroupChanged(this.OnGroupChanged);
 
 			if (disposing)
 			{

@@ -1,5 +1,4 @@
 using Quasario.Common.Driver;
-using Quasario.Common.Exceptions;
 using Quasario.Designer.Interfaces;
 using System;
 using System.Collections;
@@ -8,7 +7,7 @@ using System.Xml;
 
 namespace intercom
 {
-	public class Driver : ProxyBase, IDriverProperties
+	public partial class Driver : ProxyBase, IDriverProperties
 	{
 
 		#region Driver Commands

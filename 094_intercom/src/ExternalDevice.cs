@@ -6,7 +6,6 @@ using Quasario.Client;
 using Quasario.Common;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
-using Quasario.Common.Browsers;
 
 namespace intercom
 {

@@ -1,4 +1,3 @@
-using Quasario.Designer.Common;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -6,7 +5,6 @@ using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
-using Quasario.Designer.Common.Interface;
 using Quasario.Designer.Controls;
 using Quasario.Common;
 

@@ -21,7 +21,11 @@ namespace intercom
         /// <summary>
         /// media is inactive
         /// </summary>
-        INACTIVE
+        INACTIVE,
+        /// <summary>
+        /// no media (a group call's receive side on devices that cannot receive)
+        /// </summary>
+        NONE
     }
 
     public delegate void GroupChanged(int group_id);

@@ -1057,7 +1057,7 @@ namespace amp3_ip_quasario
 		/// <summary>Sets the VolumeCurveType_checkBox based on the driver's value.</summary>
 		private void SetVolumeTypeCurveCheckBox()
 		{
-			// Checked means LEGACY and unchecked means STEP_16. The click handler applies the same
+			// Checked means LEGACY and unchecked means SPEAKER_POINT. The click handler applies the same
 			// mapping in reverse.
 			VolumeCurve_checkBox.Checked = (m_driver.VolumeCurveType == VolCurveType.LEGACY);
 		}
@@ -1066,7 +1066,7 @@ namespace amp3_ip_quasario
 		private void VolumeCurve_checkBox_Click(object sender, System.EventArgs e)
 		{
 			// set the new value in the driver so that other clients see it, sendthe new value out to the device.
-			m_driver.VolumeCurveType = (VolumeCurve_checkBox.Checked ? VolCurveType.LEGACY : VolCurveType.STEP_16);
+			m_driver.VolumeCurveType = (VolumeCurve_checkBox.Checked ? VolCurveType.LEGACY : VolCurveType.SPEAKER_POINT);
 			m_driver.SendVolumeCurveType();
 		}
 

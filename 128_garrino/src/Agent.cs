@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Quasario.Common.Driver;
 using Quasario.Common.Driver.Collections;
-using Quasario.Designer.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using Quasario.Common;
-using Quasario.Common.Designer;
 using Quasario.Client;
 using Quasario.Designer.Controls;
 using Quasario.Common.Driver;

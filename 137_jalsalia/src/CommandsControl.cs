@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Quasario.Common;
-using Quasario.Common.Designer;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;

@@ -116,22 +116,22 @@ namespace jalsalia
                 delayUnitsCB.SelectedIndex = (int)Units.MS;
             }
 
-            element.Rate = System.Math.Min(element.Rate, MAX_DELAY);
+            element.LevelRate = System.Math.Min(element.LevelRate, MAX_DELAY);
             // Same unit choice as for Delay, and Value again goes in before SelectedIndex.
-            if (element.Rate % 60000 == 0 && element.Rate != 0)
+            if (element.LevelRate % 60000 == 0 && element.LevelRate != 0)
             {
-                rateUpDown.Value = element.Rate / 60000;
+                rateUpDown.Value = element.LevelRate / 60000;
                 rateUnitsCB.SelectedIndex = (int)Units.MIN;
             }
-            else if (element.Rate % 1000 == 0)
+            else if (element.LevelRate % 1000 == 0)
             {
-                rateUpDown.Value = element.Rate / 1000;
+                rateUpDown.Value = element.LevelRate / 1000;
                 rateUnitsCB.SelectedIndex = (int)Units.SEC;
             }
             else
             {
                 rateUpDown.Maximum = MAX_DELAY;
-                rateUpDown.Value = element.Rate;
+                rateUpDown.Value = element.LevelRate;
                 rateUnitsCB.SelectedIndex = (int)Units.MS;
             }
 
@@ -339,7 +339,7 @@ namespace jalsalia
                 rateUpDown.Increment = 100;
                 rateUpDown.Maximum = MAX_DELAY;
             }
-            element.Rate = newValue;
+            element.LevelRate = newValue;
         }
         #endregion
 

@@ -5,7 +5,6 @@ using System.Xml;
 using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Client;
-using Quasario.DriverPackCommon;
 using Quasario.Designer.Interfaces;
 
 namespace jalsalia

@@ -1,6 +1,5 @@
 using Quasario.Client;
 using Quasario.Common;
-using Quasario.DriverPackCommon;
 using Quasario.Designer.Interfaces;
 using System;
 using System.Reflection;

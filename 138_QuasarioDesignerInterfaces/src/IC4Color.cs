@@ -5,7 +5,13 @@ namespace Quasario.Designer.Interfaces
     public enum C4ColorMode
     {
         FULL_COLOR,
-        CCT
+        CCT,
+        // The names the light proxy's pages (044 lightv2) give the same modes: a colour by its
+        // chromaticity (x, y), and a colour temperature.
+        XY = FULL_COLOR,
+        xyY = FULL_COLOR,
+        COLOR_MODE_XY = FULL_COLOR,
+        COLOR_MODE_CCT = CCT
     }
 
     /// <summary>

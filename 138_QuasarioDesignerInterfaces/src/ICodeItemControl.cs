@@ -70,6 +70,8 @@ namespace Quasario.Designer.Interfaces
         Script = Command,
         // The name the contact sensor's conditionals page (172 bridelio) gives a loop.
         WhileCondition = Loop,
+        // The name the light proxy's conditionals page (044 lightv2) gives a loop ("While ...").
+        ReflexWhile = Loop,
         // The name the room driver's conditionals page (164 roomdevice) gives a loop.
         RepeatWhileConditional = Loop,
         // The names the satellite receiver's pages (130 satellite) give a picked command and a loop.
@@ -83,7 +85,23 @@ namespace Quasario.Designer.Interfaces
         // The name the remote commissioning commands page (105 remotecommissioning) gives a picked command.
         CommandScript = Command,
         // The name the blinds' conditionals page (077 blindV2) gives a loop.
-        ConditionalExpressionWhile = Loop
+        ConditionalExpressionWhile = Loop,
+        // The name the advanced lighting agent's If page (137 jalsalia) gives a conditional.
+        Comparison = Conditional,
+        // The names the media scenes agent's pages (199 fenbenex) give a picked command, a conditional and a loop.
+        DC_INTRINSIC_COMMAND = Command,
+        DC_CONDITIONAL = Conditional,
+        DC_WHILE_CONDITIONAL = Loop,
+        // The name the A/V switch proxy's commands page (089 avswitch) gives a picked command.
+        DirectCommand = Command,
+        // The name the intercom proxy (094 intercom) gives its conditionals page's type.
+        ConditionalBranch = Conditional,
+        // The name the security partition proxy (067 security) gives its loops page's type.
+        INT_CONDITIONAL = Loop,
+        // The name the push notification agent's commands page (147 galberex) gives a picked command.
+        Code = Command,
+        // The name the pool proxy's conditionals page (154 pool) gives a loop ("While ...").
+        Condition_Wait = Loop
     }
 
     /// <summary>

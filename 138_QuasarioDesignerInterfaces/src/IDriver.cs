@@ -9,7 +9,10 @@ namespace Quasario.Designer.Interfaces
    public enum DriverFormType
    {
       NewDriverWizard = 0,
-      EditDriverWizard
+      EditDriverWizard,
+      // The names the generic A/V driver (178 avgen) asks by for its add and edit wizards.
+      AddWizard = NewDriverWizard,
+      EditWizard = EditDriverWizard
    }
 
    /// <summary>
@@ -46,7 +49,33 @@ namespace Quasario.Designer.Interfaces
       TEXTBOX,
       // The names the agents ask for their two pages by.
       View = AgentView,
-      Navigation = AgentNavigation
+      Navigation = AgentNavigation,
+      // The names the advanced lighting agent (137 jalsalia) gives its pages: the scene list it edits
+      // scenes in, the scene view (members, levels, keypad colours), its Events page, and its If and
+      // While pages.
+      Edit = AgentNavigation,
+      Color = AgentView,
+      Programming = Events,
+      Conditionals_Comparison = Conditionals,
+      Conditionals_Action = Loops,
+      // The names the UI configuration agent (073 daltavan) gives its pages: its wallpaper view, its
+      // preference page (offered, never made), image list and menu (neither offered).
+      ControlPictureBox = AgentView,
+      ControlThreeDotsPreference = Configuration,
+      ControlImageList = LIST,
+      ControlMenu = Menu,
+      // The names the media scenes agent (199 fenbenex) gives its pages; its group conditionals are
+      // its While page.
+      NAVIGATION = AgentNavigation,
+      VIEW = AgentView,
+      COMMANDS = Commands,
+      EVENTS = Events,
+      CONDITIONALS = Conditionals,
+      GROUP_CONDITIONALS = Loops,
+      // The names the generic A/V driver (178 avgen) gives its two pages: its properties (the
+      // up/down swap and the programmable buttons) and its commands.
+      On = Properties,
+      GPIO = Commands
    }
 
    /// <summary>
@@ -86,6 +115,9 @@ namespace Quasario.Designer.Interfaces
        LocalSmartScan = DigitalVideo,
        // The music files a controller with a hard drive serves (quasariohc1000).
        AudioSample = AudioFiles,
+       // The names a disc changer's wizard page (178 avgen) sets when it plays DVDs and CDs.
+       Movie = DVD,
+       Music = CD,
    }
 
    /// <summary>
@@ -189,6 +221,8 @@ namespace Quasario.Designer.Interfaces
       /// </summary>
       int ClickRateMinimum { get; }
       int ClickRateMaximum { get; }
+      // The brightness presets a scene agent lists (137 jalsalia); 044 lightv2 fills them.
+      List<ILightProxyBrightnessPreset> Presets { get; }
    }
 
    public enum PresetOrigin
@@ -197,7 +231,15 @@ namespace Quasario.Designer.Interfaces
       /// Starts at 1, so 0 is not a defined origin.
       /// </summary>
       DEVICE = 1,
-      COLOR_AGENT = 2
+      COLOR_AGENT = 2,
+      // The names the light proxy pages (044 lightv2) use: no origin, the device's own presets,
+      // and the presets made in the colour agent.
+      Unknown = 0,
+      FACTORY = DEVICE,
+      DRIVER = DEVICE,
+      CUSTOM = COLOR_AGENT,
+      USER = COLOR_AGENT,
+      Agent = COLOR_AGENT
    };
 
    public interface ILightProxyColor

@@ -6,7 +6,6 @@ using Quasario.Common.Driver;
 using System.Threading;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using Quasario.Common.Network;
 
 namespace pool
 {

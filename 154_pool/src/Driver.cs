@@ -5,11 +5,10 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Quasario.Common.Driver;
-using Quasario.Common.Events;
 using Quasario.Designer.Interfaces;
 
 namespace pool {
-    public class Driver : ProxyBase {
+    public partial class Driver : ProxyBase {
         /// <summary>
         /// TOGGLE is not listed because pool_setup handling always inserts its own TOGGLE entry.
         /// </summary>

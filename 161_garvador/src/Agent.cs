@@ -27,7 +27,8 @@ namespace garvador
         public enum AgentState
         {
             Idle = 0,
-            Updating
+            Updating,
+            UpdatePending
         }
 		public AgentState m_agentState = AgentState.Idle;
 

@@ -14,6 +14,7 @@ using Quasario.Client;
 using Quasario.Common;
 using Quasario.Designer.Controls;
 using Quasario.Designer.Interfaces;
+using AgentState = garvador.Agent.AgentState;
 
 namespace garvador
 {

@@ -8,7 +8,7 @@ namespace garvador
     /// Wraps a DeviceStatus for the update list and decides whether the device may be updated and
     /// to which version.
     /// </summary>
-    internal class UpdateDevice
+    internal partial class UpdateDevice
     {
         public UpdateDevice(DeviceStatus deviceStatus, Dictionary<string, string> endOfLifeDevices, Dictionary<string, Quasario.Client.ProjectRestriction> endOfSupportDevices, List<string> slaveOnlyControllers, String minimumVersion, String newVersion)
         {

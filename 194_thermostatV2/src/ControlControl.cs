@@ -184,7 +184,7 @@ namespace thermostatV2
             // finishes.
             if (this.InvokeRequired)
             {
-                this.Invoke(new Driver.UpdateDisplayHandler(UpdateControlControlDisplay));
+                this.Invoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdateControlControlDisplay));
                 return;
             }
 

@@ -74,8 +74,8 @@ namespace thermostatV2
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            m_driver.UpdateDisplay -= new Driver.UpdateDisplayHandler(RedrawPresets);
-            m_driver.UpdateDisplay -= new Driver.UpdateDisplayHandler(RedrawEvents);
+            m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(RedrawPresets);
+            m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(RedrawEvents);
             base.Dispose(disposing);
         }
 
@@ -423,8 +423,8 @@ namespace thermostatV2
         {
             // Subscribe before the first draw so that an update raised during it still triggers a
             // redraw.
-            m_driver.UpdateDisplay += new Driver.UpdateDisplayHandler(RedrawPresets);
-            m_driver.UpdateDisplay += new Driver.UpdateDisplayHandler(RedrawEvents);
+            m_driver.UpdateDisplay += new Quasario.Common.Driver.UpdateDisplayHandler(RedrawPresets);
+            m_driver.UpdateDisplay += new Quasario.Common.Driver.UpdateDisplayHandler(RedrawEvents);
             RedrawPresets();
             RedrawEvents();
 
@@ -437,7 +437,7 @@ namespace thermostatV2
             // thread with BeginInvoke, so the raising thread does not wait for it.
             if (this.InvokeRequired)
             {
-                BeginInvoke(new Driver.UpdateDisplayHandler(RedrawPresets));
+                BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(RedrawPresets));
                 return;
             }
             // A null or empty preset string leaves the table as it is. Malformed XML is not caught
@@ -651,7 +651,7 @@ namespace thermostatV2
             // This uses the same UI-thread marshalling as RedrawPresets, for the same reason.
             if (this.InvokeRequired)
             {
-                BeginInvoke(new Driver.UpdateDisplayHandler(RedrawEvents));
+                BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(RedrawEvents));
                 return;
             }
 

@@ -7,7 +7,7 @@ using System.Xml;
 using Quasario.Common.Driver;
 using Quasario.Designer.Controls;
 using Quasario.Client;
-using NavigationControl;
+using static fenbenex.NavigationControl;
 
 namespace fenbenex
 {

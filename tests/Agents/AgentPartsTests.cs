@@ -19,6 +19,7 @@ namespace Quasario.Tests.Agents
         [InlineData("Access", "minolin", "QUERY_CURRENT_SETTINGS")]
         [InlineData("Hospitality", "elsaren", "GET_SERVICE_ENDPOINT")]
         [InlineData("Identity", "belriro", "GET_USERS")]
+        [InlineData("Media Sessions", "dalletro", "GET_AGENT_INFO")]
         [InlineData("Video Wall", "selnevex_videowall", "GET_SCENE_LIST")]
         [InlineData("Hospitality WMB", "valretro", "GET_WMB_DEVICES")]
         [InlineData("Macros", "selnevex_macros", "GET_MACROS")]
@@ -30,6 +31,11 @@ namespace Quasario.Tests.Agents
         [InlineData("SNMP Configuration", "cybetec", "GetDeviceList")]
         [InlineData("Email Notification", "zendatro", "GET_TEMPLATE_LIST")]
         [InlineData("Screen Saver", "talvavio", "GET_PHOTO_TIMEOUT")]
+        [InlineData("Advanced Lighting", "jalsalia", "GET_SCENE_LIST")]
+        [InlineData("Media Scenes", "fenbenex", "GET_SCENE_STATUS")]
+        [InlineData("Communication", "garrino", "GET_GROUPS")]
+        [InlineData("Push Notification", "galberex", "GET_TEMPLATE_LIST")]
+        [InlineData("Announcements", "prirador", "get_announcements")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
             using (var director = new DirectorStandIn())
@@ -85,6 +91,7 @@ namespace Quasario.Tests.Agents
         [InlineData("Timer", "zalrilio", DriverControlType.AgentView, null)]
         [InlineData("Custom Buttons", "garlania", DriverControlType.Events, "GET_ALL_SCREENS")]
         [InlineData("Wakeup", "fenmelia", DriverControlType.AgentNavigation, "GET_WAKEUPSCENE_LIST")]
+        [InlineData("UI Configuration", "daltavan", DriverControlType.AgentView, "GET_STATE")]
         public void LoadsTheAgentAndOpensItsPage(string name, string assembly, DriverControlType type, string command)
         {
             // The program's Main sets up the feature flags before any page asks them (cysaren's view does).

@@ -57,6 +57,7 @@ namespace Quasario.Tests.Drivers
         [InlineData(1208, "securitysystem232geadvent.c4i", "checkBox1", "DebugToggle", DriverControlType.Properties)]
         [InlineData(1092, "securitysystem232ADT.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
         [InlineData(1035, "amp16ipquasario.c4i", "InputsLocked_checkBox", "SET_INPUT_LOCK_STATE", DriverControlType.Properties)]
+        [InlineData(1111, "amp3ipquasario.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1062, "tuneripquasario.c4i", "checkBox_TuneMethod", "SET_MODE", DriverControlType.Properties)]
         [InlineData(1066, "discchanger232sonycx777es.c4i", "AutoScan_CheckBox", "SET_AUTOSCAN", DriverControlType.Properties)]
         [InlineData(1127, "securitysystem232honeywellapex61.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
@@ -74,6 +75,8 @@ namespace Quasario.Tests.Drivers
         [InlineData(1052, "cynolix.c4i", "button_ClearLogs", "CLEAR_FAULT_DETAILS", DriverControlType.Properties)]
         [InlineData(1162, "pool232jandyaqualink.c4i", "hasSolarCheckBox", "HASSOLAR", DriverControlType.Properties)]
         [InlineData(1042, "puckgen3.c4i", "dimModeSet", "DIMMING_MODE", DriverControlType.Properties)]
+        [InlineData(1044, "light_v2.c4i", "radioButtonOn", "ON")]
+        [InlineData(1041, "din_rail_8_channel_dimmer_module.c4i", "button1", "CIRCUIT_INFO", DriverControlType.Properties)]
         [InlineData(1048, "pucklight.c4i", "MaxBacklightSetBtn", "MAX_BACKLIGHT_LVL", DriverControlType.Properties)]
         [InlineData(1189, "garrinia_kpz-61-w.c4i", "radioRelease", "DO_RELEASE")]
         [InlineData(1173, "fan.c4i", "rb_FanOff", "OFF")]
@@ -114,6 +117,15 @@ namespace Quasario.Tests.Drivers
         [InlineData(1141, "valnelia.c4i", "disableAutoOffRB", "SET_AUTO_OFF")]
         [InlineData(1077, "blindV2.c4i", "radioOpen", "BLINDS_OPEN")]
         [InlineData(1028, "thermostatgen.c4i", "button_SynchTime", "SET_TIME", DriverControlType.Properties)]
+        [InlineData(1194, "thermostatV2.c4i", "rb_Celsius", "SET_SCALE")]
+        [InlineData(1067, "security.c4i", "bt_SetDefaultUserCode", "SET_DEFAULT_USER_CODE", DriverControlType.Properties)]
+        [InlineData(1146, "camera.c4i", "zoomInRadioButton", "ZOOM_IN")]
+        [InlineData(1089, "avswitch.c4i", "radioToggleMute", "MUTE_TOGGLE")]
+        [InlineData(1094, "intercom.c4i", "chkbDoNotDisturb", "SET_DND", DriverControlType.Properties)]
+        [InlineData(1027, "keypad_proxy.c4i", "pressRB", "KEYPAD_BUTTON_ACTION")]
+        [InlineData(1178, "avgen.c4i", "radioEmitCode", "EMIT_CODE")]
+        [InlineData(1156, "uidevice.c4i", "radioHidePopup", "HIDE_POPUP")]
+        [InlineData(1154, "pool.c4i", "setpoolpumpmodeRadioBox", "SET_POOL_PUMPMODE")]
         public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
         {
             using (var director = new DirectorStandIn())
@@ -130,7 +142,11 @@ namespace Quasario.Tests.Drivers
 
                     string picked = null;
                     using (var form = new Form())
+                    using (var dismiss = new System.Windows.Forms.Timer { Interval = 300 })
                     {
+                        // A page that warns in a message box as it loads (intercom without its agent) is answered.
+                        dismiss.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                        dismiss.Start();
                         form.Show();
                         foreach (DriverControlType type in Enum.GetValues(typeof(DriverControlType)).Cast<DriverControlType>().Distinct().Where(driver.HasControl))
                         {

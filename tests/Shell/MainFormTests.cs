@@ -57,8 +57,12 @@ namespace Quasario.Tests.Shell
             }
         }
 
-        [Fact]
-        public void ToolsMenuOpensTheFormOfAMenuAgent()
+        // One row per menu agent of the project: the text of its Tools menu item, its item and the
+        // request its form sends through that item as it opens.
+        [Theory]
+        [InlineData("Account Services", 2076, "GetState")]
+        [InlineData("Update Manager...", 2161, "GET_COMPONENT_REPOSITORIES")]
+        public void ToolsMenuOpensTheFormOfAMenuAgent(string menuText, int id, string command)
         {
             using (var director = new DirectorStandIn())
             using (var form = new MainForm())
@@ -68,10 +72,10 @@ namespace Quasario.Tests.Shell
                     form.Show();
                     Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
 
-                    // Opening the Tools menu offers the project's menu agents; the remote access agent's form asks for its state.
+                    // Opening the Tools menu offers the project's menu agents; the agent's form asks the agent's item for its state.
                     MenuItem tools = form.Menu.MenuItems.Cast<MenuItem>().Single(m => m.Name == "ToolsMenuItem");
                     typeof(MenuItem).GetMethod("OnPopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tools, new object[] { EventArgs.Empty });
-                    MenuItem accountServices = tools.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Account Services");
+                    MenuItem agentItem = tools.MenuItems.Cast<MenuItem>().Single(m => m.Text == menuText);
                     var close = new Timer { Interval = 200 };
                     close.Tick += delegate
                     {
@@ -81,10 +85,10 @@ namespace Quasario.Tests.Shell
                         shown.Close();
                     };
                     close.Start();
-                    accountServices.PerformClick();
+                    agentItem.PerformClick();
                     close.Dispose();
 
-                    Assert.True(Pump(() => director.Send("GetDeviceState", "iddevice", "2076").Contains("GetState"), 5000), "the agent's form sent nothing");
+                    Assert.True(Pump(() => director.Send("GetDeviceState", "iddevice", id.ToString()).Contains(command), 5000), "the agent's form sent nothing");
                 }
                 finally
                 {

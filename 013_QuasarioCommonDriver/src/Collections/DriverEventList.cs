@@ -24,6 +24,15 @@ namespace Quasario.Common.Driver.Collections
 			set { Dictionary[key.ToString()] = value; }
 		}
 
+		/// <summary>
+		/// The event whose ID is the enum member's value (044 lightv2 looks its events up by its
+		/// Gen3Events enum).
+		/// </summary>
+		public DriverEvent this[Enum key]
+		{
+			get { return this[Convert.ToInt32(key)]; }
+		}
+
 		public ICollection Keys
 		{
 			get { return Dictionary.Keys; }

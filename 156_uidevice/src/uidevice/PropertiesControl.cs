@@ -80,7 +80,7 @@ namespace uidevice
             {
                 // BeginInvoke queues the call and returns at once, so the background thread never
                 // waits on the GUI thread.
-                this.BeginInvoke(new Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
+                this.BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
                 return;
             }
             

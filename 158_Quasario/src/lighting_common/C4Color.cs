@@ -37,6 +37,16 @@ namespace lighting_common
             Mode = C4ColorMode.FULL_COLOR;
         }
 
+        /// <summary>
+        /// The chromaticity of an sRGB colour, in the given mode (044 lightv2's pages start their
+        /// pickers from the light's current colour this way).
+        /// </summary>
+        public C4Color(Color color, C4ColorMode mode) : this()
+        {
+            fromRGB(color.R, color.G, color.B, 255d);
+            Mode = mode;
+        }
+
         [DefaultValue(C4ColorMode.FULL_COLOR)]
         public C4ColorMode Mode { get; set; }
 

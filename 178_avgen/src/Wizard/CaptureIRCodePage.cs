@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 
 using Quasario.Common.Driver;
-using Quasario.Device;
 using Quasario.Client;
 using Quasario.Designer.Controls;
 

@@ -1,5 +1,4 @@
 using System;
-using Quasario.Designer.Native;
 using Quasario.Designer.Interfaces;
 using Quasario.Designer.Controls;
 

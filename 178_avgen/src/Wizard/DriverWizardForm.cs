@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Quasario;
 using Quasario.Designer.Controls;
 using Quasario.Client;
-using Quasario.Device;
 using Quasario.Common.Driver;
 
 

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Quasario;
 using Quasario.Client;
-using Quasario.Device;
 using Quasario.Designer.Controls;
 using Quasario.Common.Driver;
 

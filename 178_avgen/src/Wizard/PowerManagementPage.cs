@@ -674,7 +674,7 @@ namespace av_gen.Wizard
 			Driver.PowerCommandDelay = PowerCommandDelay;
 			Driver.PowerDelay = PowerDelay;
 			
-			PowerStateType powerstate = Driver.DriverControlMethod;
+			ControlMethod powerstate = Driver.DriverControlMethod;
 			
 			// Make sure feedback property command/macro is available.
 			Driver.AddCommandCode(new CommandCode(CommandCodeId.POWER_TOGGLE, "Power Toggle"), false);

@@ -16,7 +16,7 @@ namespace av_gen.Wizard
 		{
 		}
 
-		public ProtocolPage(Quasario.Common.Driver.Driver driver)
+		public ProtocolPage(Driver driver)
 			: base(driver)
 		{
 			InitializeComponent();
@@ -373,7 +373,7 @@ namespace av_gen.Wizard
             String serialAtt = this.Driver.GetConfig("serialsettings");
             if (serialAtt == null)
             {
-                serialAtt = this.Driver.GetCapability("serialsettings");
+                serialAtt = this.Driver.GetCapability("serialsettings", null);
                 if (serialAtt != null)
                 {
                     this.Driver.RemoveCapability("serialsettings");
@@ -391,7 +391,7 @@ namespace av_gen.Wizard
             String irAtt = this.Driver.GetConfig("irsettings");
             if (irAtt == null)
             {
-                irAtt = this.Driver.GetCapability("irsettings");
+                irAtt = this.Driver.GetCapability("irsettings", null);
                 if (irAtt != null)
                 {
                     this.Driver.RemoveCapability("irsettings");

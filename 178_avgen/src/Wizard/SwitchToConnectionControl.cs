@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Quasario.Common;
 using Quasario.Common.Driver;
 using Quasario.Client;
-using Quasario.Designer.Interfaces.Controls;
 
 namespace av_gen.Wizard
 {

@@ -4,14 +4,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasario.Common.Driver;
-using Quasario.Client.Wizard;
 
 namespace av_gen.Wizard
 {
 	/// <summary>
 	/// Wizard page for the tuner properties of a device.
 	/// </summary>
-	public class TunerPropertiesPage : Quasario.Client.Wizard.PropertiesPage
+	public class TunerPropertiesPage : PropertiesPage
 	{
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.NumericUpDown numericPresets;
