@@ -16,6 +16,8 @@ namespace Quasario.Tests.Drivers
         // One row per driver part: the device of the Director stand-in's project, its driver file, the
         // control of its Commands page that picks a command, and the command that picks. A driver
         // without a Commands page names the page whose control sends the command itself.
+        // A driver none of whose pages sends a command names no control: its pages open, and a command
+        // another client sends it through the Director reaches it.
         [Theory]
         [InlineData(7, "tv.c4i", "OnButton", "ON")]
         [InlineData(9, "light.c4i", "radioButtonOn", "ON")]
@@ -126,6 +128,29 @@ namespace Quasario.Tests.Drivers
         [InlineData(1178, "avgen.c4i", "radioEmitCode", "EMIT_CODE")]
         [InlineData(1156, "uidevice.c4i", "radioHidePopup", "HIDE_POPUP")]
         [InlineData(1154, "pool.c4i", "setpoolpumpmodeRadioBox", "SET_POOL_PUMPMODE")]
+        [InlineData(1015, "landeto.c4i", null, "ON")]
+        [InlineData(1032, "sipphone.c4i", null, "ON")]
+        [InlineData(1038, "controller.c4i", null, "ON")]
+        [InlineData(1055, "syneNo.c4i", null, "ON")]
+        [InlineData(1059, "quasariomodulator.c4i", null, "ON")]
+        [InlineData(1078, "avswitch_232_keydigital_flash4.c4i", null, "ON")]
+        [InlineData(1081, "tv232fujitsu.c4i", null, "ON")]
+        [InlineData(1084, "quasario_touchscreen_vellelor7.c4i", null, "ON")]
+        [InlineData(1095, "discchanger.c4i", null, "ON")]
+        [InlineData(1103, "rf_network.c4i", null, "ON")]
+        [InlineData(1114, "din_rail_8_port_ethernet_switch.c4i", null, "ON")]
+        [InlineData(1116, "renretra.c4i", null, "ON")]
+        [InlineData(1123, "doorstation.c4i", null, "ON")]
+        [InlineData(1125, "dinrailpanel.c4i", null, "ON")]
+        [InlineData(1145, "jalsano.c4i", null, "ON")]
+        [InlineData(1157, "quasario_touchscreen_c7.c4i", null, "ON")]
+        [InlineData(1164, "roomdevice.c4i", null, "ON")]
+        [InlineData(1165, "bus_power_supply.c4i", null, "ON")]
+        [InlineData(1166, "dvd.c4i", null, "ON")]
+        [InlineData(1174, "quasariotouchscreen.c4i", null, "ON")]
+        [InlineData(1175, "telsavik.c4i", null, "ON")]
+        [InlineData(40, "quasariousbmediastorage.c4i", null, "ON")]
+        [InlineData(1184, "receiveripralralixavr.c4i", null, "ON")]
         public void TheDriverOpensItsPagesAndItsCommandsReachTheDirector(int id, string c4i, string commandControl, string command, DriverControlType commandPage = DriverControlType.Commands)
         {
             using (var director = new DirectorStandIn())
@@ -144,8 +169,9 @@ namespace Quasario.Tests.Drivers
                     using (var form = new Form())
                     using (var dismiss = new System.Windows.Forms.Timer { Interval = 300 })
                     {
-                        // A page that warns in a message box as it loads (intercom without its agent) is answered.
-                        dismiss.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                        // A page that warns in a message box as it loads (intercom without its agent) is answered; forms open before stay.
+                        var before = Application.OpenForms.Cast<Form>().ToList();
+                        dismiss.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form && !before.Contains(f)).ToList().ForEach(f => f.Close());
                         dismiss.Start();
                         form.Show();
                         foreach (DriverControlType type in Enum.GetValues(typeof(DriverControlType)).Cast<DriverControlType>().Distinct().Where(driver.HasControl))
@@ -157,7 +183,7 @@ namespace Quasario.Tests.Drivers
                             Assert.True(page != null, type + " page");
                             form.Controls.Add(page);
                             Application.DoEvents();
-                            if (type == commandPage)
+                            if (type == commandPage && commandControl != null)
                             {
                                 if (type == DriverControlType.Commands)
                                     ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
@@ -167,7 +193,12 @@ namespace Quasario.Tests.Drivers
                             page.Dispose();
                         }
                     }
-                    if (commandPage == DriverControlType.Commands)
+                    if (commandControl == null)
+                    {
+                        // None of the driver's pages sends a command by itself: one comes from another client of the Director.
+                        director.Send("SendToDevice", "iddevice", id.ToString(), "data", "<devicecommand><command>" + command + "</command></devicecommand>");
+                    }
+                    else if (commandPage == DriverControlType.Commands)
                     {
                         Assert.Contains("<command>" + command + "</command>", picked);
 
@@ -183,6 +214,27 @@ namespace Quasario.Tests.Drivers
                     }
                     Assert.Contains("<command>" + command + "</command>", state);
                     Assert.Contains("<command>" + command + "</command>", fromDirector);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        // A reply the driver asks for and reads itself (the keypad's GET_PROPERTIES) reaches the data handlers it registered.
+        [Fact]
+        public void AReplyTheDriverReadsItselfReachesItsDataHandlers()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
+                    keypad.GetProperties();
+                    Assert.Equal(3, keypad.NumButtons);
                 }
                 finally
                 {
