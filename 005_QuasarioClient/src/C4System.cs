@@ -115,20 +115,19 @@ namespace Quasario.Client
 
 		private void CaptureContext()
 		{
+			// The events go to the thread that connects: to its message loop when it has one,
+			// else they are raised where they arrive.
 			SynchronizationContext context = SynchronizationContext.Current;
-			if (context != null)
+			// Mono's WindowsFormsSynchronizationContext posts to the first thread that used
+			// Windows Forms, not to this one: a control made on this thread posts here.
+			if (context is WindowsFormsSynchronizationContext && (m_invoker == null || !m_invoker.IsHandleCreated || m_invoker.InvokeRequired))
 			{
-				// Mono's WindowsFormsSynchronizationContext posts to the first thread that used
-				// Windows Forms, not to this one: a control made on this thread posts here.
-				if (context is WindowsFormsSynchronizationContext && (m_invoker == null || m_invoker.InvokeRequired))
-				{
-					Control invoker = new Control();
-					invoker.CreateControl();
-					m_invoker = invoker;
-				}
-				m_context = context;
-				m_contextThreadId = Thread.CurrentThread.ManagedThreadId;
+				Control invoker = new Control();
+				invoker.CreateControl();
+				m_invoker = invoker;
 			}
+			m_context = context;
+			m_contextThreadId = Thread.CurrentThread.ManagedThreadId;
 		}
 
 		#endregion

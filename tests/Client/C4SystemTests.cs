@@ -28,7 +28,7 @@ namespace Quasario.Tests.Client
                     ItemChangedEventHandler handler = item => { if (item.ID == tv.ID && item.Name == "Big TV") changed.Set(); };
                     system.ItemChanged += handler;
                     Assert.Contains("result=\"1\"", director.Send("RenameItem", "id", tv.ID.ToString(), "name", "Big TV"));
-                    Assert.True(changed.Wait(10000), "no ItemChanged for the rename");
+                    Assert.True(Ui.Pump(() => changed.IsSet, 10000), "no ItemChanged for the rename");
                     system.ItemChanged -= handler;
                     Assert.Equal("Big TV", system.ItemManager.DeviceFromID(tv.ID).Name);
                 }

@@ -48,7 +48,7 @@ namespace Quasario.Tests.Client
                     album.Songs.Add(new SongInfo { Name = "Help Me", Track = "3" });
                     album.Songs.Add(new SongInfo { Name = "Free Man in Paris", Track = "4" });
                     int id = system.MediaManager.AddAlbumMedia(Receiver, album);
-                    Assert.True(added.Wait(10000), "no MediaAdded for the new album");
+                    Assert.True(Ui.Pump(() => added.IsSet, 10000), "no MediaAdded for the new album");
                     system.MediaAdded -= onAdded;
 
                     string songs = director.Send("GetMedia", "parentid", id.ToString());

@@ -28,6 +28,7 @@ namespace Quasario.Tests.Client
                     BindingChangedEventHandler onChanged = b => { if (b.DeviceID == 8 && b.ID == 4002) changed = b; };
                     system.BindingChanged += onChanged;
                     system.BindingManager.Bind(7, 4000, 8, 4002, "STEREO");
+                    Assert.True(Ui.Pump(() => changed != null, 10000), "no BindingChanged");
                     system.BindingChanged -= onChanged;
                     var input = (ConsumerBinding)system.BindingManager.GetBinding(8, 4002);
                     Assert.Equal(7, input.Provider.DeviceID);

@@ -43,7 +43,7 @@ namespace Quasario.Tests.Controls
                         };
                         tree.TreeChanged += handler;
                         Assert.Contains("result=\"1\"", director.Send("AddItem", "parentid", kitchen.ID.ToString(), "type", "6", "name", "Pantry Light", "c4i", "light.c4i"));
-                        Assert.True(added.Wait(10000), "the tree did not show the device added on the Director");
+                        Assert.True(Ui.Pump(() => added.IsSet, 10000), "the tree did not show the device added on the Director");
                         tree.TreeChanged -= handler;
                     }
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -45,8 +46,14 @@ namespace Quasario.Tests.Shell
                     Assert.True(C4System.Instance.Connected);
                     DeviceTreeSearch tree = All(form).OfType<DeviceTreeSearch>().First();
                     DeviceTree devices = tree.GetDeviceTree();
-                    devices.DTExpandAll();
-                    var shown = Enumerable.Range(0, devices.GetItemCount()).Select(i => devices.GetModelObject(i)).OfType<SystemItem>().Select(item => item.Name).ToList();
+                    var shown = new List<string>();
+                    // The project read reaches the tree through this thread's message loop.
+                    Pump(() =>
+                    {
+                        devices.DTExpandAll();
+                        shown = Enumerable.Range(0, devices.GetItemCount()).Select(i => devices.GetModelObject(i)).OfType<SystemItem>().Select(item => item.Name).ToList();
+                        return shown.Contains("TV");
+                    }, 10000);
                     Assert.Contains("Living Room", shown);
                     Assert.Contains("TV", shown);
                 }

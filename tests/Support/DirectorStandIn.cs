@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -18,6 +19,9 @@ namespace Quasario.Tests.Support
 
         public DirectorStandIn()
         {
+            // The client raises the Director's events in the context of the thread that connects; a test runs on
+            // a thread of the runner, whose context may post to another thread, so it connects without one.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
             m_folder = Path.Combine(Path.GetTempPath(), "director-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_folder);
@@ -83,6 +87,32 @@ namespace Quasario.Tests.Support
             try { if (!m_process.HasExited) m_process.Kill(); } catch (InvalidOperationException) { }
             m_process.Dispose();
             try { Directory.Delete(m_folder, true); } catch (IOException) { }
+            ForgetSubscribers();
+        }
+
+        /// <summary>
+        /// The pages and plug-ins a test opened stay subscribed to the client's events after it (the client is
+        /// one for the process); a later test's events should not run their handlers, which may throw once their
+        /// controls are gone and so keep the event from the handlers after them.
+        /// </summary>
+        private static void ForgetSubscribers()
+        {
+            object system = Quasario.Client.C4System.Instance;
+            Assembly client = system.GetType().Assembly;
+            foreach (EventInfo info in system.GetType().GetEvents())
+            {
+                FieldInfo field = system.GetType().GetField(info.Name, BindingFlags.Instance | BindingFlags.NonPublic);
+                var handlers = field?.GetValue(system) as Delegate;
+                if (handlers == null)
+                    continue;
+                Delegate kept = null;
+                foreach (Delegate handler in handlers.GetInvocationList())
+                {
+                    if (handler.Target != null && handler.Target.GetType().Assembly == client)
+                        kept = Delegate.Combine(kept, handler);
+                }
+                field.SetValue(system, kept);
+            }
         }
     }
 }
