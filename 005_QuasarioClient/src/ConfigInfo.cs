@@ -2,7 +2,10 @@
 //
 //   <devicedata>
 //     <name>TV</name>                        shown name; a new device gets it as its name
-//     <type>device</type>                    device (default), proxy, protocol, combo or controller
+//     <type>device</type>                    device (default), proxy, protocol, combo or controller;
+//                                            a device's or controller's driver is protocol and
+//                                            proxy in one, so they are read as combo files (a
+//                                            controller's keeping IsController)
 //     <manufacturer>Generic</manufacturer>   optional
 //     <model>TV</model>                      optional
 //     <devicetype>c4:tv</devicetype>         optional: the device type name
@@ -155,11 +158,16 @@ namespace Quasario.Client
 					info = protocol;
 					break;
 				case "combo":
+				case "device":
+				case "":
 					info = new ComboConfigInfo();
+					break;
+				case "controller":
+					info = new ComboConfigInfo();
+					info.m_controller = true;
 					break;
 				default:
 					info = new ConfigInfo();
-					info.m_controller = type == "controller";
 					break;
 			}
 
@@ -225,8 +233,8 @@ namespace Quasario.Client
 	}
 
 	/// <summary>
-	/// A driver file that is protocol and proxy in one (type "combo"): adding it adds a protocol
-	/// device and one proxy, both with this file.
+	/// A driver file that is protocol and proxy in one (type "combo", "device" or "controller"):
+	/// adding it adds a protocol device and one proxy, both with this file and one driver.
 	/// </summary>
 	public class ComboConfigInfo : ConfigInfo
 	{

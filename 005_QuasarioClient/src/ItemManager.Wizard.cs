@@ -6,14 +6,14 @@ namespace Quasario.Client
 	{
 		/// <summary>
 		/// The room's devices of a driver category ("Lighting"), as GetDevicesFromCategory finds them
-		/// in the whole project.
+		/// in the whole project: those in the room (its proxies), not the protocol devices behind them.
 		/// </summary>
 		public ItemList<Device> GetDevicesFromCategoryInRoom(Room room, string category)
 		{
 			ItemList<Device> result = new ItemList<Device>();
 			foreach (Device device in GetDevicesFromCategory(category))
 			{
-				if (room != null && device.Room == room)
+				if (room != null && device.Room == room && !(device is ProtocolDevice))
 				{
 					result.Add(device);
 				}

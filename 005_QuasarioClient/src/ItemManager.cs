@@ -341,6 +341,25 @@ namespace Quasario.Client
 			return Collect<Room>(item, null);
 		}
 
+		/// <summary>
+		/// The devices without the protocol devices that share their proxies' driver files and
+		/// drivers (combos'): the proxy stands for it where devices are looked for by driver file,
+		/// type or category. Not called under the tree's lock, as it reads the bindings.
+		/// </summary>
+		private static ItemList<Device> StandingForThemselves(ItemList<Device> devices)
+		{
+			ItemList<Device> result = new ItemList<Device>();
+			foreach (Device device in devices)
+			{
+				ProtocolDevice protocol = device as ProtocolDevice;
+				if (protocol == null || !protocol.SharesProxyDriver)
+				{
+					result.Add(device);
+				}
+			}
+			return result;
+		}
+
 		private static string TypeOf(Device device)
 		{
 			string file = device.ConfigDataFile;
@@ -362,7 +381,7 @@ namespace Quasario.Client
 
 		public DeviceList GetDevicesOfType(string[] types)
 		{
-			return new DeviceList(Collect<Device>(m_root, delegate(Device device)
+			return new DeviceList(StandingForThemselves(Collect<Device>(m_root, delegate(Device device)
 			{
 				string type = TypeOf(device);
 				foreach (string wanted in types)
@@ -374,7 +393,7 @@ namespace Quasario.Client
 					}
 				}
 				return false;
-			}));
+			})));
 		}
 
 		/// <summary>
@@ -388,7 +407,7 @@ namespace Quasario.Client
 		public List<Device> GetDevicesByFilenames(IEnumerable<string> filenames)
 		{
 			List<string> names = new List<string>(filenames);
-			return new List<Device>(Collect<Device>(m_root, delegate(Device device)
+			return new List<Device>(StandingForThemselves(Collect<Device>(m_root, delegate(Device device)
 			{
 				foreach (string name in names)
 				{
@@ -398,7 +417,7 @@ namespace Quasario.Client
 					}
 				}
 				return false;
-			}));
+			})));
 		}
 
 		/// <summary>
@@ -407,7 +426,7 @@ namespace Quasario.Client
 		/// </summary>
 		public ItemList<Device> GetDevicesFromCategory(string category)
 		{
-			return Collect<Device>(m_root, delegate(Device device)
+			return StandingForThemselves(Collect<Device>(m_root, delegate(Device device)
 			{
 				if (device is ControllerDevice && string.Equals(category, "Controllers", StringComparison.OrdinalIgnoreCase))
 				{
@@ -425,7 +444,7 @@ namespace Quasario.Client
 					}
 				}
 				return false;
-			});
+			}));
 		}
 
 		/// <summary>
@@ -433,10 +452,10 @@ namespace Quasario.Client
 		/// </summary>
 		public List<Device> GetAllControllerDevices()
 		{
-			return new List<Device>(Collect<Device>(m_root, delegate(Device device)
+			return new List<Device>(StandingForThemselves(Collect<Device>(m_root, delegate(Device device)
 			{
 				return device is ControllerDevice || (device.ConfigInfo != null && device.ConfigInfo.IsController);
-			}));
+			})));
 		}
 
 		/// <summary>
@@ -645,8 +664,9 @@ namespace Quasario.Client
 		/// <summary>
 		/// Adds a device made from a driver file to the room and returns it. A protocol driver
 		/// file adds a protocol device with a proxy for each proxy it names; a combo file a
-		/// protocol device and one proxy; both return the protocol device. A proxy file adds a
-		/// proxy, a controller file a controller, any other a device.
+		/// protocol device and one proxy; both return the protocol device. The protocol device
+		/// stands under the project, outside the rooms; its proxies go in the room, each bound to
+		/// it (BindingManager.BindProxy). A proxy file adds a proxy alone.
 		/// </summary>
 		public Device AddDevice(Room room, ConfigInfo info)
 		{
@@ -698,21 +718,27 @@ namespace Quasario.Client
 			Device device;
 			if (info is ProtocolConfigInfo || info is ComboConfigInfo)
 			{
-				device = (Device)AddItem(room, TYPE_PROTOCOL, info.Name, info.Filename);
+				device = (Device)AddItem(m_root, TYPE_PROTOCOL, info.Name, info.Filename);
 				addedDevices.Add(device);
+				List<string[]> proxies = new List<string[]>();
 				if (info is ComboConfigInfo)
 				{
-					addedDevices.Add((Device)AddItem(device, TYPE_PROXY, info.Name, info.Filename));
+					proxies.Add(new string[] { info.Name, info.Filename });
 				}
 				else
 				{
 					foreach (ProxyRef proxy in ((ProtocolConfigInfo)info).Proxies)
 					{
 						ConfigInfo proxyInfo = m_system.ConfigDataManager.GetConfigInfoByFilename(proxy.ProxyName);
-						string proxyFile = proxyInfo != null ? proxyInfo.Filename : proxy.ProxyName;
-						string proxyName = proxyInfo != null ? proxyInfo.Name : info.Name;
-						addedDevices.Add((Device)AddItem(device, TYPE_PROXY, proxyName, proxyFile));
+						proxies.Add(new string[] { proxyInfo != null ? proxyInfo.Name : info.Name, proxyInfo != null ? proxyInfo.Filename : proxy.ProxyName });
 					}
+				}
+				int bindingId = BindingManager.PROXY_BINDING;
+				foreach (string[] proxy in proxies)
+				{
+					Device added = (Device)AddItem(room, TYPE_PROXY, proxy[0], proxy[1]);
+					m_system.BindingManager.BindProxy(device.ID, bindingId++, added.ID, global::System.IO.Path.GetFileNameWithoutExtension(proxy[1]).ToUpperInvariant());
+					addedDevices.Add(added);
 				}
 			}
 			else

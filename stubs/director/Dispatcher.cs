@@ -83,7 +83,7 @@ namespace Quasario.DirectorStub
         // Bindings
         ["GetBindings"] = r => p.Bindings,
         ["Bind"] = r => r.Event("BindingChanged", p.Bind(r.Int("providerdeviceid"), r.Int("providerbinding"),
-          r.Int("consumerdeviceid"), r.Int("consumerbinding"), r.Str("class", ""))),
+          r.Int("consumerdeviceid"), r.Int("consumerbinding"), r.Str("class", ""), r.Str("type", ""))),
         ["Unbind"] = r => r.Event("BindingChanged", p.Unbind(r.Int("deviceid"), r.Int("bindingid"))),
         ["SetBindingFlags"] = r => r.Event("BindingChanged", p.SetBindingFlags(r.Int("deviceid"), r.Int("bindingid"),
           r.Int("flags"), Project.IsTrue(r.Str("provider", "False")))),

@@ -311,10 +311,18 @@ namespace Quasario.DirectorStub
     /// Binds a consumer to a provider. A consumer has one provider, so its old link goes;
     /// a provider keeps its other consumers. Returns the bindings that changed.
     /// </summary>
-    public List<XElement> Bind(int providerDevice, int providerBinding, int consumerDevice, int consumerBinding, string bindingClass)
+    public List<XElement> Bind(int providerDevice, int providerBinding, int consumerDevice, int consumerBinding, string bindingClass, string type = "")
     {
       XElement provider = Endpoint(providerDevice, providerBinding, true, bindingClass);
       XElement consumer = Endpoint(consumerDevice, consumerBinding, false, bindingClass);
+      // A type given (2: a proxy bound to its protocol device) goes to an end that has none.
+      foreach (XElement end in new[] { provider, consumer })
+      {
+        if (type.Length > 0 && ((string)end.Element("type") ?? "").Length == 0)
+        {
+          end.SetElementValue("type", type);
+        }
+      }
       List<XElement> changed = Disconnect(consumer);
       provider.Add(Link(consumer, bindingClass));
       consumer.Add(Link(provider, bindingClass));

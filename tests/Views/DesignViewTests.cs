@@ -17,24 +17,22 @@ namespace Quasario.Tests.Views
 {
     public class DesignViewTests
     {
-        [Fact]
-        public void AddsADeviceFromItsDriverFileToARoomAndRenamesIt()
+        // A driver file of a device (Light: protocol and proxy in one, read as a combo file) and a protocol driver
+        // file (IR Controlled Blinds, with the blinds proxy it names), each as a double-click in My Drivers adds it.
+        [Theory]
+        [InlineData("light.c4i", "light.c4i", "Light")]
+        [InlineData("blind_ir.c4i", "blind.c4i", "Blinds")]
+        public void AddsADeviceFromItsDriverFileToARoomAndRenamesIt(string driverFile, string proxyFile, string proxyName)
         {
-            string driverFolder = Path.Combine(Path.GetTempPath(), "design-view-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(driverFolder);
-            string driverFile = Path.Combine(driverFolder, "room_amplifier.c4i");
-            File.WriteAllText(driverFile,
-                "<devicedata><name>Room Amplifier</name><type>combo</type><manufacturer>Generic</manufacturer>" +
-                "<model>Amp</model><devicetype>c4:amplifier</devicetype><categories><category>Audio</category></categories></devicedata>");
-
             using (var director = new DirectorStandIn())
             {
                 C4System system = C4System.Instance;
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    ConfigInfo info = system.ConfigDataManager.ReloadConfigInfo(driverFile);
-                    Assert.IsType<ComboConfigInfo>(info);
+                    ConfigInfo info = system.ConfigDataManager.GetConfigInfoByFilename(driverFile);
+                    Assert.True(info is ComboConfigInfo || info is ProtocolConfigInfo, driverFile + " is neither a combo nor a protocol driver file");
+                    var before = new HashSet<string>(Items(director).Select(item => (string)item.Element("id")));
 
                     // Composer HE's main window makes every tree read-only for its process; the full designer's trees are not.
                     DeviceTree.AllReadOnly = false;
@@ -67,36 +65,42 @@ namespace Quasario.Tests.Views
                         MethodInfo addItem = view.GetType().GetMethod("AddItem", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(ConfigInfo) }, null);
                         addItem.Invoke(view, new object[] { info });
 
-                        // The Director has a protocol device with its proxy in the kitchen, both from the driver file.
+                        // The Director has the proxy in the kitchen and the protocol device under the project, the proxy bound to it.
                         XElement kitchenOnDirector = Items(director).Single(item => (string)item.Element("id") == kitchen.ID.ToString());
-                        XElement protocol = kitchenOnDirector.Element("subitems").Elements("item").Single(item => (string)item.Element("c4i") == "room_amplifier.c4i");
-                        Assert.Equal("5", (string)protocol.Element("type"));
-                        XElement proxyOnDirector = protocol.Element("subitems").Elements("item").Single();
+                        XElement proxyOnDirector = kitchenOnDirector.Element("subitems").Elements("item").Single(item => !before.Contains((string)item.Element("id")));
                         Assert.Equal("7", (string)proxyOnDirector.Element("type"));
-                        Assert.Equal("Room Amplifier", (string)proxyOnDirector.Element("name"));
+                        Assert.Equal(proxyFile, (string)proxyOnDirector.Element("c4i"));
+                        Assert.Equal(proxyName, (string)proxyOnDirector.Element("name"));
+                        XElement protocol = Items(director).Single(item => !before.Contains((string)item.Element("id")) && (string)item.Element("type") == "5");
+                        Assert.Equal(driverFile, (string)protocol.Element("c4i"));
+                        Assert.Equal("1", (string)protocol.Element("parentid"));
+                        XElement link = XDocument.Parse(director.Send("GetBindings")).Descendants("binding")
+                            .Single(b => (string)b.Element("deviceid") == (string)protocol.Element("id") && (string)b.Element("type") == "2");
+                        Assert.Equal((string)proxyOnDirector.Element("id"), (string)link.Element("boundto").Element("deviceid"));
 
-                        // The tree follows; the proxy is renamed with the tree's Rename command.
+                        // The tree follows, showing the proxy bound to its protocol device; the proxy is renamed with the tree's Rename command.
                         ProxyDevice proxy = null;
-                        Assert.True(Pump(() => (proxy = rows().OfType<ProxyDevice>().SingleOrDefault(p => p.ConfigDataFile == "room_amplifier.c4i")) != null, 10000),
+                        Assert.True(Pump(() => (proxy = rows().OfType<ProxyDevice>().SingleOrDefault(p => p.ID.ToString() == (string)proxyOnDirector.Element("id"))) != null, 10000),
                             "the tree did not show the device added");
+                        Assert.True(Pump(() => proxy.ProtocolDevice != null, 5000), "the proxy is not bound to its protocol device");
+                        Assert.Equal(driverFile, proxy.ProtocolDevice.ConfigDataFile);
                         tree.SelectedObject = proxy;
                         Assert.True(Pump(() => tree.SelectedObject == proxy, 5000));
                         tree.ContextMenuStrip.Items["m_renameMenuItem"].PerformClick();
                         TextBox editor = tree.Controls.OfType<TextBox>().Single();
-                        editor.Text = "Kitchen Amplifier";
+                        editor.Text = "Kitchen " + proxyName;
                         tree.FinishCellEdit();
 
-                        Assert.True(Pump(() => proxy.Name == "Kitchen Amplifier", 10000), "the rename did not come back from the Director");
+                        Assert.True(Pump(() => proxy.Name == "Kitchen " + proxyName, 10000), "the rename did not come back from the Director");
                         XElement renamed = Items(director).Single(item => (string)item.Element("id") == proxy.ID.ToString());
-                        Assert.Equal("Kitchen Amplifier", (string)renamed.Element("name"));
-                        Assert.Equal(kitchen.ID.ToString(), (string)renamed.Parent.Parent.Parent.Parent.Element("id"));
+                        Assert.Equal("Kitchen " + proxyName, (string)renamed.Element("name"));
+                        Assert.Equal(kitchen.ID.ToString(), (string)renamed.Parent.Parent.Element("id"));
                     }
                     view.Dispose();
                 }
                 finally
                 {
                     system.Disconnect();
-                    Directory.Delete(driverFolder, true);
                 }
             }
         }

@@ -54,11 +54,20 @@ namespace Quasario.Tests.Views
                         Call(rooms, "OnEditKeyDown", rooms, new KeyEventArgs(Keys.Return));
 
                         // On through each room's pages, the network and the other sections to the finish page;
-                        // the pantry has lights, and the TV gets a new address.
+                        // the pantry has lights, a Light added from the device types its lights page lists, and the TV
+                        // gets a new address.
+                        bool lightAdded = false;
                         for (int n = 0; n < 100 && !(Page() is FinishPage); n++)
                         {
                             if (Page() is RoomInfoPage && Page().Tag is Room room && room.Name == "Pantry")
                                 ((CheckBox)Field(Page(), "m_lightingCheckBox")).Checked = true;
+                            if (Page() is LightsPage lights && ((Room)Field(lights, "m_room")).Name == "Pantry")
+                            {
+                                ListView types = (ListView)Field(lights, "m_typesList");
+                                types.Items.Cast<ListViewItem>().Single(i => ((ConfigInfo)i.Tag).Filename == "light.c4i").Selected = true;
+                                typeof(AddDevicesPage).GetMethod("OnClickAdd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lights, new object[] { lights, System.EventArgs.Empty });
+                                lightAdded = true;
+                            }
                             if (Page() is NetworkIdentifyPage && ((Device)Page().Tag).Name == "TV")
                                 ((TextBox)Field(Page(), "m_addressBox")).Text = "192.168.1.77";
                             wizard.GoNext();
@@ -69,6 +78,9 @@ namespace Quasario.Tests.Views
                         string items = director.Send("GetItems");
                         Assert.Contains("<name>Wizard Home</name>", items);
                         Assert.Contains("<name>Pantry</name>", items);
+                        Assert.True(lightAdded, "the pantry's lights page was not shown");
+                        var pantry = System.Xml.Linq.XDocument.Parse(items).Descendants("item").Single(i => (string)i.Element("name") == "Pantry");
+                        Assert.Contains(pantry.Element("subitems").Elements("item"), i => (string)i.Element("c4i") == "light.c4i" && (string)i.Element("type") == "7");
                         Assert.Contains("<latitude>39.75</latitude>", director.Send("GetProject"));
                         Assert.Contains("<address>192.168.1.77</address>", director.Send("GetNetworkBindings"));
                     }

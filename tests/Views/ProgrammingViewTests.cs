@@ -65,6 +65,19 @@ namespace Quasario.Tests.Views
                             .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
                         Assert.True(Pump(() => Texts(script).Contains("Thermostat->SETPOINT = 23"), 5000), "the script did not show the added command");
                         Assert.Equal(new[] { "Ceiling Light: Set level to 50", "Thermostat->SETPOINT = 23" }, Texts(script));
+
+                        // The thermostat, a proxy in the kitchen bound to its protocol device, shows its driver's commands;
+                        // "Lock Off" is picked and added to the event the same way.
+                        actionsTree.SelectedObject = system.ItemManager.ItemFromID(10);
+                        Control lockOff = null;
+                        Assert.True(Pump(() => (lockOff = All(view.ClientControl).FirstOrDefault(c => c.Name == "ButtonLockOff_radioButton")) != null, 5000),
+                            "the thermostat's commands were not shown");
+                        ((RadioButton)lockOff).PerformClick();
+                        Pump(() => false, 200);
+                        tile = All(All(view.ClientControl).Single(c => c.Name == "m_codeItemDataControl")).OfType<PictureBox>().Single();
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                        Assert.True(Pump(() => Texts(script).Count == 3, 5000), "the script did not show the thermostat's command");
                     }
                     view.Dispose();
 
@@ -74,6 +87,7 @@ namespace Quasario.Tests.Views
                     Assert.True(added > code.IndexOf("SET_LEVEL", StringComparison.Ordinal), code);
                     Assert.Contains("<iddevice>10</iddevice>", code);
                     Assert.Contains(">23<", code.Substring(added));
+                    Assert.True(code.IndexOf("<command>SET_LOCK</command>", StringComparison.Ordinal) > added, code);
                 }
                 finally
                 {

@@ -31,6 +31,13 @@ namespace Quasario.Client
 		private static readonly IConfiguredLogger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
 		private const int TYPE_NETWORK = 4;
+		private const int TYPE_PROXY = (int)BindingType.Protocol;
+
+		/// <summary>
+		/// The first proxy binding: a protocol device provides one to each of its proxies (5001,
+		/// 5002, ...), and a proxy is bound to its protocol device by its own 5001.
+		/// </summary>
+		internal const int PROXY_BINDING = 5001;
 
 		/// <summary>
 		/// One binding as the Director holds it.
@@ -346,7 +353,9 @@ namespace Quasario.Client
 			{
 				return s_roomConnections;
 			}
-			ConfigInfo info = item.ConfigInfo;
+			// A combo's protocol device shares its proxy's driver file: the file's connections are the proxy's.
+			ProtocolDevice protocol = item as ProtocolDevice;
+			ConfigInfo info = protocol != null && protocol.SharesProxyDriver ? null : item.ConfigInfo;
 			return info != null ? (IList<ConnectionDefinition>)info.Connections : new ConnectionDefinition[0];
 		}
 
@@ -740,6 +749,73 @@ namespace Quasario.Client
 				}
 			}
 			return items;
+		}
+
+		/// <summary>
+		/// The protocol device a proxy is bound to: the device its proxy binding (type 2, a
+		/// consumer) is bound to; 0 when it has none.
+		/// </summary>
+		internal int ProtocolIdOf(int proxyId)
+		{
+			lock (m_lock)
+			{
+				foreach (BindingRecord record in m_records.Values)
+				{
+					if (record.DeviceID == proxyId && record.Type == TYPE_PROXY && !record.Provider && record.Links.Count > 0)
+					{
+						return record.Links[0].DeviceID;
+					}
+				}
+				return 0;
+			}
+		}
+
+		/// <summary>
+		/// The proxies bound to a protocol device's proxy bindings (type 2, providers), in the
+		/// order of the bindings' ids.
+		/// </summary>
+		internal List<int> ProxyIdsOf(int protocolId)
+		{
+			List<BindingRecord> provided = new List<BindingRecord>();
+			lock (m_lock)
+			{
+				foreach (BindingRecord record in m_records.Values)
+				{
+					if (record.DeviceID == protocolId && record.Type == TYPE_PROXY && record.Provider)
+					{
+						provided.Add(record);
+					}
+				}
+			}
+			provided.Sort(delegate(BindingRecord a, BindingRecord b) { return a.BindingID.CompareTo(b.BindingID); });
+			List<int> ids = new List<int>();
+			foreach (BindingRecord record in provided)
+			{
+				foreach (LinkRecord link in record.Links)
+				{
+					if (!ids.Contains(link.DeviceID))
+					{
+						ids.Add(link.DeviceID);
+					}
+				}
+			}
+			return ids;
+		}
+
+		/// <summary>
+		/// Binds a new proxy to its protocol device: the protocol's proxy binding to the proxy's
+		/// 5001, both made as proxy bindings (type 2) of the class.
+		/// </summary>
+		internal void BindProxy(int protocolId, int protocolBindingId, int proxyId, string bindingClass)
+		{
+			m_system.Controller.Request("Bind",
+				C4SoapParam.Int("providerdeviceid", protocolId),
+				C4SoapParam.Int("providerbinding", protocolBindingId),
+				C4SoapParam.Int("consumerdeviceid", proxyId),
+				C4SoapParam.Int("consumerbinding", PROXY_BINDING),
+				C4SoapParam.String("class", bindingClass ?? ""),
+				C4SoapParam.Int("type", TYPE_PROXY));
+			m_system.Controller.Sync();
 		}
 
 		/// <summary>

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+
+using Quasario.Designer.Interfaces;
 
 namespace Quasario.Client
 {
@@ -13,7 +16,8 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The room the device is in: the nearest room above it; null when there is none.
+		/// The room the device is in: the nearest room above it; for a protocol device, which
+		/// stands outside the rooms, the room of its primary proxy; null when there is none.
 		/// </summary>
 		public Room Room
 		{
@@ -26,7 +30,8 @@ namespace Quasario.Client
 						return (Room)item;
 					}
 				}
-				return null;
+				Device shown = DisplayItem as Device;
+				return shown != null && shown != this ? shown.Room : null;
 			}
 		}
 
@@ -50,8 +55,9 @@ namespace Quasario.Client
 	}
 
 	/// <summary>
-	/// A protocol device (type 5): the driver that talks to the equipment. Its proxies are its
-	/// children.
+	/// A protocol device (type 5): the driver that talks to the equipment. It stands outside the
+	/// rooms, right under the project; its proxies are in the rooms, each bound to it by a proxy
+	/// binding (see BindingManager.ProxyIdsOf).
 	/// </summary>
 	public class ProtocolDevice : Device
 	{
@@ -59,9 +65,42 @@ namespace Quasario.Client
 		{
 		}
 
+		/// <summary>
+		/// The proxies bound to it, in the order of its proxy bindings; the first is the primary one.
+		/// </summary>
 		public ItemList<ProxyDevice> Proxies
 		{
-			get { return SystemRoot.ChildrenOfKind<ProxyDevice>(this); }
+			get
+			{
+				ItemList<ProxyDevice> proxies = new ItemList<ProxyDevice>();
+				foreach (int id in Manager.System.BindingManager.ProxyIdsOf(ID))
+				{
+					ProxyDevice proxy = Manager.ItemFromID(id) as ProxyDevice;
+					if (proxy != null)
+					{
+						proxies.Add(proxy);
+					}
+				}
+				return proxies;
+			}
+		}
+
+		/// <summary>
+		/// True when its primary proxy has its driver file (a combo driver file, protocol and
+		/// proxy in one): then both items have one driver, the proxy's, whose pages the proxy shows.
+		/// </summary>
+		internal bool SharesProxyDriver
+		{
+			get
+			{
+				Device shown = DisplayItem as Device;
+				return shown != null && shown != this && string.Equals(shown.ConfigDataFile, ConfigDataFile, StringComparison.OrdinalIgnoreCase);
+			}
+		}
+
+		public override IDriver Driver
+		{
+			get { return SharesProxyDriver ? ((Device)DisplayItem).Driver : base.Driver; }
 		}
 
 		/// <summary>
@@ -83,8 +122,8 @@ namespace Quasario.Client
 	}
 
 	/// <summary>
-	/// A proxy device (type 7): the device as the user and programming see it. It is a child of
-	/// its protocol device, or right in a room when it has none.
+	/// A proxy device (type 7): the device as the user and programming see it, right in a room,
+	/// bound to its protocol device (see BindingManager.ProtocolIdOf).
 	/// </summary>
 	public class ProxyDevice : Device
 	{
@@ -92,9 +131,12 @@ namespace Quasario.Client
 		{
 		}
 
+		/// <summary>
+		/// The protocol device its proxy binding is bound to; null when it has none.
+		/// </summary>
 		public ProtocolDevice ProtocolDevice
 		{
-			get { return Parent as ProtocolDevice; }
+			get { return Manager.ItemFromID(Manager.System.BindingManager.ProtocolIdOf(ID)) as ProtocolDevice; }
 		}
 
 		/// <summary>

@@ -149,8 +149,7 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The devices right in this room (protocol devices, devices, proxies and controllers;
-		/// not the proxies under a protocol device).
+		/// The devices right in this room: its proxies (a protocol device stands outside the rooms).
 		/// </summary>
 		public ItemList<Device> Devices
 		{

@@ -73,6 +73,12 @@ namespace Quasario.Client
 		/// </summary>
 		internal bool HasPage(DriverControlType type)
 		{
+			// A protocol device sharing its proxy's driver has no pages of its own: the proxy shows them.
+			ProtocolDevice protocol = this as ProtocolDevice;
+			if (protocol != null && protocol.SharesProxyDriver)
+			{
+				return false;
+			}
 			IDriver driver = Driver;
 			return driver != null && driver.HasControl(type);
 		}

@@ -428,6 +428,11 @@ namespace Quasario.Designer.Controls
 				if (!MatchesInitialTypes(item) && !HasMatchingDescendant(item))
 					return false;
 			}
+			else if (item is ProtocolDevice)
+			{
+				// A protocol device stands outside the rooms; the tree shows it as its proxies.
+				return false;
+			}
 			else if (item is Device)
 			{
 				bool matches = MatchesInitialTypes(item);
