@@ -36,7 +36,8 @@ namespace Quasario.Common.Driver
 
 		/// <summary>
 		/// Reads a param element as ToCommandXml writes it. A value element holding neither a
-		/// static nor a variable element gives its own text as the value.
+		/// static nor a variable element gives its own text as the value; a value of type XML
+		/// is its markup.
 		/// </summary>
 		public DriverParameter(XmlNode node)
 		{
@@ -58,8 +59,8 @@ namespace Quasario.Common.Driver
 				m_varId = var == null ? "" : var.InnerText.Trim();
 				return;
 			}
-			XmlNode stat = value.SelectSingleNode("static");
-			m_value = stat != null ? stat.InnerText : value.InnerText;
+			XmlNode stat = value.SelectSingleNode("static") ?? value;
+			m_value = m_type == "XML" ? stat.InnerXml : stat.InnerText;
 		}
 
 		public string Name
@@ -104,13 +105,16 @@ namespace Quasario.Common.Driver
 			get { return m_varId != null; }
 		}
 
+		/// <summary>
+		/// A value of type XML goes as XML (the device reads it as markup), any other as text.
+		/// </summary>
 		public string ToCommandXml()
 		{
 			string xml = "<param><name>" + SecurityElement.Escape(m_name) + "</name><value type=\"" + SecurityElement.Escape(m_type) + "\">";
 			if (IsVariable)
 				xml += "<variable><deviceid>" + SecurityElement.Escape(m_devId) + "</deviceid><variableid>" + SecurityElement.Escape(m_varId) + "</variableid></variable>";
 			else
-				xml += "<static>" + SecurityElement.Escape(m_value) + "</static>";
+				xml += "<static>" + (m_type == "XML" ? m_value : SecurityElement.Escape(m_value)) + "</static>";
 			return xml + "</value></param>";
 		}
 	}

@@ -231,8 +231,8 @@ namespace Quasario.DirectorStub
     }
 
     /// <summary>
-    /// The value a command carries: with one parameter, the content of its value's static
-    /// element (or of the value itself); otherwise the whole params element.
+    /// The value a command carries: with one parameter, its value as a query answers it
+    /// (Project.Replies.cs); otherwise the whole params element.
     /// </summary>
     private static IEnumerable<XNode> ValueOf(XElement command)
     {
@@ -242,9 +242,7 @@ namespace Quasario.DirectorStub
       {
         return parameters == null ? new XNode[0] : new XNode[] { new XElement(parameters) };
       }
-      XElement value = list[0].Element("value");
-      XElement holder = value?.Element("static") ?? value ?? list[0];
-      return Copy(holder.Nodes());
+      return Answer(list[0]);
     }
 
     // ---- Bindings ----

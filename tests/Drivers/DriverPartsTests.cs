@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Quasario.Client;
@@ -17,7 +18,8 @@ namespace Quasario.Tests.Drivers
         // control of its Commands page that picks a command, and the command that picks. A driver
         // without a Commands page names the page whose control sends the command itself.
         // A driver none of whose pages sends a command names no control: its pages open, and a command
-        // another client sends it through the Director reaches it.
+        // another client sends it through the Director reaches it. Drivers that share a page (the
+        // controllers' Properties and Commands pages of the driver framework) have one row for it.
         [Theory]
         [InlineData(7, "tv.c4i", "OnButton", "ON")]
         [InlineData(9, "light.c4i", "radioButtonOn", "ON")]
@@ -29,29 +31,12 @@ namespace Quasario.Tests.Drivers
         [InlineData(1022, "zaldaza.c4i", "lowVoltageOnRB", "Power12vOutput")]
         [InlineData(1025, "uideviceglassedge.c4i", "rb_ScreenSaverEnter", "SCREENSAVER_ENTER")]
         [InlineData(1003, "avswitch232keydigital.c4i", "SendButton", "SENDSTRING", DriverControlType.Properties)]
-        [InlineData(1075, "dortalor.c4i", "radioSetMedia", "CUSTOM_DISPLAY_MEDIA")]
-        [InlineData(1169, "melvanex.c4i", "radioSetPhoto", "CUSTOM_DISPLAY_PHOTO")]
-        [InlineData(1053, "quasarioeadev.c4i", "radioSetShuffle", "CUSTOM_PHOTO_SHUFFLE")]
-        [InlineData(1054, "quasariohc300.c4i", "radioSetPhotoInterval", "CUSTOM_PHOTO_INTERVAL")]
         [InlineData(1072, "quasariohc200.c4i", "radioScreenSaverInterval", "SET_SCREENSAVER_START_TIME")]
-        [InlineData(1155, "quasariohc500.c4i", "radioScreenSaverMode", "SET_SCREENSAVER_MODE")]
-        [InlineData(1193, "quaririx.c4i", "radioSetTime", "CUSTOM_DISPLAY_TIME")]
-        [InlineData(1039, "alrarex.c4i", "radioSetDate", "CUSTOM_DISPLAY_DATE")]
         [InlineData(1083, "quasario_ea1.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
-        [InlineData(1050, "pellevik.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1210, "thermostat232enviracom.c4i", "buttonGetSettings", "CURRENT_SETTINGS", DriverControlType.Properties)]
         [InlineData(1104, "quasarioea5.c4i", "InputGainSetButton", "SET_INPUT_GAIN", DriverControlType.Properties)]
-        [InlineData(1060, "quasariohc1000.c4i", "radioSetMedia", "CUSTOM_DISPLAY_MEDIA")]
-        [InlineData(1119, "tornetia.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
-        [InlineData(1037, "quasariocore5.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1090, "quasariosa1.c4i", "radioToggleMute", "MUTE_TOGGLE")]
         [InlineData(1159, "quasarioesstrmspkr5.c4i", "radioToggleLoudness", "LOUDNESS_TOGGLE")]
-        [InlineData(1036, "quasario_hc800.c4i", "radioSetDate", "CUSTOM_DISPLAY_DATE")]
-        [InlineData(1071, "quasario_hcGeneric.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
-        [InlineData(1183, "quasario_ea3.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
-        [InlineData(1180, "elnevo.c4i", "radioSetShuffle", "CUSTOM_PHOTO_SHUFFLE")]
-        [InlineData(1099, "quasario_corelite.c4i", "radioScreenSaverMode", "SET_SCREENSAVER_MODE")]
-        [InlineData(1197, "fentato.c4i", "MaxVolSet_button", "SET_MAX_VOLUME", DriverControlType.Properties)]
         [InlineData(1079, "securitysystem232genetworx.c4i", "SetZones", "SETNUMZONES", DriverControlType.Properties)]
         [InlineData(1150, "outletmodulev2.c4i", "rbLEDEnabled", "SET_LED_ENABLED", DriverControlType.Properties)]
         [InlineData(1064, "avswitch232extronMAV.c4i", "SendButton", "SENDSTRING", DriverControlType.Properties)]
@@ -181,10 +166,15 @@ namespace Quasario.Tests.Drivers
                             if (page == null && type != commandPage)
                                 continue;
                             Assert.True(page != null, type + " page");
+                            bool loaded = !(page is UserControl);
+                            if (!loaded)
+                                ((UserControl)page).Load += (s, e) => loaded = true;
                             form.Controls.Add(page);
                             Application.DoEvents();
                             if (type == commandPage && commandControl != null)
                             {
+                                // The control's handler reads what the page fills as it loads.
+                                Assert.True(Ui.Pump(() => loaded, 10000), type + " page loaded");
                                 if (type == DriverControlType.Commands)
                                     ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
                                 Press(page.Controls.Find(commandControl, true).Single());
@@ -222,9 +212,10 @@ namespace Quasario.Tests.Drivers
             }
         }
 
-        // A reply the driver asks for and reads itself (the keypad's GET_PROPERTIES) reaches the data handlers it registered.
+        // The keypad's Control page shows the buttons the driver reads from the Director (its GET_PROPERTIES reply reaches
+        // the data handlers it registered), laid out in the rows and columns of its driver file; a press on one reaches the Director.
         [Fact]
-        public void AReplyTheDriverReadsItselfReachesItsDataHandlers()
+        public void TheKeypadsControlPageShowsItsButtonsAndAPressReachesTheDirector()
         {
             using (var director = new DirectorStandIn())
             {
@@ -233,14 +224,105 @@ namespace Quasario.Tests.Drivers
                 try
                 {
                     var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
-                    keypad.GetProperties();
-                    Assert.Equal(3, keypad.NumButtons);
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)keypad.CreateControl(DriverControlType.Control);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Control page loaded");
+                        Assert.Equal(3, keypad.NumButtons);
+                        var buttons = Ui.All(page).Where(c => c.GetType().Name == "KeypadButton").ToList();
+                        Assert.Equal(new[] { "Lights On", "Lights Off", "Scene" }, buttons.Select(b => b.Text));
+
+                        var mouse = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
+                        typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                    var pressed = new Regex("<command>KEYPAD_BUTTON_ACTION</command>.*<name>BUTTON_ID</name><value[^>]*><static>2</static>");
+                    Assert.True(Ui.Pump(() => pressed.IsMatch(director.Send("GetDeviceState", "iddevice", "1027")), 10000), "button 2 pressed");
                 }
                 finally
                 {
                     system.Disconnect();
                 }
             }
+        }
+
+        // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
+        // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
+        // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
+        // then the apply button pressed), a check box or a radio button.
+        [Theory]
+        [InlineData(1056, "comboBoxLocation", "buttonSetLocation", "SET_LOCATION")]
+        [InlineData(1070, "radioPulseType", null, "SET_PULSE_TYPE_DUAL")]
+        [InlineData(1037, "checkBoxDisableHdmiAudio", null, "SET_HDMI_AUDIO_DISABLED")]
+        public void ASettingMadeOnThePropertiesPageReadsBackWhenItOpensAgain(int id, string setting, string apply, string command)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    object made = ShowProperties(system, id, setting, control =>
+                    {
+                        if (control is ComboBox combo)
+                            combo.SelectedIndex = combo.Items.Count - 2;
+                        else
+                            Press(control);
+                        if (apply != null)
+                            Press(control.Parent.Controls.Find(apply, true).Single());
+                    });
+                    Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", id.ToString()).Contains("<command>" + command + "</command>"), 10000), command);
+
+                    system.Disconnect();
+                    Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                    Assert.Equal(made, ShowProperties(system, id, setting, null));
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        // Opens the device's Properties page, waits for it to load, changes the named control (when a change is given) and
+        // returns what the control shows: a combo box's index, or whether it is checked.
+        private static object ShowProperties(C4System system, int id, string name, Action<Control> change)
+        {
+            var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(id).Driver);
+            using (var form = new Form())
+            {
+                form.Show();
+                var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
+                bool loaded = false;
+                page.Load += (s, e) => loaded = true;
+                form.Controls.Add(page);
+                Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
+                Control control = page.Controls.Find(name, true).Single();
+                object before = Shown(control);
+                if (change != null)
+                {
+                    change(control);
+                    Application.DoEvents();
+                    Assert.NotEqual(before, Shown(control));
+                }
+                object shown = Shown(control);
+                form.Controls.Remove(page);
+                page.Dispose();
+                return shown;
+            }
+        }
+
+        private static object Shown(Control control)
+        {
+            if (control is ComboBox combo)
+                return combo.SelectedIndex;
+            return control is CheckBox check ? check.Checked : ((RadioButton)control).Checked;
         }
 
         // A click as the page's own handlers receive it: C4Button reports clicks from mouse-up.
