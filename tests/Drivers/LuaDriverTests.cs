@@ -20,7 +20,7 @@ namespace Quasario.Tests.Drivers
         [InlineData(1135, "luagen.c4i", "lua_gen.PropertiesControl", "Refresh", "LUA_ACTION")]
         [InlineData(1135, "luagen.c4i", "lua_gen.LuaPropertyStringControl", "Set_button", "UPDATE_PROPERTY")]
         [InlineData(1040, "fenvotor.c4i", "fenvotor.PropertiesControl", "buttonSetLatency", "SET_AUDIO_LATENCY")]
-        [InlineData(1082, "avswitch_ip_c4Evtalin.c4i", "avswitch_ip_c4Evtalin.PropertiesControl", null, null)]
+        [InlineData(1082, "avswitch_ip_c4Evtalin.c4i", "avswitch_ip_c4Evtalin.PropertiesControl", "checkBoxMute", "SET_OUTPUTS")]
         [InlineData(1206, "securitysystem_232_ademco_vista250.c4i", "securitysystem_232_ademco_vista250.PropertiesControl", "checkBox1", "DebugToggle")]
         [InlineData(1207, "securitysystem_232_dsc_power832.c4i", "securitysystem_232_dsc_power832.PropertiesControl", "checkBox1", "DebugToggle")]
         public void ALuaDeviceOpensItsPagesAndItsPropertiesPageReachesTheDirector(int id, string c4i, string pageType, string control, string command)
@@ -54,6 +54,8 @@ namespace Quasario.Tests.Drivers
                                 if (control != null)
                                 {
                                     Control pressed = All(custom).Single(c => c.Name == control || c.Text == control);
+                                    // A page enables its controls once it has what their handlers need.
+                                    Assert.True(Pump(() => pressed.Enabled, 10000), control + " enabled");
                                     typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pressed, new object[] { EventArgs.Empty });
                                 }
                             }
