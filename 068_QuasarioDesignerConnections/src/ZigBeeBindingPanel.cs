@@ -2289,10 +2289,10 @@ namespace Quasario.Designer.Connections
         
         protected override void Dispose(bool disposing)
         {
-            // Clears the routing tree before unsubscribing, even on finalizer calls.
-            routingTreeView.ClearObjects();
             if (disposing)
             {
+                // Clears the routing tree before unsubscribing.
+                routingTreeView.ClearObjects();
                 C4System.Instance.NetworkBindingChanged -= OnNetworkBindingChanged;
                 C4System.Instance.SystemChanged -= OnSystemChanged;
 

@@ -745,18 +745,21 @@ namespace lua_gen
                 this.m_driver.OnLuaPropertyListChanged -= this.m_driver_OnLuaPropertyListChanged;
             }
 
-            // Children are disposed explicitly because the panel may never have been placed on a
-            // tab page and so would not be disposed with this control.
-            foreach (var control in PropertiesDisplay_panel.Controls)
+            if (disposing)
             {
-                ((Control)control).Dispose();
-            }
+                // Children are disposed explicitly because the panel may never have been placed on a
+                // tab page and so would not be disposed with this control.
+                foreach (var control in PropertiesDisplay_panel.Controls)
+                {
+                    ((Control)control).Dispose();
+                }
 
-            this.PropertiesDisplay_panel.Controls.Clear();
+                this.PropertiesDisplay_panel.Controls.Clear();
 
-            if (disposing && (components != null))
-            {
-                components.Dispose();
+                if (components != null)
+                {
+                    components.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
