@@ -180,11 +180,38 @@ namespace Quasario.Client
 		public event VariableRemovedEventHandler VariableRemoved;
 
 		/// <summary>
-		/// Variable containers; the Director keeps none, so these are not raised.
+		/// Variable containers (VariableManager.GetVariableBindings), as the Director changes them.
 		/// </summary>
 		public event VariableBindingAddedEventHandler VariableBindingAdded;
 		public event VariableBindingRemovedEventHandler VariableBindingRemoved;
 		public event VariableBindingRenamedEventHandler VariableBindingRenamed;
+
+		internal void OnVariableBindingAdded(VariableBinding binding)
+		{
+			VariableBindingAddedEventHandler handler = VariableBindingAdded;
+			if (handler != null)
+			{
+				handler(binding);
+			}
+		}
+
+		internal void OnVariableBindingRemoved(int bindingId)
+		{
+			VariableBindingRemovedEventHandler handler = VariableBindingRemoved;
+			if (handler != null)
+			{
+				handler(bindingId);
+			}
+		}
+
+		internal void OnVariableBindingRenamed(int bindingId, string name)
+		{
+			VariableBindingRenamedEventHandler handler = VariableBindingRenamed;
+			if (handler != null)
+			{
+				handler(bindingId, name);
+			}
+		}
 
 		internal void OnVariableAdded(Variable variable)
 		{

@@ -208,7 +208,7 @@ namespace Quasario.Designer.Variables
 
             m_list.Items.Clear();
 
-            ArrayList bindings = new ArrayList(); // The Director keeps no variable containers.
+            ArrayList bindings = C4System.Instance.VariableManager.GetVariableBindings();
 
             foreach (VariableBinding binding in bindings)
             {
@@ -305,7 +305,7 @@ namespace Quasario.Designer.Variables
                 if (dlg.NewContainer)
                 {
                     // Containers are created with no initial value.
-                    throw new NotSupportedException("The Director keeps no variable containers."); // The dialog offers none.
+                    C4System.Instance.VariableManager.AddVariableBinding(dlg.VariableName, dlg.VariableType, null);
                 }
                 else
                 {                    
@@ -616,7 +616,7 @@ namespace Quasario.Designer.Variables
                         MessageBoxIcon.Warning))
                     {
                         // Delete the variable Binding
-                        throw new NotSupportedException("The Director keeps no variable containers."); // None are listed.
+                        C4System.Instance.VariableManager.RemoveVariableBinding(bind);
                     }
                 }
 

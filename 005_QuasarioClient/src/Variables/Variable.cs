@@ -182,7 +182,7 @@ namespace Quasario.Client
 
 	/// <summary>
 	/// A variable container of the variables agent (a named, typed holder that other variables
-	/// bind to). The Director keeps none, so there are no variable bindings.
+	/// bind to), as the Director keeps it. Change it through the VariableManager.
 	/// </summary>
 	public class VariableBinding
 	{
@@ -200,6 +200,11 @@ namespace Quasario.Client
 		public override string ToString()
 		{
 			return Name;
+		}
+
+		internal VariableBinding Copy()
+		{
+			return (VariableBinding)MemberwiseClone();
 		}
 	}
 

@@ -48,6 +48,8 @@ namespace Quasario.Client
 		private readonly object m_lock = new object();
 		// In the Director's order; new ones last.
 		private readonly List<Variable> m_variables = new List<Variable>();
+		// The variable containers, in the Director's order; new ones last.
+		private readonly List<VariableBinding> m_bindings = new List<VariableBinding>();
 
 		internal VariableManager(C4System system)
 		{
@@ -102,11 +104,13 @@ namespace Quasario.Client
 		internal void Load()
 		{
 			XmlElement variables = null;
+			XmlElement bindings = null;
 			if (m_system.Connected)
 			{
 				try
 				{
 					variables = m_system.Controller.Request("GetVariables")["variables"];
+					bindings = m_system.Controller.Request("GetVariableBindings")["variablebindings"];
 				}
 				catch (C4SoapException ex)
 				{
@@ -123,7 +127,24 @@ namespace Quasario.Client
 						m_variables.Add(Read(node));
 					}
 				}
+				m_bindings.Clear();
+				if (bindings != null)
+				{
+					foreach (XmlElement node in bindings.GetElementsByTagName("variablebinding"))
+					{
+						m_bindings.Add(ReadBinding(node));
+					}
+				}
 			}
+		}
+
+		private static VariableBinding ReadBinding(XmlElement node)
+		{
+			VariableBinding binding = new VariableBinding();
+			binding.ID = XmlConvert.ToInt(node["id"]);
+			binding.Name = XmlConvert.ToText(node["name"]);
+			binding.VariableType = ParseType(XmlConvert.ToText(node["type"]));
+			return binding;
 		}
 
 		private static Variable Read(XmlElement node)
@@ -214,6 +235,48 @@ namespace Quasario.Client
 					m_system.Raise(delegate() { m_system.OnVariableRemoved(deviceId, variableId); });
 					break;
 				}
+				case "VariableBindingAdded":
+				{
+					XmlElement node = message["variablebinding"];
+					if (node == null)
+					{
+						break;
+					}
+					VariableBinding binding = ReadBinding(node);
+					lock (m_lock)
+					{
+						m_bindings.RemoveAll(delegate(VariableBinding b) { return b.ID == binding.ID; });
+						m_bindings.Add(binding);
+					}
+					VariableBinding copy = binding.Copy();
+					m_system.Raise(delegate() { m_system.OnVariableBindingAdded(copy); });
+					break;
+				}
+				case "VariableBindingRenamed":
+				{
+					int bindingId = XmlConvert.ToInt(message["id"]);
+					string newName = XmlConvert.ToText(message["name"]);
+					lock (m_lock)
+					{
+						VariableBinding binding = m_bindings.Find(delegate(VariableBinding b) { return b.ID == bindingId; });
+						if (binding != null)
+						{
+							binding.Name = newName;
+						}
+					}
+					m_system.Raise(delegate() { m_system.OnVariableBindingRenamed(bindingId, newName); });
+					break;
+				}
+				case "VariableBindingRemoved":
+				{
+					int bindingId = XmlConvert.ToInt(message["id"]);
+					lock (m_lock)
+					{
+						m_bindings.RemoveAll(delegate(VariableBinding b) { return b.ID == bindingId; });
+					}
+					m_system.Raise(delegate() { m_system.OnVariableBindingRemoved(bindingId); });
+					break;
+				}
 			}
 		}
 
@@ -295,6 +358,22 @@ namespace Quasario.Client
 			return new VariableList(found);
 		}
 
+		/// <summary>
+		/// Copies of the variable containers (VariableBinding), in the Director's order.
+		/// </summary>
+		public System.Collections.ArrayList GetVariableBindings()
+		{
+			System.Collections.ArrayList found = new System.Collections.ArrayList();
+			lock (m_lock)
+			{
+				foreach (VariableBinding binding in m_bindings)
+				{
+					found.Add(binding.Copy());
+				}
+			}
+			return found;
+		}
+
 		#endregion
 
 		#region Changing
@@ -361,6 +440,36 @@ namespace Quasario.Client
 			m_system.Controller.Request("DeleteVariable",
 				C4SoapParam.Int("deviceid", variable.DeviceID),
 				C4SoapParam.Int("id", variable.VariableID));
+			m_system.Controller.Sync();
+		}
+
+		/// <summary>
+		/// Adds a variable container of the variables agent and returns it; value is its initial
+		/// value (null: none). Throws C4SoapException when the Director refuses (a container of
+		/// that name exists).
+		/// </summary>
+		public VariableBinding AddVariableBinding(string name, VariableType type, string value)
+		{
+			XmlElement reply = m_system.Controller.Request("AddVariableBinding",
+				C4SoapParam.String("name", name),
+				C4SoapParam.String("type", TypeName(type)),
+				C4SoapParam.String("value", value ?? ""));
+			int id = XmlConvert.ToInt(reply["id"]);
+			m_system.Controller.Sync();
+			lock (m_lock)
+			{
+				VariableBinding binding = m_bindings.Find(delegate(VariableBinding b) { return b.ID == id; });
+				return binding != null ? binding.Copy() : null;
+			}
+		}
+
+		public void RemoveVariableBinding(VariableBinding binding)
+		{
+			if (binding == null)
+			{
+				throw new ArgumentNullException("binding");
+			}
+			m_system.Controller.Request("RemoveVariableBinding", C4SoapParam.Int("id", binding.ID));
 			m_system.Controller.Sync();
 		}
 
