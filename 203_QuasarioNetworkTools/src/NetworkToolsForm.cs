@@ -10,7 +10,7 @@ using Quasario.Client.Settings;
 namespace Quasario.NetworkTools
 {
 	/// <summary>
-	/// The network tools window: one tab per NetworkToolsControl (IP network, ZigBee network).
+	/// The network tools window: one tab per NetworkToolsControl (IP network, ZigBee network, EmberNet upgrade).
 	/// The shown tab is refreshed when it is chosen and then every few seconds;
 	/// its ToolsItems fill the Tools drop-down, and its Status shows in the status bar.
 	/// </summary>
@@ -35,6 +35,7 @@ namespace Quasario.NetworkTools
 
 			AddTab(new IpNetworkControl());
 			AddTab(new ZigbeeNetworkControl());
+			AddTab(new ZigbeeProUpgradeControl());
 		}
 
 		/// <summary>

@@ -185,11 +185,6 @@ namespace Quasario.NetworkTools
 		{
 			get { return Info != null ? Info.ExtendedPanId : ""; }
 		}
-
-		public int MeshNodeCount
-		{
-			get { return MeshInfo != null ? MeshInfo.NodeCount : 0; }
-		}
 	}
 
 	/// <summary>

@@ -79,6 +79,18 @@ namespace Quasario.DirectorStub
         },
         ["GetZigbeeNetwork"] = r => p.Zigbee,
         ["GetDiscoveredDevices"] = r => p.Discovered,
+        // EmberNet upgrade (Project.MiniApp.cs)
+        ["GetMiniAppUpgrade"] = r => p.MiniAppUpgradeInfo(),
+        ["SetMiniAppUpgradeController"] = r =>
+        {
+          p.SetMiniAppUpgradeController(r.Int("deviceid"), Project.IsTrue(r.Str("enabled")));
+          return null;
+        },
+        ["AddMiniAppUpgradeNode"] = r =>
+        {
+          p.AddMiniAppUpgradeNode(r.Str("address"));
+          return null;
+        },
 
         // Bindings
         ["GetBindings"] = r => p.Bindings,
@@ -129,6 +141,26 @@ namespace Quasario.DirectorStub
           int deviceId = r.Int("deviceid"), id = r.Int("id");
           p.DeleteVariable(deviceId, id);
           return r.Event("VariableRemoved", new XElement("deviceid", deviceId), new XElement("id", id));
+        },
+
+        // Variable containers (Project.Variables.cs)
+        ["GetVariableBindings"] = r => p.VariableBindings,
+        ["AddVariableBinding"] = r =>
+        {
+          XElement binding = p.AddVariableBinding(r.Str("name"), r.Str("type", ""), r.Str("value", ""));
+          r.Event("VariableBindingAdded", binding);
+          return Id(binding);
+        },
+        ["RenameVariableBinding"] = r =>
+        {
+          XElement binding = p.RenameVariableBinding(r.Int("id"), r.Str("name"));
+          return r.Event("VariableBindingRenamed", new XElement(binding.Element("id")), new XElement(binding.Element("name")));
+        },
+        ["RemoveVariableBinding"] = r =>
+        {
+          int id = r.Int("id");
+          p.RemoveVariableBinding(id);
+          return r.Event("VariableBindingRemoved", new XElement("id", id));
         },
 
         // Programming

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Quasario.Client;
@@ -52,6 +53,84 @@ namespace Quasario.Tests.Tools
                     C4System.Instance.Disconnect();
                 }
             }
+        }
+
+        [Fact]
+        public void TheEmberNetTabUpgradesAControllerAndListsTheNodeAddedToTheUpgrade()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    form.Show();
+                    form.ExecuteCommand("Tools.NetworkTools");
+                    NetworkToolsForm tools = Application.OpenForms.OfType<NetworkToolsForm>().Single();
+                    try
+                    {
+                        TabControl tabs = All(tools).OfType<TabControl>().Single();
+                        Assert.Equal("EmberNet Upgrade", tabs.TabPages[2].Text);
+                        tabs.SelectedIndex = 2;
+                        var upgrade = (ZigbeeProUpgradeControl)tabs.TabPages[2].Controls[0];
+                        var rows = (ListView)All(upgrade).Single(c => c.Name == "m_ListViewZigBeePro");
+
+                        // Controllers...: the HC-800, which runs the ZigBee server, upgrades its mini application.
+                        Answer<ZigBeeUpgradeControllersForm>(dialog =>
+                        {
+                            var controllers = All(dialog).OfType<CheckedListBox>().Single();
+                            int index = controllers.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Kitchen -> HC-800");
+                            controllers.SetItemChecked(index, true);
+                            All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        }, () => ((Button)All(upgrade).Single(c => c.Name == "m_upgradeButton")).PerformClick());
+
+                        // Add...: the shade's node joins the upgrade.
+                        Answer<ZigBeeProAddNodeDialog>(dialog =>
+                        {
+                            var nodes = All(dialog).OfType<ListView>().Single();
+                            Assert.Equal(3, nodes.Items.Count);
+                            nodes.Items.Cast<ListViewItem>().Single(i => i.Text == "Kitchen -> Shade Motor Controller").Selected = true;
+                            All(dialog).OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                        }, () => ((Button)All(upgrade).Single(c => c.Name == "m_addButton")).PerformClick());
+
+                        upgrade.RefreshTab();
+                        var shown = rows.Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
+                        Assert.Equal(new[] { "Kitchen -> Shade Motor Controller", "000FFF0000A1B202", "True", "15", "Ready", "0%", "2", "0" }, shown["Kitchen -> Shade Motor Controller"]);
+                        Assert.Equal(new[] { "Ready", "15" }, new[] { shown["Kitchen -> HC-800"][4], shown["Kitchen -> HC-800"][3] });
+                        Assert.Equal(2, shown.Count);
+                    }
+                    finally
+                    {
+                        tools.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens a modal dialog with the action and answers it as a user would once it shows.
+        /// </summary>
+        private static void Answer<T>(System.Action<T> answer, System.Action open) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            System.Exception failed = null;
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                try { answer(dialog); }
+                catch (System.Exception ex) { failed = ex; dialog.Close(); }
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            if (failed != null) throw failed;
+            Assert.Empty(Application.OpenForms.OfType<T>());
         }
     }
 }

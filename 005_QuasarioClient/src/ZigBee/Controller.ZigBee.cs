@@ -11,10 +11,8 @@ namespace Quasario.Client
 	/// <summary>
 	/// The Director's ZigBee servers and access points, its locale and its stored values. The
 	/// changes go as commands to the controller devices (SendToDevice), which the Director
-	/// records; what is read comes from the Director's ZigBee network (GetZigbeeNetwork: a
-	/// &lt;zserver&gt; or &lt;zap&gt; may carry &lt;miniappupgrade&gt;True&lt;/miniappupgrade&gt; and
-	/// &lt;miniappchannel/&gt;; the network may carry &lt;upgrade available="True"&gt;&lt;node .../&gt;...&lt;/upgrade&gt;)
-	/// or from the controller device's answers.
+	/// records; what is read comes from the Director's ZigBee network (GetZigbeeNetwork), its
+	/// EmberNet upgrade (GetMiniAppUpgrade) or from the controller device's answers.
 	/// </summary>
 	public partial class Controller
 	{
@@ -91,38 +89,6 @@ namespace Quasario.Client
 			}
 		}
 
-		private XmlElement ZigbeeNetwork()
-		{
-			try
-			{
-				return Request("GetZigbeeNetwork")["zigbee"];
-			}
-			catch (C4SoapException ex)
-			{
-				log.Error("Unable to read the ZigBee network", ex);
-				return null;
-			}
-		}
-
-		/// <summary>
-		/// The ZigBee server or access point element of a controller device; null when it has none.
-		/// </summary>
-		private static XmlElement ZigbeeEntry(XmlElement network, int deviceId)
-		{
-			if (network == null)
-			{
-				return null;
-			}
-			foreach (XmlElement entry in network.SelectNodes("zserver|zserver/zaps/zap"))
-			{
-				if (XmlConvert.ToInt(entry["deviceid"]) == deviceId)
-				{
-					return entry;
-				}
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Removes every node from the mesh of the ZigBee server on that controller.
 		/// </summary>
@@ -167,52 +133,106 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
+		/// The Director's EmberNet (ZigBee mini application) upgrade (GetMiniAppUpgrade):
+		/// &lt;upgrade available="True"&gt;&lt;controller deviceid="" channel=""/&gt;...&lt;node .../&gt;...&lt;/upgrade&gt;;
+		/// null when not connected or it cannot answer (logged).
+		/// </summary>
+		private XmlElement MiniAppUpgrade()
+		{
+			if (!Connected)
+			{
+				return null;
+			}
+			try
+			{
+				return Request("GetMiniAppUpgrade")["upgrade"];
+			}
+			catch (C4SoapException ex)
+			{
+				log.Error("Unable to read the EmberNet upgrade", ex);
+				return null;
+			}
+		}
+
+		private static XmlElement MiniAppController(XmlElement upgrade, int deviceId)
+		{
+			if (upgrade != null)
+			{
+				foreach (XmlElement controller in upgrade.GetElementsByTagName("controller"))
+				{
+					if (XmlConvert.ToInt32(controller.GetAttributeNode("deviceid")) == deviceId)
+					{
+						return controller;
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
 		/// Each controller of the project, and whether its ZigBee mini application is being upgraded.
 		/// </summary>
 		public Dictionary<Device, bool> GetMiniAppUpgradeStatus()
 		{
 			Dictionary<Device, bool> status = new Dictionary<Device, bool>();
-			XmlElement network = Connected ? ZigbeeNetwork() : null;
+			XmlElement upgrade = MiniAppUpgrade();
 			foreach (Device controller in m_system.ItemManager.GetAllControllerDevices())
 			{
-				XmlElement entry = ZigbeeEntry(network, controller.ID);
-				status[controller] = entry != null && XmlConvert.ToBoolean(entry["miniappupgrade"]);
+				status[controller] = MiniAppController(upgrade, controller.ID) != null;
 			}
 			return status;
 		}
 
 		/// <summary>
-		/// True when the Director has a ZigBee mini application upgrade to install.
+		/// True when a controller upgrades its ZigBee mini application, so that nodes can be added
+		/// to the upgrade.
 		/// </summary>
 		public bool IsMiniAppUpgradeAvailable()
 		{
-			XmlElement network = Connected ? ZigbeeNetwork() : null;
-			XmlElement upgrade = network != null ? network["upgrade"] : null;
+			XmlElement upgrade = MiniAppUpgrade();
 			return upgrade != null && XmlConvert.ToBoolean(upgrade.GetAttributeNode("available"));
 		}
 
 		/// <summary>
-		/// The nodes of the ZigBee upgrade, as XML (&lt;upgrade&gt;&lt;node .../&gt;...&lt;/upgrade&gt;);
+		/// The nodes of the ZigBee upgrade, as XML (&lt;upgrade&gt;&lt;node deviceid="" euid="" online=""
+		/// status="" percent="" failurecount="" hopcount="" channel=""/&gt;...&lt;/upgrade&gt;);
 		/// "&lt;upgrade /&gt;" when there is none.
 		/// </summary>
 		public string GetMiniAppUpgradeInfo()
 		{
-			XmlElement network = Connected ? ZigbeeNetwork() : null;
-			XmlElement upgrade = network != null ? network["upgrade"] : null;
+			XmlElement upgrade = MiniAppUpgrade();
 			return upgrade != null ? upgrade.OuterXml : "<upgrade />";
 		}
 
 		/// <summary>
-		/// The ZigBee channel of a controller's mini application; "" when unknown.
+		/// The ZigBee channel of a controller that upgrades its mini application; "" otherwise.
 		/// </summary>
 		public string GetCurrentMiniAppChannel(Device controller)
 		{
-			if (controller == null || !Connected)
+			if (controller == null)
 			{
 				return "";
 			}
-			XmlElement entry = ZigbeeEntry(ZigbeeNetwork(), controller.ID);
-			return entry != null ? XmlConvert.ToText(entry["miniappchannel"]).Trim() : "";
+			XmlElement entry = MiniAppController(MiniAppUpgrade(), controller.ID);
+			return entry != null ? entry.GetAttribute("channel").Trim() : "";
+		}
+
+		/// <summary>
+		/// Has a controller upgrade its ZigBee mini application, or stop.
+		/// </summary>
+		public void SetMiniAppUpgrade(Device controller, bool upgrade)
+		{
+			Request("SetMiniAppUpgradeController", C4SoapParam.Int("deviceid", controller.ID),
+				C4SoapParam.String("enabled", upgrade ? "True" : "False"));
+		}
+
+		/// <summary>
+		/// Adds a ZigBee node (by its EUID) to the upgrade. Throws C4SoapException when the
+		/// Director refuses (no controller upgrades, no such node, or it is in the upgrade).
+		/// </summary>
+		public void AddMiniAppUpgradeNode(string euid)
+		{
+			Request("AddMiniAppUpgradeNode", C4SoapParam.String("address", euid));
 		}
 
 		/// <summary>

@@ -134,11 +134,12 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// Asks ZigBee servers to report diagnostics; the Director keeps none in this build.
+		/// Has the ZigBee server on that controller report its diagnostics (or stop): a
+		/// SET_ZIGBEE_DIAGNOSTICS command to the controller, which the Director records.
 		/// </summary>
-		public void EnableDiagnostics(bool enable)
+		public void EnableDiagnostics(int zserverDeviceId, bool enable)
 		{
-			log.InfoFormat("ZigBee diagnostics {0}", enable ? "on" : "off");
+			m_system.Controller.SendToDevice(zserverDeviceId, Controller.DeviceCommand("SET_ZIGBEE_DIAGNOSTICS", "ENABLED", enable ? "1" : "0"));
 		}
 
 		/// <summary>
