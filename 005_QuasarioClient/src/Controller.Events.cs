@@ -4,14 +4,20 @@ namespace Quasario.Client
 	public partial class Controller
 	{
 		/// <summary>
-		/// Asks for the Director's events on this connection. The Director pushes its events to
-		/// every connected client from the moment it connects (PROTOCOL.md, Events), and the client
-		/// takes them in from then on, so enabling them asks nothing more of it; the only caller
-		/// passes true.
+		/// True while the Director's events are kept from the client (EnableEvents).
+		/// </summary>
+		private volatile bool m_eventsDisabled;
+
+		/// <summary>
+		/// Lets the Director's events reach the client (true, as from connecting on) or keeps them
+		/// from it (false): the Director pushes its events to every connected client (PROTOCOL.md,
+		/// Events), and while they are off the client drops them as they arrive, so the model and
+		/// C4System's events no longer follow the Director.
 		/// </summary>
 		public void EnableEvents(bool enable)
 		{
-			log.DebugFormat("Director events {0} for {1}", enable ? "enabled" : "requested off (always sent)", IPAddress);
+			m_eventsDisabled = !enable;
+			log.DebugFormat("Director events {0} for {1}", enable ? "enabled" : "disabled", IPAddress);
 		}
 	}
 }

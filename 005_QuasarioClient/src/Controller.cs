@@ -59,7 +59,7 @@ namespace Quasario.Client
 		{
 			Close();
 			C4SoapConnection connection = new C4SoapConnection();
-			connection.EventReceived += onEvent;
+			connection.EventReceived += delegate(XmlElement message) { if (!m_eventsDisabled) onEvent(message); };
 			connection.Disconnected += onLost;
 			connection.Connect(host, port);
 			m_connection = connection;

@@ -38,5 +38,34 @@ namespace Quasario.Tests.Client
                 }
             }
         }
+
+        [Fact]
+        public void EventsTurnedOffNoLongerReachTheClientUntilTurnedOnAgain()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single();
+                    system.Controller.EnableEvents(false);
+                    Assert.Contains("result=\"1\"", director.Send("RenameItem", "id", tv.ID.ToString(), "name", "Big TV"));
+                    // The Director sends a change's events before it answers the next request.
+                    system.Controller.GetDirectorInfo();
+                    Assert.Equal("TV", system.ItemManager.DeviceFromID(tv.ID).Name);
+
+                    system.Controller.EnableEvents(true);
+                    Assert.Contains("result=\"1\"", director.Send("RenameItem", "id", tv.ID.ToString(), "name", "Bigger TV"));
+                    system.Controller.GetDirectorInfo();
+                    Assert.Equal("Bigger TV", system.ItemManager.DeviceFromID(tv.ID).Name);
+                }
+                finally
+                {
+                    system.Controller.EnableEvents(true);
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
