@@ -87,6 +87,7 @@ namespace Quasario.Designer
             Menu = m_mainMenu;
 
             C4System.Instance.SystemChanged += new SystemChangedEventHandler(OnSystemChanged);
+            C4System.Instance.InternalMessage += new InternalMessageEventHandler(OnInternalMessage);
             UpdateTitle();
         }
 
@@ -353,11 +354,6 @@ namespace Quasario.Designer
             get { return m_views.AsReadOnly(); }
         }
 
-        public DesignerView ActiveView
-        {
-            get { return m_activeView; }
-        }
-
         protected void LoadView(string assemblyFile, string typeName)
         {
             LoadView(assemblyFile, typeName, DesignerView.ViewPosition.Bottom);
@@ -613,6 +609,7 @@ namespace Quasario.Designer
             if (!m_viewsLoaded)
             {
                 m_viewsLoaded = true;
+                LoadDriverFiles();
                 LoadViews();
                 if (m_views.Count > 0)
                     ActivateView(m_views[0]);
@@ -620,6 +617,29 @@ namespace Quasario.Designer
                     ShowSystemTree();
             }
             UpdateStatus();
+        }
+
+        /// <summary>
+        /// The start looks for the installed driver packages and reads the installed driver files
+        /// (the views and dialogs find them read already) behind the splash, which shows how far
+        /// it got.
+        /// </summary>
+        private void LoadDriverFiles()
+        {
+            using (SplashForm splash = new SplashForm())
+            {
+                splash.Show();
+                splash.Update();
+                try
+                {
+                    C4System.Instance.InstalledComposerApplications.RefreshInstalledApplications();
+                    C4System.Instance.ConfigDataManager.GetAllConfigInfos();
+                }
+                catch (Exception ex)
+                {
+                    log.Error("Unable to read the installed driver files.", ex);
+                }
+            }
         }
 
         protected override void OnShown(EventArgs e)
@@ -655,6 +675,7 @@ namespace Quasario.Designer
             base.OnClosed(e);
 
             C4System.Instance.SystemChanged -= new SystemChangedEventHandler(OnSystemChanged);
+            C4System.Instance.InternalMessage -= new InternalMessageEventHandler(OnInternalMessage);
 
             if (C4System.Instance.Connected)
             {
@@ -690,6 +711,7 @@ namespace Quasario.Designer
                 // A window that was built but never shown and closed must still let go of the
                 // client's event and of Application.Idle.
                 C4System.Instance.SystemChanged -= new SystemChangedEventHandler(OnSystemChanged);
+                C4System.Instance.InternalMessage -= new InternalMessageEventHandler(OnInternalMessage);
                 m_commandManager.Dispose();
                 if (m_menuImages != null)
                     m_menuImages.Dispose();
@@ -1262,6 +1284,45 @@ namespace Quasario.Designer
             RefreshSystemTree();
             UpdateStatus();
             UpdateTitle();
+        }
+
+        /// <summary>
+        /// Messages the plug-ins send the shell (C4System.SendInternalMessage): the controller
+        /// starts updating (its update messages are shown until it is back, then the shell
+        /// connects to it again), the project is to be backed up first, or a text for the user.
+        /// </summary>
+        private void OnInternalMessage(string message, object state)
+        {
+            switch (message)
+            {
+                case "UpdatingController":
+                    ShowUpdatingController();
+                    break;
+                case "SaveSystem":
+                    ExecuteCommand("File.Save");
+                    break;
+                case "DeprecatedDeviceMethodCall":
+                case "ProjectLocationNotSet":
+                    MessageBox.Show(this, state as string, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    break;
+            }
+        }
+
+        private void ShowUpdatingController()
+        {
+            if (Array.Exists(OwnedForms, delegate(Form f) { return f is UpdatingControllerForm; }))
+                return;
+            int port = C4System.Instance.Controller.Port;
+            UpdatingControllerForm form = new UpdatingControllerForm(C4System.Instance.Controller.IPAddress);
+            form.DesignerForm = this;
+            form.UUID = C4System.Instance.DirectorInformation.Uuid;
+            form.FormClosed += delegate
+            {
+                if (form.DialogResult == DialogResult.OK)
+                    ConnectToDirector(form.Address, port, null);
+                form.Dispose();
+            };
+            form.Show(this);
         }
 
         private static string DirectorDescription()

@@ -658,9 +658,10 @@ namespace Quasario.Designer
 		{
 			if (disposing)
 			{
-				// The handler added in OnLoad is removed from the shared instance. Otherwise later
+				// The handlers added in OnLoad are removed from the shared instance. Otherwise later
 				// progress events would reach this disposed form.
 				C4System.Instance.ParseConfigDataProgress -= new ParseConfigDataProgressEventHandler(OnProgress);
+				C4System.Instance.LocateInstalledComposers -= new LocateInstalledComposersEventHandler(OnLocateComposers);
 				if (components != null)
 				{
 					components.Dispose();

@@ -49,17 +49,6 @@ namespace Quasario.Designer
             m_pictures[item] = imageIndex;
         }
 
-        public void RemovePicture(MenuItem item)
-        {
-            if (m_pictures.ContainsKey(item))
-            {
-                item.MeasureItem -= new MeasureItemEventHandler(OnMeasureItem);
-                item.DrawItem -= new DrawItemEventHandler(OnDrawItem);
-                item.OwnerDraw = false;
-                m_pictures.Remove(item);
-            }
-        }
-
         private void OnMeasureItem(object sender, MeasureItemEventArgs e)
         {
             MenuItem item = (MenuItem)sender;

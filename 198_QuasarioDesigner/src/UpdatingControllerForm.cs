@@ -56,9 +56,11 @@ namespace Quasario.Designer
         // Listen for upmand.
         static StateObject m_udpListener = new StateObject();
         /// <summary>
-        /// The listener binds this port and joins the group below on every local IPv4 address.
+        /// The listener binds this port and joins the group below on the address of this machine
+        /// that the setting UpdateMessagesAddress names (127.0.0.1 unless set).
         /// </summary>
         public const int MULTICAST_PORT = 5151;
+        private const string ADDRESS_SETTING = "UpdateMessagesAddress";
         public const string ADDRESS = "239.255.255.251";
 
         #endregion
@@ -93,12 +95,12 @@ namespace Quasario.Designer
                 m_udpListener.Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
                 // ReuseAddress has to be set before Bind so that other sockets on this host can
                 // share the port.
-                m_udpListener.Socket.Bind(new IPEndPoint(IPAddress.Any, MULTICAST_PORT));
+                IPAddress local = IPAddress.Parse(Quasario.Client.Settings.Settings.Instance[ADDRESS_SETTING] ?? "127.0.0.1");
+                m_udpListener.Socket.Bind(new IPEndPoint(local, MULTICAST_PORT));
 
-                foreach (IPAddress ip in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
+                foreach (IPAddress ip in new IPAddress[] { local })
                 {
-                    // Only IPv4 addresses can join an IPv4 group. Joining on each one lets updates
-                    // arrive whichever interface the controller is on.
+                    // Only IPv4 addresses can join an IPv4 group.
                     if (ip.AddressFamily.ToString() == "InterNetwork")
                     {
                         m_udpListener.Socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(IPAddress.Parse(ADDRESS), IPAddress.Parse(ip.ToString())));

@@ -103,5 +103,62 @@ namespace Quasario.Tests.Shell
                 }
             }
         }
+
+        [Fact]
+        public void TheStartShowsTheSplashWhileItReadsTheDriverFiles()
+        {
+            var progress = new List<string>();
+            ParseConfigDataProgressEventHandler seen = (current, total) =>
+            {
+                SplashForm splash = Application.OpenForms.OfType<SplashForm>().FirstOrDefault(f => f.Visible);
+                if (splash != null)
+                    progress.Add(All(splash).OfType<Label>().Single(l => l.Name == "m_progressLabel").Text);
+            };
+            C4System.Instance.ParseConfigDataProgress += seen;
+            try
+            {
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    Assert.Empty(Application.OpenForms.OfType<SplashForm>());
+                }
+            }
+            finally
+            {
+                C4System.Instance.ParseConfigDataProgress -= seen;
+            }
+            Assert.NotEmpty(progress);
+            Assert.Contains(progress, text => text.StartsWith("Loading drivers... ") || text == "Locating installed driver packages...");
+        }
+
+        [Fact]
+        public void TheUpdateManagersUpdatingMessageOpensTheUpdatingWindow()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
+                    SystemAgent updates = C4System.Instance.ItemManager.GetAgentByName("Update Manager");
+                    Assert.True(C4System.Instance.ItemManager.LoadAgent(updates));
+
+                    // The controller tells the update manager agent that it is updating.
+                    Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", updates.ID.ToString(),
+                        "data", "<update><status>updating_director</status></update>"));
+                    UpdatingControllerForm updating = null;
+                    Assert.True(Pump(() => (updating = Application.OpenForms.OfType<UpdatingControllerForm>().FirstOrDefault()) != null, 10000),
+                        "the updating window did not open");
+                    Assert.Same(form, updating.DesignerForm);
+                    Assert.Equal("127.0.0.1", updating.Address);
+                    updating.Close();
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }

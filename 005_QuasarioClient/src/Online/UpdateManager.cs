@@ -159,12 +159,6 @@ namespace Quasario.Client
 				C4System.Instance.InstalledComposerApplications.RefreshInstalledApplications();
 			}
 		}
-
-		// Kept for the download progress a reachable service would report.
-		internal bool HasProgressHandlers
-		{
-			get { return DriverDownloadProgress != null; }
-		}
 	}
 
 	/// <summary>
@@ -273,10 +267,11 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// Reads the installed packages again.
+		/// Reads the installed packages again (C4System.LocateInstalledComposers tells so).
 		/// </summary>
 		public void RefreshInstalledApplications()
 		{
+			C4System.Instance.OnLocateInstalledComposers("Locating installed driver packages...");
 			List<C4DriversEntry> packages = new List<C4DriversEntry>();
 			try
 			{
