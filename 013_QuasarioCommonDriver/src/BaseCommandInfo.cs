@@ -43,11 +43,6 @@ namespace Quasario.Common.Driver
 			get { return m_ProxyCommand; }
 		}
 
-		public string ParamName
-		{
-			get { return m_ParamName; }
-		}
-
 		public RadioButton MyRadioButton
 		{
 			get { return m_MyRadioButton; }

@@ -58,11 +58,6 @@ namespace Quasario.Common.Driver
 			}
 		}
 
-		public string ParamName
-		{
-			get { return m_ParamName; }
-		}
-
 		/// <summary>
 		/// The value tested; none by default.
 		/// </summary>

@@ -1057,28 +1057,6 @@ namespace Quasario.Common.Driver
 				return GetControllers() ?? new List<IDriver>();
 			return new List<IDriver>();
 		}
-
-		/// <summary>
-		/// Loads an image by reference through the client; null without a listener.
-		/// </summary>
-		protected Image LoadImageFromReference(string reference)
-		{
-			if (LoadImage != null)
-				return LoadImage(reference);
-			return null;
-		}
-
-		protected void SaveImageToReference(Image image, string reference)
-		{
-			if (SaveImage != null)
-				SaveImage(image, reference);
-		}
-
-		protected void OnMediaScanningProgressChanged(int total, int current)
-		{
-			if (MediaScanningProgressChanged != null)
-				MediaScanningProgressChanged(m_deviceID, total, current);
-		}
 		#endregion
 
 		#region Kind and media

@@ -42,14 +42,6 @@ namespace Quasario.Common.Driver
 			set { m_MaxRawValue = value; }
 		}
 
-		/// <summary>
-		/// Raw values closer than this count as equal.
-		/// </summary>
-		public double EqualRange
-		{
-			get { return m_EqualRange; }
-		}
-
 		public double CurRawValue
 		{
 			get { return m_CurRawValue; }

@@ -111,30 +111,6 @@ namespace Quasario.Designer.Agents
       }
 
       /// <summary>
-      /// The agent whose pages are shown; null when none is.
-      /// </summary>
-      public SystemAgent SelectedAgent
-      {
-         get { return m_shownAgent; }
-      }
-
-      /// <summary>
-      /// The agents listed, in the order shown.
-      /// </summary>
-      public List<AgentItem> AgentItems
-      {
-         get
-         {
-            List<AgentItem> items = new List<AgentItem>();
-            foreach (AgentItem item in m_agentList.Items)
-            {
-               items.Add(item);
-            }
-            return items;
-         }
-      }
-
-      /// <summary>
       /// Selects the agent's entry, which loads the agent and shows its pages; false when the
       /// agent is not listed.
       /// </summary>

@@ -301,14 +301,6 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The driver if it has been made already; does not make it.
-		/// </summary>
-		internal IDriver LoadedDriver
-		{
-			get { return m_driver; }
-		}
-
-		/// <summary>
 		/// Sends a command (XML) to the device through the Director without waiting for its answer.
 		/// </summary>
 		public void SendToDevice(string data)

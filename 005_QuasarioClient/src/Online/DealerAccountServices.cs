@@ -185,12 +185,6 @@ namespace Quasario.Client
 			}
 		}
 
-		// Raised by a transfer in progress; no transfer starts here.
-		internal bool HasProgressHandlers
-		{
-			get { return FileDownloadProgress != null || FileUploadProgress != null; }
-		}
-
 		/// <summary>
 		/// Asks the locator service for the services' addresses. Not reached: ServiceEndpoints stays empty.
 		/// </summary>

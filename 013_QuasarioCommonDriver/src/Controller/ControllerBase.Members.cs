@@ -206,11 +206,6 @@ namespace Quasario.Common.Driver.Controller
 			return index >= 0 && index < m_audioInputFlags.Count ? m_audioInputFlags[index] : AudioInputFlags.None;
 		}
 
-		public AudioOutputFlags GetAudioOutputFlags(int index)
-		{
-			return index >= 0 && index < m_audioOutputFlags.Count ? m_audioOutputFlags[index] : AudioOutputFlags.None;
-		}
-
 		/// <summary>
 		/// True for controllers of the core and stand-alone audio families.
 		/// </summary>
@@ -655,16 +650,6 @@ namespace Quasario.Common.Driver.Controller
 		public string ZapStatus
 		{
 			get { return m_zapStatus; }
-		}
-
-		/// <summary>
-		/// Records a Zap status report and tells listeners.
-		/// </summary>
-		protected void OnZapStatus(string status)
-		{
-			m_zapStatus = status ?? "";
-			if (ZapStatusChanged != null)
-				ZapStatusChanged(m_zapStatus);
 		}
 
 		public bool IsZServerOnline

@@ -12,7 +12,7 @@ namespace Quasario.Designer.Controls
 		Disabled		= 0,
 		Refresh			= 1,
 		RemoteDebugging	= 2,
-		// The diagnostics pages' menu (019 DiagnosticsForm): their remote debugging, at any log level.
+		// The diagnostics pages' menu (019 DiagnosticsForm), which offers no item of its own.
 		Development		= 4
 	}
 }

@@ -502,13 +502,6 @@ namespace Quasario.Designer.Controls
                             }));
                         break;
                     case WebBrowserContextMenu.Development:
-                        menuItems.Add(new MenuItem("Remote Debugging", (sender, args) =>
-                        {
-                            var webDeb = new WebBrowserForm(parameters.Browser.DevTools.RemoteDebuggingUrl, "remotedebugging");
-                            webDeb.Text = "Debug: " + parameters.Browser.DevTools.RemoteDebuggingUrl;
-                            webDeb.Show();
-                            taskSource.TrySetResult(ShowContextMenuResponse.Close());
-                        }));
                         break;
                     case WebBrowserContextMenu.Disabled:
                         continue;
