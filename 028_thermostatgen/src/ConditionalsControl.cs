@@ -1,5 +1,5 @@
-// Stand-in for the part's missing ConditionalsControl: the Conditionals/Loops page the driver builds,
-// an empty page of the shared base control (the part ships no conditions of its own).
+// The part's missing ConditionalsControl, written from its caller (the driver's Conditionals/Loops
+// page): an empty page of the shared base control (the part ships no conditions of its own).
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
 

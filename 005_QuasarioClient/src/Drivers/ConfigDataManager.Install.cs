@@ -1,3 +1,4 @@
+// Holds, in its "Online driver service" region, a stand-in for the online driver service (driver search, versions and downloads): an online service that this build never reaches, so it answers as an unreachable service does.
 using System;
 using System.Collections.Generic;
 using System.IO;
