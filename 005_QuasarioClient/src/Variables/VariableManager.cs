@@ -17,6 +17,8 @@ namespace Quasario.Client
 	/// GetVariables on connecting, then changed by the Director's events (VariableAdded,
 	/// VariableModified, VariableRenamed, VariableRemoved), which C4System raises as its own.
 	/// Changes asked for here go to the Director; each returns once its event is in the model.
+	/// The variables agent's containers (VariableBinding) are kept the same way (GetVariableBindings;
+	/// events VariableBindingAdded, VariableBindingRenamed, VariableBindingRemoved).
 	/// C4System.Instance.VariableManager.
 	///
 	/// Types go to the Director as names: BOOL, NUMBER (a decimal number), INT, STRING, DEVICE,
