@@ -160,5 +160,40 @@ namespace Quasario.Tests.Shell
                 }
             }
         }
+
+        [Fact]
+        public void AnAgentsMessageForTheUserIsShownByTheMainWindow()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
+                    SystemAgent zwave = C4System.Instance.ItemManager.GetAgentByName("Z-Wave");
+                    Assert.True(C4System.Instance.ItemManager.LoadAgent(zwave));
+
+                    // The Z-Wave agent's deprecated call tells the user so in a message box.
+                    Form shown = null;
+                    var close = new Timer { Interval = 100 };
+                    close.Tick += delegate
+                    {
+                        shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                        if (shown == null) return;
+                        close.Stop();
+                        shown.Close();
+                    };
+                    close.Start();
+                    ((Quasario.Designer.Interfaces.IZWaveAgent)zwave.Agent).ReplaceFailed("0A");
+                    Assert.True(Pump(() => shown != null, 5000), "no message was shown");
+                    close.Dispose();
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }
