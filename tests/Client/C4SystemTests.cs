@@ -21,7 +21,7 @@ namespace Quasario.Tests.Client
                     var rooms = system.ItemManager.GetRoomsInItem(system.SystemRoot).Cast<Room>().Select(r => r.Name).ToList();
                     Assert.Contains("Living Room", rooms);
                     Assert.Contains("Kitchen", rooms);
-                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single();
+                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single(d => d.Name == "TV");
                     Assert.Equal("Living Room", tv.Room.Name);
 
                     var changed = new ManualResetEventSlim();

@@ -17,7 +17,7 @@ namespace Quasario.Tests.Client
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single();
+                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single(d => d.Name == "TV");
                     ConfigInfo info = tv.ConfigInfo;
                     Assert.NotNull(info);
                     Assert.Same(info, system.ConfigDataManager.GetConfigInfoByFilename("tv"));

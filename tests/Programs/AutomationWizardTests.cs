@@ -94,10 +94,11 @@ namespace Quasario.Tests.Programs
                         string steps = string.Join("\n", list("m_stepsList").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[1].Text));
                         Assert.DoesNotContain("Failed", steps);
                         Assert.Contains("Change HC-800 to EA-3: quasario_ea3.c4i", steps);
-                        Assert.Contains("Carry over the connections: 1 of 1 connected carried over", steps);
-                        ListViewItem carried = list("m_bindingsList").Items.Cast<ListViewItem>().Single();
-                        Assert.Equal("3001", carried.Text);
+                        // Its serial output and its proxy binding (to the protocol device behind it) are carried over.
+                        Assert.Contains("Carry over the connections: 2 of 2 connected carried over", steps);
+                        ListViewItem carried = list("m_bindingsList").Items.Cast<ListViewItem>().Single(i => i.Text == "3001");
                         Assert.Contains("Fujitsu TV", carried.SubItems[1].Text);
+                        Assert.Equal(new[] { "3001", "5001" }, list("m_bindingsList").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
                     }
 
                     // The project item stays (name, room) with the new model's driver file, still bound to the TV.

@@ -32,10 +32,10 @@ namespace Quasario.Tests.Tools
                         DSControl connections = lists.Single(c => c.DSControlType == DSControlType.Connections);
                         DSControl programming = lists.Single(c => c.DSControlType == DSControlType.Programming);
 
-                        // Connections: room, device, then the device's bound bindings.
+                        // Connections: room, device, then the device's bound bindings (with its proxy binding to the Fujitsu TV's driver).
                         IEnumerable<DSItem> TvBindings() => Child(Child(connections.Items, "Living Room")?.Children.Cast<DSItem>(), "TV")?.Children.Cast<DSItem>() ?? new DSItem[0];
-                        Assert.True(Pump(() => TvBindings().Count() == 2, 10000), "the TV's two bound bindings are not listed");
-                        Assert.Equal(new[] { 2000, 4000 }, TvBindings().Select(b => b.EventOrBindingID).OrderBy(id => id));
+                        Assert.True(Pump(() => TvBindings().Count() == 3, 10000), "the TV's three bound bindings are not listed");
+                        Assert.Equal(new[] { 2000, 4000, 5001 }, TvBindings().Select(b => b.EventOrBindingID).OrderBy(id => id));
 
                         // Programming: the TV's event with the command under it.
                         DSItem tvProgramming = null;
@@ -45,7 +45,7 @@ namespace Quasario.Tests.Tools
 
                         // Unbinding the TV's audio on the Director takes it off the list.
                         Assert.Contains("result=\"1\"", director.Send("Unbind", "deviceid", "7", "bindingid", "4000"));
-                        Assert.True(Pump(() => TvBindings().Select(b => b.EventOrBindingID).SequenceEqual(new[] { 2000 }), 10000), "the unbound audio is still listed");
+                        Assert.True(Pump(() => TvBindings().Select(b => b.EventOrBindingID).OrderBy(id => id).SequenceEqual(new[] { 2000, 5001 }), 10000), "the unbound audio is still listed");
                     }
                     finally
                     {

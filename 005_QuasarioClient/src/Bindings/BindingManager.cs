@@ -599,7 +599,9 @@ namespace Quasario.Client
 			List<SystemItem> items = new List<SystemItem>();
 			items.Add(item);
 			ProxyDevice proxy = item as ProxyDevice;
-			if (proxy != null && proxy.ProtocolDevice != null && proxy.IsPrimaryProxy)
+			// A combo's protocol device has no connections of its own: its one binding is the
+			// other end of the proxy's.
+			if (proxy != null && proxy.ProtocolDevice != null && proxy.IsPrimaryProxy && !proxy.ProtocolDevice.SharesProxyDriver)
 			{
 				items.Add(proxy.ProtocolDevice);
 			}

@@ -134,6 +134,13 @@ namespace Quasario.Client
 		/// </summary>
 		public void ChangeConfigDataFile(string fileName)
 		{
+			// A combo's protocol device shares its proxy's driver file, so it changes with it.
+			ProxyDevice proxy = this as ProxyDevice;
+			ProtocolDevice protocol = proxy != null ? proxy.ProtocolDevice : null;
+			if (protocol != null && protocol.SharesProxyDriver)
+			{
+				Manager.System.Controller.Request("SetItemC4i", C4SoapParam.Int("id", protocol.ID), C4SoapParam.String("c4i", fileName ?? ""));
+			}
 			Manager.System.Controller.Request("SetItemC4i", C4SoapParam.Int("id", ID), C4SoapParam.String("c4i", fileName ?? ""));
 			Manager.System.Controller.Sync();
 			ForgetDriver();
