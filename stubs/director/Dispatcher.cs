@@ -39,9 +39,11 @@ namespace Quasario.DirectorStub
         },
         ["RemoveItem"] = r =>
         {
-          int id = r.Int("id");
-          p.RemoveItem(id);
-          return r.Event("ItemRemoved", new XElement("id", id));
+          foreach (int id in p.RemoveItem(r.Int("id")))
+          {
+            r.Event("ItemRemoved", new XElement("id", id));
+          }
+          return r;
         },
         ["SendToDevice"] = r =>
         {

@@ -184,16 +184,45 @@ namespace Quasario.DirectorStub
     /// <summary>
     /// Removes the item with everything under it, and what belongs to the removed devices:
     /// their bindings (and the links to them), variables, programming and media.
+    /// A device goes as a whole: a removed proxy's protocol device goes with it when no other proxy
+    /// is bound to it, a removed protocol device's proxies go with it. Answers the ids of the items
+    /// removed (each with its subtree), the one asked for first.
     /// </summary>
-    public void RemoveItem(int id)
+    public List<int> RemoveItem(int id)
     {
       XElement item = Item(id);
       if (id == ROOT_ID)
       {
         throw new DirectorException("cannot remove the root item");
       }
+      var removed = new List<int> { id };
       var ids = new HashSet<string>(item.DescendantsAndSelf("item").Select(i => IdOf(i).ToString()));
-      item.Remove();
+      for (int added = 1; added > 0; )
+      {
+        added = 0;
+        // Proxy bindings (type 2) of the removed items, and the devices at their other ends.
+        foreach (XElement binding in Section("bindings").Elements("binding").Where(b => (string)b.Element("type") == "2" && ids.Contains((string)b.Element("deviceid"))).ToList())
+        {
+          foreach (string other in binding.Elements("boundto").Select(b => (string)b.Element("deviceid")).ToList())
+          {
+            XElement otherItem = Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i).ToString() == other);
+            bool otherIsProtocol = otherItem != null && (string)otherItem.Element("type") == "5";
+            // A protocol device stays while a proxy that is not removed is bound to it.
+            bool keep = otherIsProtocol && Section("bindings").Elements("binding").Any(b => (string)b.Element("deviceid") == other
+              && (string)b.Element("type") == "2" && b.Elements("boundto").Any(t => !ids.Contains((string)t.Element("deviceid"))));
+            if (otherItem != null && !ids.Contains(other) && !keep)
+            {
+              removed.Add(IdOf(otherItem));
+              ids.UnionWith(otherItem.DescendantsAndSelf("item").Select(i => IdOf(i).ToString()));
+              added++;
+            }
+          }
+        }
+      }
+      foreach (int gone in removed)
+      {
+        Item(gone).Remove();
+      }
       Section("bindings").Elements("binding").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
       Section("bindings").Descendants("boundto").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
       Section("networkbindings").Elements("networkbinding").Where(b => ids.Contains((string)b.Element("deviceid"))).Remove();
@@ -201,6 +230,7 @@ namespace Quasario.DirectorStub
       Section("programming").Elements("event").Where(e => ids.Contains((string)e.Attribute("deviceid"))).Remove();
       Section("media").Elements("item").Where(m => ids.Contains((string)m.Element("deviceid"))).Remove();
       Changed = true;
+      return removed;
     }
 
     // ---- Device traffic ----

@@ -95,6 +95,11 @@ namespace Quasario.Tests.Views
                         XElement renamed = Items(director).Single(item => (string)item.Element("id") == proxy.ID.ToString());
                         Assert.Equal("Kitchen " + proxyName, (string)renamed.Element("name"));
                         Assert.Equal(kitchen.ID.ToString(), (string)renamed.Parent.Parent.Element("id"));
+
+                        // The tree's Remove takes the device as a whole: the protocol device, and its proxy with it.
+                        system.ItemManager.RemoveItem(proxy.ProtocolDevice);
+                        Assert.DoesNotContain(Items(director), item => !before.Contains((string)item.Element("id")));
+                        Assert.True(Pump(() => !rows().Contains(proxy), 10000), "the tree still shows the removed device");
                     }
                     view.Dispose();
                 }
