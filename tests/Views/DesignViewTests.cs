@@ -84,6 +84,8 @@ namespace Quasario.Tests.Views
                             "the tree did not show the device added");
                         Assert.True(Pump(() => proxy.ProtocolDevice != null, 5000), "the proxy is not bound to its protocol device");
                         Assert.Equal(driverFile, proxy.ProtocolDevice.ConfigDataFile);
+                        // Its driver is made from its driver file's assembly (blind_ir.dll for the blinds; the light's one driver for both).
+                        Assert.Equal(Path.GetFileNameWithoutExtension(info.AssemblyName), proxy.ProtocolDevice.Driver.GetType().Assembly.GetName().Name);
                         tree.SelectedObject = proxy;
                         Assert.True(Pump(() => tree.SelectedObject == proxy, 5000));
                         tree.ContextMenuStrip.Items["m_renameMenuItem"].PerformClick();
