@@ -131,6 +131,62 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Loads the agent item from its assembly in bin/, opens its navigation and view pages in a
+        /// form, and clicks the navigation's Add button: the agent's dialog opens with its icon from
+        /// the part's resources, and is cancelled.
+        /// </summary>
+        [Theory]
+        [InlineData("Macros", "m_newButton", "NewMacroForm")]
+        [InlineData("Identity", "addUserButton_", "NewUserForm")]
+        [InlineData("Rhapsody", "btnAdd", "NewAccountForm")]
+        [InlineData("SNMP Configuration", "addButton_", "ManagedDeviceForm")]
+        public void OpensTheAgentsAddDialog(string name, string button, string dialogType)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName(name);
+                    Assert.True(system.ItemManager.LoadAgent(item));
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                        Control view = item.CreateControl(DriverControlType.AgentView);
+                        navigation.Dock = DockStyle.Left;
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        form.Controls.Add(navigation);
+                        form.Show();
+                        Pump(300);
+
+                        Form shown = null;
+                        var timer = new Timer { Interval = 100 };
+                        timer.Tick += (s, e) =>
+                        {
+                            shown = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), f => f.GetType().Name == dialogType);
+                            if (shown == null)
+                                return;
+                            timer.Stop();
+                            shown.DialogResult = DialogResult.Cancel;
+                        };
+                        timer.Start();
+                        ((Button)System.Linq.Enumerable.Single(Ui.All(navigation), c => c.Name == button)).PerformClick();
+                        timer.Dispose();
+                        Assert.NotNull(shown);
+                        Assert.NotNull(shown.Icon);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the message loop for the given time.
         /// </summary>
         private static void Pump(int milliseconds)
