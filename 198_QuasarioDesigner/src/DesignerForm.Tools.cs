@@ -31,6 +31,7 @@ namespace Quasario.Designer
             AddTool(toolsMenu, "Tools.ZigbeeHealth", "&Zigbee Health...", "Quasario.Designer.Diagnostics.dll", "Quasario.Designer.Diagnostics.ZigbeeHealthForm");
             AddTool(toolsMenu, "Tools.NetworkTools", "&Network Tools...", "Quasario.NetworkTools.dll", "Quasario.NetworkTools.NetworkToolsForm");
             AddTool(toolsMenu, "Tools.Reports", "&Reports...", "Quasario.Reports.exe", "Quasario.Reports.ReportsMainForm");
+            AddTool(toolsMenu, "Tools.ManageDrivers", "&Manage Drivers and Agents...", "Quasario.Designer.Controls.dll", "Quasario.Designer.Controls.ManageDriversForm");
             AddTool(toolsMenu, "Tools.DesignerWizard", "Home Automation &Interviewer...", "Quasario.Designer.Wizard.dll", "Quasario.Designer.Wizard.DesignerWizardForm");
             toolsMenu.Popup += new EventHandler(OnToolsMenuPopup);
         }

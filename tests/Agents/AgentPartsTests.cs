@@ -76,14 +76,12 @@ namespace Quasario.Tests.Agents
 
         /// <summary>
         /// Agents without a navigation page: loads the agent item from its assembly in bin/, opens
-        /// its one page (the view, the Programming view's Commands page, or the settings page
-        /// 158 ManageDriversForm shows) in a form, and finds the request the page sent, if any,
+        /// its one page (the view or the Programming view's Commands page) in a form, and finds the request the page sent, if any,
         /// through the agent's item at the Director.
         /// </summary>
         [Theory]
         [InlineData("Light Properties", "cyravia", DriverControlType.AgentView, null)]
         [InlineData("Navigation", "brilatix", DriverControlType.Commands, null)]
-        [InlineData("Driver Update", "selnevex_driverupdate", DriverControlType.Configuration, "GET_SETUP")]
         [InlineData("System Diagnostics", "galroto", DriverControlType.Menu, "IS_TROUBLE_REPORTING_ENABLED")]
         [InlineData("Z-Wave", "cylazo", DriverControlType.Tab, "GET_CONTROLLER_STATUS")]
         [InlineData("History", "cysaren", DriverControlType.AgentView, "SET_RECORD_SYSTEM_EVENTS")]
@@ -182,6 +180,44 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The driver update agent's settings page: Tools > Manage Drivers and Agents of the main
+        /// window opens 158's ManageDriversForm, whose Auto Update tab shows the agent's
+        /// Configuration page, which asks the agent's item for its setup.
+        /// </summary>
+        [Fact]
+        public void ToolsManageDriversShowsTheDriverUpdateAgentsPage()
+        {
+            using (var director = new DirectorStandIn())
+            using (var main = new Quasario.ComposerHE.MainForm())
+            {
+                try
+                {
+                    main.Show();
+                    Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
+                    main.ExecuteCommand("Tools.ManageDrivers");
+                    var form = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<Quasario.Designer.Controls.ManageDriversForm>(Application.OpenForms));
+                    try
+                    {
+                        var tabs = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<TabControl>(Ui.All(form)));
+                        TabPage autoUpdate = System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<TabPage>(tabs.TabPages), t => t.Text == "Auto Update");
+                        tabs.SelectedTab = autoUpdate;
+                        Assert.True(Ui.Pump(() => System.Linq.Enumerable.Any(Ui.All(autoUpdate), c => c.GetType().Name == "ManageDriversControl"), 10000), "the agent's page is not shown");
+                        SystemAgent item = C4System.Instance.ItemManager.GetAgentByName("Driver Update");
+                        Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains("GET_SETUP"), 5000), "the page asked nothing");
+                    }
+                    finally
+                    {
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
                 }
             }
         }
