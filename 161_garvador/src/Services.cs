@@ -1,15 +1,20 @@
 // Stand-in for the online services' addresses the agent reads (Agent: Services.UpdatesUrl, the
-// default update location); the services themselves are stand-ins that answer as unreachable.
+// default update location), taken from the program's "UpdateManager" configuration section; the
+// services themselves are stand-ins that answer as unreachable.
+using System.Collections.Specialized;
+using System.Configuration;
+
 namespace garvador
 {
 	public static class Services
 	{
 		/// <summary>
-		/// The update web service's address, the one the generated service client names.
+		/// The update web service's address: the "UpdatesUrl" setting of the "UpdateManager"
+		/// configuration section.
 		/// </summary>
 		public static string UpdatesUrl
 		{
-			get { return "http://services.quasario.com/Updates2/v2_0/Updates.asmx"; }
+			get { return ((NameValueCollection)ConfigurationManager.GetSection("UpdateManager"))["UpdatesUrl"]; }
 		}
 	}
 }

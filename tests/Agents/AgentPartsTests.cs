@@ -223,6 +223,87 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// The update manager's settings come from the program's config (ComposerHE.exe.config):
+        /// two runs of the program, each in an application domain of its own with that config,
+        /// open the agent's Tools menu form: its update location is the config's address, and a
+        /// choice made in the first run is there in the second.
+        /// </summary>
+        [Fact]
+        public void UpdateManagerKeepsItsSettingsBetweenRuns()
+        {
+            string bin = System.IO.Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+            string config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            try
+            {
+                using (var director = new DirectorStandIn())
+                {
+                    string[] first = UpdateManagerRun.InProgram(bin, director.Port, true);
+                    string[] second = UpdateManagerRun.InProgram(bin, director.Port, false);
+                    Assert.Equal(new[] { "http://127.0.0.1/Updates2/v2_0/Updates.asmx", "False" }, first);
+                    Assert.Equal(new[] { "http://127.0.0.1/Updates2/v2_0/Updates.asmx", "True" }, second);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+                if (System.IO.Directory.Exists(config))
+                    System.IO.Directory.Delete(config, true);
+            }
+        }
+
+        /// <summary>
+        /// One run of the program: connects, opens the update manager's form as its Tools menu item
+        /// does, reads its update location and "do not show" choice, ticks it when asked, closes it.
+        /// </summary>
+        public class UpdateManagerRun : MarshalByRefObject
+        {
+            public static string[] InProgram(string bin, int port, bool tick)
+            {
+                AppDomain domain = AppDomain.CreateDomain("ComposerHE", null, new AppDomainSetup
+                {
+                    ApplicationBase = bin,
+                    ConfigurationFile = System.IO.Path.Combine(bin, "ComposerHE.exe.config"),
+                });
+                try
+                {
+                    var run = (UpdateManagerRun)domain.CreateInstanceAndUnwrap(typeof(UpdateManagerRun).Assembly.FullName, typeof(UpdateManagerRun).FullName);
+                    return run.Run(port, tick);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+
+            public string[] Run(int port, bool tick)
+            {
+                // As the program's Main does first: the log in the application data folder.
+                Quasario.Client.Logger.LogManager.Configure();
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName("Update Manager");
+                    Assert.True(system.ItemManager.LoadAgent(item));
+                    Form form = ((IMenuAgent)item.Agent).MenuForm;
+                    form.Show();
+                    Pump(300);
+                    var box = (CheckBox)Ui.Field(form, "doNotShowUpdateMessageCheckBox");
+                    string[] seen = { ((ComboBox)Ui.Field(form, "m_urlComboBox")).Text, box.Checked.ToString() };
+                    box.Checked |= tick;
+                    form.Close();
+                    return seen;
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the message loop for the given time.
         /// </summary>
         private static void Pump(int milliseconds)
