@@ -190,6 +190,7 @@ namespace Quasario.Designer.Connections
 		{
 			C4System.Instance.SystemChanged +=new SystemChangedEventHandler(OnSystemChanged);
 			C4System.Instance.ItemAdded +=new ItemAddedEventHandler(OnItemAdded);
+			C4System.Instance.ItemChanged += new Quasario.Client.ItemChangedEventHandler(OnItemChanged);
 
 			m_tabControl.SelectedTab = m_controlTab;  // default to this view
 			ConnectionsView.Instance.SetActiveTab(m_controlTab);
@@ -290,6 +291,18 @@ namespace Quasario.Designer.Connections
 			}
 		}
 
+		/// <summary>
+		/// The Z-Wave agent loaded after the list was built adds its network.
+		/// </summary>
+		private void OnItemChanged(SystemItem item)
+		{
+			SystemAgent agent = item as SystemAgent;
+			if (agent != null && agent.Loaded && agent.AssemblyName.Equals("cylazo") && !m_networkList.Items.ContainsKey("Z-Wave Network"))
+			{
+				OnSystemChanged();
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -298,6 +311,7 @@ namespace Quasario.Designer.Connections
 				// they have the same target and method.
 				C4System.Instance.SystemChanged -= new SystemChangedEventHandler(OnSystemChanged);
 				C4System.Instance.ItemAdded -= new ItemAddedEventHandler(OnItemAdded);
+				C4System.Instance.ItemChanged -= new Quasario.Client.ItemChangedEventHandler(OnItemChanged);
 
 				if (components != null)
 				{

@@ -6,11 +6,13 @@ using System.Windows.Forms;
 
 using Quasario.Client;
 using Quasario.Client.Settings;
+using Quasario.Designer.Interfaces;
 
 namespace Quasario.NetworkTools
 {
 	/// <summary>
-	/// The network tools window: one tab per NetworkToolsControl (IP network, ZigBee network).
+	/// The network tools window: one tab per NetworkToolsControl (IP network, ZigBee network), and
+	/// one per tab agent of the project (ITabAgent: the Z-Wave agent's configuration).
 	/// The shown tab is refreshed when it is chosen and then every few seconds;
 	/// its ToolsItems fill the Tools drop-down, and its Status shows in the status bar.
 	/// </summary>
@@ -35,6 +37,22 @@ namespace Quasario.NetworkTools
 
 			AddTab(new IpNetworkControl());
 			AddTab(new ZigbeeNetworkControl());
+			// The agents are loaded as the Tools menu loads its menu agents.
+			if (C4System.Instance.Connected)
+			{
+				foreach (SystemAgent agent in C4System.Instance.ItemManager.Agents)
+				{
+					if (C4System.Instance.ItemManager.LoadAgent(agent) && agent.Agent is ITabAgent)
+					{
+						TabPage page = new TabPage(((ITabAgent)agent.Agent).TabName);
+						page.Tag = agent.Agent;
+						Control control = agent.CreateControl(DriverControlType.Tab);
+						control.Dock = DockStyle.Fill;
+						page.Controls.Add(control);
+						m_tabControl.TabPages.Add(page);
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -73,11 +91,15 @@ namespace Quasario.NetworkTools
 		private void RefreshActiveTab()
 		{
 			NetworkToolsControl tab = ActiveTab;
-			if (tab == null)
+			ITabAgent agentTab = m_tabControl.SelectedTab != null ? m_tabControl.SelectedTab.Tag as ITabAgent : null;
+			if (tab == null && agentTab == null)
 				return;
 			try
 			{
-				tab.RefreshTab();
+				if (tab != null)
+					tab.RefreshTab();
+				else
+					agentTab.UpdateTab();
 			}
 			catch (Exception ex)
 			{

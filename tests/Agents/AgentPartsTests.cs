@@ -83,7 +83,6 @@ namespace Quasario.Tests.Agents
         [InlineData("Light Properties", "cyravia", DriverControlType.AgentView, null)]
         [InlineData("Navigation", "brilatix", DriverControlType.Commands, null)]
         [InlineData("System Diagnostics", "galroto", DriverControlType.Menu, "IS_TROUBLE_REPORTING_ENABLED")]
-        [InlineData("Z-Wave", "cylazo", DriverControlType.Tab, "GET_CONTROLLER_STATUS")]
         [InlineData("History", "cysaren", DriverControlType.AgentView, "SET_RECORD_SYSTEM_EVENTS")]
         [InlineData("Backup", "lorretia", DriverControlType.AgentView, "CHECK_LICENSE")]
         [InlineData("Timer", "zalrilio", DriverControlType.AgentView, null)]
@@ -299,6 +298,52 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Z-Wave agent's tab: in Composer Pro, with the Connections view open, Tools > Network
+        /// Tools shows the agent's Z-Wave Configuration tab, which asks the agent's item for the
+        /// controllers; the agent, loaded now, adds its network to the Connections view's list.
+        /// </summary>
+        [Fact]
+        public void NetworkToolsShowsTheZWaveTabAndTheConnectionsViewItsNetwork()
+        {
+            using (var director = new DirectorStandIn())
+            using (var main = new Quasario.Designer.DesignerForm())
+            {
+                try
+                {
+                    main.Show();
+                    Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
+                    DesignerView connections = System.Linq.Enumerable.Single(main.Views, v => v.Name == "Connections");
+                    main.ActivateView(connections);
+                    var networks = (ListView)Ui.Field(connections.NavControl, "m_networkList");
+                    Func<bool> zwaveListed = () => System.Linq.Enumerable.Any(System.Linq.Enumerable.Cast<ListViewItem>(networks.Items), i => i.Text == "Z-Wave Network");
+                    Assert.True(Ui.Pump(() => networks.Items.Count > 0, 5000), "the networks were not listed");
+                    Assert.False(zwaveListed());
+
+                    main.ExecuteCommand("Tools.NetworkTools");
+                    Form tools = System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), f => f.GetType().Name == "NetworkToolsForm");
+                    try
+                    {
+                        var tabs = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<TabControl>(Ui.All(tools)));
+                        TabPage zwave = System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<TabPage>(tabs.TabPages), t => t.Text == "Z-Wave Configuration");
+                        tabs.SelectedTab = zwave;
+                        Assert.Equal("ZWavePropertiesControl", zwave.Controls[0].GetType().Name);
+                        SystemAgent item = C4System.Instance.ItemManager.GetAgentByName("Z-Wave");
+                        Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains("GET_CONTROLLER_STATUS"), 5000), "the tab asked nothing");
+                        Assert.True(Ui.Pump(zwaveListed, 5000), "the Z-Wave network was not listed");
+                    }
+                    finally
+                    {
+                        tools.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
                 }
             }
         }
