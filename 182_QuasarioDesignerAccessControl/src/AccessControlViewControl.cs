@@ -535,40 +535,30 @@ namespace Quasario.Designer.AccessControl
         }
 
         /// <summary>
-        /// Walks the whole tree recursively and adds every checked node that is tagged with a Room
-        /// to the group. Nodes that are not rooms are still descended into.
+        /// Adds every checked item of the tree that is a Room to the group, at any depth. Items
+        /// that are not rooms are left out.
         /// </summary>
-        private void do_room_tree(Group grp, TreeNode node)
+        private void do_room_tree(Group grp, DeviceTree tree)
         {
-            foreach (TreeNode child_node in node.Nodes)
+            foreach (object item in tree.CheckedObjects)
             {
-                Room r = child_node.Tag as Room;
+                Room r = item as Room;
                 if (r != null)
                 {
-                    if (child_node.Checked)
-                    {
-                        AccessControlManager.AddRoomToGroup(grp, r);
-                    }
+                    AccessControlManager.AddRoomToGroup(grp, r);
                 }
-
-                do_room_tree(grp, child_node);
             }
         }
 
         /// <summary>
-        /// Checks every Room node whose ID equals id, at any depth. Other nodes keep their state.
+        /// Checks the Room whose ID equals id, at any depth. Other items keep their state.
         /// </summary>
-        private void check_room_tree(uint id, TreeNode node)
+        private void check_room_tree(uint id, DeviceTree tree)
         {
-            foreach (TreeNode child_node in node.Nodes)
+            Room r = rooms_[id] as Room;
+            if (r != null)
             {
-                Room r = child_node.Tag as Room;
-                if (r != null && r.ID == id)
-                {
-                    child_node.Checked = true;
-                }
-
-                check_room_tree(id, child_node);
+                tree.CheckObject(r);
             }
         }
 
@@ -765,6 +755,11 @@ namespace Quasario.Designer.AccessControl
                             }
                         }
 
+                        foreach (uint rid in group.room_ids_)
+                        {
+                            check_room_tree(rid, dlg.room_tree_);
+                        }
+
                         foreach (uint gid in group.admin_gids_)
                         {
                             for (int i = 0; i < dlg.groups_checked_list_box_.Items.Count; i++)
@@ -828,14 +823,15 @@ namespace Quasario.Designer.AccessControl
                     perm_to_group(group, new Permission("comfort", "c4.comfort", dlg.comfort_check_box_read_.Checked, dlg.comfort_check_box_write_.Checked, dlg.comfort_check_box_execute_.Checked), modify);
                     perm_to_group(group, new Permission("lights", "c4.lights", dlg.lights_check_box_read_.Checked, dlg.lights_check_box_write_.Checked, dlg.lights_check_box_execute_.Checked), modify);
 
-                    // Rooms and admin links are cleared only when modifying. Only admin groups are
-                    // re-added below, so a modified group ends up with no rooms assigned from this
-                    // form.
+                    // Rooms and admin links are cleared only when modifying; the ticked rooms and
+                    // admin groups are added again below.
                     if (modify)
                     {
                         AccessControlManager.ClearRoomsFromGroup(group);
                         AccessControlManager.ClearAdminsFromGroup(group);
                     }
+
+                    do_room_tree(group, dlg.room_tree_);
 
                     foreach (Group checked_group in dlg.groups_checked_list_box_.CheckedItems)
                     {
@@ -890,6 +886,9 @@ namespace Quasario.Designer.AccessControl
 
         private void rem_button__Click(object sender, System.EventArgs e)
         {
+            // Taken before asking: the list is rebuilt while the question is open (Paint).
+            ListViewItem[] selected = new ListViewItem[list_view_.SelectedItems.Count];
+            list_view_.SelectedItems.CopyTo(selected, 0);
 
             // Builds a space-separated list of logins for the confirmation text, e.g. " alice bob"
             // gives "Really delete alice bob?".
@@ -908,7 +907,7 @@ namespace Quasario.Designer.AccessControl
 
                 if (result == DialogResult.OK)
                 {
-                    foreach (ListViewItem item in list_view_.SelectedItems)
+                    foreach (ListViewItem item in selected)
                     {
                         Quasario.Client.User user = item.Tag as Quasario.Client.User;
 
@@ -939,7 +938,7 @@ namespace Quasario.Designer.AccessControl
 
                 if (result == DialogResult.OK)
                 {
-                    foreach (ListViewItem item in list_view_.SelectedItems)
+                    foreach (ListViewItem item in selected)
                     {
                         Group group = item.Tag as Group;
 
