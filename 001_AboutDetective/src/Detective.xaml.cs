@@ -1,15 +1,11 @@
 using System;
 using Quasario.Client;
-using Quasario.Client.Utility;
-using Quasario.Client.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using Quasario;
-using Quasario.Client.Controls.BasicTables;
 using System.Windows.Threading;
 using System.Runtime.Serialization.Json;
 using System.Reflection;
-using Quasario.Client.My;
 using LibDetectiveSuite;
 using System.Security.Permissions;
 using System.Diagnostics.CodeAnalysis;

@@ -1,5 +1,6 @@
 // Written for the detective suite from its callers: the contract every detective tool implements.
 using System;
+using System.Windows.Controls;
 
 namespace LibDetectiveSuite
 {
@@ -7,10 +8,6 @@ namespace LibDetectiveSuite
     /// A detective tool shown by the suite. The suite hands each tool the Director it connected
     /// to, then activates the tool whose tab is shown and deactivates it when the user leaves it.
     /// </summary>
-    /// <remarks>
-    /// The tools also expose their view as <c>UserControl UI</c>; that member names a WPF type and
-    /// is left out here, so this library builds without WPF.
-    /// </remarks>
     public interface IDetectiveSuiteTool
     {
         /// <summary>
@@ -23,6 +20,11 @@ namespace LibDetectiveSuite
         /// The name the suite shows for the tool.
         /// </summary>
         string DetectiveName { get; }
+
+        /// <summary>
+        /// The tool's view, shown by the suite while the tool is active.
+        /// </summary>
+        UserControl UI { get; }
 
         /// <summary>
         /// True when the tool's <see cref="Save"/> writes its data to a file.
