@@ -202,6 +202,9 @@ namespace AppUpdater
                 this.releasenotesWebBrowser.DocumentText = File.ReadAllText(filePath);
                 this.releasenotesWebBrowser.DocumentCompleted += this.releasenotesWebBrowser_DocumentCompleted;
             }
+
+            // No release notes shown (none in the feed, or Mono's WebBrowser has no engine): no scroll to their end can enable Upgrade!
+            this.upgradeButton.Enabled |= this.canUpgrade && (releaseNotesNode == null || Type.GetType("Mono.Runtime") != null);
         }
 
         private void releasenotesWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

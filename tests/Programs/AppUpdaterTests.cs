@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using Quasario.Tests.Support;
 using Xunit;
 
 namespace Quasario.Tests.Programs
@@ -17,15 +19,58 @@ namespace Quasario.Tests.Programs
         [Fact]
         public void SilentRunReadsTheFeedAndExitsOneOnlyWhenItsVersionIsNewer()
         {
+            int requests = 0;
+            int port;
+            HttpListener listener = ServeFeed(out port, () => Interlocked.Increment(ref requests));
+            try
+            {
+                RunUpdater(port, "3.0.5.0", 1);
+                RunUpdater(port, "3.1.0.0", 0);
+                RunUpdater(port, "3.2.0.0", 0);
+                Assert.Equal(3, requests);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        /// <summary>
+        /// The feed shows no release notes to scroll through, so Upgrade! is enabled once the newer version is read.
+        /// </summary>
+        [Fact]
+        public void UpgradeIsEnabledForANewerVersionWithoutReleaseNotesShown()
+        {
+            int port;
+            HttpListener listener = ServeFeed(out port, () => { });
+            Type program = typeof(global::AppUpdater.AppUpdater).Assembly.GetType("AppUpdater.Program");
+            program.GetField("HostURL").SetValue(null, "127.0.0.1:" + port);
+            program.GetField("ProductVersion").SetValue(null, new Version("3.0.5.0"));
+            try
+            {
+                using (var form = new global::AppUpdater.AppUpdater())
+                {
+                    form.Show();
+                    var upgrade = (Button)Ui.Field(form, "upgradeButton");
+                    Assert.True(Ui.Pump(() => upgrade.Enabled, 30000), "Upgrade! stays disabled");
+                }
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        private static HttpListener ServeFeed(out int port, Action served)
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            int requests = 0;
             var server = new Thread(() =>
             {
                 try
@@ -38,25 +83,14 @@ namespace Quasario.Tests.Programs
                         context.Response.StatusCode = body.Length > 0 ? 200 : 404;
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
-                        Interlocked.Increment(ref requests);
+                        served();
                     }
                 }
                 catch (HttpListenerException) { }
                 catch (ObjectDisposedException) { }
             }) { IsBackground = true };
             server.Start();
-
-            try
-            {
-                RunUpdater(port, "3.0.5.0", 1);
-                RunUpdater(port, "3.1.0.0", 0);
-                RunUpdater(port, "3.2.0.0", 0);
-                Assert.Equal(3, requests);
-            }
-            finally
-            {
-                listener.Close();
-            }
+            return listener;
         }
 
         private static void RunUpdater(int port, string version, int expectedExitCode)

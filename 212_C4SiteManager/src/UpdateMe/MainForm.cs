@@ -121,10 +121,10 @@ namespace UpdateMe
 			{
 				worker.ReportProgress(1, "Error: We had an issue dowloading the new update.\n");
 				m_lastErrorIndex = 1;
-				MessageBox.Show(this, "Error: We had download or internet connection issues during the upgradge process.\n" +
+				this.Invoke((MethodInvoker)(() => MessageBox.Show(this, "Error: We had download or internet connection issues during the upgradge process.\n" +
 					"\n" +
 					"Please manually download the file from https://update.vendor.example/patches/C4_Device_Image_Updater_V2/C4_Device_Image_Updater_V2_Installer.exe ", "Error", 
-					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBoxButtons.OK, MessageBoxIcon.Asterisk)));
 			}
 
         }
@@ -275,6 +275,7 @@ namespace UpdateMe
 
 			try
 			{
+				Directory.CreateDirectory(downLocation);
 				if (File.Exists(filePath))
 				{
 					worker.ReportProgress(1, "INFO: Removing old file.\n");
