@@ -63,7 +63,8 @@ namespace ZigbeeDetective
             LINK_QUALITY,
             SYSTEM_DESIGN,
             RECEIVED_SIGNAL_STRENGTH,
-            DEVICE_STATUS
+            DEVICE_STATUS,
+            NETWORK_STATISTICS = OUTBOUND_ROUTE_PATHS // the outbound graph's name in ZigbeeGraphLinksModel.cs
         }
 
         // IDetective Events

@@ -134,11 +134,12 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// Asks ZigBee servers to report diagnostics; the Director keeps none in this build.
+		/// Asks the ZigBee server of the controller device with that id to report diagnostics;
+		/// the Director keeps none in this build.
 		/// </summary>
-		public void EnableDiagnostics(bool enable)
+		public void EnableDiagnostics(int deviceId, bool enable)
 		{
-			log.InfoFormat("ZigBee diagnostics {0}", enable ? "on" : "off");
+			log.InfoFormat("ZigBee diagnostics of device {0} {1}", deviceId, enable ? "on" : "off");
 		}
 
 		/// <summary>

@@ -2,20 +2,23 @@
 //   <zigbee>
 //     <zserver>
 //       <deviceid/>                the controller item that runs the ZigBee server
-//       <version/><channel/><panid/><extpanid/><online>True</online><started/>(a date)
+//       <version/><channel/><panid/><extpanid/><online>True</online><started/>(a date)<diagstarted/>(a date)
 //       <mesh><status/>(1: up)<nodecount/><channel/><panid/><extpanid/></mesh>
 //       <nodes>
 //         <node><deviceid/><address/>(EUID)<shortid/>(its logical address)<name/><online/><parent/>(short id)
 //           <devicetype/><manufacturer/><model/><firmware/><lqi/>(signal, 0-255)<rssi/><lastcontact/>(a date)
 //           <sourceroutefailures/><manytoonefailures/><inboundfailures/><outboundfailures/>(percent)
-//           <updating/><updatefailed/><updatepercentage/>
-//           <routes><route><zap/>(EUID)<hop/>(short id)...</route></routes></node>
+//           <updating/><updatefailed/><updatepercentage/><reboots/><product/><outboundpackets/><inboundunicasts/>
+//           <routes><route><zap/>(EUID)<hop/>(short id)...</route></routes>
+//           <hops><hop><neighbor/>(short id)<lqi/></hop></hops>
+//           <accesspoints><accesspoint><index/><destination/>(short id)</accesspoint></accesspoints>
+//           <manytoone><route><destination/><nexthop/>(short ids)<status/>(updated, ...)</route></manytoone></node>
 //       </nodes>
 //       <zaps><zap><deviceid/><address/><shortid/><name/><status/>(up, down)<zapenabled/><coordinator/>
-//         <panid/><started/><nobuffer/><rssi/></zap></zaps>
+//         <panid/><started/><nobuffer/><rssi/><rollovers/></zap></zaps>
 //     </zserver>
 //   </zigbee>
-// Every element is optional; numbers are decimal.
+// Every element is optional (a node without <rssi/> has reported none); numbers are decimal.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -76,6 +79,19 @@ namespace Quasario.Client
 		}
 
 		public string Address { get; private set; }
+
+		/// <summary>
+		/// The address as a number (its hex digits); 0 when it has none.
+		/// </summary>
+		public ulong Addr
+		{
+			get
+			{
+				ulong value;
+				string digits = Address.Replace(":", "").Replace("-", "");
+				return ulong.TryParse(digits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
+			}
+		}
 
 		public override bool Equals(object obj)
 		{
@@ -178,11 +194,17 @@ namespace Quasario.Client
 		/// </summary>
 		public DateTime TimeStarted { get; private set; }
 
+		/// <summary>
+		/// When the server started gathering diagnostics, as the server reports it.
+		/// </summary>
+		public DateTime DiagStarted { get; private set; }
+
 		internal static ZServerInfo FromXml(XmlElement node, Device device)
 		{
 			ZServerInfo info = new ZServerInfo();
 			info.Device = device;
 			info.TimeStarted = ZigBeeXml.Date(node, "started");
+			info.DiagStarted = ZigBeeXml.Date(node, "diagstarted");
 			info.Version = ZigBeeXml.Text(node, "version");
 			info.Channel = ZigBeeXml.Int(node, "channel");
 			info.PanId = ZigBeeXml.Text(node, "panid");
@@ -229,12 +251,33 @@ namespace Quasario.Client
 	/// </summary>
 	public class ZigBeeNode
 	{
+		/// <summary>
+		/// The node's role on the mesh.
+		/// </summary>
+		public enum ZigBeeDeviceType
+		{
+			UNKNOWN,
+			COORDINATOR,
+			ROUTER,
+			END_DEVICE,
+			SLEEPY_END_DEVICE,
+			MANY_TO_ONE
+		}
+
+		/// <summary>
+		/// The names of the roles, by their value.
+		/// </summary>
+		public static readonly string[] ZigBeeDeviceTypeNames = { "Unknown", "Coordinator", "Router", "End Device", "Sleepy End Device", "Many To One" };
+
 		private readonly List<ZigBeeRoute> m_sourceRoutes = new List<ZigBeeRoute>();
+		private readonly List<Hop> m_hops = new List<Hop>();
+		private readonly List<AccessPoint> m_accessPoints = new List<AccessPoint>();
+		private readonly List<ManyToOneRoute> m_manyToOneRoutes = new List<ManyToOneRoute>();
 
 		public ZigBeeNode()
 		{
 			Euid = new Euid("");
-			Name = DeviceType = Manufacturer = Model = FirmwareVersion = "";
+			Name = Manufacturer = Model = FirmwareVersion = Product = "";
 		}
 
 		/// <summary>
@@ -294,7 +337,7 @@ namespace Quasario.Client
 
 		public string Name { get; internal set; }
 		public bool IsOnline { get; internal set; }
-		public string DeviceType { get; internal set; }
+		public ZigBeeDeviceType DeviceType { get; internal set; }
 		public string Manufacturer { get; internal set; }
 		public string Model { get; internal set; }
 		public string FirmwareVersion { get; internal set; }
@@ -303,12 +346,16 @@ namespace Quasario.Client
 		/// The link quality of the node's radio (0-255).
 		/// </summary>
 		public int Signal { get; internal set; }
-		public int Rssi { get; internal set; }
+		public int? Rssi { get; internal set; }
 		public DateTime LastContactTime { get; internal set; }
 		public int SourceRouteFailures { get; internal set; }
 		public int ManyToOneRouteFailures { get; internal set; }
 		public int InboundFailurePercentage { get; internal set; }
 		public int OutboundFailurePercentage { get; internal set; }
+		public int RebootCount { get; internal set; }
+		public string Product { get; internal set; }
+		public int OutboundPacketCount { get; internal set; }
+		public int InboundUnicastCount { get; internal set; }
 
 		/// <summary>
 		/// Whether the node's firmware is being updated, and how far (ZigbeeNodeUpdateStatusChanged
@@ -328,6 +375,30 @@ namespace Quasario.Client
 			get { return m_sourceRoutes; }
 		}
 
+		/// <summary>
+		/// The node's neighbours and the link quality to each.
+		/// </summary>
+		public List<Hop> Hops
+		{
+			get { return m_hops; }
+		}
+
+		/// <summary>
+		/// The access points the node sends to, in the order of its table.
+		/// </summary>
+		public List<AccessPoint> AccessPoints
+		{
+			get { return m_accessPoints; }
+		}
+
+		/// <summary>
+		/// The routes a many-to-one node keeps toward the access points.
+		/// </summary>
+		public List<ManyToOneRoute> ManyToOneRoutes
+		{
+			get { return m_manyToOneRoutes; }
+		}
+
 		internal static ZigBeeNode FromXml(XmlElement node, ZServer zserver, C4System system)
 		{
 			ZigBeeNode result = new ZigBeeNode();
@@ -343,12 +414,12 @@ namespace Quasario.Client
 				result.Name = result.Device.Name;
 			}
 			result.IsOnline = ZigBeeXml.Bool(node, "online");
-			result.DeviceType = ZigBeeXml.Text(node, "devicetype");
+			result.DeviceType = ParseDeviceType(ZigBeeXml.Text(node, "devicetype"));
 			result.Manufacturer = ZigBeeXml.Text(node, "manufacturer");
 			result.Model = ZigBeeXml.Text(node, "model");
 			result.FirmwareVersion = ZigBeeXml.Text(node, "firmware");
 			result.Signal = ZigBeeXml.Int(node, "lqi");
-			result.Rssi = ZigBeeXml.Int(node, "rssi");
+			result.Rssi = node["rssi"] != null ? ZigBeeXml.Int(node, "rssi") : (int?)null;
 			result.LastContactTime = ZigBeeXml.Date(node, "lastcontact");
 			result.SourceRouteFailures = ZigBeeXml.Int(node, "sourceroutefailures");
 			result.ManyToOneRouteFailures = ZigBeeXml.Int(node, "manytoonefailures");
@@ -357,11 +428,43 @@ namespace Quasario.Client
 			result.IsUpdating = ZigBeeXml.Bool(node, "updating");
 			result.UpdateFailed = ZigBeeXml.Bool(node, "updatefailed");
 			result.UpdatePercentage = ZigBeeXml.Int(node, "updatepercentage");
+			result.RebootCount = ZigBeeXml.Int(node, "reboots");
+			result.Product = ZigBeeXml.Text(node, "product");
+			result.OutboundPacketCount = ZigBeeXml.Int(node, "outboundpackets");
+			result.InboundUnicastCount = ZigBeeXml.Int(node, "inboundunicasts");
 			foreach (XmlElement route in ZigBeeXml.Children(node, "routes", "route"))
 			{
 				result.m_sourceRoutes.Add(ZigBeeRoute.FromXml(route, zserver));
 			}
+			foreach (XmlElement hop in ZigBeeXml.Children(node, "hops", "hop"))
+			{
+				result.m_hops.Add(new Hop(ZigBeeXml.Int(hop, "neighbor"), ZigBeeXml.Int(hop, "lqi")));
+			}
+			foreach (XmlElement ap in ZigBeeXml.Children(node, "accesspoints", "accesspoint"))
+			{
+				result.m_accessPoints.Add(new AccessPoint(ZigBeeXml.Int(ap, "index"), ZigBeeXml.Int(ap, "destination")));
+			}
+			foreach (XmlElement route in ZigBeeXml.Children(node, "manytoone", "route"))
+			{
+				result.m_manyToOneRoutes.Add(ManyToOneRoute.FromXml(route));
+			}
 			return result;
+		}
+
+		/// <summary>
+		/// The role named by the text (its name or its enum name, in any case); UNKNOWN otherwise.
+		/// </summary>
+		private static ZigBeeDeviceType ParseDeviceType(string text)
+		{
+			for (int i = 0; i < ZigBeeDeviceTypeNames.Length; i++)
+			{
+				if (string.Equals(text, ZigBeeDeviceTypeNames[i], StringComparison.OrdinalIgnoreCase)
+					|| string.Equals(text, ((ZigBeeDeviceType)i).ToString(), StringComparison.OrdinalIgnoreCase))
+				{
+					return (ZigBeeDeviceType)i;
+				}
+			}
+			return ZigBeeDeviceType.UNKNOWN;
 		}
 
 		public override string ToString()
@@ -379,9 +482,9 @@ namespace Quasario.Client
 		private readonly List<int> m_route = new List<int>();
 
 		/// <summary>
-		/// The access point the route ends at; null when the server does not know it.
+		/// The EUID of the access point the route ends at.
 		/// </summary>
-		public ZapNode Zap { get; private set; }
+		public Euid Zap { get; private set; }
 
 		/// <summary>
 		/// The logical addresses of the nodes between, nearest to the node first.
@@ -394,8 +497,7 @@ namespace Quasario.Client
 		internal static ZigBeeRoute FromXml(XmlElement node, ZServer zserver)
 		{
 			ZigBeeRoute route = new ZigBeeRoute();
-			string zap = ZigBeeXml.Text(node, "zap");
-			route.Zap = zserver.Zaps.Find(delegate(ZapNode z) { return string.Equals(z.Address, zap, StringComparison.OrdinalIgnoreCase); });
+			route.Zap = new Euid(ZigBeeXml.Text(node, "zap"));
 			foreach (XmlElement hop in ZigBeeXml.Children(node, null, "hop"))
 			{
 				int shortId;
@@ -404,6 +506,68 @@ namespace Quasario.Client
 					route.m_route.Add(shortId);
 				}
 			}
+			return route;
+		}
+	}
+
+	/// <summary>
+	/// A node's neighbour and the quality of the link to it (0-255).
+	/// </summary>
+	public class Hop
+	{
+		public Hop(int neighbor, int lqi)
+		{
+			Neighbor = neighbor;
+			LQI = lqi;
+		}
+
+		/// <summary>
+		/// The neighbour's short id.
+		/// </summary>
+		public int Neighbor { get; private set; }
+		public int LQI { get; private set; }
+	}
+
+	/// <summary>
+	/// An entry of a node's access point table: the short id of an access point it sends to.
+	/// </summary>
+	public class AccessPoint
+	{
+		public AccessPoint(int tableIndex, int destination)
+		{
+			TableIndex = tableIndex;
+			Destination = destination;
+		}
+
+		public int TableIndex { get; private set; }
+		public int Destination { get; private set; }
+	}
+
+	/// <summary>
+	/// A route a many-to-one node keeps toward an access point: the access point's short id, the
+	/// short id of the next hop and the route's state.
+	/// </summary>
+	public class ManyToOneRoute
+	{
+		public enum RouteStatus
+		{
+			ROUTE_UNKNOWN,
+			ROUTE_UPDATED,
+			ROUTE_FAILED
+		}
+
+		public int Destination { get; private set; }
+		public int NextHop { get; private set; }
+		public RouteStatus Status { get; private set; }
+
+		internal static ManyToOneRoute FromXml(XmlElement node)
+		{
+			ManyToOneRoute route = new ManyToOneRoute();
+			route.Destination = ZigBeeXml.Int(node, "destination");
+			route.NextHop = ZigBeeXml.Int(node, "nexthop");
+			string status = ZigBeeXml.Text(node, "status");
+			route.Status = string.Equals(status, "updated", StringComparison.OrdinalIgnoreCase) ? RouteStatus.ROUTE_UPDATED
+				: string.Equals(status, "failed", StringComparison.OrdinalIgnoreCase) ? RouteStatus.ROUTE_FAILED : RouteStatus.ROUTE_UNKNOWN;
 			return route;
 		}
 	}
@@ -436,6 +600,17 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
+		/// An access point known only by its EUID (the end of a route).
+		/// </summary>
+		public ZapNode(Euid euid) : this()
+		{
+			if (euid != null)
+			{
+				Euid = euid;
+			}
+		}
+
+		/// <summary>
 		/// A copy of an access point.
 		/// </summary>
 		public ZapNode(ZapNode zap) : this()
@@ -454,6 +629,7 @@ namespace Quasario.Client
 				TimeStarted = zap.TimeStarted;
 				NoBufferCount = zap.NoBufferCount;
 				RSSI = zap.RSSI;
+				RolloverCount = zap.RolloverCount;
 				m_childNodes.AddRange(zap.m_childNodes);
 			}
 		}
@@ -475,6 +651,15 @@ namespace Quasario.Client
 		}
 
 		public int ShortId { get; internal set; }
+
+		/// <summary>
+		/// The access point's short id.
+		/// </summary>
+		public int SID
+		{
+			get { return ShortId; }
+		}
+
 		public string Name { get; internal set; }
 
 		/// <summary>
@@ -493,6 +678,7 @@ namespace Quasario.Client
 		public DateTime TimeStarted { get; internal set; }
 		public int NoBufferCount { get; internal set; }
 		public int RSSI { get; internal set; }
+		public int RolloverCount { get; internal set; }
 
 		/// <summary>
 		/// The nodes that joined through this access point.
@@ -521,6 +707,7 @@ namespace Quasario.Client
 			zap.TimeStarted = ZigBeeXml.Date(node, "started");
 			zap.NoBufferCount = ZigBeeXml.Int(node, "nobuffer");
 			zap.RSSI = ZigBeeXml.Int(node, "rssi");
+			zap.RolloverCount = ZigBeeXml.Int(node, "rollovers");
 			return zap;
 		}
 
