@@ -19,13 +19,14 @@ namespace Quasario.Tests.Programs
         public void ItsErrorsAreShownOnTheWindowsThreadAndExitIsOffered()
         {
             var shown = new List<string>();
+            var open = Application.OpenForms.Cast<Form>().ToList();
             using (var form = new MainForm("Missing.exe"))
             using (var answer = new Timer { Interval = 100 })
             {
                 // Answers each box as a user would, noting its caption and whether it is on the window's thread.
                 answer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !open.Contains(f)).ToList())
                     {
                         shown.Add((box.InvokeRequired ? "other thread: " : "") + box.Text);
                         box.Close();
