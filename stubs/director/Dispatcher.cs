@@ -53,6 +53,10 @@ namespace Quasario.DirectorStub
           {
             r.Event("DataToUI", new XElement("iddevice", id), new XElement("data", command));
           }
+          foreach (KeyValuePair<string, XElement[]> agentEvent in p.TakeAgentEvents())
+          {
+            r.Event(agentEvent.Key, agentEvent.Value);
+          }
           return answer;
         },
         ["GetDeviceState"] = r => p.State(r.Int("iddevice")),
@@ -180,6 +184,10 @@ namespace Quasario.DirectorStub
           foreach (KeyValuePair<int, XElement> sent in p.ExecuteEvent(r.Int("deviceid"), r.Int("eventid")))
           {
             r.Event("DataToUI", new XElement("iddevice", sent.Key), new XElement("data", sent.Value));
+          }
+          foreach (KeyValuePair<string, XElement[]> agentEvent in p.TakeAgentEvents())
+          {
+            r.Event(agentEvent.Key, agentEvent.Value);
           }
           return r;
         },

@@ -220,6 +220,12 @@ namespace Quasario.DirectorStub
       state.Add(new XElement("command", new XAttribute("name", name), new XElement(command)));
       Changed = true;
 
+      // An agent that keeps data answers from it, and its answer is all (Project.Agents.cs).
+      if (AgentAnswer(Item(id), name, command, out IEnumerable<XNode> agentAnswer))
+      {
+        isGet = true;
+        return agentAnswer;
+      }
       isGet = name.StartsWith("GET_", StringComparison.Ordinal);
       if (!isGet)
       {
