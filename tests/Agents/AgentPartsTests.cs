@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
 using Quasario.Tests.Support;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.Agents
 {
@@ -16,10 +18,8 @@ namespace Quasario.Tests.Agents
         /// pages in a form, and finds the request the pages sent through the agent's item at the Director.
         /// </summary>
         [Theory]
-        [InlineData("Access", "minolin", "QUERY_CURRENT_SETTINGS")]
         [InlineData("Hospitality", "elsaren", "GET_SERVICE_ENDPOINT")]
         [InlineData("Identity", "belriro", "GET_USERS")]
-        [InlineData("Media Sessions", "dalletro", "GET_AGENT_INFO")]
         [InlineData("Video Wall", "selnevex_videowall", "GET_SCENE_LIST")]
         [InlineData("Hospitality WMB", "valretro", "GET_WMB_DEVICES")]
         [InlineData("Macros", "selnevex_macros", "GET_MACROS")]
@@ -27,15 +27,11 @@ namespace Quasario.Tests.Agents
         [InlineData("Wakeup/Goodnight", "lanveren", "GET_VISIBLE_LIGHT_DEVICES")]
         [InlineData("melreVo", "selnevex_melrevo", "GET_ACCOUNTS")]
         [InlineData("Rhapsody", "selnevex_rhapsody", "GET_ACCOUNT_LIST")]
-        [InlineData("Lighting Scenes", "obvevel", "GET_SCENE_LIST")]
         [InlineData("SNMP Configuration", "cybetec", "GetDeviceList")]
-        [InlineData("Email Notification", "zendatro", "GET_TEMPLATE_LIST")]
         [InlineData("Screen Saver", "talvavio", "GET_PHOTO_TIMEOUT")]
-        [InlineData("Advanced Lighting", "jalsalia", "GET_SCENE_LIST")]
         [InlineData("Media Scenes", "fenbenex", "GET_SCENE_STATUS")]
         [InlineData("Communication", "garrino", "GET_GROUPS")]
         [InlineData("Push Notification", "galberex", "GET_TEMPLATE_LIST")]
-        [InlineData("Announcements", "prirador", "get_announcements")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
             using (var director = new DirectorStandIn())
@@ -86,9 +82,7 @@ namespace Quasario.Tests.Agents
         [InlineData("Driver Update", "selnevex_driverupdate", DriverControlType.Configuration, "GET_SETUP")]
         [InlineData("System Diagnostics", "galroto", DriverControlType.Menu, "IS_TROUBLE_REPORTING_ENABLED")]
         [InlineData("Z-Wave", "cylazo", DriverControlType.Tab, "GET_CONTROLLER_STATUS")]
-        [InlineData("History", "cysaren", DriverControlType.AgentView, "SET_RECORD_SYSTEM_EVENTS")]
         [InlineData("Backup", "lorretia", DriverControlType.AgentView, "CHECK_LICENSE")]
-        [InlineData("Timer", "zalrilio", DriverControlType.AgentView, null)]
         [InlineData("Custom Buttons", "garlania", DriverControlType.Events, "GET_ALL_SCREENS")]
         [InlineData("Wakeup", "fenmelia", DriverControlType.AgentNavigation, "GET_WAKEUPSCENE_LIST")]
         [InlineData("UI Configuration", "daltavan", DriverControlType.AgentView, "GET_STATE")]
@@ -126,6 +120,202 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Agents whose navigation page adds an entry through its Add... button and a name dialog:
+        /// the entry named in the dialog is listed, the view shows it, and a navigation page opened
+        /// again lists it (the Director keeps it).
+        /// </summary>
+        [Theory]
+        [InlineData("Lighting Scenes", "obvevel", "NewSceneForm")]
+        [InlineData("Email Notification", "zendatro", "NewTemplateForm")]
+        [InlineData("Announcements", "prirador", "NewAnnouncementForm")]
+        [InlineData("Advanced Lighting", "jalsalia", "NewAdvSceneForm")]
+        [InlineData("Timer", "zalrilio", "NewTimerForm")]
+        public void AddsAnEntryThatItsListKeeps(string name, string assembly, string dialogType)
+        {
+            WithAgentPages(name, assembly, (director, item, form, navigation, view) =>
+            {
+                const string entry = "Test Entry";
+                Func<Control, bool> listed = page => All(page).OfType<ListView>().Any(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == entry));
+
+                // Add... opens the name dialog; it is filled in and confirmed as the user does (shown
+                // again, after a refusal, it is closed).
+                var timer = new Timer { Interval = 100 };
+                bool answered = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialogType && f.Visible);
+                    if (dialog == null)
+                        return;
+                    if (answered)
+                    {
+                        dialog.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                    answered = true;
+                    All(dialog).OfType<TextBox>().First().Text = entry;
+                    (All(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK) ?? (Button)dialog.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                All(navigation).OfType<Button>().Single(b => b.Text == "Add...").PerformClick();
+                timer.Dispose();
+
+                Assert.True(Ui.Pump(() => listed(navigation), 5000), "the new entry was not listed");
+                Assert.True(Ui.Pump(() => All(view).Any(c => c.Visible && c.Text.Contains(entry)), 5000), "the view did not show the new entry");
+
+                Control again = item.CreateControl(DriverControlType.AgentNavigation);
+                again.Dock = DockStyle.Right;
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => listed(again), 5000), "the Director did not keep the new entry");
+            });
+        }
+
+        /// <summary>
+        /// History: a query on the view lists the command a device got (the Director writes it in
+        /// the history).
+        /// </summary>
+        [Fact]
+        public void HistoryQueryListsTheCommandADeviceGot()
+        {
+            // The program's Main sets up the feature flags before any page asks them (the view does).
+            Quasario.Features.Feature.Initialize(new Quasario.Features.FeatureOffline());
+            WithAgentPages("History", "cysaren", (director, item, form, navigation, view) =>
+            {
+                Device device = C4System.Instance.ItemManager.GetAllDevices().Cast<Device>().First();
+                director.Send("SendToDevice", "iddevice", device.ID.ToString(), "data", "<devicecommand><command>QUERY_TEST</command><params/></devicecommand>");
+
+                Button query = All(view).OfType<Button>().Single(b => b.Name == "queryHistoryButton");
+                for (Control page = query.Parent; page != null; page = page.Parent)
+                    if (page is TabPage)
+                        ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+                Ui.Pump(() => query.Visible, 2000);
+                query.PerformClick();
+                ListView results = All(view).OfType<ListView>().Single(l => l.Name == "historyQueryListView");
+                Assert.True(Ui.Pump(() => results.Items.Cast<ListViewItem>().Any(i =>
+                    i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == device.Name)
+                    && i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == "QUERY_TEST")), 5000), "the device's command was not listed");
+            });
+        }
+
+        /// <summary>
+        /// Access: the view shows the user's settings and code; a code set on its keypad is what
+        /// the view shows when it opens again.
+        /// </summary>
+        [Fact]
+        public void AccessCodeSetOnTheViewIsKept()
+        {
+            WithAgentPages("Access", "minolin", (director, item, form, navigation, view) =>
+            {
+                Func<Control, TextBox> current = page => All(page).OfType<TextBox>().Single(t => t.Name == "tb_CurrentCode");
+                Assert.True(Ui.Pump(() => current(view).Text == "1234", 5000), "the user's code was not shown");
+                foreach (string digit in new[] { "5", "6", "7", "8" })
+                    All(view).OfType<Button>().Single(b => b.Text == digit).PerformClick();
+                All(view).OfType<Button>().Single(b => b.Text == "Set Access Code").PerformClick();
+
+                Control again = item.CreateControl(DriverControlType.AgentView);
+                again.Dock = DockStyle.Right;
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => current(again).Text == "5678", 5000), "the new code was not kept");
+            });
+        }
+
+        /// <summary>
+        /// Media Sessions: the Properties tab's upper volume threshold has the agent's range; a value
+        /// set there becomes the agent's variable and what the page shows when it opens again.
+        /// </summary>
+        [Fact]
+        public void VolumeThresholdHasTheAgentsRangeAndIsKept()
+        {
+            WithAgentPages("Media Sessions", "dalletro", (director, item, form, navigation, view) =>
+            {
+                TabControl tabs = All(navigation).OfType<TabControl>().Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Properties");
+                NumericUpDown threshold = null;
+                Assert.True(Ui.Pump(() => (threshold = All(view).OfType<NumericUpDown>().FirstOrDefault(n => n.Visible)) != null, 5000), "the Properties page did not open");
+                Assert.Equal(20, threshold.Minimum);
+                Assert.Equal(100, threshold.Maximum);
+                Assert.Equal(80, threshold.Value);
+
+                threshold.Value = 60;
+                Assert.True(Ui.Pump(() => director.Send("GetVariables").Contains("<value>60</value>"), 5000), "the threshold was not set");
+
+                Control again = item.CreateControl(DriverControlType.AgentView);
+                Control againNavigation = item.CreateControl(DriverControlType.AgentNavigation);
+                form.Controls.Clear();
+                againNavigation.Dock = DockStyle.Left;
+                again.Dock = DockStyle.Fill;
+                form.Controls.Add(again);
+                form.Controls.Add(againNavigation);
+                TabControl againTabs = All(againNavigation).OfType<TabControl>().Single();
+                againTabs.SelectedTab = againTabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Properties");
+                Assert.True(Ui.Pump(() => All(again).OfType<NumericUpDown>().Any(n => n.Visible && n.Value == 60), 5000), "the threshold was not kept");
+            });
+        }
+
+        /// <summary>
+        /// Loads the project's agent item from its assembly in bin/ and opens its view and navigation
+        /// (when it has one) pages in a form, connected with the test thread's message loop as the program's UI thread
+        /// (the pages ask the Director again when it tells them of a change), then does the job; no
+        /// message box may come up.
+        /// </summary>
+        private static void WithAgentPages(string name, string assembly, Action<DirectorStandIn, SystemAgent, Form, Control, Control> job)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try
+                {
+                    Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                    SystemAgent item = system.ItemManager.GetAgentByName(name);
+                    Assert.Equal(assembly, item.AssemblyName);
+                    Assert.True(system.ItemManager.LoadAgent(item));
+
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                        Control view = item.CreateControl(DriverControlType.AgentView);
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        if (navigation != null)
+                        {
+                            navigation.Dock = DockStyle.Left;
+                            form.Controls.Add(navigation);
+                        }
+                        form.Show();
+                        Ui.Pump(() => false, 300);
+
+                        // A message box the pages show (an error) is noted and closed, so the test ends.
+                        var messages = new List<string>();
+                        var guard = new Timer { Interval = 200 };
+                        guard.Tick += (s, e) =>
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                            {
+                                messages.Add(box.Text);
+                                box.Close();
+                            }
+                        };
+                        guard.Start();
+                        try
+                        {
+                            job(director, item, form, navigation, view);
+                        }
+                        finally
+                        {
+                            guard.Dispose();
+                        }
+                        Assert.Empty(messages);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 }
             }
         }
