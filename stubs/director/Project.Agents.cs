@@ -72,6 +72,13 @@ namespace Quasario.DirectorStub
 
     private int _nextHistoryQuery = 1;
 
+    /// <summary>Takes the agents' own data out of a copy of items (the item tree clients get holds none).</summary>
+    private static XElement WithoutAgentData(XElement items)
+    {
+      items.Descendants("agentdata").Remove();
+      return items;
+    }
+
     /// <summary>The events the last requests raised, to push to every client; the queue is emptied.</summary>
     public List<KeyValuePair<string, XElement[]>> TakeAgentEvents()
     {
@@ -548,7 +555,8 @@ namespace Quasario.DirectorStub
     /// Writes a command a device got into the history agent's history (when the project has one):
     /// the time (ms since 1970, UTC), severity Info, the device's name, its category and
     /// subcategory from the agent's device list (GET_DEVICES; else Devices and its driver), and the
-    /// command as the type. The oldest go beyond the agent's storage_max_records.
+    /// command as the type. Events beyond the agent's storage_max_records (the oldest) or older than
+    /// its storage_days go.
     /// </summary>
     private void RecordHistory(XElement device, string command)
     {
@@ -575,10 +583,14 @@ namespace Quasario.DirectorStub
         new XElement("subcategory", (string)subcategory?.Attribute("name") ?? ((string)device.Element("c4i") ?? "").Replace(".c4i", "")),
         new XElement("type", command)));
       int max = ToInt((string)state.Descendants("storage_max_records").FirstOrDefault());
+      int days = ToInt((string)state.Descendants("storage_days").FirstOrDefault());
       List<XElement> events = history.Elements("event").ToList();
-      for (int i = 0; max > 0 && i < events.Count - max; i++)
+      for (int i = 0; i < events.Count - 1; i++)
       {
-        events[i].Remove();
+        if ((max > 0 && i < events.Count - max) || (days > 0 && ToInt64((string)events[i].Element("time_stamp")) < Now - days * 86400000L))
+        {
+          events[i].Remove();
+        }
       }
       Changed = true;
     }

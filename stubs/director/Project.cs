@@ -126,7 +126,8 @@ namespace Quasario.DirectorStub
 
     // ---- Items ----
 
-    public XElement SystemItems => Copy(Section("systemitems"));
+    /// <summary>The item tree, without what agents keep for themselves (Project.Agents.cs).</summary>
+    public XElement SystemItems => WithoutAgentData(Copy(Section("systemitems")));
 
     public XElement Item(int id)
     {
