@@ -126,7 +126,8 @@ namespace Quasario.DirectorStub
 
     // ---- Items ----
 
-    public XElement SystemItems => Copy(Section("systemitems"));
+    /// <summary>The item tree, without what agents keep for themselves (Project.Agents.cs).</summary>
+    public XElement SystemItems => WithoutAgentData(Copy(Section("systemitems")));
 
     public XElement Item(int id)
     {
@@ -250,6 +251,12 @@ namespace Quasario.DirectorStub
       state.Add(new XElement("command", new XAttribute("name", name), new XElement(command)));
       Changed = true;
 
+      // An agent that keeps data answers from it, and its answer is all (Project.Agents.cs).
+      if (AgentAnswer(Item(id), name, command, out IEnumerable<XNode> agentAnswer))
+      {
+        isGet = true;
+        return agentAnswer;
+      }
       isGet = name.StartsWith("GET_", StringComparison.Ordinal);
       if (!isGet)
       {
