@@ -48,7 +48,7 @@ namespace Quasario.Tests.Client
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single();
+                    Device tv = system.ItemManager.GetDevicesByFilename("tv.c4i").Cast<Device>().Single(d => d.Name == "TV");
                     system.Controller.EnableEvents(false);
                     Assert.Contains("result=\"1\"", director.Send("RenameItem", "id", tv.ID.ToString(), "name", "Big TV"));
                     // The Director sends a change's events before it answers the next request.
