@@ -36,7 +36,10 @@ namespace Quasario.Designer.Design
 			Control control = device.IconControl;
 			if (null != control)
 			{
-				control.Dock = DockStyle.Fill;
+				// The icon control picks its own width in steps from the width it is offered (its
+				// Resize handler), so it is offered the tile's width and keeps the one it picks.
+				control.Width = Width;
+				control.Dock = DockStyle.Left;
 				Controls.Add(control);
 			}
 			else

@@ -240,9 +240,6 @@ namespace light {
 		/// 399 it becomes 200, from 400 to 599 it becomes 400, and 600 or more becomes 600.
 		/// </summary>
 		private void IconControl_Resize(object sender, System.EventArgs e) {
-			// Filling its container, the container gives the width; snapping it would fight the
-			// container's layout without end.
-			if(this.Dock == DockStyle.Fill) return;
 			if(this.Width < m_iWidth){
 				this.Width = m_iHeight * 2;
 				return;

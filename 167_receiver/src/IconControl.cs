@@ -164,9 +164,6 @@ namespace receiver
         /// </summary>
         private void IconControl_Resize( object sender, EventArgs e )
         {
-            // Filling its container, the container gives the width; snapping it would fight the
-            // container's layout without end.
-            if( Dock == DockStyle.Fill ) return;
             if( Width < m_iWidth )
             {
                 Width = m_iHeight * 2;

@@ -166,9 +166,6 @@ namespace thermostat
 		/// </summary>
 		private void IconControl_Resize(object sender, System.EventArgs e)
 		{
-			// Filling its container, the container gives the width; snapping it would fight the
-			// container's layout without end.
-			if(this.Dock == DockStyle.Fill) return;
 			if(this.Width < m_iWidth)
 			{
 				this.Width = m_iHeight * 2;

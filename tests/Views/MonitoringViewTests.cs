@@ -66,5 +66,44 @@ namespace Quasario.Tests.Views
                 }
             }
         }
+
+        [Fact]
+        public void ShowsALargeRoomWhoseDevicesHaveIconControls()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    DesignerView view = LoadView("Quasario.Designer.Monitoring.dll", "Quasario.Designer.Monitoring.MonitoringView");
+                    using (var form = new Form { Width = 1000, Height = 700 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        Pump(() => false, 300);
+
+                        // The Kitchen holds devices whose drivers bring icon controls that snap their width in steps.
+                        DeviceTreeSearch search = All(view.NavControl).OfType<DeviceTreeSearch>().Single();
+                        Room kitchen = system.ItemManager.GetAllDevices().Select(d => d.Room).OfType<Room>().First(r => r.Name == "Kitchen");
+                        search.SelectedObject = kitchen;
+                        Func<List<Control>> tiles = () => All(view.ClientControl).Where(c => c.GetType().Name == "DeviceControl").ToList();
+                        Assert.True(Pump(() => tiles().Count == kitchen.Devices.Count(d => d.DisplayItem is Device), 60000), "the list tab did not show the Kitchen's devices");
+                        Control xm = tiles().Single(t => All(t).OfType<Label>().Any(l => l.Text == "XM Tuner"));
+                        Control icon = xm.Controls.Cast<Control>().Single();
+                        Assert.Equal(200, icon.Width);
+                        Assert.Equal(xm.ClientSize.Height - 2, icon.Height);
+                    }
+                    view.Dispose();
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
