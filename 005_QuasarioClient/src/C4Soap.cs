@@ -80,7 +80,8 @@ namespace Quasario.Client
 		private readonly object m_sendLock = new object();
 		private readonly object m_pendingLock = new object();
 		private readonly Dictionary<int, PendingRequest> m_pending = new Dictionary<int, PendingRequest>();
-		private readonly HashSet<int> m_posted = new HashSet<int>();
+		// Posted requests, with what to do with a successful reply (null: nothing).
+		private readonly Dictionary<int, Action<XmlElement>> m_posted = new Dictionary<int, Action<XmlElement>>();
 		private TcpClient m_client;
 		private NetworkStream m_stream;
 		private Thread m_reader;
@@ -203,6 +204,15 @@ namespace Quasario.Client
 		/// </summary>
 		internal void Post(string name, params C4SoapParam[] parameters)
 		{
+			Post(null, name, parameters);
+		}
+
+		/// <summary>
+		/// Sends a request without waiting for its reply; a successful reply goes to replied (on
+		/// the reader thread) when it comes, a failed one is logged.
+		/// </summary>
+		internal void Post(Action<XmlElement> replied, string name, params C4SoapParam[] parameters)
+		{
 			if (!m_connected)
 			{
 				throw new C4SoapException("Not connected to the Director");
@@ -210,7 +220,7 @@ namespace Quasario.Client
 			int seq = Interlocked.Increment(ref m_seq);
 			lock (m_pendingLock)
 			{
-				m_posted.Add(seq);
+				m_posted.Add(seq, replied);
 			}
 			Send(BuildRequest(name, seq, parameters));
 		}
@@ -355,6 +365,8 @@ namespace Quasario.Client
 			int seq;
 			if (int.TryParse(element.GetAttribute("seq"), out seq))
 			{
+				Action<XmlElement> replied;
+				bool posted;
 				lock (m_pendingLock)
 				{
 					PendingRequest pending;
@@ -364,14 +376,27 @@ namespace Quasario.Client
 						pending.Done.Set();
 						return;
 					}
-					if (m_posted.Remove(seq))
+					posted = m_posted.TryGetValue(seq, out replied);
+					m_posted.Remove(seq);
+				}
+				if (posted)
+				{
+					if (element.GetAttribute("result") != "1")
 					{
-						if (element.GetAttribute("result") != "1")
-						{
-							log.ErrorFormat("The Director failed {0}: {1}", element.GetAttribute("name"), element.InnerText);
-						}
-						return;
+						log.ErrorFormat("The Director failed {0}: {1}", element.GetAttribute("name"), element.InnerText);
 					}
+					else if (replied != null)
+					{
+						try
+						{
+							replied(element);
+						}
+						catch (Exception ex)
+						{
+							log.Error("Error handling the reply to " + element.GetAttribute("name"), ex);
+						}
+					}
+					return;
 				}
 			}
 			log.DebugFormat("Unexpected message from the Director: {0}", text);

@@ -188,7 +188,8 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// Sends a command without waiting for the answer; a failure is logged.
+		/// Sends a command without waiting for the answer; a failure is logged. The device's
+		/// answer, when it comes, goes to the device as data from it (as DataToUI does).
 		/// </summary>
 		internal void PostToDevice(int deviceId, string data)
 		{
@@ -200,12 +201,29 @@ namespace Quasario.Client
 			}
 			try
 			{
-				connection.Post("SendToDevice", C4SoapParam.Int("iddevice", deviceId), DataParam(data));
+				connection.Post(delegate(XmlElement reply) { OnDeviceAnswer(deviceId, reply); },
+					"SendToDevice", C4SoapParam.Int("iddevice", deviceId), DataParam(data));
 			}
 			catch (C4SoapException ex)
 			{
 				log.Error(string.Format("Unable to send a command to device {0}", deviceId), ex);
 			}
+		}
+
+		/// <summary>
+		/// An answer holding data (XML) goes to the device's item. A set command answers with the
+		/// command itself, which the Director also hands to the device as DataToUI: not an answer.
+		/// </summary>
+		private void OnDeviceAnswer(int deviceId, XmlElement reply)
+		{
+			XmlElement answer = reply.FirstChild as XmlElement;
+			SystemItem item = m_system.ItemManager.ItemFromID(deviceId);
+			if (answer == null || answer.Name == "devicecommand" || item == null)
+			{
+				return;
+			}
+			string xml = reply.InnerXml;
+			m_system.Raise(delegate() { item.OnDataToUI(xml); });
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace light
 						// going offline requests nothing.
 						this.GetProperties();
 					}
-					this.OnEvent(Event.Online, 0);
+					this.OnEvent(Event.Online, m_Online ? 1 : 0);
 				}
 			}
 		}

@@ -105,5 +105,44 @@ namespace Quasario.Tests.Views
                 }
             }
         }
+
+        // The page a tile opens on a double-click (DeviceControl.OnDoubleClick): the light asks whether it is
+        // connected, and once it is, the page turns it on and dims it.
+        [Fact]
+        public void TheLightsControlPageTurnsItOnAndDimsIt()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Device light = system.ItemManager.DeviceFromID(9);
+                    Assert.True(light.HasControlsControl);
+                    using (var form = new Form())
+                    {
+                        Control page = light.ControlsControl;
+                        page.Dock = DockStyle.Fill;
+                        form.Controls.Add(page);
+                        form.Show();
+                        Assert.True(Pump(() => page.Enabled, 5000), "the page stayed disabled");
+
+                        Func<string> level = () => System.Text.RegularExpressions.Regex.Match(director.Send("GetDeviceState", "iddevice", "9"),
+                            @"<command>SET_LEVEL</command>.*?<static>(\d+)</static>").Groups[1].Value;
+                        MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                        mouseUp.Invoke(page.Controls.Find("c4ButtonOn", true).Single(), new object[] { click });
+                        Assert.True(Pump(() => level() == "100", 5000), "the light was not turned on");
+                        ((NumericUpDown)page.Controls.Find("numericLevel", true).Single()).Value = 40;
+                        mouseUp.Invoke(page.Controls.Find("c4ButtonLevel", true).Single(), new object[] { click });
+                        Assert.True(Pump(() => level() == "40", 5000), "the light was not dimmed");
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
