@@ -100,7 +100,7 @@ namespace Quasario.Common.Driver
 		/// <summary>Set while OnDataToUI calls OnDataFromDriver (its handlers have run).</summary>
 		private int m_inDataToUI;
 		private int m_mediaCount = -1;
-		private MediaTypes m_mediaTypes = MediaTypes.None;
+		private MediaTypes? m_mediaTypes;
 		#endregion
 
 		#region Constructors
@@ -1112,9 +1112,19 @@ namespace Quasario.Common.Driver
 			set { m_mediaCount = value; }
 		}
 
+		/// <summary>
+		/// The kinds of media the device holds; the capability media_type (the number of the
+		/// MediaTypes) until set.
+		/// </summary>
 		public virtual MediaTypes MediaTypes
 		{
-			get { return m_mediaTypes; }
+			get
+			{
+				if (m_mediaTypes.HasValue)
+					return m_mediaTypes.Value;
+				int types;
+				return int.TryParse(GetCapability("media_type"), out types) ? (MediaTypes)types : MediaTypes.None;
+			}
 			set { m_mediaTypes = value; }
 		}
 

@@ -7,19 +7,15 @@ using Quasario.Designer.Interfaces;
 namespace Quasario.Common.Driver
 {
 	/// <summary>
-	/// A storage device attached to a controller that holds audio files. The media folder is
-	/// asked of the device (GET_MOUNT_PATH) and the controller scans it for media.
+	/// A storage device attached to a controller that holds media files (the kinds its driver
+	/// file's media_type capability names). The media folder is asked of the device
+	/// (GET_MOUNT_PATH) and the controller scans it for media.
 	/// </summary>
 	public class ExternalStorageBase : ProtocolBase, IFileBasedMediaDriver
 	{
 		public ExternalStorageBase(string DriverID, string Control)
 			: base(DriverID, Control, "external_storage")
 		{
-		}
-
-		public override MediaTypes MediaTypes
-		{
-			get { return MediaTypes.AudioFiles; }
 		}
 
 		/// <summary>

@@ -100,7 +100,9 @@ namespace Quasario.Designer.Media
 			// Joins the clipboard viewer chain so WndProc receives WM_DRAWCLIPBOARD and can enable
 			// or disable the paste button; the handle returned must be kept and passed on in
 			// WndProc and Dispose.
-			nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle);
+			// Where the system has no clipboard viewer chain, the clipboard is not watched.
+			try { nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle); inClipboardChain = true; }
+			catch (EntryPointNotFoundException) { }
 			UpdateClipboardButton();
 
 			RefreshAlbum();
@@ -1045,6 +1047,7 @@ namespace Quasario.Designer.Media
 		public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam );
 
 		IntPtr nextClipboardViewer;
+		bool inClipboardChain;
 
 		protected override void WndProc(ref Message m)
 		{
@@ -1086,7 +1089,8 @@ namespace Quasario.Designer.Media
 			{
 				// Leaves the clipboard chain before the handle is destroyed, so the chain is not
 				// broken for the other viewers.
-				ChangeClipboardChain(this.Handle, nextClipboardViewer);
+				if (inClipboardChain)
+					ChangeClipboardChain(this.Handle, nextClipboardViewer);
 
 				if (m_asyncResultAttribLogo != null)
 				{

@@ -68,6 +68,7 @@ namespace Quasario.Designer.Media
 		protected static extern int SetClipboardViewer(int hWndNewViewer);
 
 		IntPtr nextClipboardViewer;
+		bool inClipboardChain;
 
 		#endregion
 
@@ -200,7 +201,9 @@ namespace Quasario.Designer.Media
 			m_deviceID = deviceID;		
 
 			// Let Windows know we want to be in the clipboard viewer chain
-			nextClipboardViewer = (IntPtr) SetClipboardViewer( (int) this.Handle );
+			// Where the system has no clipboard viewer chain, the clipboard is not watched.
+			try { nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle); inClipboardChain = true; }
+			catch (EntryPointNotFoundException) { }
 			UpdateClipboardButton();
 
 			// Initialize the UI
@@ -294,7 +297,8 @@ namespace Quasario.Designer.Media
 				//
 				// Remove us from the clipboard chain
 				//
-				ChangeClipboardChain( this.Handle, nextClipboardViewer );
+				if (inClipboardChain)
+					ChangeClipboardChain( this.Handle, nextClipboardViewer );
                 if (m_asyncResultAttribLogo != null)
                 {
                     // A pending attribution URL request is aborted so that urlCallback does not

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Quasario.Designer.Interfaces;
@@ -63,6 +64,28 @@ namespace Quasario.Tests.Support
                     return field.GetValue(target);
             }
             throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Answers the dialogs that open, in order: each step acts on the first visible form of its type.
+        /// </summary>
+        public static IDisposable Answer(params (string form, Action<Form> act)[] steps)
+        {
+            int next = 0;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                if (next >= steps.Length)
+                    return;
+                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == steps[next].form && f.Visible);
+                if (shown == null)
+                    return;
+                // Acted on after the tick, so a dialog the step opens in turn is answered by later ticks.
+                Action<Form> act = steps[next++].act;
+                shown.BeginInvoke(new Action(() => act(shown)));
+            };
+            timer.Start();
+            return timer;
         }
     }
 }

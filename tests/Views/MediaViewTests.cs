@@ -92,5 +92,115 @@ namespace Quasario.Tests.Views
                 }
             }
         }
+
+        // New... and Edit... of a device's albums open the album editor, which adds the album and then changes it.
+        [Fact]
+        public void TheAlbumEditorAddsAnAlbumAndEditsIt()
+        {
+            WithMediaView((director, view, tree) =>
+            {
+                Device storage = C4System.Instance.ItemManager.DeviceFromID(MusicStorage);
+                var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
+                view.SelectObject(page);
+                ListView albums = All(page).OfType<ListView>().Single(l => l.Name == "m_list");
+                Assert.True(Pump(() => albums.Items.Count == 2, 5000), "the albums were not shown");
+
+                using (Answer(("EditAlbumForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_artistBox").Text = "John Coltrane";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                })))
+                {
+                    All(page).OfType<Button>().Single(b => b.Name == "m_newButton").PerformClick();
+                }
+                Func<ListViewItem> added = () => albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train");
+                Assert.True(Pump(() => added() != null, 5000), "the new album was not listed");
+
+                albums.Focus();
+                added().Selected = true;
+                Pump(() => false, 200);
+                using (Answer(("EditAlbumForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_genreBox").Text = "Hard Bop";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                }), ("ModifyDeleteDialog", dialog =>
+                {
+                    All(dialog).OfType<RadioButton>().Single(r => r.Text == "Modify in Media Library only").Checked = true;
+                    All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                })))
+                {
+                    All(page).OfType<Button>().Single(b => b.Name == "m_editButton").PerformClick();
+                }
+                Assert.True(Pump(() => director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM").Contains("<genre>Hard Bop</genre>"), 5000),
+                    "the album was not changed");
+            });
+        }
+
+        // Devices whose drivers hold movies (media storage) or broadcasts (a tuner) get the navigator's pages for them.
+        [Fact]
+        public void TheNavigatorListsAMovieAndARadioStation()
+        {
+            WithMediaView((director, view, tree) =>
+            {
+                TreeNode stored = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Stored");
+                TreeNode broadcast = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Broadcast");
+                Func<TreeNode, string, TreeNode> child = (parent, text) => parent.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == text);
+                Assert.True(Pump(() => child(stored, "Music Storage") != null && child(broadcast, "Radio Tuner") != null, 5000), "the devices were not in the navigator");
+
+                Func<IEnumerable<object>> listed = () => All(view.ClientControl).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Select(i => i.Tag);
+                tree.SelectedNode = child(child(stored, "Music Storage"), "Video Media");
+                Assert.True(Pump(() => listed().OfType<MovieInfo>().Any(m => m.Title == "Casablanca"), 5000), "the movie was not listed");
+                tree.SelectedNode = child(broadcast, "Radio Tuner");
+                Assert.True(Pump(() => listed().OfType<BroadcastInfo>().Any(b => b.Name == "Jazz FM"), 5000), "the radio station was not listed");
+            });
+        }
+
+        // New Playlist makes a playlist on the project's music library, which the navigator then lists.
+        [Fact]
+        public void NewPlaylistMakesAPlaylist()
+        {
+            WithMediaView((director, view, tree) =>
+            {
+                TreeNode playlists = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Playlists");
+                tree.SelectedNode = playlists;
+                var newPlaylist = (MenuItem)Field(view.NavControl, "m_newPlaylistMenu");
+                Assert.True(newPlaylist.Enabled, "New Playlist was not offered");
+                newPlaylist.PerformClick();
+                Assert.True(Pump(() => playlists.Nodes.Cast<TreeNode>().Any(n => n.Text == "New"), 5000), "the new playlist was not listed");
+                Assert.Contains("<name>New</name>", director.Send("GetMedia", "type", "PLAYLIST"));
+            });
+        }
+
+        // The Media view in a window, connected to the stand-in, its navigator built.
+        private static void WithMediaView(Action<DirectorStandIn, DesignerView, TreeView> test)
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    DesignerView view = LoadView("Quasario.Designer.Media.dll", "Quasario.Designer.Media.MediaView");
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.NavControl.Width = 240;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        TreeView tree = All(view.NavControl).OfType<TreeView>().Single();
+                        Assert.True(Pump(() => tree.Nodes.Count == 4, 5000), "the navigator was not built");
+                        test(director, view, tree);
+                    }
+                    view.Dispose();
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
