@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrightIdeasSoftware;
 using Quasario.Client;
+using Quasario.ComposerHE;
 using Quasario.Designer.Interfaces;
 using Quasario.Tests.Support;
 using Xunit;
@@ -63,6 +65,60 @@ namespace Quasario.Tests.Views
                 finally
                 {
                     system.Disconnect();
+                }
+            }
+        }
+
+        // In the main window (whose thread takes the Director's events), the variables agent's page makes a user
+        // variable, renames it in its list and deletes it.
+        [Fact]
+        public void TheVariablesAgentMakesRenamesAndDeletesAVariable()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
+                    DesignerView view = form.Views.Single(v => v.Name == "Agents");
+                    form.ActivateView(view);
+                    Pump(() => false, 300);
+
+                    ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
+                    agents.SelectedIndex = agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Variables");
+                    Func<Control> page = () => All(view.ClientControl).FirstOrDefault(c => c.GetType().FullName == "Quasario.Designer.Variables.VariableViewControl" && c.Visible);
+                    Assert.True(Pump(() => page() != null, 5000), "the agent's page did not open");
+                    ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "variablesListView");
+                    Func<string> variables = () => director.Send("GetVariables");
+
+                    using (Answer(("NewVarForm", dialog =>
+                    {
+                        All(dialog).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "PORCH";
+                        All(dialog).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                    })))
+                    {
+                        All(page()).OfType<Button>().Single(b => b.Name == "addButton").PerformClick();
+                    }
+                    Func<Variable> porch = () => list.Objects?.Cast<object>().OfType<Variable>().FirstOrDefault(v => v.Name.StartsWith("PORCH"));
+                    Assert.True(Pump(() => porch() != null, 5000), "the new variable was not listed");
+                    Assert.Contains("<name>PORCH</name>", variables());
+
+                    list.EditModel(porch());
+                    list.Controls.OfType<TextBox>().Single().Text = "PORCH_LIGHT";
+                    list.FinishCellEdit();
+                    Assert.True(Pump(() => variables().Contains("<name>PORCH_LIGHT</name>"), 5000), "the variable was not renamed");
+
+                    list.SelectObject(porch());
+                    using (Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick())))
+                    {
+                        All(page()).OfType<Button>().Single(b => b.Name == "deleteButton").PerformClick();
+                    }
+                    Assert.True(Pump(() => !variables().Contains("PORCH"), 5000), "the variable was not deleted");
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
                 }
             }
         }
