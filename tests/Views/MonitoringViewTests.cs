@@ -66,5 +66,83 @@ namespace Quasario.Tests.Views
                 }
             }
         }
+
+        [Fact]
+        public void ShowsALargeRoomWhoseDevicesHaveIconControls()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    DesignerView view = LoadView("Quasario.Designer.Monitoring.dll", "Quasario.Designer.Monitoring.MonitoringView");
+                    using (var form = new Form { Width = 1000, Height = 700 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        Pump(() => false, 300);
+
+                        // The Kitchen holds devices whose drivers bring icon controls that snap their width in steps.
+                        DeviceTreeSearch search = All(view.NavControl).OfType<DeviceTreeSearch>().Single();
+                        Room kitchen = system.ItemManager.GetAllDevices().Select(d => d.Room).OfType<Room>().First(r => r.Name == "Kitchen");
+                        search.SelectedObject = kitchen;
+                        Func<List<Control>> tiles = () => All(view.ClientControl).Where(c => c.GetType().Name == "DeviceControl").ToList();
+                        Assert.True(Pump(() => tiles().Count == kitchen.Devices.Count(d => d.DisplayItem is Device), 60000), "the list tab did not show the Kitchen's devices");
+                        Control xm = tiles().Single(t => All(t).OfType<Label>().Any(l => l.Text == "XM Tuner"));
+                        Control icon = xm.Controls.Cast<Control>().Single();
+                        Assert.Equal(200, icon.Width);
+                        Assert.Equal(xm.ClientSize.Height - 2, icon.Height);
+                    }
+                    view.Dispose();
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        // The page a tile opens on a double-click (DeviceControl.OnDoubleClick): the light asks whether it is
+        // connected, and once it is, the page turns it on and dims it.
+        [Fact]
+        public void TheLightsControlPageTurnsItOnAndDimsIt()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Device light = system.ItemManager.DeviceFromID(9);
+                    Assert.True(light.HasControlsControl);
+                    using (var form = new Form())
+                    {
+                        Control page = light.ControlsControl;
+                        page.Dock = DockStyle.Fill;
+                        form.Controls.Add(page);
+                        form.Show();
+                        Assert.True(Pump(() => page.Enabled, 5000), "the page stayed disabled");
+
+                        Func<string> level = () => System.Text.RegularExpressions.Regex.Match(director.Send("GetDeviceState", "iddevice", "9"),
+                            @"<command>SET_LEVEL</command>.*?<static>(\d+)</static>").Groups[1].Value;
+                        MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                        mouseUp.Invoke(page.Controls.Find("c4ButtonOn", true).Single(), new object[] { click });
+                        Assert.True(Pump(() => level() == "100", 5000), "the light was not turned on");
+                        ((NumericUpDown)page.Controls.Find("numericLevel", true).Single()).Value = 40;
+                        mouseUp.Invoke(page.Controls.Find("c4ButtonLevel", true).Single(), new object[] { click });
+                        Assert.True(Pump(() => level() == "40", 5000), "the light was not dimmed");
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
