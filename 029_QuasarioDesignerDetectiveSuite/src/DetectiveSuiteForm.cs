@@ -203,7 +203,7 @@ namespace Quasario.Designer.DetectiveSuite
             C4System.Instance.BindingChanged -= Instance_BindingChanged;
             C4System.Instance.CodeItemAdded -= Instance_CodeItemAdded;
             C4System.Instance.CodeItemRemoved -= Instance_CodeItemRemoved;
-            C4System.Instance.CodeItemRemoved -= Instance_CodeItemRemoved;
+            C4System.Instance.CodeItemMoved -= Instance_CodeItemMoved;
             C4System.Instance.CodeItemEnabled -= Instance_CodeItemEnabled;
             C4System.Instance.CodeItemCommandUpdated -= Instance_CodeItemCommandUpdated;
             C4System.Instance.CodeItemAddedToExpression -= Instance_CodeItemAddedToExpression;

@@ -339,6 +339,10 @@ namespace BrightIdeasSoftware
             return true;
         }
 
+        /// <summary>True when some filter is set and UseFiltering.</summary>
+        internal bool IsFiltering => UseFiltering && (modelFilter != null || additionalFilter != null
+            || Columns.OfType<OLVColumn>().Any(c => c.UseFiltering && c.ValuesChosenForFiltering != null && c.ValuesChosenForFiltering.Count > 0));
+
         public void BuildList() => BuildList(true);
 
         /// <summary>Rebuilds every row from the models; shouldPreserveState keeps the selection,

@@ -13,7 +13,8 @@ namespace BrightIdeasSoftware
     /// <summary>
     /// An ObjectListView whose rows form a tree. The roots are its objects; CanExpandGetter says
     /// whether a model has children and ChildrenGetter fetches them when the model is first shown
-    /// expanded (and again after RefreshObject/UpdateObject/RebuildAll). The first column draws
+    /// expanded or filtered (and again after RefreshObject/UpdateObject/RebuildAll). A branch
+    /// shows when it or one of its descendants passes the filters. The first column draws
     /// the indent, the lines and the expander, which a click toggles.
     /// </summary>
     public class TreeListView : ObjectListView
@@ -392,12 +393,27 @@ namespace BrightIdeasSoftware
                 {
                     Branch b = ChildBranches[i];
                     b.IsLastChild = i == ChildBranches.Count - 1;
-                    if (!Tree.TreeView.PassesFilters(b.Model)) continue;
+                    if (!b.Shows()) continue;
                     list.Add(b);
                     if (!b.IsExpanded) continue;
                     b.FetchChildren();
                     b.Flatten(list);
                 }
+            }
+
+            /// <summary>While filtering, a branch shows when it passes the filters or one of its
+            /// descendants does; the descendants are asked first.</summary>
+            internal bool Shows()
+            {
+                TreeListView view = Tree.TreeView;
+                if (!view.IsFiltering) return true;
+                bool below = false;
+                if (CanExpand)
+                {
+                    FetchChildren();
+                    foreach (Branch b in ChildBranches) below |= b.Shows();
+                }
+                return view.PassesFilters(Model) || below;
             }
         }
 

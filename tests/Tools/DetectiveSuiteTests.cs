@@ -58,5 +58,51 @@ namespace Quasario.Tests.Tools
                 }
             }
         }
+
+        [Fact]
+        public void ToolsDetectiveSuiteShowHiddenListsUnboundConnectionsAndShowAllTheDevicesWithNone()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    form.Show();
+                    form.ExecuteCommand("Tools.DetectiveSuite");
+                    Form suite = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "Quasario.Designer.DetectiveSuite.DetectiveSuiteForm");
+                    try
+                    {
+                        DSControl connections = All(suite).OfType<DSControl>().Single(c => c.DSControlType == DSControlType.Connections);
+                        var tree = (BrightIdeasSoftware.TreeListView)Field(connections, "m_tree");
+                        // The rows a user sees with every branch opened.
+                        string[] Rows()
+                        {
+                            tree.ExpandAll();
+                            return tree.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                        }
+                        // The suite opens with Show All: rooms and devices with nothing bound are listed too.
+                        Assert.True(Pump(() => Rows().Contains("HDMI IN 1 <-> Receiver: HDMI OUT"), 10000), "the bound connections are not listed");
+                        Assert.Contains("Kitchen", Rows());
+                        ((CheckBox)Field(connections, "m_showAllCheckBox")).Checked = false;
+                        Assert.True(Pump(() => !Rows().Contains("Kitchen"), 10000), "the room with nothing bound stays listed");
+                        Assert.Contains("HDMI IN 1 <-> Receiver: HDMI OUT", Rows());
+                        Assert.DoesNotContain("CD IN", Rows());
+
+                        // Show Hidden: the unbound connections too, outputs among them.
+                        ((CheckBox)Field(connections, "m_showHiddenCheckBox")).Checked = true;
+                        Assert.True(Pump(() => Rows().Contains("CD IN"), 10000), "the unbound input is not listed");
+                    }
+                    finally
+                    {
+                        suite.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }

@@ -114,6 +114,9 @@ namespace Quasario.Designer.Controls
 			m_tree.MultiSelect = false;
 			m_tree.CanExpandGetter = delegate (object model) { DSItem item = model as DSItem; return item != null && item.Children != null && item.Children.Count > 0; };
 			m_tree.ChildrenGetter = delegate (object model) { DSItem item = model as DSItem; return item == null || item.Children == null ? new ArrayList() : item.Children; };
+			// A row shows when it passes or one below it does (an empty device or event shows with Show All).
+			m_tree.UseFiltering = true;
+			m_tree.ModelFilter = new ModelFilter(delegate (object model) { DSItem item = model as DSItem; return DisplayEmpties || (item != null && (item.ItemType == DSItemType.Binding || item.ItemType == DSItemType.CodeItem || item.ItemType == DSItemType.Trigger)); });
 			m_tree.FormatRow += OnFormatRow;
 			m_tree.CellToolTipShowing += OnCellToolTipShowing;
 			m_tree.DoubleClick += OnTreeDoubleClick;
@@ -285,7 +288,7 @@ namespace Quasario.Designer.Controls
 			ArrayList roots = new ArrayList();
 			foreach (DSItem item in m_items)
 			{
-				if (item != null && (DisplayEmpties || (item.Children != null && item.Children.Count > 0)))
+				if (item != null)
 					roots.Add(item);
 			}
 
@@ -362,7 +365,7 @@ namespace Quasario.Designer.Controls
 			List<BoundBinding> ends = new List<BoundBinding>();
 			if (binding is ConsumerBinding && ((ConsumerBinding)binding).Provider != null)
 				ends.Add(((ConsumerBinding)binding).Provider);
-			else if (binding is ProviderBinding)
+			else if (binding is ProviderBinding && ((ProviderBinding)binding).Consumers != null)
 				ends.AddRange(((ProviderBinding)binding).Consumers);
 
 			List<string> names = new List<string>();
