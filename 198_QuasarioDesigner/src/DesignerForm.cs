@@ -930,6 +930,10 @@ namespace Quasario.Designer
 
             log.InfoFormat("Connected to the Director at {0}:{1}.", address, port);
             RememberDirector(address, port);
+
+            // The controller's broker session (the diagnostics pages and driver updates use it), as ManageDriversForm opens it.
+            Quasario.Broker.Broker.Instance.IncludeUsernameAndPassword = C4System.Instance.ControllerVersion.CompareMajorMinorRevisionTo(C4System.Instance.MinimumSecureVersion) < 0;
+            Quasario.Broker.Broker.Instance.Connect(C4System.Instance.Controller.IPAddress, "<BROKER_PASSWORD>");
             m_projectFile = string.Empty;
 
             // Any startup form still open has done its job.

@@ -33,11 +33,11 @@ namespace Quasario.Tests.Tools
                 using (var director = new DirectorStandIn())
                 using (var form = new MainForm())
                 {
-                    Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
                     try
                     {
-                        Assert.True(Quasario.Broker.Broker.Instance.Connect(C4System.Instance.Controller.IPAddress, "<BROKER_PASSWORD>"));
+                        // Connected as File > Connect to Director connects.
                         form.Show();
+                        Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
                         form.ExecuteCommand("Tools.DeviceLogs");
                         Form logs = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "Quasario.Designer.Diagnostics.DeviceLogsForm");
                         try
