@@ -1,5 +1,7 @@
-// Stand-in for Microsoft.Reporting.WinForms: a report viewer control and renderer; the viewer is a blank panel that draws no report, and it keeps its settings and its local report.
+// Stand-in for Microsoft.Reporting.WinForms: a report viewer control and renderer; the viewer is a blank panel that draws no report, and it keeps its settings and its local report, whose subreports ask for their data when it refreshes.
+using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -57,9 +59,21 @@ namespace Microsoft.Reporting.WinForms
             LocalReport = new LocalReport();
         }
 
-        /// <summary>Nothing is processed or drawn; the panel stays blank.</summary>
+        /// <summary>
+        /// The local report is processed (its subreports ask for their data); nothing is drawn, the
+        /// panel stays blank. As the viewer shows a processing error in its panel instead of
+        /// throwing, a handler's exception ends the processing and is only traced.
+        /// </summary>
         public void RefreshReport()
         {
+            try
+            {
+                LocalReport.Process();
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceError("An error occurred during local report processing: " + ex);
+            }
             Invalidate();
         }
 

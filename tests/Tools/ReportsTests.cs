@@ -37,6 +37,9 @@ namespace Quasario.Tests.Tools
                         var parameters = (List<ReportParameter>)Field(report, "m_paramList");
                         Assert.Equal(C4System.Instance.SystemRoot.Name, parameters.First(p => p.Name == "ProjectName").Values[0]);
                         Assert.Equal("Project", C4System.Instance.SystemRoot.Name);
+                        // The viewer asks for the subreports' data: the programming report lists the TV's command.
+                        Assert.Contains("Ceiling Light: Set level to 50", ((System.Collections.ArrayList)Field(report, "m_programming")).Cast<object>()
+                            .Select(c => (string)c.GetType().GetProperty("Description").GetValue(c)));
                         report.Close();
                     }
                     finally
