@@ -53,5 +53,68 @@ namespace Quasario.Tests.Tools
                 }
             }
         }
+
+        [Fact]
+        public void ToolsReportsExportsTheEngravingOrderOfAnEngravedKeypad()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                // The user's own keypad in the Living Room, with an engraved button.
+                string added = director.Send("AddItem", "parentid", "5", "type", "7", "name", "Hall Keypad", "c4i", "keypad_proxy.c4i");
+                string keypad = System.Text.RegularExpressions.Regex.Match(added, "<id>(\\d+)</id>").Groups[1].Value;
+                Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", keypad, "data",
+                    "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
+                    + "<FINISH>0</FINISH><ENGRAVING_ALIGNMENT>0</ENGRAVING_ALIGNMENT><TEXT_SIZE>0</TEXT_SIZE><BUTTON_LIST_INFO><KEYPAD_BUTTON_INFO>"
+                    + "<BUTTON_ID>0</BUTTON_ID><NAME>Lights On</NAME><ENGRAVING>Welcome</ENGRAVING><SLOTS>1</SLOTS></KEYPAD_BUTTON_INFO></BUTTON_LIST_INFO>"
+                    + "</properties></static></value></param></params></devicecommand>"));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "engraving-" + System.Guid.NewGuid().ToString("N") + ".xml");
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    form.Show();
+                    form.ExecuteCommand("Tools.Reports");
+                    ReportsMainForm reports = Application.OpenForms.OfType<ReportsMainForm>().Single();
+                    try
+                    {
+                        // Engraving > Export Engraving Order: the keypad is listed and checked, so the order can be exported.
+                        TreeView pages = All(reports).OfType<TreeView>().Single();
+                        pages.SelectedNode = pages.Nodes.Find("ExportEngravingOrderNode", true).Single();
+                        Button export = null;
+                        Assert.True(Pump(() => (export = All(reports).OfType<KeypadEngravingOrderPropertiesControl>().SingleOrDefault()?.Controls.Cast<Control>()
+                            .SelectMany(c => new[] { c }.Concat(All(c))).OfType<Button>().SingleOrDefault(b => (string)b.Name == "exportDevicesButton")) != null && export.Enabled, 10000),
+                            "the export stays disabled");
+
+                        // The save dialog is given the file's path.
+                        var save = new Timer { Interval = 200 };
+                        save.Tick += delegate
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+                            ComboBox name = dialog == null ? null : All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith("Engraving Order.xml"));
+                            if (name == null) return;
+                            save.Stop();
+                            name.Text = file;
+                            ((Button)dialog.AcceptButton).PerformClick();
+                        };
+                        save.Start();
+                        export.PerformClick();
+                        save.Dispose();
+                        Assert.True(Pump(() => System.IO.File.Exists(file), 5000), "no engraving order was written");
+                        string order = System.IO.File.ReadAllText(file);
+                        Assert.Contains("Hall Keypad", order);
+                        Assert.Contains("Welcome", order);
+                    }
+                    finally
+                    {
+                        reports.Close();
+                        System.IO.File.Delete(file);
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }

@@ -280,7 +280,8 @@ namespace Quasario.Designer.Controls
 				Roots = root == null ? new ArrayList() : new ArrayList { root };
 				if (expanded.Count == 0 && root != null)
 				{
-					// A new tree opens down to the rooms.
+					// A new tree opens down to the rooms (an engraving tree, whose keypads its host
+					// checks as it loads, down to the devices).
 					ExpandToRooms(root);
 				}
 				else
@@ -310,7 +311,7 @@ namespace Quasario.Designer.Controls
 
 		private void ExpandToRooms(SystemItem item)
 		{
-			if (item is Room || item is Device)
+			if (item is Device || (item is Room && (m_filter & ItemFilter.ItemFilterEngraving) == 0))
 				return;
 			Expand(item);
 			foreach (SystemItem child in GetChildItems(item))
