@@ -10,7 +10,9 @@ namespace Quasario.Designer
     /// <summary>
     /// File > Connect to Director: asks for the Director's address, port and, if it has one, its
     /// system password. The address list holds the Directors connected to before, newest first;
-    /// the port starts at the DirectorPort setting.
+    /// the port starts at the DirectorPort setting. Remote Access picks a customer's account and
+    /// brings up the remote connection to that customer's Director, which is then connected to
+    /// here as any other.
     /// </summary>
     public class ConnectToDirectorForm : Form
     {
@@ -22,6 +24,7 @@ namespace Quasario.Designer
         private NumericUpDown m_portUpDown;
         private Label m_passwordLabel;
         private TextBox m_passwordTextBox;
+        private Button m_remoteAccessButton;
         private Button m_connectButton;
         private Button m_cancelButton;
 
@@ -105,6 +108,11 @@ namespace Quasario.Designer
             Close();
         }
 
+        private void OnRemoteAccessClick(object sender, EventArgs e)
+        {
+            Quasario.RemoteAccess.RemoteAccess.Instance.ConnectV2(this);
+        }
+
         private void InitializeComponent()
         {
             this.m_addressLabel = new Label();
@@ -113,6 +121,7 @@ namespace Quasario.Designer
             this.m_portUpDown = new NumericUpDown();
             this.m_passwordLabel = new Label();
             this.m_passwordTextBox = new TextBox();
+            this.m_remoteAccessButton = new Button();
             this.m_connectButton = new Button();
             this.m_cancelButton = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.m_portUpDown)).BeginInit();
@@ -164,6 +173,15 @@ namespace Quasario.Designer
             this.m_passwordTextBox.Name = "m_passwordTextBox";
             this.m_passwordTextBox.TabIndex = 2;
             //
+            // m_remoteAccessButton
+            //
+            this.m_remoteAccessButton.Location = new Point(12, 104);
+            this.m_remoteAccessButton.Size = new Size(110, 23);
+            this.m_remoteAccessButton.Text = "&Remote Access...";
+            this.m_remoteAccessButton.Name = "m_remoteAccessButton";
+            this.m_remoteAccessButton.TabIndex = 5;
+            this.m_remoteAccessButton.Click += new EventHandler(this.OnRemoteAccessClick);
+            //
             // m_connectButton
             //
             this.m_connectButton.Location = new Point(192, 104);
@@ -193,6 +211,7 @@ namespace Quasario.Designer
             this.Controls.Add(this.m_portUpDown);
             this.Controls.Add(this.m_passwordLabel);
             this.Controls.Add(this.m_passwordTextBox);
+            this.Controls.Add(this.m_remoteAccessButton);
             this.Controls.Add(this.m_connectButton);
             this.Controls.Add(this.m_cancelButton);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -4,11 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Quasario.Client;
+using Quasario.ComposerHE;
+using Quasario.Designer;
 using Quasario.RemoteAccess;
 using Quasario.RemoteAccess.UIv2;
 using Quasario.RemoteAccessService.Models;
 using Xunit;
+using static Quasario.Tests.Support.Ui;
 
 namespace Quasario.Tests.RemoteAccess
 {
@@ -66,6 +70,68 @@ namespace Quasario.Tests.RemoteAccess
             {
                 Restore(legacyPath, legacyBefore);
                 Restore(storePath, storeBefore);
+            }
+        }
+
+        [Fact]
+        public void TheConnectDialogsRemoteAccessSignsInToTheAccountServiceWhichCannotBeReached()
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+                string message = null;
+                bool remoteOpened = false;
+                Form firstLogin = null;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                var steps = new System.Windows.Forms.Timer { Interval = 100 };
+                steps.Tick += delegate
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    if (top == null) return;
+                    if (watch.ElapsedMilliseconds > 60000)
+                    {
+                        // Given up: close whatever is open.
+                        top.DialogResult = DialogResult.Cancel;
+                    }
+                    else if (top is ConnectToDirectorForm connect)
+                    {
+                        // File > Connect to Director: Remote Access, and once it has ended, Cancel.
+                        Button remote = All(connect).OfType<Button>().Single(b => b.Name == "m_remoteAccessButton");
+                        if (!remoteOpened) { remoteOpened = true; connect.BeginInvoke((MethodInvoker)remote.PerformClick); }
+                        else if (message != null) connect.DialogResult = DialogResult.Cancel;
+                    }
+                    else if (top is RemoteAccountsForm accounts)
+                    {
+                        // The remote accounts: look up the dealer's customers; once the sign-in has failed, Cancel.
+                        TabControl tabs = All(accounts).OfType<TabControl>().Single();
+                        if (message != null) accounts.BeginInvoke((MethodInvoker)All(accounts).OfType<Button>().Single(b => b.Name == "_cancelButton").PerformClick);
+                        else if (tabs.SelectedTab.Name != "_lookupTabPage") tabs.SelectedTab = tabs.TabPages["_lookupTabPage"];
+                    }
+                    else if (top is EditLoginForm login)
+                    {
+                        // The account service's sign-in: the dealer's login, then (asked again) the service's answer.
+                        var lookup = All(Application.OpenForms.OfType<RemoteAccountsForm>().Single()).OfType<LookupRemoteAccountsControl>().Single();
+                        object viewModel = Field(lookup, "_viewModel");
+                        string error = (string)viewModel.GetType().GetProperty("ErrorMessage").GetValue(viewModel);
+                        if (firstLogin == null)
+                        {
+                            firstLogin = login;
+                            login.UserName = "dealer@example.com";
+                            login.Password = "secret";
+                            login.BeginInvoke((MethodInvoker)((Button)login.AcceptButton).PerformClick);
+                        }
+                        else if (login != firstLogin && !string.IsNullOrEmpty(error))
+                        {
+                            message = error;
+                            login.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                };
+                steps.Start();
+                form.ExecuteCommand("File.Connect");
+                steps.Dispose();
+                Assert.Equal("Could not retrieve service endpoints", message);
+                Assert.False(C4System.Instance.Connected);
             }
         }
 
