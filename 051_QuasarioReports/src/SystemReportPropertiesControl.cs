@@ -84,6 +84,12 @@ namespace Quasario.Reports
 
 		private void m_displayreportButton_Click(object sender, EventArgs e)
 		{
+			// The report is made of the connected project, as the main form warned on opening.
+			if (!C4System.Instance.Connected)
+			{
+				MessageBox.Show("You must first connect to a Quasario Controller", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+				return;
+			}
 			SystemReportForm v = new SystemReportForm();
 			v.StartPosition = FormStartPosition.CenterScreen;
 			// The report window is given this control's own list instance.

@@ -55,6 +55,41 @@ namespace Quasario.Tests.Tools
         }
 
         [Fact]
+        public void ReportsWithoutAConnectionWarnAndMakeNoSystemReport()
+        {
+            // Reports on their own: no Director is connected. Each warning is closed.
+            Assert.False(C4System.Instance.Connected);
+            int warnings = 0;
+            var dismiss = new Timer { Interval = 100 };
+            dismiss.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                warnings++;
+                box.DialogResult = DialogResult.OK;
+            };
+            dismiss.Start();
+            try
+            {
+                using (var reports = new ReportsMainForm())
+                {
+                    reports.Show();
+                    Assert.Equal(1, warnings);
+                    Assert.True(Pump(() => All(reports).OfType<SystemReportPropertiesControl>().Any(c => c.Visible), 5000));
+                    var page = All(reports).OfType<SystemReportPropertiesControl>().Single();
+                    ((Button)Field(page, "m_displayreportButton")).PerformClick();
+                    Assert.Equal(2, warnings);
+                    Assert.Empty(Application.OpenForms.OfType<SystemReportForm>());
+                    reports.Close();
+                }
+            }
+            finally
+            {
+                dismiss.Dispose();
+            }
+        }
+
+        [Fact]
         public void ToolsReportsExportsTheEngravingOrderOfAnEngravedKeypad()
         {
             using (var director = new DirectorStandIn())
