@@ -109,10 +109,13 @@ namespace Quasario.Tests.RemoteAccess
                     }
                     else if (top is EditLoginForm login)
                     {
-                        // The account service's sign-in: the dealer's login, then (asked again) the service's answer.
+                        // The account service's sign-in, once the lookup has ended: the dealer's login, then (asked
+                        // again) the service's answer.
                         var lookup = All(Application.OpenForms.OfType<RemoteAccountsForm>().Single()).OfType<LookupRemoteAccountsControl>().Single();
                         object viewModel = Field(lookup, "_viewModel");
                         string error = (string)viewModel.GetType().GetProperty("ErrorMessage").GetValue(viewModel);
+                        bool busy = (bool)viewModel.GetType().GetProperty("IsBusy").GetValue(viewModel);
+                        if (busy) return;
                         if (firstLogin == null)
                         {
                             firstLogin = login;

@@ -167,8 +167,8 @@ namespace Quasario.Designer.Controls
 		}
 
 		/// <summary>
-		/// Whether items with nothing under them (an unbound connection, an event without
-		/// programming) are listed too.
+		/// Whether items with nothing listed under them (a room or device without a listed
+		/// binding, an event without programming) are listed too.
 		/// </summary>
 		[DefaultValue(false)]
 		public bool DisplayEmpties
