@@ -8,14 +8,12 @@ namespace Quasario.DirectorStub
 {
   /// <summary>
   /// &lt;miniappupgrade&gt;&lt;controller&gt;ID&lt;/controller&gt;...&lt;node&gt;EUID&lt;/node&gt;...&lt;/miniappupgrade&gt;: the
-  /// controllers (items of type 10) that upgrade their ZigBee mini application, and the ZigBee
+  /// controllers (those that run a ZigBee server or are its access points) that upgrade their ZigBee mini application, and the ZigBee
   /// nodes (addresses of &lt;zigbee&gt; nodes) added to the upgrade. The upgrade is available while
   /// a controller upgrades.
   /// </summary>
   internal sealed partial class Project
   {
-    private const int CONTROLLER_TYPE = 10;
-
     private XElement MiniAppUpgrade => Child(Root, "miniappupgrade");
 
     private IEnumerable<XElement> ZServers => Root.Element("zigbee")?.Elements("zserver") ?? Enumerable.Empty<XElement>();
@@ -69,9 +67,10 @@ namespace Quasario.DirectorStub
 
     public void SetMiniAppUpgradeController(int deviceId, bool enabled)
     {
-      if (ToInt((string)Item(deviceId).Element("type")) != CONTROLLER_TYPE)
+      Item(deviceId);
+      if (ControllerChannel(deviceId) == "")
       {
-        throw new DirectorException("item " + deviceId + " is no controller");
+        throw new DirectorException("item " + deviceId + " is no controller of a ZigBee network");
       }
       MiniAppUpgrade.Elements("controller").Where(c => ToInt(c.Value) == deviceId).Remove();
       if (enabled)
