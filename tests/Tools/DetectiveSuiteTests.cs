@@ -69,6 +69,9 @@ namespace Quasario.Tests.Tools
                 try
                 {
                     form.Show();
+                    // A room with nothing in it, on the ground floor (every device of the other rooms is bound to its protocol device).
+                    Assert.Contains("result=\"1\"", director.Send("AddItem", "parentid", "4", "type", "8", "name", "Guest Room"));
+                    Assert.True(Pump(() => C4System.Instance.ItemManager.ItemFromName("Guest Room") != null, 5000));
                     form.ExecuteCommand("Tools.DetectiveSuite");
                     Form suite = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "Quasario.Designer.DetectiveSuite.DetectiveSuiteForm");
                     try
@@ -83,9 +86,9 @@ namespace Quasario.Tests.Tools
                         }
                         // The suite opens with Show All: rooms and devices with nothing bound are listed too.
                         Assert.True(Pump(() => Rows().Contains("HDMI IN 1 <-> Receiver: HDMI OUT"), 10000), "the bound connections are not listed");
-                        Assert.Contains("Kitchen", Rows());
+                        Assert.Contains("Guest Room", Rows());
                         ((CheckBox)Field(connections, "m_showAllCheckBox")).Checked = false;
-                        Assert.True(Pump(() => !Rows().Contains("Kitchen"), 10000), "the room with nothing bound stays listed");
+                        Assert.True(Pump(() => !Rows().Contains("Guest Room"), 10000), "the room with nothing bound stays listed");
                         Assert.Contains("HDMI IN 1 <-> Receiver: HDMI OUT", Rows());
                         Assert.DoesNotContain("CD IN", Rows());
 
