@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Quasario.Tests.Support;
 using UpdateMe;
@@ -20,23 +21,33 @@ namespace Quasario.Tests.Programs
         {
             var shown = new List<string>();
             var open = Application.OpenForms.Cast<Form>().ToList();
-            using (var form = new MainForm("Missing.exe"))
-            using (var answer = new Timer { Interval = 100 })
+            // The program's window thread has the Windows Forms context (Application.Run); the runner's thread may have another.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
             {
-                // Answers each box as a user would, noting its caption and whether it is on the window's thread.
-                answer.Tick += (sender, e) =>
+                using (var form = new MainForm("Missing.exe"))
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !open.Contains(f)).ToList())
+                    // Answers each box as a user would, noting its caption and whether it is on the window's thread.
+                    answer.Tick += (sender, e) =>
                     {
-                        shown.Add((box.InvokeRequired ? "other thread: " : "") + box.Text);
-                        box.Close();
-                    }
-                };
-                answer.Start();
-                form.Show();
-                var exit = (Button)Ui.Field(form, "m_okButton");
-                Assert.True(Ui.Pump(() => exit.Enabled, 60000), "Exit is never offered; boxes: " + string.Join(", ", shown));
-                Assert.Equal(new[] { "Error", "Error" }, shown);
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !open.Contains(f)).ToList())
+                        {
+                            shown.Add((box.InvokeRequired ? "other thread: " : "") + box.Text);
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    form.Show();
+                    var exit = (Button)Ui.Field(form, "m_okButton");
+                    Assert.True(Ui.Pump(() => exit.Enabled, 60000), "Exit is never offered; boxes: " + string.Join(", ", shown));
+                    Assert.Equal(new[] { "Error", "Error" }, shown);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 
