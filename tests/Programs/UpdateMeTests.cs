@@ -21,14 +21,15 @@ namespace Quasario.Tests.Programs
         {
             var shown = new List<string>();
             var open = Application.OpenForms.Cast<Form>().ToList();
-            // The program's window thread has the Windows Forms context (Application.Run); the runner's thread may have another.
             var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
                 using (var form = new MainForm("Missing.exe"))
                 using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
                 {
+                    // The worker reports to the window's thread, as under Application.Run (Mono's own context posts
+                    // to the thread that first made one, which in a runner may be another test's).
+                    SynchronizationContext.SetSynchronizationContext(new WindowContext(form));
                     // Answers each box as a user would, noting its caption and whether it is on the window's thread.
                     answer.Tick += (sender, e) =>
                     {
@@ -48,6 +49,21 @@ namespace Quasario.Tests.Programs
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        private sealed class WindowContext : SynchronizationContext
+        {
+            private readonly Control m_window;
+
+            public WindowContext(Control window)
+            {
+                m_window = window;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                m_window.BeginInvoke(d, state);
             }
         }
 
