@@ -328,10 +328,13 @@ namespace Quasario.Tests.Agents
             using (var director = new DirectorStandIn())
             using (var main = new Quasario.ComposerHE.MainForm())
             {
+                var context = System.Threading.SynchronizationContext.Current;
                 try
                 {
                     main.Show();
                     Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
+                    // The form's agent search reports back to the window's thread, as under Application.Run.
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(main));
                     main.ExecuteCommand("Tools.ManageDrivers");
                     var form = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<Quasario.Designer.Controls.ManageDriversForm>(Application.OpenForms));
                     try
@@ -350,6 +353,7 @@ namespace Quasario.Tests.Agents
                 }
                 finally
                 {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                     C4System.Instance.Disconnect();
                 }
             }

@@ -29,7 +29,7 @@ namespace Quasario.Tests.Programs
                 {
                     // The worker reports to the window's thread, as under Application.Run (Mono's own context posts
                     // to the thread that first made one, which in a runner may be another test's).
-                    SynchronizationContext.SetSynchronizationContext(new WindowContext(form));
+                    SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(form));
                     // Answers each box as a user would, noting its caption and whether it is on the window's thread.
                     answer.Tick += (sender, e) =>
                     {
@@ -49,21 +49,6 @@ namespace Quasario.Tests.Programs
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(context);
-            }
-        }
-
-        private sealed class WindowContext : SynchronizationContext
-        {
-            private readonly Control m_window;
-
-            public WindowContext(Control window)
-            {
-                m_window = window;
-            }
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                m_window.BeginInvoke(d, state);
             }
         }
 
