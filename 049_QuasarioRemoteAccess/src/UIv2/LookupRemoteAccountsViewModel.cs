@@ -67,14 +67,16 @@ namespace Quasario.RemoteAccess.UIv2
             get => _isBusy;
             set
             {
-                if (value == _isBusy)
-                {
-                    return;
-                }
-
+                // Compared on the UI thread: a pool thread may still see the old value (a true not
+                // applied yet), and would drop the false that ends the request.
                 if (_boundControl.InvokeRequired)
                 {
                     _boundControl.BeginInvoke(new MethodInvoker(() => IsBusy = value));
+                    return;
+                }
+
+                if (value == _isBusy)
+                {
                     return;
                 }
 
