@@ -333,8 +333,10 @@ namespace Quasario.Tests.Agents
                 {
                     main.Show();
                     Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
-                    // The form's agent search reports back to the window's thread, as under Application.Run.
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(main));
+                    // The form's agent search (no completed handler) ends on a pool thread: Mono's own context may
+                    // post its end to another test's thread, and the Auto Update tab waits for that end.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
                     main.ExecuteCommand("Tools.ManageDrivers");
                     var form = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<Quasario.Designer.Controls.ManageDriversForm>(Application.OpenForms));
                     try
@@ -354,6 +356,7 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     C4System.Instance.Disconnect();
                 }
             }
