@@ -333,10 +333,10 @@ namespace Quasario.Tests.Agents
                 {
                     main.Show();
                     Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
-                    // The form's agent search (no completed handler) ends on a pool thread: Mono's own context may
-                    // post its end to another test's thread, and the Auto Update tab waits for that end.
+                    // The form's workers report back to the window's thread, as under Application.Run (Mono's own
+                    // context may post to another test's thread, and the Auto Update tab waits for the agent search).
                     WindowsFormsSynchronizationContext.AutoInstall = false;
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(main));
                     main.ExecuteCommand("Tools.ManageDrivers");
                     var form = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<Quasario.Designer.Controls.ManageDriversForm>(Application.OpenForms));
                     try
