@@ -205,7 +205,8 @@ namespace jalsalia
 		}
 
 		/// <summary>
-		/// Lights, fans and blinds (the members SceneMember knows) that are not yet in the scene.
+		/// Lights, fans and blinds (the members SceneMember knows: light proxies, the lights of reduced
+		/// support, light.c4i or reduced_als_support, fans and blinds) that are not yet in the scene.
 		/// </summary>
 		private bool IsSceneCandidate(SystemItem item)
 		{
@@ -214,7 +215,9 @@ namespace jalsalia
 				return true;
 			if (currentScene != null && currentScene.hasMember(device))
 				return false;
-			return device.Driver is ILightProxy || device.ConfigDataFile == "fan_speed_controller.c4i" || device.ConfigDataFile == "blindV2.c4i";
+			IDriver driver = device.Driver;
+			bool reducedSupport = driver != null && driver.HasCapability(SceneMember.REDUCED_ALS) ? bool.Parse(driver.GetCapability(SceneMember.REDUCED_ALS)) : device.ConfigDataFile == "light.c4i";
+			return driver is ILightProxy || reducedSupport || device.ConfigDataFile == "fan_speed_controller.c4i" || device.ConfigDataFile == "blindV2.c4i";
 		}
 
 		private void addLightsBtn_Click(object sender, EventArgs e)

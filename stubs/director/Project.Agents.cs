@@ -433,9 +433,214 @@ namespace Quasario.DirectorStub
           PushToAgent(item, new XElement("adv_scene_delete", id));
           return true;
         }
+        case "EDIT_SCENE":
+        case "ADD_MEMBERS":
+        case "DELETE_MEMBER":
+        case "EDIT_MEMBER":
+        case "ADD_ELEMENT":
+        case "DELETE_ELEMENT":
+        case "EDIT_ELEMENT":
+        {
+          XElement scene = Entry(scenes, "scene_id", IntArg(command, "SCENE_ID"));
+          reply = scene == null ? new XElement("failure", "No such scene")
+            : name == "EDIT_SCENE" ? EditAdvancedScene(item, scenes, scene, command)
+            : name == "ADD_MEMBERS" ? AddSceneMembers(item, scene, command)
+            : SceneMemberCommand(item, scene, name, command);
+          Changed = true;
+          return true;
+        }
         default:
           return false;
       }
+    }
+
+    /// <summary>What EDIT_MEMBER sets, as the member keeps it.</summary>
+    private static readonly string[] SceneMemberSettings = { "track_level_tracking", "track_level", "track_color_tracking",
+      "track_color_mode", "track_color_x", "track_color_y", "flash", "ignore_ramp" };
+
+    /// <summary>What EDIT_ELEMENT sets (the element keeps level_preset_id as levelPresetID).</summary>
+    private static readonly string[] SceneElementSettings = { "delay", "level_rate", "level", "level_enabled", "level_preset_id",
+      "color_enabled", "color_rate", "color_preset_id", "color_preset_origin", "color_x", "color_y", "color_mode" };
+
+    /// <summary>The element of a new member, and the one ADD_ELEMENT adds: at once, full level, no colour.</summary>
+    private static XElement NewSceneElement() => new XElement("element", new XElement("delay", 0), new XElement("levelRate", 0),
+      new XElement("level", 100), new XElement("levelEnabled", "true"), new XElement("colorEnabled", "false"));
+
+    private static XElement SceneMemberOf(XElement scene, int deviceId) =>
+      Child(scene, "all_members").Elements("AdvSceneMember").FirstOrDefault(m => ToInt((string)m.Element("device_id")) == deviceId);
+
+    /// <summary>
+    /// EDIT_SCENE sets one thing: RENAME (tells the agent &lt;scene_name_change&gt;), TOGGLE_ID, HOLD_RATE_UP,
+    /// HOLD_RATE_DOWN, TRACK_MODE, ACTIVE_COLOR or INACTIVE_COLOR of BUTTON_ID (0 top, 1 bottom, 2 toggle;
+    /// the scene's one pair of colours becomes a pair per button), or USE_CURRENT_LEVELS / USE_CURRENT_COLORS:
+    /// each member's last element takes the level (SET_LEVEL, SET_BRIGHTNESS_TARGET) or the x/y colour
+    /// (SET_COLOR_TARGET) its device was last sent.
+    /// </summary>
+    private XElement EditAdvancedScene(XElement item, XElement scenes, XElement scene, XElement command)
+    {
+      string rename = Arg(command, "RENAME", true);
+      if (rename != null)
+      {
+        if (rename.Length == 0 || NameInUse(scenes, "name", new XElement("AdvScene", new XElement("name", rename)), scene))
+        {
+          return new XElement("failure", "Name in use");
+        }
+        scene.SetElementValue("name", rename);
+        PushToAgent(item, new XElement("scene_name_change", new XElement(scene.Element("scene_id")), new XElement("name", rename)));
+        return new XElement("success");
+      }
+      string setting = new[] { "TOGGLE_ID", "HOLD_RATE_UP", "HOLD_RATE_DOWN", "TRACK_MODE" }.FirstOrDefault(s => ParamOf(command, s) != null);
+      if (setting != null)
+      {
+        scene.SetElementValue(setting.ToLowerInvariant(), IntArg(command, setting));
+        return new XElement("success");
+      }
+      string kind = new[] { "active", "inactive" }.FirstOrDefault(k => ParamOf(command, k.ToUpperInvariant() + "_COLOR") != null);
+      if (kind != null)
+      {
+        string[] buttons = { "top", "btm", "toggle" };
+        int button = IntArg(command, "BUTTON_ID");
+        if (button < 0 || button >= buttons.Length)
+        {
+          return new XElement("failure", "No such button");
+        }
+        if (scene.Element("active_color") != null)
+        {
+          foreach (string b in buttons)
+          {
+            scene.SetElementValue(b + "_active_color", (string)scene.Element("active_color"));
+            scene.SetElementValue(b + "_inactive_color", (string)scene.Element("inactive_color"));
+          }
+          scene.Elements().Where(e => e.Name == "active_color" || e.Name == "inactive_color").Remove();
+        }
+        scene.SetElementValue(buttons[button] + "_" + kind + "_color", Arg(command, kind.ToUpperInvariant() + "_COLOR"));
+        return new XElement("success");
+      }
+      bool levels = IsTrue(Arg(command, "USE_CURRENT_LEVELS", true));
+      if (!levels && !IsTrue(Arg(command, "USE_CURRENT_COLORS", true)))
+      {
+        return new XElement("failure", "Nothing to edit");
+      }
+      foreach (XElement member in Child(scene, "all_members").Elements("AdvSceneMember"))
+      {
+        XElement element = member.Element("all_elements")?.Elements("element").LastOrDefault();
+        XElement device = Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == ToInt((string)member.Element("device_id")));
+        Func<string, string, XElement> sent = (set, param) => device?.Element("state")?.Elements("command")
+          .Where(c => (string)c.Attribute("name") == set).Select(c => c.Elements().First()).FirstOrDefault(c => ParamOf(c, param) != null);
+        XElement level = sent("SET_LEVEL", "LEVEL") ?? sent("SET_BRIGHTNESS_TARGET", "LIGHT_BRIGHTNESS_TARGET_LEVEL");
+        XElement color = sent("SET_COLOR_TARGET", "LIGHT_COLOR_TARGET_Y");
+        if (element != null && levels && level != null)
+        {
+          element.SetElementValue("level", IntArg(level, ParamOf(level, "LEVEL") != null ? "LEVEL" : "LIGHT_BRIGHTNESS_TARGET_LEVEL"));
+          element.SetElementValue("levelEnabled", "true");
+        }
+        else if (element != null && !levels && color != null && ParamOf(color, "LIGHT_COLOR_TARGET_X") != null)
+        {
+          element.SetElementValue("colorX", Arg(color, "LIGHT_COLOR_TARGET_X"));
+          element.SetElementValue("colorY", Arg(color, "LIGHT_COLOR_TARGET_Y"));
+          element.SetElementValue("colorMode", 0);
+          element.SetElementValue("colorEnabled", "true");
+        }
+      }
+      return new XElement("success");
+    }
+
+    /// <summary>
+    /// ADD_MEMBERS: SCENE_ID, members (&lt;MEMBER_ID&gt; device ids). Each device not yet in the scene becomes a
+    /// member with one element (tells the agent &lt;added_members&gt;); the answer is &lt;success/&gt;, or the ids that
+    /// are no device or already members under &lt;failure&gt;.
+    /// </summary>
+    private XElement AddSceneMembers(XElement item, XElement scene, XElement command)
+    {
+      XElement holder = Holder(ParamOf(command, "members") ?? throw new DirectorException("missing parameter members"));
+      IEnumerable<XElement> ids = holder.Elements().Any() ? holder.Elements() : XElement.Parse("<members>" + holder.Value + "</members>").Elements();
+      var added = new XElement("added_members", new XElement("SCENE_ID", (string)scene.Element("scene_id")));
+      var failed = new XElement("failure");
+      foreach (XElement id in ids.ToList())
+      {
+        int deviceId = ToInt(id.Value);
+        string type = (string)Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == deviceId)?.Element("type");
+        if ((type != "5" && type != "7") || SceneMemberOf(scene, deviceId) != null)
+        {
+          failed.Add(new XElement(id));
+          continue;
+        }
+        Child(scene, "all_members").Add(new XElement("AdvSceneMember", new XElement("device_id", deviceId),
+          new XElement("track_level_tracking", 4), new XElement("track_level", 100), new XElement("track_color_tracking", 0),
+          new XElement("track_color_mode", 0), new XElement("track_color_x", 0.3), new XElement("track_color_y", 0.3),
+          new XElement("flash", "false"), new XElement("ignore_ramp", "false"), new XElement("all_elements", NewSceneElement())));
+        added.Add(new XElement("MEMBER_ID", deviceId));
+      }
+      if (added.Elements("MEMBER_ID").Any())
+      {
+        PushToAgent(item, added);
+      }
+      return failed.HasElements ? failed : new XElement("success");
+    }
+
+    /// <summary>
+    /// A member's commands, SCENE_ID and MEMBER_ID (its device id): DELETE_MEMBER (tells the agent
+    /// &lt;deleted_members&gt;), EDIT_MEMBER (one of SceneMemberSettings), ADD_ELEMENT (answers the new &lt;element&gt;,
+    /// tells &lt;added_elements&gt;), and with ELEMENT_ID (the element's place, from 0) DELETE_ELEMENT (tells
+    /// &lt;modified_element_list&gt;, the member's elements now) and EDIT_ELEMENT (SceneElementSettings).
+    /// </summary>
+    private XElement SceneMemberCommand(XElement item, XElement scene, string name, XElement command)
+    {
+      int memberId = IntArg(command, "MEMBER_ID");
+      XElement ids = new XElement("ids", new XElement("SCENE_ID", (string)scene.Element("scene_id")), new XElement("MEMBER_ID", memberId));
+      XElement member = SceneMemberOf(scene, memberId);
+      if (member == null)
+      {
+        return new XElement("failure", "No such member");
+      }
+      XElement elements = Child(member, "all_elements");
+      switch (name)
+      {
+        case "DELETE_MEMBER":
+          member.Remove();
+          PushToAgent(item, new XElement("deleted_members", ids.Elements()));
+          return new XElement("success");
+        case "ADD_ELEMENT":
+          elements.Add(NewSceneElement());
+          PushToAgent(item, new XElement("added_elements", ids.Elements(), NewSceneElement()));
+          return NewSceneElement();
+      }
+      XElement target = member;
+      string[] settings = SceneMemberSettings;
+      if (name != "EDIT_MEMBER")
+      {
+        target = elements.Elements("element").ElementAtOrDefault(IntArg(command, "ELEMENT_ID"));
+        settings = SceneElementSettings;
+        if (target == null)
+        {
+          return new XElement("failure", "No such element");
+        }
+        if (name == "DELETE_ELEMENT")
+        {
+          target.Remove();
+          PushToAgent(item, new XElement("modified_element_list", ids.Elements(), new XElement(elements)));
+          return new XElement("success");
+        }
+      }
+      List<XElement> values = command.Element("params").Elements("param")
+        .Where(p => !new[] { "SCENE_ID", "MEMBER_ID", "ELEMENT_ID" }.Contains(((string)p.Element("name") ?? "").Trim())).ToList();
+      string unknown = values.Select(p => ((string)p.Element("name")).Trim()).FirstOrDefault(n => !settings.Contains(n));
+      if (values.Count == 0 || unknown != null)
+      {
+        return new XElement("failure", values.Count == 0 ? "Nothing to edit" : "Unknown setting " + unknown);
+      }
+      foreach (XElement value in values)
+      {
+        string setting = ((string)value.Element("name")).Trim();
+        if (target != member)
+        {
+          // level_preset_id is kept as levelPresetID, color_x as colorX.
+          string[] words = setting.Split('_');
+          setting = words[0] + string.Concat(words.Skip(1).Select(w => w == "id" ? "ID" : char.ToUpperInvariant(w[0]) + w.Substring(1)));
+        }
+        target.SetElementValue(setting, Holder(value).Value.Trim());
+      }
+      return new XElement("success");
     }
 
     // ---- 171 zalrilio: timers ----

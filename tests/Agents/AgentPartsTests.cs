@@ -172,6 +172,98 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Advanced Lighting, the Evening scene's editor: Add Lights offers the light.c4i lights and
+        /// adds two lights, the DIN Rail Dimmer is removed, the Ceiling Light ignores the scene's ramp,
+        /// the Light gets a second action, loses its first and the one left is set to 60, the scene
+        /// is renamed; pages opened again show it all (the Director keeps it).
+        /// </summary>
+        [Fact]
+        public void AdvancedLightingSceneEditsAreKept()
+        {
+            WithAgentPages("Advanced Lighting", "jalsalia", (director, item, form, navigation, view) =>
+            {
+                Func<Control, string, ListViewItem> scene = (page, name) =>
+                    All(page).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).FirstOrDefault(i => i.Text == name);
+                Func<Control, string, Control> member = (page, name) =>
+                    All(page).FirstOrDefault(c => c.GetType().Name == "MemberPanel" && c.Controls.OfType<Label>().Any(l => l.Text.EndsWith("> " + name)));
+                Func<Control, NumericUpDown[]> levels = panel => All(panel).OfType<NumericUpDown>().Where(n => n.Name == "levelUpDown").ToArray();
+                Action<Control, string> click = (row, button) => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(All(row).Single(c => c.Name == button), new object[] { EventArgs.Empty });
+                Assert.True(Ui.Pump(() => scene(navigation, "Evening") != null, 5000), "the scene was not listed");
+                scene(navigation, "Evening").Selected = true;
+                Assert.True(Ui.Pump(() => member(view, "DIN Rail Dimmer") != null, 5000), "the scene's member was not shown");
+
+                var offered = new List<string>();
+                using (Ui.Answer(("BrowseSystemItemsForm", dialog =>
+                {
+                    var tree = (Quasario.Designer.Controls.DeviceTree)Ui.Field(dialog, "m_tree");
+                    tree.DTExpandAll();
+                    Func<System.Collections.IEnumerable, IEnumerable<Device>> walk = null;
+                    walk = models => models.Cast<object>().SelectMany(m => (m is Device ? new[] { (Device)m } : new Device[0]).Concat(walk(tree.GetChildren(m))));
+                    List<Device> devices = walk(tree.Roots).ToList();
+                    offered.AddRange(devices.Select(d => d.Name));
+                    tree.CheckObjects(devices.Where(d => d is ProxyDevice && (d.Name == "Ceiling Light" || d.Name == "Light")).ToList());
+                    dialog.AcceptButton.PerformClick();
+                })))
+                {
+                    All(view).OfType<Button>().Single(b => b.Text == "Add Lights...").PerformClick();
+                }
+                Assert.Contains("Panel Light", offered);
+                Assert.True(Ui.Pump(() => member(view, "Ceiling Light") != null && member(view, "Light") != null, 5000), "the added lights were not shown");
+
+                // The Director tells the page of the removed member, which shows the scene again.
+                Control light = member(view, "Light");
+                All(member(view, "DIN Rail Dimmer")).OfType<Button>().Single(b => b.Text == "Remove").PerformClick();
+                Assert.True(Ui.Pump(() => member(view, "Light") != light, 5000), "the scene was not shown again");
+                Assert.Null(member(view, "DIN Rail Dimmer"));
+                All(member(view, "Ceiling Light")).OfType<CheckBox>().Single(c => c.Text == "Ignore Scene Ramp").Checked = true;
+                click(member(view, "Light"), "addBtn");
+                Assert.True(Ui.Pump(() => levels(member(view, "Light")).Length == 2, 5000), "the new action was not shown");
+                click(All(member(view, "Light")).First(c => c.GetType().Name == "ElementPanel"), "rmBtn");
+                Assert.True(Ui.Pump(() => levels(member(view, "Light")).Length == 1, 5000), "the removed action was shown");
+                levels(member(view, "Light"))[0].Value = 60;
+                Assert.True(Ui.Pump(() => director.Send("SendToDevice", "iddevice", item.ID.ToString(), "data",
+                    "<devicecommand><command>GET_SCENE</command><params><param><name>SCENE_ID</name><value><static>1</static></value></param></params></devicecommand>").Contains("<level>60<"), 5000), "the level was not set");
+
+                using (Ui.Answer(("NewAdvSceneForm", dialog =>
+                {
+                    All(dialog).OfType<TextBox>().Single().Text = "Late Evening";
+                    dialog.AcceptButton.PerformClick();
+                })))
+                {
+                    All(navigation).OfType<Button>().Single(b => b.Text == "Rename").PerformClick();
+                }
+                Assert.True(Ui.Pump(() => scene(navigation, "Late Evening") != null, 5000), "the new name was not listed");
+
+                form.Controls.Clear();
+                Control againView = item.CreateControl(DriverControlType.AgentView), again = item.CreateControl(DriverControlType.AgentNavigation);
+                againView.Dock = DockStyle.Fill;
+                again.Dock = DockStyle.Left;
+                form.Controls.Add(againView);
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => scene(again, "Late Evening") != null, 5000), "the new name was not kept");
+                scene(again, "Late Evening").Selected = true;
+                Assert.True(Ui.Pump(() => member(againView, "Light") != null, 5000), "the added light was not kept");
+                Assert.Null(member(againView, "DIN Rail Dimmer"));
+                Assert.True(All(member(againView, "Ceiling Light")).OfType<CheckBox>().Single(c => c.Text == "Ignore Scene Ramp").Checked);
+                Assert.Equal(new decimal[] { 60 }, levels(member(againView, "Light")).Select(n => n.Value));
+            });
+        }
+
+        /// <summary>
+        /// Custom Buttons: All Rooms shows the project's Evening menu with its button.
+        /// </summary>
+        [Fact]
+        public void CustomButtonsShowTheMenusButton()
+        {
+            WithAgentPages("Custom Buttons", "garlania", (director, item, form, navigation, view) =>
+            {
+                All(navigation).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == "All Rooms").Selected = true;
+                Assert.True(Ui.Pump(() => All(view).Any(c => c is Label && c.Visible && c.Text == "All Off"), 5000), "the menu's button was not shown");
+            });
+        }
+
+        /// <summary>
         /// History: a query on the view lists the command a device got (the Director writes it in
         /// the history).
         /// </summary>
