@@ -122,10 +122,12 @@ namespace Quasario.DirectorStub
         {
           case "jalsalia": if (!AdvancedScene(item, name, command, out reply)) return false; break;
           case "zalrilio": if (!TimerCommand(item, name, command, out reply)) return false; break;
-          case "cysaren": if (!HistoryQuery(item, name, command, out reply)) return false; break;
+          case "cysaren": if (!HistoryQuery(item, name, command, out reply) && !HistoryProperties(item, name, command, out reply)) return false; break;
           case "minolin": if (!AccessSetting(item, name, command, out reply)) return false; break;
           case "dalletro": if (!MediaSessionsInfo(item, name, command, out reply)) return false; break;
           case "solvino": if (!Registration(name, out reply)) return false; break;
+          case "selnevex_driverupdate": if (!DriverUpdate(item, name, command, out reply)) return false; break;
+          case "valretro": if (!WmbPinCode(item, name, out reply)) return false; break;
           default: return false;
         }
       }
@@ -556,7 +558,7 @@ namespace Quasario.DirectorStub
     /// the time (ms since 1970, UTC), severity Info, the device's name, its category and
     /// subcategory from the agent's device list (GET_DEVICES; else Devices and its driver), and the
     /// command as the type. Events beyond the agent's storage_max_records (the oldest) or older than
-    /// its storage_days go.
+    /// its storage_days (its &lt;history_properties&gt;) go.
     /// </summary>
     private void RecordHistory(XElement device, string command)
     {
@@ -582,8 +584,9 @@ namespace Quasario.DirectorStub
         new XElement("category", (string)category?.Attribute("name") ?? "Devices"),
         new XElement("subcategory", (string)subcategory?.Attribute("name") ?? ((string)device.Element("c4i") ?? "").Replace(".c4i", "")),
         new XElement("type", command)));
-      int max = ToInt((string)state.Descendants("storage_max_records").FirstOrDefault());
-      int days = ToInt((string)state.Descendants("storage_days").FirstOrDefault());
+      XElement properties = AgentData(agent, "history_properties");
+      int max = ToInt((string)properties.Element("storage_max_records"));
+      int days = ToInt((string)properties.Element("storage_days"));
       List<XElement> events = history.Elements("event").ToList();
       for (int i = 0; i < events.Count - 1; i++)
       {
@@ -598,7 +601,8 @@ namespace Quasario.DirectorStub
     /// <summary>
     /// BEGIN_QUERY_EVENTS finds the history's events that match (newest first, at most the agent's
     /// max_result_set_size), answers the query's id and tells the agent &lt;result_set_ready&gt;;
-    /// GET_NEXT_EVENTS answers a page of them, END_QUERY forgets the query. BEGIN_TS is the later
+    /// GET_NEXT_EVENTS answers a page of them, END_QUERY forgets the query; beyond the agent's
+    /// max_concurrent_queries open queries the oldest is forgotten. BEGIN_TS is the later
     /// bound, END_TS the earlier one (0: none); SEVERITY lists severities joined by ':' (empty: all);
     /// the others match the event's fields, with * and ? as wildcards (empty: all).
     /// </summary>
@@ -613,7 +617,8 @@ namespace Quasario.DirectorStub
           string[] severities = (Arg(command, "SEVERITY", true) ?? "").Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
           var fields = new[] { "fully_qualified_name", "category", "subcategory", "type" };
           var patterns = new[] { "FULLY_QUALIFIED_NAME", "CATEGORY", "SUBCATEGORY", "TYPE" }.Select(p => Arg(command, p, true) ?? "").ToArray();
-          int max = ToInt((string)Child(item, "state").Descendants("max_result_set_size").FirstOrDefault());
+          XElement properties = AgentData(item, "history_properties");
+          int max = ToInt((string)properties.Element("max_result_set_size"));
           List<XElement> found = AgentData(item, "history").Elements("event").Reverse().Where(e =>
           {
             long time = ToInt64((string)e.Element("time_stamp"));
@@ -621,6 +626,10 @@ namespace Quasario.DirectorStub
               && (severities.Length == 0 || severities.Contains((string)e.Element("severity"), StringComparer.OrdinalIgnoreCase))
               && fields.Select((f, i) => Matches((string)e.Element(f) ?? "", patterns[i])).All(m => m);
           }).Take(max > 0 ? max : int.MaxValue).Select(e => new XElement(e)).ToList();
+          for (int open = ToInt((string)properties.Element("max_concurrent_queries")); open > 0 && _historyQueries.Count >= open; )
+          {
+            _historyQueries.Remove(_historyQueries.Keys.OrderBy(ToInt).First());
+          }
           string queryId = (_nextHistoryQuery++).ToString();
           _historyQueries[queryId] = found;
           reply = new XElement("begin_query_response", new XElement("query_id", queryId));
@@ -755,6 +764,120 @@ namespace Quasario.DirectorStub
         return false;
       }
       reply = new XElement("fail", "The account service cannot be reached.");
+      return true;
+    }
+
+    // ---- 063 cysaren: the history's settings ----
+
+    /// <summary>
+    /// An agent's settings element (item/agentdata/section), which the command get answers; each of
+    /// sets gives its setting the value it makes of the command.
+    /// </summary>
+    private bool SettingsCommand(XElement item, string section, string get, string name, XElement command, out XElement reply,
+      params (string Command, string Setting, Func<XElement, object> Value)[] sets)
+    {
+      reply = null;
+      XElement settings = AgentData(item, section);
+      if (name == get)
+      {
+        reply = new XElement(settings);
+        return true;
+      }
+      var set = sets.FirstOrDefault(s => s.Command == name);
+      if (set.Command == null)
+      {
+        return false;
+      }
+      settings.SetElementValue(set.Setting, set.Value(command));
+      Changed = true;
+      return true;
+    }
+
+    /// <summary>
+    /// The history's one &lt;history_properties&gt; (storage_days, storage_max_records, max_result_set_size,
+    /// max_concurrent_queries, record_system_events), which GET_PROPERTIES answers, the history and its
+    /// queries keep to, and SET_STORAGE_DAYS, SET_STORAGE_MAX_RECORDS, SET_MAX_CONCURRENT_QUERIES (COUNT),
+    /// SET_MAX_RESULT_SIZE (SIZE) and SET_RECORD_SYSTEM_EVENTS (RECORD_EVENTS) change.
+    /// </summary>
+    private bool HistoryProperties(XElement item, string name, XElement command, out XElement reply) =>
+      SettingsCommand(item, "history_properties", "GET_PROPERTIES", name, command, out reply,
+        ("SET_STORAGE_DAYS", "storage_days", c => Math.Max(0, IntArg(c, "COUNT"))),
+        ("SET_STORAGE_MAX_RECORDS", "storage_max_records", c => Math.Max(0, IntArg(c, "COUNT"))),
+        ("SET_MAX_RESULT_SIZE", "max_result_set_size", c => Math.Max(0, IntArg(c, "SIZE"))),
+        ("SET_MAX_CONCURRENT_QUERIES", "max_concurrent_queries", c => Math.Max(0, IntArg(c, "COUNT"))),
+        ("SET_RECORD_SYSTEM_EVENTS", "record_system_events", c => IsTrue(Arg(c, "RECORD_EVENTS")) ? "True" : "False"));
+
+    // ---- 190 selnevex_driverupdate: automatic driver updates ----
+
+    /// <summary>
+    /// &lt;auto_update&gt;&lt;auto_update_enabled/&gt;&lt;exclude/&gt;&lt;/auto_update&gt;, which GET_STATE answers,
+    /// SET_STATE (auto_update_enabled) and SET_EXCLUDE (exclude: the file names left out, comma separated)
+    /// change. GET_SETUP answers the driver files of the project's devices and of its agents, each once
+    /// with its first item's name, model and manufacturer: &lt;setup&gt;&lt;drivers&gt;&lt;driver include&gt;&lt;filename/&gt;
+    /// &lt;name/&gt;&lt;model/&gt;&lt;manufacturer/&gt;&lt;version/&gt;&lt;/driver&gt;...&lt;/drivers&gt;&lt;agents&gt;(the same)&lt;/agents&gt;&lt;/setup&gt;,
+    /// include False for a file left out.
+    /// </summary>
+    private bool DriverUpdate(XElement item, string name, XElement command, out XElement reply)
+    {
+      if (name != "GET_SETUP")
+      {
+        return SettingsCommand(item, "auto_update", "GET_STATE", name, command, out reply,
+          ("SET_STATE", "auto_update_enabled", c => IsTrue(Arg(c, "auto_update_enabled")) ? "true" : "false"),
+          ("SET_EXCLUDE", "exclude", c => Arg(c, "exclude")));
+      }
+      var excluded = new HashSet<string>(((string)AgentData(item, "auto_update").Element("exclude") ?? "").Split(',').Select(f => f.Trim()), StringComparer.OrdinalIgnoreCase);
+      Func<string, string[], XElement> files = (list, types) => new XElement(list, Section("systemitems").Descendants("item")
+        .Where(i => types.Contains((string)i.Element("type")) && !string.IsNullOrWhiteSpace((string)i.Element("c4i")))
+        .GroupBy(i => ((string)i.Element("c4i")).Trim(), StringComparer.OrdinalIgnoreCase)
+        .Select(g => new XElement("driver", new XAttribute("include", excluded.Contains(g.Key) ? "False" : "True"),
+          new XElement("filename", g.Key), new XElement("name", (string)g.First().Element("name")),
+          new XElement("model", (string)g.First().Element("model")), new XElement("manufacturer", (string)g.First().Element("manufacturer")),
+          new XElement("version"))));
+      reply = new XElement("setup", files("drivers", new[] { "5", "6", "7", "10" }), files("agents", new[] { "9" }));
+      return true;
+    }
+
+    // ---- 100 valretro: the music bridges' PIN ----
+
+    private static readonly Random PinCodes = new Random();
+
+    /// <summary>
+    /// The bridges (&lt;wmb_devices&gt;&lt;wmb_device&gt;...&lt;/wmb_devices&gt;, which GET_WMB_DEVICES answers) and the
+    /// PIN they pair with, &lt;pin_code valid&gt;CODE&lt;/pin_code&gt; in the same element, as the view reads it from
+    /// there; GET_PIN_CODE answers the PIN (nothing before the first). GENERATE_PIN_CODE makes a new
+    /// six-digit PIN, valid; RESET_PIN_CODE makes it 000000, not valid; each tells the agent
+    /// &lt;pin_code_changed&gt;&lt;pin_code/&gt;&lt;/pin_code_changed&gt;.
+    /// </summary>
+    private bool WmbPinCode(XElement item, string name, out XElement reply)
+    {
+      reply = null;
+      XElement devices = AgentData(item, "wmb_devices");
+      XElement pin = devices.Element("pin_code");
+      string code = "000000";
+      switch (name)
+      {
+        case "GET_WMB_DEVICES":
+          reply = new XElement(devices);
+          return true;
+        case "GET_PIN_CODE":
+          reply = Copy(pin);
+          return true;
+        case "GENERATE_PIN_CODE":
+          while (code == "000000" || code == (string)pin)
+          {
+            code = PinCodes.Next(1000000).ToString("D6");
+          }
+          break;
+        case "RESET_PIN_CODE":
+          break;
+        default:
+          return false;
+      }
+      pin?.Remove();
+      pin = new XElement("pin_code", new XAttribute("valid", name == "GENERATE_PIN_CODE" ? "True" : "False"), code);
+      devices.AddFirst(pin);
+      Changed = true;
+      PushToAgent(item, new XElement("pin_code_changed", new XElement(pin)));
       return true;
     }
   }

@@ -199,6 +199,39 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// History: the settings made on the view's Configuration tab are what the view shows when
+        /// it opens again (the Director keeps them).
+        /// </summary>
+        [Fact]
+        public void HistorySettingsMadeOnTheViewAreKept()
+        {
+            // The program's Main sets up the feature flags before any page asks them (the view does).
+            Quasario.Features.Feature.Initialize(new Quasario.Features.FeatureOffline());
+            WithAgentPages("History", "cysaren", (director, item, form, navigation, view) =>
+            {
+                Func<Control, string, Control> named = (page, name) => All(page).Single(c => c.Name == name);
+                var settings = new[] { ("storageSizeNumericUpDown", "setMaxEntriesButton", 175000), ("resultSetSizeNumericUpDown", "setMaxResultsButton", 4000), ("querySizeNumericUpDown", "setMaxQueriesButton", 12) };
+                var month = (RadioButton)named(view, "storage1monthRadioButton");
+                for (Control page = month.Parent; page != null; page = page.Parent)
+                    if (page is TabPage)
+                        ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+                Ui.Pump(() => month.Visible, 2000);
+                month.Checked = true;
+                foreach (var (box, button, value) in settings)
+                {
+                    ((NumericUpDown)named(view, box)).Value = value;
+                    ((Button)named(view, button)).PerformClick();
+                }
+
+                Control again = item.CreateControl(DriverControlType.AgentView);
+                again.Dock = DockStyle.Right;
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => ((RadioButton)named(again, "storage1monthRadioButton")).Checked
+                    && settings.All(s => ((NumericUpDown)named(again, s.Item1)).Value == s.Item3), 5000), "the settings were not kept");
+            });
+        }
+
+        /// <summary>
         /// Access: the view shows the user's settings and code; a code set on its keypad is what
         /// the view shows when it opens again.
         /// </summary>
@@ -250,6 +283,26 @@ namespace Quasario.Tests.Agents
                 TabControl againTabs = All(againNavigation).OfType<TabControl>().Single();
                 againTabs.SelectedTab = againTabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Properties");
                 Assert.True(Ui.Pump(() => All(again).OfType<NumericUpDown>().Any(n => n.Visible && n.Value == 60), 5000), "the threshold was not kept");
+            });
+        }
+
+        /// <summary>
+        /// Hospitality WMB: Generate shows a new PIN, which the view shows when it opens again.
+        /// </summary>
+        [Fact]
+        public void PinCodeGeneratedOnTheViewIsKept()
+        {
+            WithAgentPages("Hospitality WMB", "valretro", (director, item, form, navigation, view) =>
+            {
+                Func<Control, TextBox> pin = page => All(page).OfType<TextBox>().Single(t => t.Name == "txt_pin_code");
+                All(view).OfType<Button>().Single(b => b.Text == "Generate").PerformClick();
+                Assert.True(Ui.Pump(() => pin(view).Text != "000000", 5000), "no new PIN was shown");
+                Assert.Matches("^[0-9]{6}$", pin(view).Text);
+
+                Control again = item.CreateControl(DriverControlType.AgentView);
+                again.Dock = DockStyle.Right;
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => pin(again).Text == pin(view).Text, 5000), "the PIN was not kept");
             });
         }
 
@@ -320,7 +373,8 @@ namespace Quasario.Tests.Agents
         /// <summary>
         /// The driver update agent's settings page: Tools > Manage Drivers and Agents of the main
         /// window opens 158's ManageDriversForm, whose Auto Update tab shows the agent's
-        /// Configuration page, which asks the agent's item for its setup.
+        /// Configuration page, which lists the project's driver files; automatic updates turned on
+        /// and a driver left out there are what the page shows when the tab opens again.
         /// </summary>
         [Fact]
         public void ToolsManageDriversShowsTheDriverUpdateAgentsPage()
@@ -347,6 +401,17 @@ namespace Quasario.Tests.Agents
                         Assert.True(Ui.Pump(() => System.Linq.Enumerable.Any(Ui.All(autoUpdate), c => c.GetType().Name == "ManageDriversControl"), 10000), "the agent's page is not shown");
                         SystemAgent item = C4System.Instance.ItemManager.GetAgentByName("Driver Update");
                         Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains("GET_SETUP"), 5000), "the page asked nothing");
+
+                        CheckedListBox drivers = Ui.All(autoUpdate).OfType<CheckedListBox>().Single();
+                        int tv = drivers.Items.Cast<object>().Select(d => d.ToString()).ToList().IndexOf("tv.c4i");
+                        Assert.True(tv >= 0 && drivers.GetItemChecked(tv), "the project's driver is not listed as included");
+                        drivers.SetItemChecked(tv, false);
+                        Ui.All(autoUpdate).OfType<CheckBox>().Single(c => c.Text == "Update drivers automatically").Checked = true;
+                        Ui.All(autoUpdate).OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
+                        tabs.SelectedIndex = 0;
+                        tabs.SelectedTab = autoUpdate;
+                        Assert.True(Ui.Pump(() => !Ui.All(autoUpdate).Contains(drivers) && Ui.All(autoUpdate).OfType<CheckBox>().Single().Checked
+                            && !Ui.All(autoUpdate).OfType<CheckedListBox>().Single().GetItemChecked(tv), 5000), "the settings were not kept");
                     }
                     finally
                     {
