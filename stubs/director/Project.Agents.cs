@@ -33,6 +33,10 @@ namespace Quasario.DirectorStub
       public Func<string, XElement> Refused;
       /// <summary>The answer to a modify or delete done (null: an empty answer).</summary>
       public Func<XElement> Done = () => null;
+      /// <summary>What the agent tells its pages (DataToUI) of the entry added, modified or deleted (null: nothing).</summary>
+      public Func<XElement, XElement> AddedTold, ModifiedTold, DeletedTold;
+      /// <summary>What it tells them of a refused command: the command, the reason (null: nothing).</summary>
+      public Func<string, string, XElement> RefusedTold;
     }
 
     private static readonly AgentList[] AgentLists =
@@ -61,6 +65,40 @@ namespace Quasario.DirectorStub
         Delete = "remove_announcement", IdParam = "id", XmlParam = "announcement",
         Added = id => new XElement("success", id), Refused = reason => new XElement("fail", reason),
         Done = () => new XElement("success"),
+      },
+      // 101 fenmelia, wakeup scenes: the pages list an added scene from <wakeup_added><scene> and drop a
+      // deleted one on <wakeup_deleted><sceneid>; the commands are sent without reading an answer.
+      new AgentList
+      {
+        Agent = "fenmelia", List = "scenes", Entry = "scene", Id = "sceneid",
+        GetList = "GET_WAKEUPSCENE_LIST", Get = "GET_WAKEUPSCENE", Add = "ADD_WAKEUPSCENE", Modify = "MODIFY_WAKEUPSCENE",
+        Delete = "DELETE_WAKEUPSCENE", IdParam = "SCENE_ID", XmlParam = "WAKEUP_XML",
+        Added = id => null, Refused = reason => null,
+        AddedTold = scene => new XElement("wakeup_added", scene),
+        DeletedTold = scene => new XElement("wakeup_deleted", scene.Element("sceneid")),
+      },
+      // 147 galberex, push notification templates: the pages take <template_added>, <template_modified> (each
+      // with the <template>), <template_deleted><templateid>, <add_template_failed> and <modify_template_failed>.
+      new AgentList
+      {
+        Agent = "galberex", List = "templates", Entry = "template", Id = "templateid", Name = "name",
+        GetList = "GET_TEMPLATE_LIST", Get = "GET_TEMPLATE", Add = "ADD_TEMPLATE", Modify = "MODIFY_TEMPLATE", Delete = "DELETE_TEMPLATE",
+        IdParam = "TEMPLATE_ID", XmlParam = "TEMPLATE_XML",
+        Added = id => new XElement("templateid", id), Refused = reason => null,
+        AddedTold = template => new XElement("template_added", template),
+        ModifiedTold = template => new XElement("template_modified", template),
+        DeletedTold = template => new XElement("template_deleted", template.Element("templateid")),
+        RefusedTold = (command, reason) => command == "DELETE_TEMPLATE" ? null
+          : new XElement(command == "ADD_TEMPLATE" ? "add_template_failed" : "modify_template_failed", reason),
+      },
+      // 199 fenbenex, media scenes: ADD_SCENE reads <sceneid> (<sceneid>0</sceneid>: the name is in use); the
+      // pages read the list again after each change.
+      new AgentList
+      {
+        Agent = "fenbenex", List = "scenes", Entry = "scene", Id = "sceneid", Name = "name",
+        GetList = "GET_SCENE_LIST", Get = "GET_SCENE", Add = "ADD_SCENE", Modify = "MODIFY_SCENE", Delete = "DELETE_SCENE",
+        IdParam = "SCENE_ID", XmlParam = "SCENE_XML",
+        Added = id => new XElement("sceneid", id), Refused = reason => new XElement("sceneid", 0),
       },
     };
 
@@ -126,6 +164,10 @@ namespace Quasario.DirectorStub
           case "minolin": if (!AccessSetting(item, name, command, out reply)) return false; break;
           case "dalletro": if (!MediaSessionsInfo(item, name, command, out reply)) return false; break;
           case "solvino": if (!Registration(name, out reply)) return false; break;
+          case "belriro": if (!IdentityUser(item, name, command, out reply)) return false; break;
+          case "evberia": if (!GuestService(item, name, command, out reply)) return false; break;
+          case "calvilio":
+          case "garrino": if (!GroupCommand(item, IntercomGroupLists.Single(g => g.Agent == agent), name, command, out reply)) return false; break;
           default: return false;
         }
       }
@@ -247,11 +289,11 @@ namespace Quasario.DirectorStub
         XElement entry = XmlArg(command, spec.XmlParam);
         if (entry.Name.LocalName != spec.Entry)
         {
-          reply = spec.Refused("not a " + spec.Entry);
+          reply = Refuse(item, spec, name, "not a " + spec.Entry);
         }
         else if (NameInUse(list, spec.Name, entry, null))
         {
-          reply = spec.Refused("The name " + Field(entry, spec.Name) + " is in use.");
+          reply = Refuse(item, spec, name, "The name " + Field(entry, spec.Name) + " is in use.");
         }
         else
         {
@@ -260,6 +302,7 @@ namespace Quasario.DirectorStub
           list.Add(entry);
           Changed = true;
           reply = spec.Added(id);
+          Tell(item, spec.AddedTold?.Invoke(entry));
         }
       }
       else if (name == spec.Modify)
@@ -269,11 +312,11 @@ namespace Quasario.DirectorStub
         XElement old = Entry(list, spec.Id, id);
         if (old == null || entry.Name.LocalName != spec.Entry)
         {
-          reply = spec.Refused("There is no " + spec.Entry + " " + id + ".");
+          reply = Refuse(item, spec, name, "There is no " + spec.Entry + " " + id + ".");
         }
         else if (NameInUse(list, spec.Name, entry, old))
         {
-          reply = spec.Refused("The name " + Field(entry, spec.Name) + " is in use.");
+          reply = Refuse(item, spec, name, "The name " + Field(entry, spec.Name) + " is in use.");
         }
         else
         {
@@ -281,6 +324,7 @@ namespace Quasario.DirectorStub
           old.ReplaceWith(entry);
           Changed = true;
           reply = spec.Done();
+          Tell(item, spec.ModifiedTold?.Invoke(entry));
         }
       }
       else if (name == spec.Delete)
@@ -289,13 +333,14 @@ namespace Quasario.DirectorStub
         XElement old = Entry(list, spec.Id, id);
         if (old == null)
         {
-          reply = spec.Refused("There is no " + spec.Entry + " " + id + ".");
+          reply = Refuse(item, spec, name, "There is no " + spec.Entry + " " + id + ".");
         }
         else
         {
           old.Remove();
           Changed = true;
           reply = spec.Done();
+          Tell(item, spec.DeletedTold?.Invoke(old));
         }
       }
       else
@@ -303,6 +348,22 @@ namespace Quasario.DirectorStub
         return false;
       }
       return true;
+    }
+
+    /// <summary>Tells the agent's pages what a command did, when the agent tells them anything (data not null).</summary>
+    private void Tell(XElement item, XElement data)
+    {
+      if (data != null)
+      {
+        PushToAgent(item, data);
+      }
+    }
+
+    /// <summary>The answer to a refused command, after telling the agent's pages when the agent does.</summary>
+    private XElement Refuse(XElement item, AgentList spec, string name, string reason)
+    {
+      Tell(item, spec.RefusedTold?.Invoke(name, reason));
+      return spec.Refused(reason);
     }
 
     /// <summary>
@@ -757,5 +818,230 @@ namespace Quasario.DirectorStub
       reply = new XElement("fail", "The account service cannot be reached.");
       return true;
     }
+
+    // ---- 023 belriro: identity users ----
+
+    /// <summary>
+    /// Users &lt;user&gt;&lt;type/&gt;(0 portal, 1 stock, 2 local)&lt;username/&gt;&lt;display_name/&gt;&lt;password/&gt;&lt;/user&gt;:
+    /// GET_USERS answers them without their passwords. ADD_USER (USERNAME, PASSWORD) adds a local user,
+    /// UPDATE_USER (USERNAME, PASSWORD) sets a user's password, REMOVE_USER (USERNAME) removes one; each tells
+    /// the agent &lt;user_added&gt; (the user), &lt;user_updated&gt; or &lt;user_removed&gt; (&lt;username/&gt;). An add
+    /// of an empty name or one in use (without case) and a change of an unknown user fail the request.
+    /// </summary>
+    private bool IdentityUser(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement users = AgentData(item, "users");
+      if (name == "GET_USERS")
+      {
+        reply = new XElement("users", users.Elements("user").Select(u => new XElement("user", u.Elements().Where(e => e.Name != "password"))));
+        return true;
+      }
+      if (name != "ADD_USER" && name != "UPDATE_USER" && name != "REMOVE_USER")
+      {
+        return false;
+      }
+      string username = Arg(command, "USERNAME");
+      XElement user = users.Elements("user").FirstOrDefault(u => string.Equals((string)u.Element("username"), username, StringComparison.OrdinalIgnoreCase));
+      if (name == "ADD_USER")
+      {
+        if (user != null || username.Length == 0)
+        {
+          throw new DirectorException("The user name '" + username + "' is empty or in use.");
+        }
+        user = new XElement("user", new XElement("type", 2), new XElement("username", username), new XElement("display_name", username),
+          new XElement("password", Arg(command, "PASSWORD")));
+        users.Add(user);
+        PushToAgent(item, new XElement("user_added", user.Elements().Where(e => e.Name != "password")));
+      }
+      else
+      {
+        if (user == null)
+        {
+          throw new DirectorException("There is no user " + username + ".");
+        }
+        if (name == "UPDATE_USER")
+        {
+          user.SetElementValue("password", Arg(command, "PASSWORD"));
+        }
+        else
+        {
+          user.Remove();
+        }
+        PushToAgent(item, new XElement(name == "UPDATE_USER" ? "user_updated" : "user_removed", new XElement(user.Element("username"))));
+      }
+      Changed = true;
+      return true;
+    }
+
+    // ---- 122 evberia: guest services ----
+
+    /// <summary>
+    /// The services, in their order: &lt;guest_service id name description delay operarequest icon/&gt; and
+    /// &lt;shortcut id shortcut_id/&gt;. GET_ALL_SERVICES answers them; ADD_SERVICE (name, description, icon,
+    /// delay, operarequest; or type shortcut and shortcut_id) adds one, EDIT_SERVICE (guest_service or
+    /// shortcut: the service by its id) replaces one, REMOVE_SERVICE (id) removes one; each tells the agent
+    /// &lt;service_added&gt; or &lt;service_changed&gt; (the service) or &lt;service_removed&gt;&lt;id/&gt;.
+    /// REORDER_SERVICES (order: the ids joined by ',') puts them in that order. An unknown service fails the request.
+    /// </summary>
+    private bool GuestService(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement services = AgentData(item, "services");
+      switch (name)
+      {
+        case "GET_ALL_SERVICES":
+          reply = new XElement(services);
+          return true;
+        case "ADD_SERVICE":
+        {
+          XElement service = Arg(command, "type", true) == "shortcut"
+            ? new XElement("shortcut", new XAttribute("id", 0), new XAttribute("shortcut_id", IntArg(command, "shortcut_id")))
+            : new XElement("guest_service", new XAttribute("id", 0), new[] { "name", "description", "delay", "operarequest", "icon" }.Select(a => new XAttribute(a, Arg(command, a))));
+          service.SetAttributeValue("id", NextId(services, "@id"));
+          services.Add(service);
+          PushToAgent(item, new XElement("service_added", service));
+          break;
+        }
+        case "EDIT_SERVICE":
+        {
+          XElement service = XmlArg(command, ParamOf(command, "guest_service") != null ? "guest_service" : "shortcut");
+          int id = ToInt(Field(service, "@id"));
+          (Entry(services, "@id", id) ?? throw new DirectorException("There is no service " + id + ".")).ReplaceWith(service);
+          PushToAgent(item, new XElement("service_changed", service));
+          break;
+        }
+        case "REMOVE_SERVICE":
+        {
+          int id = IntArg(command, "id");
+          (Entry(services, "@id", id) ?? throw new DirectorException("There is no service " + id + ".")).Remove();
+          PushToAgent(item, new XElement("service_removed", new XElement("id", id)));
+          break;
+        }
+        case "REORDER_SERVICES":
+          List<int> order = Arg(command, "order").Split(',').Select(ToInt).ToList();
+          services.ReplaceNodes(services.Elements().OrderBy(e =>
+          {
+            int place = order.IndexOf(ToInt(Field(e, "@id")));
+            return place >= 0 ? place : order.Count;
+          }).ToList());
+          break;
+        default:
+          return false;
+      }
+      Changed = true;
+      return true;
+    }
+
+    // ---- 007 calvilio, 128 garrino: intercom groups ----
+
+    /// <summary>An agent's intercom groups: &lt;groups&gt;&lt;group&gt;&lt;groupId/&gt;&lt;name/&gt;...&lt;devices/&gt;&lt;/group&gt;...&lt;/groups&gt;.</summary>
+    private sealed class IntercomGroupList
+    {
+      public string Agent;
+      /// <summary>The commands: the list, add (name), copy (groupId, name), delete (groupId), rename (groupId, name),
+      /// the group's devices (xml; the group by MembersBy), its ring type (name, ringType).</summary>
+      public string GetList, Add, Copy, Delete, Rename, Members, RingType;
+      /// <summary>The param that names the group whose devices are set: groupId or name.</summary>
+      public string MembersBy;
+      /// <summary>A new group's elements after groupId and name (the devices last).</summary>
+      public Func<XElement[]> Empty;
+      /// <summary>The agent's pages are told &lt;GroupAdded/&gt;, &lt;GroupRemoved/&gt; and &lt;GroupChanged/&gt; (each with the &lt;groupId/&gt;).</summary>
+      public bool Tells;
+    }
+
+    private static readonly IntercomGroupList[] IntercomGroupLists =
+    {
+      // 007 calvilio: the devices as <devices><idDevice>N</idDevice>...</devices>.
+      new IntercomGroupList
+      {
+        Agent = "calvilio", GetList = "getGroupList", Add = "addGroup", Copy = "copyGroup", Delete = "deleteGroup",
+        Members = "setGroupState", MembersBy = "groupId", Empty = () => new[] { new XElement("devices") }, Tells = true,
+      },
+      // 128 garrino: the devices as <devices><device><deviceId/><name/><room/>...</device>...</devices>.
+      new IntercomGroupList
+      {
+        Agent = "garrino", GetList = "GET_GROUPS", Add = "CREATE_GROUP", Copy = "COPY_GROUP", Delete = "DELETE_GROUP",
+        Rename = "RENAME_GROUP", Members = "SET_GROUP_DEVICES", RingType = "SET_GROUP_RING_TYPE", MembersBy = "name",
+        Empty = () => new[] { new XElement("ringType", "RING_ALL"), new XElement("devices") },
+      },
+    };
+
+    /// <summary>
+    /// Intercom groups (group 0, All, stays): the list answers them; an add or copy answers the new
+    /// &lt;groupId/&gt;, the other changes &lt;success/&gt;; a name in use (or empty) or an unknown group
+    /// answers &lt;fail&gt;reason&lt;/fail&gt;. A set of the devices without xml empties them.
+    /// </summary>
+    private bool GroupCommand(XElement item, IntercomGroupList spec, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement groups = AgentData(item, "groups");
+      Func<string, string, XElement> find = (field, value) => groups.Elements("group").FirstOrDefault(g => ((string)g.Element(field) ?? "").Trim() == value);
+      if (name == spec.GetList)
+      {
+        reply = new XElement(groups);
+        return true;
+      }
+      if (name != spec.Add && name != spec.Copy && name != spec.Delete && name != spec.Rename && name != spec.Members && name != spec.RingType)
+      {
+        return false;
+      }
+      string by = name == spec.Members ? spec.MembersBy : name == spec.RingType ? "name" : "groupId";
+      XElement group = name == spec.Add ? null : find(by, by == "name" ? Arg(command, "name") : IntArg(command, "groupId").ToString());
+      string newName = name == spec.Add || name == spec.Copy || name == spec.Rename ? Arg(command, "name") : null;
+      if (name != spec.Add && group == null)
+      {
+        reply = new XElement("fail", "There is no group " + (by == "name" ? Arg(command, "name") : Arg(command, "groupId")) + ".");
+        return true;
+      }
+      if (name == spec.Delete && IdOfGroup(group) == 0)
+      {
+        reply = new XElement("fail", "The group " + (string)group.Element("name") + " cannot be deleted.");
+        return true;
+      }
+      if (newName != null && (newName.Length == 0 || (find("name", newName) is XElement other && other != group)))
+      {
+        reply = new XElement("fail", "The name " + newName + " is in use.");
+        return true;
+      }
+      string told = "GroupChanged";
+      if (name == spec.Add || name == spec.Copy)
+      {
+        int id = groups.Elements("group").Select(IdOfGroup).DefaultIfEmpty(0).Max() + 1;
+        XElement added = name == spec.Copy ? new XElement(group) : new XElement("group", new XElement("groupId"), new XElement("name"), spec.Empty());
+        added.SetElementValue("groupId", id);
+        added.SetElementValue("name", newName);
+        groups.Add(added);
+        group = added;
+        reply = new XElement("groupId", id);
+        told = "GroupAdded";
+      }
+      else if (name == spec.Delete)
+      {
+        group.Remove();
+        told = "GroupRemoved";
+      }
+      else if (name == spec.Rename)
+      {
+        group.SetElementValue("name", newName);
+      }
+      else if (name == spec.RingType)
+      {
+        group.SetElementValue("ringType", Arg(command, "ringType"));
+      }
+      else
+      {
+        Child(group, "devices").ReplaceWith(ParamOf(command, "xml") != null ? XmlArg(command, "xml") : new XElement("devices"));
+      }
+      reply = reply ?? new XElement("success");
+      Changed = true;
+      if (spec.Tells)
+      {
+        PushToAgent(item, new XElement(told, new XElement(group.Element("groupId"))));
+      }
+      return true;
+    }
+
+    private static int IdOfGroup(XElement group) => ToInt((string)group.Element("groupId"));
   }
 }

@@ -122,9 +122,10 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
-        /// Agents whose navigation page adds an entry through its Add... button and a name dialog:
-        /// the entry named in the dialog is listed, the view shows it, and a navigation page opened
-        /// again lists it (the Director keeps it).
+        /// Agents whose navigation page adds an entry through its add button and a dialog (its text
+        /// boxes, in tab order, the entry's name and a password) or its own name box (or the name the page gives):
+        /// the entry is listed, the view shows it (where the page selects it), and a navigation page
+        /// opened again lists it (the Director keeps it).
         /// </summary>
         [Theory]
         [InlineData("Lighting Scenes", "obvevel", "NewSceneForm")]
@@ -132,14 +133,27 @@ namespace Quasario.Tests.Agents
         [InlineData("Announcements", "prirador", "NewAnnouncementForm")]
         [InlineData("Advanced Lighting", "jalsalia", "NewAdvSceneForm")]
         [InlineData("Timer", "zalrilio", "NewTimerForm")]
-        public void AddsAnEntryThatItsListKeeps(string name, string assembly, string dialogType)
+        [InlineData("Media Scenes", "fenbenex", "NewSceneForm")]
+        [InlineData("Push Notification", "galberex", "NewTemplateForm")]
+        [InlineData("Identity", "belriro", "NewUserForm", "Add User", false)]
+        [InlineData("Intercom", "calvilio", "NewGroupForm", "New...", false)]
+        [InlineData("Communication", "garrino", "NewGroupForm", "New", false)]
+        [InlineData("Guest Services", "evberia", null, "Add", false)]
+        [InlineData("Wakeup", "fenmelia", null, "New", false, "New Wakeup")]
+        public void AddsAnEntryThatItsListKeeps(string name, string assembly, string dialogType, string button = "Add...", bool shown = true, string entry = "Test Entry")
         {
             WithAgentPages(name, assembly, (director, item, form, navigation, view) =>
             {
-                const string entry = "Test Entry";
-                Func<Control, bool> listed = page => All(page).OfType<ListView>().Any(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == entry));
+                Func<Control, bool> listed = page => All(page).OfType<ListView>().Any(l => l.Items.Cast<ListViewItem>().Any(i => i.Text == entry))
+                    || All(page).OfType<ListBox>().Any(l => l.Items.Cast<object>().Any(i => i.ToString() == entry));
+                Action<Control> fill = page =>
+                {
+                    foreach (TextBox box in All(page).OfType<TextBox>().Where(b => !b.ReadOnly).OrderBy(b => b.TabIndex))
+                        box.Text = box.Name.Contains("assword") ? "Pass-1234" : entry;
+                };
+                Assert.False(listed(navigation));
 
-                // Add... opens the name dialog; it is filled in and confirmed as the user does (shown
+                // The add button opens the name dialog; it is filled in and confirmed as the user does (shown
                 // again, after a refusal, it is closed).
                 var timer = new Timer { Interval = 100 };
                 bool answered = false;
@@ -154,15 +168,18 @@ namespace Quasario.Tests.Agents
                         return;
                     }
                     answered = true;
-                    All(dialog).OfType<TextBox>().First().Text = entry;
+                    fill(dialog);
                     (All(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK) ?? (Button)dialog.AcceptButton).PerformClick();
                 };
                 timer.Start();
-                All(navigation).OfType<Button>().Single(b => b.Text == "Add...").PerformClick();
+                if (dialogType == null)
+                    fill(navigation);
+                All(navigation).OfType<Button>().Single(b => b.Text == button).PerformClick();
                 timer.Dispose();
 
                 Assert.True(Ui.Pump(() => listed(navigation), 5000), "the new entry was not listed");
-                Assert.True(Ui.Pump(() => All(view).Any(c => c.Visible && c.Text.Contains(entry)), 5000), "the view did not show the new entry");
+                if (shown)
+                    Assert.True(Ui.Pump(() => All(view).Any(c => c.Visible && c.Text.Contains(entry)), 5000), "the view did not show the new entry");
 
                 Control again = item.CreateControl(DriverControlType.AgentNavigation);
                 again.Dock = DockStyle.Right;
