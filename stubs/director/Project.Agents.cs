@@ -126,6 +126,9 @@ namespace Quasario.DirectorStub
           case "minolin": if (!AccessSetting(item, name, command, out reply)) return false; break;
           case "dalletro": if (!MediaSessionsInfo(item, name, command, out reply)) return false; break;
           case "solvino": if (!Registration(name, out reply)) return false; break;
+          case "selnevex_macros": if (!MacroCommand(item, name, command, out reply)) return false; break;
+          case "selnevex_rhapsody": if (!RhapsodyAccount(item, name, command, out reply)) return false; break;
+          case "cybetec": if (!SnmpCommand(item, name, command, out reply)) return false; break;
           default: return false;
         }
       }
@@ -755,6 +758,186 @@ namespace Quasario.DirectorStub
         return false;
       }
       reply = new XElement("fail", "The account service cannot be reached.");
+      return true;
+    }
+
+    // ---- 069 selnevex_macros: macros ----
+
+    /// <summary>The macros whose event runs now (EXECUTE_MACRO): a macro that executes itself runs once.</summary>
+    private readonly HashSet<int> _runningMacros = new HashSet<int>();
+
+    /// <summary>
+    /// The macros, &lt;macros&gt;&lt;macro&gt;&lt;id/&gt;&lt;name/&gt;&lt;/macro&gt;...&lt;/macros&gt;, each the agent's event of
+    /// its id: GET_MACROS answers them, ADD_MACRO (name) answers the new &lt;id&gt;, DELETE_MACRO (id)
+    /// also removes its event's programming (a new macro may get the id again), EXECUTE_MACRO (id)
+    /// runs its event's programming.
+    /// </summary>
+    private bool MacroCommand(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement macros = AgentData(item, "macros");
+      switch (name)
+      {
+        case "GET_MACROS":
+          reply = new XElement(macros);
+          return true;
+        case "ADD_MACRO":
+          int id = NextId(macros, "id");
+          macros.Add(new XElement("macro", new XElement("id", id), new XElement("name", Arg(command, "name"))));
+          reply = new XElement("id", id);
+          break;
+        case "DELETE_MACRO":
+          int deleted = IntArg(command, "id");
+          Entry(macros, "id", deleted)?.Remove();
+          if (EventCode(IdOf(item), deleted, false)?.Elements("codeitem").Any() == true)
+          {
+            RemoveCodeItem(0, IdOf(item), deleted);
+            _agentEvents.Add(new KeyValuePair<string, XElement[]>("CodeItemRemoved",
+              new[] { new XElement("id", 0), new XElement("deviceid", IdOf(item)), new XElement("eventid", deleted) }));
+          }
+          break;
+        case "EXECUTE_MACRO":
+          int run = IntArg(command, "id");
+          if (Entry(macros, "id", run) != null && _runningMacros.Add(run))
+          {
+            try
+            {
+              foreach (KeyValuePair<int, XElement> sent in ExecuteEvent(IdOf(item), run))
+              {
+                PushToAgent(Item(sent.Key), sent.Value);
+              }
+            }
+            finally
+            {
+              _runningMacros.Remove(run);
+            }
+          }
+          return true;
+        default:
+          return false;
+      }
+      Changed = true;
+      return true;
+    }
+
+    // ---- 185 selnevex_rhapsody: Rhapsody accounts ----
+
+    /// <summary>
+    /// The accounts, &lt;Accounts&gt;&lt;RAAccount&gt;&lt;AccountId/&gt;&lt;DisplayName/&gt;&lt;AccountName/&gt;
+    /// &lt;AccountPassword/&gt;&lt;AccountFlags/&gt;&lt;AccountType/&gt;&lt;/RAAccount&gt;...&lt;/Accounts&gt;:
+    /// GET_ACCOUNT_LIST answers them, GET_ACCOUNT (AccountId) the one; ADD_ACCOUNT (DisplayName),
+    /// MODIFY_ACCOUNT (AccountId, DisplayName, AccountName, AccountPassword, AccountFlags) and
+    /// DELETE_ACCOUNT (AccountId) answer its &lt;AccountId&gt;, 0 for a display name another account
+    /// has or an unknown account.
+    /// </summary>
+    private bool RhapsodyAccount(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement accounts = AgentData(item, "Accounts");
+      if (name == "GET_ACCOUNT_LIST")
+      {
+        reply = new XElement(accounts);
+        return true;
+      }
+      if (name != "GET_ACCOUNT" && name != "ADD_ACCOUNT" && name != "MODIFY_ACCOUNT" && name != "DELETE_ACCOUNT")
+      {
+        return false;
+      }
+      XElement account = name == "ADD_ACCOUNT"
+        ? new XElement("RAAccount", new XElement("AccountId", NextId(accounts, "AccountId")), new XElement("DisplayName", Arg(command, "DisplayName")),
+            new XElement("AccountName", ""), new XElement("AccountPassword", ""), new XElement("AccountFlags", 0), new XElement("AccountType", 0))
+        : Entry(accounts, "AccountId", IntArg(command, "AccountId"));
+      if (name == "GET_ACCOUNT")
+      {
+        reply = Copy(account);
+        return true;
+      }
+      XElement changed = Copy(account);
+      if (name == "MODIFY_ACCOUNT")
+      {
+        foreach (string field in new[] { "DisplayName", "AccountName", "AccountPassword", "AccountFlags" })
+        {
+          changed?.SetElementValue(field, Arg(command, field));
+        }
+      }
+      if (changed == null || (name != "DELETE_ACCOUNT" && NameInUse(accounts, "DisplayName", changed, account)))
+      {
+        reply = new XElement("AccountId", 0);
+        return true;
+      }
+      if (name == "ADD_ACCOUNT")
+      {
+        accounts.Add(changed);
+      }
+      else if (name == "MODIFY_ACCOUNT")
+      {
+        account.ReplaceWith(changed);
+      }
+      else
+      {
+        account.Remove();
+      }
+      Changed = true;
+      reply = new XElement(changed.Element("AccountId"));
+      return true;
+    }
+
+    // ---- 065 cybetec: SNMP settings of the project's devices ----
+
+    /// <summary>
+    /// Each device in a room has SNMP settings: those a command set are kept in &lt;managedDevices&gt;,
+    /// in the shape GetDeviceList answers (&lt;managedDevices&gt;&lt;device&gt;...&lt;deviceId/&gt;&lt;/device&gt;...),
+    /// the others are the defaults. SetDeviceState (xml: the device's &lt;state&gt;) keeps them,
+    /// AddManagedDevice and DeleteManagedDevice (deviceId) set snmpIsManagedDevice and tell the agent
+    /// &lt;ManagedDeviceAdded&gt; or &lt;ManagedDeviceDeleted&gt;; these and RebootController, StopMasterAgent
+    /// and StartMasterAgent (deviceId) answer &lt;Success /&gt;, &lt;Fail /&gt; for a device in no room.
+    /// </summary>
+    private bool SnmpCommand(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      XElement kept = AgentData(item, "managedDevices");
+      List<XElement> devices = Section("systemitems").Descendants("item").Where(i => (string)i.Element("type") == "8")
+        .SelectMany(room => room.Descendants("item")).Where(i => (string)i.Element("type") == "6" || (string)i.Element("type") == "7").ToList();
+      Func<XElement, XElement> settings = device => kept.Elements("device").FirstOrDefault(d => ToInt((string)d.Element("deviceId")) == IdOf(device))
+        ?? new XElement("device", new XElement("snmpIsManagedDevice", "False"), new XElement("snmpEnabledSetting", "False"),
+          new XElement("snmpCommunityReadSetting", "public"), new XElement("snmpCommunityWriteSetting", "private"),
+          new XElement("snmpSysContactSetting", ""), new XElement("snmpUsePrimaryContactSetting", "False"),
+          new XElement("snmpSysLocationSetting", ""), new XElement("snmpUseProjectOwnerAddressSetting", "False"),
+          new XElement("snmpSysNameSetting", (string)device.Element("name")), new XElement("snmpUseRoomDeviceSetting", "False"),
+          new XElement("snmpTrapTargets"), new XElement("deviceId", IdOf(device)));
+      if (name == "GetDeviceList")
+      {
+        reply = new XElement("managedDevices", devices.Select(d => new XElement(settings(d))));
+        return true;
+      }
+      if (!new[] { "SetDeviceState", "AddManagedDevice", "DeleteManagedDevice", "RebootController", "StopMasterAgent", "StartMasterAgent" }.Contains(name))
+      {
+        return false;
+      }
+      XElement state = name == "SetDeviceState" ? XmlArg(command, "xml") : null;
+      int id = state != null ? ToInt((string)state.Element("deviceId")) : IntArg(command, "deviceId");
+      XElement device = devices.FirstOrDefault(d => IdOf(d) == id);
+      reply = new XElement(device == null ? "Fail" : "Success");
+      if (device == null || (state == null && !name.EndsWith("ManagedDevice", StringComparison.Ordinal)))
+      {
+        return true;
+      }
+      XElement entry = settings(device);
+      if (entry.Parent == null)
+      {
+        kept.Add(entry);
+      }
+      if (state != null)
+      {
+        // Without trap targets the agent leaves snmpTrapTargets out; its list reads it in every device.
+        entry.ReplaceWith(new XElement("device", state.Elements(), state.Element("snmpTrapTargets") == null ? new XElement("snmpTrapTargets") : null));
+      }
+      else
+      {
+        entry.SetElementValue("snmpIsManagedDevice", name == "AddManagedDevice" ? "True" : "False");
+        PushToAgent(item, new XElement(name == "AddManagedDevice" ? "ManagedDeviceAdded" : "ManagedDeviceDeleted", new XElement("deviceId", id)));
+      }
+      Changed = true;
       return true;
     }
   }

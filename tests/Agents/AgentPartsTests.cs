@@ -132,6 +132,8 @@ namespace Quasario.Tests.Agents
         [InlineData("Announcements", "prirador", "NewAnnouncementForm")]
         [InlineData("Advanced Lighting", "jalsalia", "NewAdvSceneForm")]
         [InlineData("Timer", "zalrilio", "NewTimerForm")]
+        [InlineData("Macros", "selnevex_macros", "NewMacroForm")]
+        [InlineData("Rhapsody", "selnevex_rhapsody", "NewAccountForm")]
         public void AddsAnEntryThatItsListKeeps(string name, string assembly, string dialogType)
         {
             WithAgentPages(name, assembly, (director, item, form, navigation, view) =>
@@ -168,6 +170,35 @@ namespace Quasario.Tests.Agents
                 again.Dock = DockStyle.Right;
                 form.Controls.Add(again);
                 Assert.True(Ui.Pump(() => listed(again), 5000), "the Director did not keep the new entry");
+            });
+        }
+
+        /// <summary>
+        /// SNMP Configuration: Add... lists the project's devices; the one chosen there is managed: listed
+        /// on the navigation page, and on one opened again (the Director keeps it).
+        /// </summary>
+        [Fact]
+        public void ManagedDeviceChosenInAddIsListedAndKept()
+        {
+            WithAgentPages("SNMP Configuration", "cybetec", (director, item, form, navigation, view) =>
+            {
+                const string device = "Ceiling Light";
+                Func<Control, bool> listed = page => All(page).OfType<ListView>().Any(l => l.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == device));
+                Assert.False(listed(navigation));
+                using (Ui.Answer(("ManagedDeviceForm", dialog =>
+                {
+                    All(dialog).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == device).Selected = true;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                })))
+                {
+                    ((Button)All(navigation).Single(c => c.Name == "addButton_")).PerformClick();
+                }
+                Assert.True(Ui.Pump(() => listed(navigation), 5000), "the device was not listed");
+
+                Control again = item.CreateControl(DriverControlType.AgentNavigation);
+                again.Dock = DockStyle.Right;
+                form.Controls.Add(again);
+                Assert.True(Ui.Pump(() => listed(again), 5000), "the Director did not keep the device");
             });
         }
 
