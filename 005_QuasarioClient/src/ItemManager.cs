@@ -318,11 +318,12 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// Every device of the project (protocol devices, devices, proxies and controllers).
+		/// Every device of the project (protocol devices, devices, proxies and controllers), a
+		/// combo once: its proxy, in its room, stands for its protocol device (StandingForThemselves).
 		/// </summary>
 		public ItemList<Device> GetAllDevices()
 		{
-			return Collect<Device>(m_root, null);
+			return StandingForThemselves(Collect<Device>(m_root, null));
 		}
 
 		/// <summary>
@@ -343,8 +344,8 @@ namespace Quasario.Client
 
 		/// <summary>
 		/// The devices without the protocol devices that share their proxies' driver files and
-		/// drivers (combos'): the proxy stands for it where devices are looked for by driver file,
-		/// type or category. Not called under the tree's lock, as it reads the bindings.
+		/// drivers (combos'): the proxy stands for it where devices are looked for (all, or by driver
+		/// file, type or category). Not called under the tree's lock, as it reads the bindings.
 		/// </summary>
 		private static ItemList<Device> StandingForThemselves(ItemList<Device> devices)
 		{

@@ -257,6 +257,12 @@ namespace Quasario.DirectorStub
         isGet = true;
         return agentAnswer;
       }
+      // A controller answers its ZigBee queries from the project's ZigBee network (Project.ZServer.cs).
+      if (ZServerAnswer(id, name, out XElement zserverAnswer))
+      {
+        isGet = true;
+        return new XNode[] { zserverAnswer };
+      }
       isGet = name.StartsWith("GET_", StringComparison.Ordinal);
       if (!isGet)
       {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Microsoft.Reporting.WinForms;
 using Quasario.Client;
 using Quasario.ComposerHE;
@@ -21,6 +22,12 @@ namespace Quasario.Tests.Tools
             using (var director = new DirectorStandIn())
             using (var form = new MainForm())
             {
+                // The user's own ZigBee network: the HC-800's server on channel 20, with the CORE5 as a second access point.
+                XElement project = XElement.Parse(director.Send("GetProject")).Element("project");
+                XElement zserver = project.Element("zigbee").Element("zserver");
+                zserver.Element("channel").Value = "20";
+                zserver.Element("zaps").Add(XElement.Parse("<zap><deviceid>1037</deviceid><status>up</status><zapenabled>True</zapenabled><coordinator>False</coordinator></zap>"));
+                Assert.Contains("result=\"1\"", director.Send("LoadProject", "project", project.ToString(SaveOptions.DisableFormatting)));
                 Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
@@ -33,6 +40,7 @@ namespace Quasario.Tests.Tools
                         Assert.True(Pump(() => All(reports).OfType<SystemReportPropertiesControl>().Any(c => c.Visible), 5000));
                         var page = All(reports).OfType<SystemReportPropertiesControl>().Single();
                         ((CheckBox)Field(page, "m_systemdesignCheckBox")).Checked = true;
+                        ((CheckBox)Field(page, "m_zigbeeinfoCheckBox")).Checked = true;
                         ((Button)Field(page, "m_displayreportButton")).PerformClick();
                         SystemReportForm report = null;
                         Assert.True(Pump(() => (report = Application.OpenForms.OfType<SystemReportForm>().FirstOrDefault()) != null
@@ -52,6 +60,12 @@ namespace Quasario.Tests.Tools
                         Assert.Contains("Kitchen|Thermostat|thermostat232enviracom.c4i", rows);
                         Assert.Contains("Kitchen|DIN Rail Dimmer|meltavia.c4i", rows);
 
+                        // The ZigBee Configuration subreport, as the controllers' drivers read the network: the server, running on its
+                        // channel, and its access points under it.
+                        Assert.Equal(new[] { "HC-800|0|False|20|Running|False", "CORE5|1036|True|||False", "HC-800|1036|True|||True" },
+                            ((IEnumerable)Field(report, "m_zserverzapinfo")).Cast<object>().Select(r => string.Join("|",
+                                new[] { "DeviceName", "ParentID", "IsZap", "Channel", "ZserverEnabled", "IsCoordinator" }.Select(n => (string)r.GetType().GetProperty(n).GetValue(r)))));
+
                         // The viewer asks for the subreports' data: the programming report lists the TV's command.
                         Assert.Contains("Ceiling Light: Set level to 50", ((System.Collections.ArrayList)Field(report, "m_programming")).Cast<object>()
                             .Select(c => (string)c.GetType().GetProperty("Description").GetValue(c)));
@@ -65,6 +79,62 @@ namespace Quasario.Tests.Tools
                 finally
                 {
                     C4System.Instance.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
+        public void ToolsReportsShowsTheEngravingOfEachKeypadOfARoomOnce()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    // The user's own keypad, added to the Living Room as My Drivers adds it (its protocol device goes under the
+                    // project), renamed, with an engraved button.
+                    Room livingRoom = system.ItemManager.GetRoomsInItem(system.SystemRoot).Single(r => r.Name == "Living Room");
+                    var protocol = (ProtocolDevice)system.ItemManager.AddDevice(livingRoom, system.ConfigDataManager.GetConfigInfoByFilename("keypad_proxy.c4i"));
+                    Assert.True(Pump(() => protocol.Proxies.Count == 1, 5000), "the keypad's proxy is not bound to its protocol device");
+                    ProxyDevice keypad = protocol.Proxies[0];
+                    system.ItemManager.RenameItem(keypad, "Garage Door Keypad");
+                    Assert.True(Pump(() => keypad.Name == "Garage Door Keypad", 5000), "the rename did not come back from the Director");
+                    Engrave(director, keypad.ID.ToString(), "Open Door");
+
+                    form.Show();
+                    form.ExecuteCommand("Tools.Reports");
+                    ReportsMainForm reports = Application.OpenForms.OfType<ReportsMainForm>().Single();
+                    try
+                    {
+                        // Engraving > Keypad Engraving > Display Report.
+                        PageButton<KeypadPropertiesControl>(reports, "KeypadEngravingNode", "displayReportButton").PerformClick();
+                        using (GenerateReportForm report = Application.OpenForms.OfType<GenerateReportForm>().Single())
+                        {
+                            // Each keypad of a room once, with its room's place; the viewer asks for each one's buttons (subreport).
+                            Assert.Equal(new[] { "Keypad|Main Building > Ground Floor > Kitchen", "Keypad Dimmer|Main Building > Ground Floor > Kitchen",
+                                "Garage Door Keypad|Main Building > Ground Floor > Living Room" },
+                                ((IEnumerable)Field(report, "keypads_")).Cast<object>().Select(k => k.GetType().GetProperty("Name").GetValue(k) + "|" + k.GetType().GetProperty("Location").GetValue(k)));
+                            var viewer = (ReportViewer)Field(report, "reportViewer1");
+                            var engravings = new List<string>();
+                            viewer.LocalReport.SubreportProcessing += (sender, e) =>
+                            {
+                                if (e.Parameters[0].Values[0] == keypad.ID.ToString())
+                                    engravings.AddRange(((IEnumerable<KeypadButton>)e.DataSources.Single().Value).Select(b => b.Engraving));
+                            };
+                            viewer.RefreshReport();
+                            Assert.Equal(new[] { "Open Door" }, engravings);
+                        }
+                    }
+                    finally
+                    {
+                        reports.Close();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
                 }
             }
         }
@@ -113,11 +183,7 @@ namespace Quasario.Tests.Tools
                 // The user's own keypad in the Living Room, with an engraved button.
                 string added = director.Send("AddItem", "parentid", "5", "type", "7", "name", "Hall Keypad", "c4i", "keypad_proxy.c4i");
                 string keypad = System.Text.RegularExpressions.Regex.Match(added, "<id>(\\d+)</id>").Groups[1].Value;
-                Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", keypad, "data",
-                    "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
-                    + "<FINISH>0</FINISH><ENGRAVING_ALIGNMENT>0</ENGRAVING_ALIGNMENT><TEXT_SIZE>0</TEXT_SIZE><BUTTON_LIST_INFO><KEYPAD_BUTTON_INFO>"
-                    + "<BUTTON_ID>0</BUTTON_ID><NAME>Lights On</NAME><ENGRAVING>Welcome</ENGRAVING><SLOTS>1</SLOTS></KEYPAD_BUTTON_INFO></BUTTON_LIST_INFO>"
-                    + "</properties></static></value></param></params></devicecommand>"));
+                Engrave(director, keypad, "Welcome");
                 string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "engraving-" + System.Guid.NewGuid().ToString("N") + ".xml");
                 Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
@@ -128,12 +194,7 @@ namespace Quasario.Tests.Tools
                     try
                     {
                         // Engraving > Export Engraving Order: the keypad is listed and checked, so the order can be exported.
-                        TreeView pages = All(reports).OfType<TreeView>().Single();
-                        pages.SelectedNode = pages.Nodes.Find("ExportEngravingOrderNode", true).Single();
-                        Button export = null;
-                        Assert.True(Pump(() => (export = All(reports).OfType<KeypadEngravingOrderPropertiesControl>().SingleOrDefault()?.Controls.Cast<Control>()
-                            .SelectMany(c => new[] { c }.Concat(All(c))).OfType<Button>().SingleOrDefault(b => (string)b.Name == "exportDevicesButton")) != null && export.Enabled, 10000),
-                            "the export stays disabled");
+                        Button export = PageButton<KeypadEngravingOrderPropertiesControl>(reports, "ExportEngravingOrderNode", "exportDevicesButton");
 
                         // The save dialog is given the file's path.
                         var save = new Timer { Interval = 200 };
@@ -165,6 +226,28 @@ namespace Quasario.Tests.Tools
                     C4System.Instance.Disconnect();
                 }
             }
+        }
+
+        // The keypad's first button, engraved, as the keypad reports it to the Director.
+        private static void Engrave(DirectorStandIn director, string keypad, string engraving)
+        {
+            Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", keypad, "data",
+                "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
+                + "<FINISH>0</FINISH><ENGRAVING_ALIGNMENT>0</ENGRAVING_ALIGNMENT><TEXT_SIZE>0</TEXT_SIZE><BUTTON_LIST_INFO><KEYPAD_BUTTON_INFO>"
+                + "<BUTTON_ID>0</BUTTON_ID><NAME>Lights On</NAME><ENGRAVING>" + engraving + "</ENGRAVING><SLOTS>1</SLOTS></KEYPAD_BUTTON_INFO></BUTTON_LIST_INFO>"
+                + "</properties></static></value></param></params></devicecommand>"));
+        }
+
+        // The button of the page the node of the reports' tree shows, once it is enabled.
+        private static Button PageButton<TPage>(ReportsMainForm reports, string node, string button) where TPage : Control
+        {
+            TreeView pages = All(reports).OfType<TreeView>().Single();
+            pages.SelectedNode = pages.Nodes.Find(node, true).Single();
+            Button found = null;
+            Assert.True(Pump(() => (found = All(reports).OfType<TPage>().SingleOrDefault()?.Controls.Cast<Control>()
+                .SelectMany(c => new[] { c }.Concat(All(c))).OfType<Button>().SingleOrDefault(b => b.Name == button)) != null && found.Enabled, 10000),
+                button + " stays disabled");
+            return found;
         }
     }
 }

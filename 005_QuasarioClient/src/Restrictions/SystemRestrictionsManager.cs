@@ -347,7 +347,8 @@ namespace Quasario.Client
 			{
 				return results;
 			}
-			foreach (SystemItem item in items.GetAllDevices())
+			// A combo's protocol device too: the combo is a device, its proxy a proxy.
+			foreach (SystemItem item in items.GetDevicesInItem(items.Root))
 			{
 				ProjectRestrictionType type = item is ProxyDevice ? ProjectRestrictionType.PROXY : ProjectRestrictionType.DEVICE;
 				foreach (ProjectRestriction r in restrictions)
