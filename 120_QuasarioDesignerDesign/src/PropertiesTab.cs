@@ -151,14 +151,15 @@ namespace Quasario.Designer.Design
 
 		private void ClearPages()
 		{
-			m_pages.SelectedTab = null;
+			// The last page goes first, so that no page is shown (and loaded) as another gives way.
 			while (m_pages.Tabs.Count > 0)
 			{
-				Quasario.Designer.Controls.TabPage page = m_pages.Tabs[0];
+				Quasario.Designer.Controls.TabPage page = m_pages.Tabs[m_pages.Tabs.Count - 1];
 				m_pages.Tabs.Remove(page);
 				if (page.Control != null)
 					page.Control.Dispose();
 			}
+			m_pages.SelectedTab = null;
 			m_pagesOwner = null;
 		}
 

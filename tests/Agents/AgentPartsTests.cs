@@ -457,7 +457,6 @@ namespace Quasario.Tests.Agents
             using (var director = new DirectorStandIn())
             {
                 C4System system = C4System.Instance;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try
                 {
                     Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
@@ -505,7 +504,6 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     system.Disconnect();
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 }
             }
         }
@@ -522,15 +520,10 @@ namespace Quasario.Tests.Agents
             using (var director = new DirectorStandIn())
             using (var main = new Quasario.ComposerHE.MainForm())
             {
-                var context = System.Threading.SynchronizationContext.Current;
                 try
                 {
                     main.Show();
                     Assert.True(main.ConnectToDirector("127.0.0.1", director.Port, null));
-                    // The form's workers report back to the window's thread, as under Application.Run (Mono's own
-                    // context may post to another test's thread, and the Auto Update tab waits for the agent search).
-                    WindowsFormsSynchronizationContext.AutoInstall = false;
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(main));
                     main.ExecuteCommand("Tools.ManageDrivers");
                     var form = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<Quasario.Designer.Controls.ManageDriversForm>(Application.OpenForms));
                     try
@@ -560,8 +553,6 @@ namespace Quasario.Tests.Agents
                 }
                 finally
                 {
-                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     C4System.Instance.Disconnect();
                 }
             }

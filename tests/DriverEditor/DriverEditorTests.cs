@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -38,17 +37,7 @@ namespace Quasario.Tests.DriverEditor
             File.WriteAllText(Path.Combine(dir, "driver.lua"), "function OnDriverInit()\r\nend\r\n");
             try
             {
-                // The editor's windows live on their own STA thread, as in the program.
-                ExceptionDispatchInfo failure = null;
-                var thread = new Thread(() =>
-                {
-                    try { EditAndReadBack(project); }
-                    catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                Assert.True(thread.Join(120000), "the editor did not finish");
-                if (failure != null) failure.Throw();
+                EditAndReadBack(project);
             }
             finally
             {

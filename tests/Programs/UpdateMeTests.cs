@@ -21,34 +21,23 @@ namespace Quasario.Tests.Programs
         {
             var shown = new List<string>();
             var open = Application.OpenForms.Cast<Form>().ToList();
-            var context = SynchronizationContext.Current;
-            try
+            using (var form = new MainForm("Missing.exe"))
+            using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                using (var form = new MainForm("Missing.exe"))
-                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                // Answers each box as a user would, noting its caption and whether it is on the window's thread.
+                answer.Tick += (sender, e) =>
                 {
-                    // The worker reports to the window's thread, as under Application.Run (Mono's own context posts
-                    // to the thread that first made one, which in a runner may be another test's).
-                    SynchronizationContext.SetSynchronizationContext(new Ui.WindowContext(form));
-                    // Answers each box as a user would, noting its caption and whether it is on the window's thread.
-                    answer.Tick += (sender, e) =>
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !open.Contains(f)).ToList())
                     {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !open.Contains(f)).ToList())
-                        {
-                            shown.Add((box.InvokeRequired ? "other thread: " : "") + box.Text);
-                            box.Close();
-                        }
-                    };
-                    answer.Start();
-                    form.Show();
-                    var exit = (Button)Ui.Field(form, "m_okButton");
-                    Assert.True(Ui.Pump(() => exit.Enabled, 60000), "Exit is never offered; boxes: " + string.Join(", ", shown));
-                    Assert.Equal(new[] { "Error", "Error" }, shown);
-                }
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
+                        shown.Add((box.InvokeRequired ? "other thread: " : "") + box.Text);
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                form.Show();
+                var exit = (Button)Ui.Field(form, "m_okButton");
+                Assert.True(Ui.Pump(() => exit.Enabled, 60000), "Exit is never offered; boxes: " + string.Join(", ", shown));
+                Assert.Equal(new[] { "Error", "Error" }, shown);
             }
         }
 

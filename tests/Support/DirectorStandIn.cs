@@ -17,19 +17,8 @@ namespace Quasario.Tests.Support
         private readonly Process m_process;
         private readonly string m_folder;
 
-        static DirectorStandIn()
-        {
-            // An exception a page throws in a message handler is written out, as a program's handler would; without
-            // a handler Mono's Windows Forms exits the application, and disposing its windows then takes the test
-            // host down in native code. A test still fails on what the exception left undone.
-            System.Windows.Forms.Application.ThreadException += (sender, e) => Console.Error.WriteLine("UI thread exception: " + e.Exception);
-        }
-
         public DirectorStandIn()
         {
-            // The client raises the Director's events in the context of the thread that connects; a test runs on
-            // a thread of the runner, whose context may post to another thread, so it connects without one.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
             m_folder = Path.Combine(Path.GetTempPath(), "director-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_folder);

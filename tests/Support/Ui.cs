@@ -87,24 +87,5 @@ namespace Quasario.Tests.Support
             timer.Start();
             return timer;
         }
-
-        /// <summary>
-        /// Posts to a window's thread, as the context of a program under Application.Run does (Mono's own
-        /// context posts to the thread that first made one, which in a runner may be another test's).
-        /// </summary>
-        public sealed class WindowContext : System.Threading.SynchronizationContext
-        {
-            private readonly Control m_window;
-
-            public WindowContext(Control window)
-            {
-                m_window = window;
-            }
-
-            public override void Post(System.Threading.SendOrPostCallback d, object state)
-            {
-                m_window.BeginInvoke(d, state);
-            }
-        }
     }
 }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: TestFramework("Quasario.Tests.Support.UiThreadFramework", "Quasario.Tests")]
+
+namespace Quasario.Tests.Support
+{
+    /// <summary>
+    /// Runs every test on one long-lived UI thread with a message loop, the way the program uses Windows Forms:
+    /// Mono posts each callback (a worker's end, an Invoke, the Director's events) to the thread that first used
+    /// Windows Forms, so windows made on the runner's changing threads would be touched from more than one.
+    /// </summary>
+    public sealed class UiThreadFramework : XunitTestFramework
+    {
+        public UiThreadFramework(IMessageSink messageSink)
+            : base(messageSink)
+        {
+        }
+
+        protected override ITestFrameworkExecutor CreateExecutor(AssemblyName assemblyName)
+        {
+            return new Executor(assemblyName, SourceInformationProvider, DiagnosticMessageSink);
+        }
+
+        private sealed class Executor : XunitTestFrameworkExecutor
+        {
+            public Executor(AssemblyName assemblyName, ISourceInformationProvider sourceInformationProvider, IMessageSink diagnosticMessageSink)
+                : base(assemblyName, sourceInformationProvider, diagnosticMessageSink)
+            {
+            }
+
+            protected override void RunTestCases(IEnumerable<IXunitTestCase> testCases, IMessageSink executionMessageSink, ITestFrameworkExecutionOptions executionOptions)
+            {
+                UiThread.Context.Post(async state =>
+                {
+                    using (var runner = new Runner(TestAssembly, testCases, DiagnosticMessageSink, executionMessageSink, executionOptions))
+                    {
+                        await runner.RunAsync();
+                    }
+                }, null);
+            }
+        }
+
+        private sealed class Runner : XunitTestAssemblyRunner
+        {
+            public Runner(ITestAssembly testAssembly, IEnumerable<IXunitTestCase> testCases, IMessageSink diagnosticMessageSink, IMessageSink executionMessageSink, ITestFrameworkExecutionOptions executionOptions)
+                : base(testAssembly, testCases, diagnosticMessageSink, executionMessageSink, executionOptions)
+            {
+            }
+
+            /// <summary>The run goes on in the UI thread's context, not on threads of the runner's own.</summary>
+            protected override void SetupSyncContext(int maxParallelThreads)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// The tests' UI thread: made before anything else uses Windows Forms, it runs the message loop for the
+    /// whole run.
+    /// </summary>
+    internal static class UiThread
+    {
+        public static readonly SynchronizationContext Context = Start();
+
+        private static SynchronizationContext Start()
+        {
+            SynchronizationContext context = null;
+            using (var ready = new ManualResetEventSlim())
+            {
+                var thread = new Thread(() =>
+                {
+                    // An exception a page throws in a message handler is written out, as a program's handler would;
+                    // without a handler Mono's Windows Forms exits the application. A test still fails on what the
+                    // exception left undone.
+                    Application.ThreadException += (sender, e) => Console.Error.WriteLine("UI thread exception: " + e.Exception);
+                    context = new WindowsFormsSynchronizationContext();
+                    SynchronizationContext.SetSynchronizationContext(context);
+                    ready.Set();
+                    Application.Run();
+                })
+                { IsBackground = true, Name = "UI" };
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                ready.Wait();
+            }
+            return context;
+        }
+    }
+}
