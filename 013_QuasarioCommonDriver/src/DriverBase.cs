@@ -229,7 +229,7 @@ namespace Quasario.Common.Driver
 
 		/// <summary>
 		/// Path of the driver file. Setting it reads the file: name (unless the device was
-		/// renamed), model, manufacturer, creator, version, images, capabilities and connections.
+		/// renamed), model, manufacturer, creator, version, images, capabilities, connections, events.
 		/// Its config element is not read here: the client hands it to LoadConfigData. A missing
 		/// file changes nothing.
 		/// </summary>
@@ -249,8 +249,8 @@ namespace Quasario.Common.Driver
 		}
 
 		/// <summary>
-		/// Reads a driver file's root element (devicedata): the identity elements, capabilities
-		/// and connections.
+		/// Reads a driver file's root element (devicedata): the identity elements, capabilities,
+		/// connections and events (keyed by id; an event read again replaces the older one).
 		/// </summary>
 		protected virtual void LoadDriverFile(XmlNode root)
 		{
@@ -285,6 +285,12 @@ namespace Quasario.Common.Driver
 			node = root.SelectSingleNode("connections");
 			if (node != null)
 				LoadConnections(node);
+
+			foreach (XmlNode eventNode in root.SelectNodes("events/event"))
+			{
+				DriverEvent driverEvent = new DriverEvent(eventNode);
+				m_events[driverEvent.ID] = driverEvent;
+			}
 		}
 		#endregion
 

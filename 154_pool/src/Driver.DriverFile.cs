@@ -1,6 +1,7 @@
 // Missing part code, written from its callers: the pool proxy's pages look its commands
 // (Commands["SET_POOL_PUMPMODE"]), conditionals (Conditionals["IF_PUMPMODE"]) and events
-// (Events[1]) up in the driver, which takes them from its driver file (drivers/pool.c4i).
+// (Events[1]) up in the driver, which takes them from its driver file (drivers/pool.c4i); the
+// events DriverBase reads, as for every driver.
 using System.Xml;
 using Quasario.Common.Driver;
 
@@ -8,7 +9,7 @@ namespace pool {
     public partial class Driver {
         /// <summary>
         /// Besides what every driver reads, the driver file's commands and conditionals (keyed by
-        /// name) and events (keyed by id); an entry read again replaces the older one.
+        /// name); an entry read again replaces the older one.
         /// </summary>
         protected override void LoadDriverFile(XmlNode root) {
             base.LoadDriverFile(root);
@@ -21,10 +22,6 @@ namespace pool {
             foreach (XmlNode node in root.SelectNodes("conditionals/conditional")) {
                 var conditional = new DriverConditional(node);
                 Conditionals[conditional.Name] = conditional;
-            }
-            foreach (XmlNode node in root.SelectNodes("events/event")) {
-                var driverEvent = new DriverEvent(node);
-                Events[driverEvent.ID] = driverEvent;
             }
         }
     }

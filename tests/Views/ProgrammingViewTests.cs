@@ -78,6 +78,15 @@ namespace Quasario.Tests.Views
                         typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                             .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
                         Assert.True(Pump(() => Texts(script).Count == 3, 5000), "the script did not show the thermostat's command");
+
+                        // The Ceiling Light's events page (events from its driver file) opens on Level Changes, event 5;
+                        // the same command is added to that event.
+                        eventsTree.SelectedObject = system.ItemManager.ItemFromID(9);
+                        Control eventLine = All(view.ClientControl).Single(c => c.Name == "m_eventItemLabel");
+                        Assert.True(Pump(() => eventLine.Text == "When Ceiling Light level changes", 5000), eventLine.Text);
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                        Assert.True(Pump(() => Texts(script).Count == 1, 5000), "the light's event did not show the command");
                     }
                     view.Dispose();
 
@@ -88,6 +97,7 @@ namespace Quasario.Tests.Views
                     Assert.Contains("<iddevice>10</iddevice>", code);
                     Assert.Contains(">23<", code.Substring(added));
                     Assert.True(code.IndexOf("<command>SET_LOCK</command>", StringComparison.Ordinal) > added, code);
+                    Assert.Contains("<command>SET_LOCK</command>", director.Send("GetCodeItems", "deviceid", "9", "eventid", "5"));
                 }
                 finally
                 {
