@@ -3,6 +3,7 @@
 // is sent as SET_<NAME> with one Value parameter and read back with GET_<NAME>.
 using System;
 using System.Collections.Generic;
+using System.Xml;
 using Quasario.Common.Driver;
 
 namespace fenvotor
@@ -121,12 +122,13 @@ namespace fenvotor
         }
 
         /// <summary>
-        /// The device's value of the setting; null when it answers none.
+        /// The device's value of the setting (the text of its answer, as the RF modulator reads
+        /// its channel); null when it answers none.
         /// </summary>
         private string GetSetting(string name)
         {
-            string reply = DataToDriverEx(new DriverCommand("GET_" + name).Data);
-            return string.IsNullOrEmpty(reply) ? null : reply.Trim();
+            XmlNode reply = DataToDriverEx(new DriverCommand("GET_" + name));
+            return reply == null ? null : reply.InnerText.Trim();
         }
     }
 }

@@ -76,5 +76,49 @@ namespace Quasario.Tests.Drivers
                 }
             }
         }
+
+        [Fact]
+        public void TheDigitalMediaPageReopensWithTheSettingsTheDirectorKept()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new Form())
+            {
+                C4System system = C4System.Instance;
+                form.Show();
+                // Latency profile 2 is set and the playlist clearing turned off and on again; a new
+                // connection (new drivers) reopens the page, which reads them back from the Director.
+                for (int connection = 0; connection < 2; connection++)
+                {
+                    Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                    try
+                    {
+                        Control page = system.ItemManager.DeviceFromID(1040).Driver.CreateControl(DriverControlType.Properties);
+                        form.Controls.Add(page);
+                        Control set = null;
+                        Assert.True(Pump(() => (set = All(page).FirstOrDefault(c => c.Name == "buttonSetLatency")) != null && set.Enabled, 10000), "the page did not open");
+                        var latency = (ComboBox)All(page).Single(c => c.Name == "comboBoxLatencyProfile");
+                        var clear = (CheckBox)All(page).Single(c => c.Name == "ClearPlaylist_checkbox");
+                        if (connection == 0)
+                        {
+                            latency.SelectedIndex = 2;
+                            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                            foreach (Control pressed in new Control[] { set, clear, clear })
+                                click.Invoke(pressed, new object[] { EventArgs.Empty });
+                        }
+                        else
+                        {
+                            Assert.Equal(2, latency.SelectedIndex);
+                            Assert.True(clear.Checked);
+                        }
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                    finally
+                    {
+                        system.Disconnect();
+                    }
+                }
+            }
+        }
     }
 }
