@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
@@ -93,7 +94,8 @@ namespace Quasario.Tests.Views
             }
         }
 
-        // New... and Edit... of a device's albums open the album editor, which adds the album and then changes it.
+        // New... and Edit... of a device's albums open the album editor, which adds the album and then changes it;
+        // the new album, still empty, and another one make a compilation.
         [Fact]
         public void TheAlbumEditorAddsAnAlbumAndEditsIt()
         {
@@ -134,6 +136,27 @@ namespace Quasario.Tests.Views
                 }
                 Assert.True(Pump(() => director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM").Contains("<genre>Hard Bop</genre>"), 5000),
                     "the album was not changed");
+
+                // Create Compilation of the new, still empty album (selected first) and Kind of Blue, named as the new
+                // album: the compilation (the first of the list, Kind of Blue) keeps the songs under that name.
+                added().Selected = true;
+                Pump(() => false, 200);
+                albums.Items.Cast<ListViewItem>().Single(i => ((AlbumInfo)i.Tag).Title == "Kind of Blue").Selected = true;
+                Pump(() => false, 200);
+                using (Answer(("CombineForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                })))
+                {
+                    ((MenuItem)Field(page, "m_combineMenu")).PerformClick();
+                }
+                string left = director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM");
+                Assert.DoesNotContain("<name>Kind of Blue</name>", left);
+                Match train = Assert.Single(Regex.Matches(left, @"<id>(\d+)</id><type>ALBUM</type><name>Blue Train<").Cast<Match>());
+                string songs = director.Send("GetMedia", "parentid", train.Groups[1].Value);
+                Assert.Contains("<name>So What</name>", songs);
+                Assert.Contains("<name>Freddie Freeloader</name>", songs);
             });
         }
 

@@ -18,9 +18,10 @@ namespace Quasario.Client
 	/// channels), kept on the Director as media items (GetMedia, AddMedia, ModifyMedia,
 	/// RemoveMedia, ...; stubs/director/PROTOCOL.md). C4System.Instance.MediaManager.
 	///
-	/// The Get methods read from the Director each time and return new objects; they return null
-	/// (logged) when the Director cannot be asked. Changes go to the Director as requests and
-	/// throw C4SoapException when it refuses them. The Director's media events are taken in order
+	/// The Get methods read from the Director each time and return new objects (GetAlbumMediaInfo
+	/// the album object handed out before, filled anew: m_albums); they return null (logged) when
+	/// the Director cannot be asked. Changes go to the Director as requests and throw
+	/// C4SoapException when it refuses them. The Director's media events are taken in order
 	/// on a worker thread, which reads what else it needs and raises C4System's events
 	/// (MediaAdded, MediaModified, MediaRemoved, AllMediaRemoved, SongAddedToPlaylist,
 	/// SongRemovedFromPlaylist) on the UI thread: a change to the songs of an album comes as
@@ -45,6 +46,12 @@ namespace Quasario.Client
 		private bool m_processingEvents;
 		private readonly List<int> m_scanningDevices = new List<int>();
 		private bool m_allowMediaLookup = true;
+
+		// The album object last handed out for each album id (by a list of albums, an event, or
+		// GetAlbumMediaInfo). The views keep the album they were given and compare albums by
+		// reference, so GetAlbumMediaInfo fills that object with what the Director has and gives
+		// it back. The events hand out new objects, as a view shows a changed album anew.
+		private readonly Dictionary<int, AlbumInfo> m_albums = new Dictionary<int, AlbumInfo>();
 
 		internal MediaManager(C4System system)
 		{
@@ -118,7 +125,7 @@ namespace Quasario.Client
 							album.Songs.Add(Song(songItem, album.Title));
 						}
 					}
-					albums.Add(album);
+					albums.Add(Keep(album));
 				}
 				return albums;
 			}
@@ -171,10 +178,29 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// An album with its songs (a playlist album with the playlist's songs); null when there
-		/// is no such album or the Director cannot be asked.
+		/// An album with its songs (a playlist album with the playlist's songs): the object last
+		/// handed out for it, filled anew; null when there is no such album or the Director cannot
+		/// be asked.
 		/// </summary>
 		public AlbumInfo GetAlbumMediaInfo(int id)
+		{
+			AlbumInfo album = ReadAlbumMediaInfo(id);
+			AlbumInfo kept;
+			lock (m_albums)
+			{
+				if (album == null || !m_albums.TryGetValue(id, out kept))
+				{
+					return album != null ? Keep(album) : null;
+				}
+				kept.Apply(album);
+				return kept;
+			}
+		}
+
+		/// <summary>
+		/// An album with its songs, as a new object; null as GetAlbumMediaInfo.
+		/// </summary>
+		private AlbumInfo ReadAlbumMediaInfo(int id)
 		{
 			try
 			{
@@ -185,6 +211,22 @@ namespace Quasario.Client
 				log.Error(string.Format("Unable to read album {0}", id), ex);
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// Notes an album as the one last handed out for its id (see m_albums); other media pass.
+		/// </summary>
+		private T Keep<T>(T media) where T : MediaInfo
+		{
+			AlbumInfo album = media as AlbumInfo;
+			if (album != null)
+			{
+				lock (m_albums)
+				{
+					m_albums[album.ID] = album;
+				}
+			}
+			return media;
 		}
 
 		/// <summary>
@@ -1246,7 +1288,7 @@ namespace Quasario.Client
 				{
 					if (!removed.Contains(albumId))
 					{
-						AlbumInfo album = GetAlbumMediaInfo(albumId);
+						AlbumInfo album = Keep(ReadAlbumMediaInfo(albumId));
 						if (album != null)
 						{
 							m_system.OnMediaModified(album.DeviceId, album);
@@ -1279,7 +1321,7 @@ namespace Quasario.Client
 					}
 					else
 					{
-						MediaInfo media = FromItem(item);
+						MediaInfo media = Keep(FromItem(item));
 						if (media != null)
 						{
 							if (added)
