@@ -160,7 +160,7 @@ namespace Quasario.Tests.Views
             });
         }
 
-        // Devices whose drivers hold movies (media storage) or broadcasts (a tuner) get the navigator's pages for them.
+        // Devices whose drivers hold movies (media storage), broadcasts (a tuner) or discs (changers) get the navigator's pages for them.
         [Fact]
         public void TheNavigatorListsAMovieAndARadioStation()
         {
@@ -176,6 +176,15 @@ namespace Quasario.Tests.Views
                 Assert.True(Pump(() => listed().OfType<MovieInfo>().Any(m => m.Title == "Casablanca"), 5000), "the movie was not listed");
                 tree.SelectedNode = child(broadcast, "Radio Tuner");
                 Assert.True(Pump(() => listed().OfType<BroadcastInfo>().Any(b => b.Name == "Jazz FM"), 5000), "the radio station was not listed");
+
+                // The disc changers (CD and DVD, as many discs as their drivers count) get their changer pages, a row a disc.
+                foreach (var changer in new[] { ("Serial DVD Changer", 400), ("Disc Changer", 100) })
+                {
+                    Assert.True(Pump(() => child(stored, changer.Item1) != null, 5000), changer.Item1 + " was not in the navigator");
+                    tree.SelectedNode = child(stored, changer.Item1);
+                    Assert.True(Pump(() => All(view.ClientControl).Any(c => c.Name == "DiscChangerView"
+                        && All(c).OfType<ListView>().Single(l => l.Name == "m_list").Items.Count == changer.Item2), 5000), changer.Item1 + " had no changer page");
+                }
             });
         }
 
