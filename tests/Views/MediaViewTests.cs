@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Interfaces;
@@ -93,7 +94,8 @@ namespace Quasario.Tests.Views
             }
         }
 
-        // New... and Edit... of a device's albums open the album editor, which adds the album and then changes it.
+        // New... and Edit... of a device's albums open the album editor, which adds the album and then changes it;
+        // the new album, still empty, and another one make a compilation.
         [Fact]
         public void TheAlbumEditorAddsAnAlbumAndEditsIt()
         {
@@ -134,10 +136,31 @@ namespace Quasario.Tests.Views
                 }
                 Assert.True(Pump(() => director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM").Contains("<genre>Hard Bop</genre>"), 5000),
                     "the album was not changed");
+
+                // Create Compilation of the new, still empty album (selected first) and Kind of Blue, named as the new
+                // album: the compilation (the first of the list, Kind of Blue) keeps the songs under that name.
+                added().Selected = true;
+                Pump(() => false, 200);
+                albums.Items.Cast<ListViewItem>().Single(i => ((AlbumInfo)i.Tag).Title == "Kind of Blue").Selected = true;
+                Pump(() => false, 200);
+                using (Answer(("CombineForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                })))
+                {
+                    ((MenuItem)Field(page, "m_combineMenu")).PerformClick();
+                }
+                string left = director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM");
+                Assert.DoesNotContain("<name>Kind of Blue</name>", left);
+                Match train = Assert.Single(Regex.Matches(left, @"<id>(\d+)</id><type>ALBUM</type><name>Blue Train<").Cast<Match>());
+                string songs = director.Send("GetMedia", "parentid", train.Groups[1].Value);
+                Assert.Contains("<name>So What</name>", songs);
+                Assert.Contains("<name>Freddie Freeloader</name>", songs);
             });
         }
 
-        // Devices whose drivers hold movies (media storage) or broadcasts (a tuner) get the navigator's pages for them.
+        // Devices whose drivers hold movies (media storage), broadcasts (a tuner) or discs (changers) get the navigator's pages for them.
         [Fact]
         public void TheNavigatorListsAMovieAndARadioStation()
         {
@@ -153,6 +176,15 @@ namespace Quasario.Tests.Views
                 Assert.True(Pump(() => listed().OfType<MovieInfo>().Any(m => m.Title == "Casablanca"), 5000), "the movie was not listed");
                 tree.SelectedNode = child(broadcast, "Radio Tuner");
                 Assert.True(Pump(() => listed().OfType<BroadcastInfo>().Any(b => b.Name == "Jazz FM"), 5000), "the radio station was not listed");
+
+                // The disc changers (CD and DVD, as many discs as their drivers count) get their changer pages, a row a disc.
+                foreach (var changer in new[] { ("Serial DVD Changer", 400), ("Disc Changer", 100) })
+                {
+                    Assert.True(Pump(() => child(stored, changer.Item1) != null, 5000), changer.Item1 + " was not in the navigator");
+                    tree.SelectedNode = child(stored, changer.Item1);
+                    Assert.True(Pump(() => All(view.ClientControl).Any(c => c.Name == "DiscChangerView"
+                        && All(c).OfType<ListView>().Single(l => l.Name == "m_list").Items.Count == changer.Item2), 5000), changer.Item1 + " had no changer page");
+                }
             });
         }
 
