@@ -610,6 +610,11 @@ namespace Quasario.Tests.Agents
                 finally
                 {
                     AppDomain.Unload(domain);
+                    // Xlib has one error handler for the process: Windows Forms in the other domain set its own,
+                    // which is gone with the domain, so this domain's is set again (else the next X error calls freed code).
+                    Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+                    var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+                    x11.GetMethod("XSetErrorHandler", flags).Invoke(null, new[] { x11.GetField("ErrorHandler", flags).GetValue(null) });
                 }
             }
 

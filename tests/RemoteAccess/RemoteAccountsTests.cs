@@ -135,6 +135,8 @@ namespace Quasario.Tests.RemoteAccess
                 steps.Dispose();
                 Assert.Equal("Could not retrieve service endpoints", message);
                 Assert.False(C4System.Instance.Connected);
+                // Not connected, the main window offered its startup form.
+                form.OwnedForms.OfType<StartupForm>().Single().Close();
             }
         }
 

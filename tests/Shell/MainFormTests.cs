@@ -121,6 +121,9 @@ namespace Quasario.Tests.Shell
                 {
                     form.Show();
                     Assert.Empty(Application.OpenForms.OfType<SplashForm>());
+                    // Not connected, the main window offers its startup form once it is shown.
+                    Assert.True(Pump(() => form.OwnedForms.OfType<StartupForm>().Any(), 5000), "no startup form");
+                    form.OwnedForms.Single().Close();
                 }
             }
             finally

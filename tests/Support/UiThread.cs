@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -54,9 +55,50 @@ namespace Quasario.Tests.Support
             {
             }
 
+            protected override IMessageBus CreateMessageBus()
+            {
+                return new TestEndBus(base.CreateMessageBus());
+            }
+
             /// <summary>The run goes on in the UI thread's context, not on threads of the runner's own.</summary>
             protected override void SetupSyncContext(int maxParallelThreads)
             {
+            }
+        }
+
+        /// <summary>
+        /// The runner's messages, as they are sent from the UI thread: at the end of each test, a window it left open
+        /// (Mono keeps a form whose owner is disposed, where .NET disposes it with its owner) is disposed, so that
+        /// nothing of it runs during the next test.
+        /// </summary>
+        private sealed class TestEndBus : IMessageBus
+        {
+            private readonly IMessageBus m_inner;
+
+            public TestEndBus(IMessageBus inner)
+            {
+                m_inner = inner;
+            }
+
+            public bool QueueMessage(IMessageSinkMessage message)
+            {
+                if (message is ITestFinished finished)
+                {
+                    UiThread.Context.Send(state =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            Console.Error.WriteLine(finished.Test.DisplayName + " left " + form.GetType().FullName + " open");
+                            form.Dispose();
+                        }
+                    }, null);
+                }
+                return m_inner.QueueMessage(message);
+            }
+
+            public void Dispose()
+            {
+                m_inner.Dispose();
             }
         }
     }
