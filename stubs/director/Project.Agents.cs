@@ -1325,7 +1325,7 @@ namespace Quasario.DirectorStub
         reply = new XElement("fail", "There is no group " + (by == "name" ? Arg(command, "name") : Arg(command, "groupId")) + ".");
         return true;
       }
-      if (name == spec.Delete && IdOfGroup(group) == 0)
+      if (name == spec.Delete && ToInt((string)group.Element("groupId")) == 0)
       {
         reply = new XElement("fail", "The group " + (string)group.Element("name") + " cannot be deleted.");
         return true;
@@ -1338,7 +1338,7 @@ namespace Quasario.DirectorStub
       string told = "GroupChanged";
       if (name == spec.Add || name == spec.Copy)
       {
-        int id = groups.Elements("group").Select(IdOfGroup).DefaultIfEmpty(0).Max() + 1;
+        int id = NextId(groups, "groupId");
         XElement added = name == spec.Copy ? new XElement(group) : new XElement("group", new XElement("groupId"), new XElement("name"), spec.Empty());
         added.SetElementValue("groupId", id);
         added.SetElementValue("name", newName);
@@ -1372,8 +1372,6 @@ namespace Quasario.DirectorStub
       }
       return true;
     }
-
-    private static int IdOfGroup(XElement group) => ToInt((string)group.Element("groupId"));
 
     // ---- 069 selnevex_macros: macros ----
 

@@ -12,6 +12,12 @@ namespace Quasario.DirectorStub
     /// </summary>
     private bool ZServerAnswer(int deviceId, string command, out XElement answer)
     {
+      // Every command to a device comes here first: only a ZigBee query looks the network up.
+      if (!command.StartsWith("GET_ZSERVER_", System.StringComparison.Ordinal) && !command.StartsWith("GET_ZAP_", System.StringComparison.Ordinal))
+      {
+        answer = null;
+        return false;
+      }
       XElement server = ZServers.FirstOrDefault(z => ToInt((string)z.Element("deviceid")) == deviceId);
       XElement zap = ZServers.SelectMany(z => z.Elements("zaps").Elements("zap")).FirstOrDefault(z => ToInt((string)z.Element("deviceid")) == deviceId);
       switch (command)

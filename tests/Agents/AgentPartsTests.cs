@@ -183,9 +183,7 @@ namespace Quasario.Tests.Agents
                 if (shown)
                     Assert.True(Ui.Pump(() => All(view).Any(c => c.Visible && c.Text.Contains(entry)), 5000), "the view did not show the new entry");
 
-                Control again = item.CreateControl(DriverControlType.AgentNavigation);
-                again.Dock = DockStyle.Right;
-                form.Controls.Add(again);
+                Control again = OpenAgain(item, form, DriverControlType.AgentNavigation);
                 Assert.True(Ui.Pump(() => listed(again), 5000), "the Director did not keep the new entry");
             });
         }
@@ -254,12 +252,7 @@ namespace Quasario.Tests.Agents
                 }
                 Assert.True(Ui.Pump(() => scene(navigation, "Late Evening") != null, 5000), "the new name was not listed");
 
-                form.Controls.Clear();
-                Control againView = item.CreateControl(DriverControlType.AgentView), again = item.CreateControl(DriverControlType.AgentNavigation);
-                againView.Dock = DockStyle.Fill;
-                again.Dock = DockStyle.Left;
-                form.Controls.Add(againView);
-                form.Controls.Add(again);
+                (Control againView, Control again) = ReopenPages(item, form);
                 Assert.True(Ui.Pump(() => scene(again, "Late Evening") != null, 5000), "the new name was not kept");
                 scene(again, "Late Evening").Selected = true;
                 Assert.True(Ui.Pump(() => member(againView, "Light") != null, 5000), "the added light was not kept");
@@ -304,9 +297,7 @@ namespace Quasario.Tests.Agents
                 }
                 Assert.True(Ui.Pump(() => listed(navigation), 5000), "the device was not listed");
 
-                Control again = item.CreateControl(DriverControlType.AgentNavigation);
-                again.Dock = DockStyle.Right;
-                form.Controls.Add(again);
+                Control again = OpenAgain(item, form, DriverControlType.AgentNavigation);
                 Assert.True(Ui.Pump(() => listed(again), 5000), "the Director did not keep the device");
             });
         }
@@ -363,9 +354,7 @@ namespace Quasario.Tests.Agents
                     ((Button)named(view, button)).PerformClick();
                 }
 
-                Control again = item.CreateControl(DriverControlType.AgentView);
-                again.Dock = DockStyle.Right;
-                form.Controls.Add(again);
+                Control again = OpenAgain(item, form, DriverControlType.AgentView);
                 Assert.True(Ui.Pump(() => ((RadioButton)named(again, "storage1monthRadioButton")).Checked
                     && settings.All(s => ((NumericUpDown)named(again, s.Item1)).Value == s.Item3), 5000), "the settings were not kept");
             });
@@ -386,9 +375,7 @@ namespace Quasario.Tests.Agents
                     All(view).OfType<Button>().Single(b => b.Text == digit).PerformClick();
                 All(view).OfType<Button>().Single(b => b.Text == "Set Access Code").PerformClick();
 
-                Control again = item.CreateControl(DriverControlType.AgentView);
-                again.Dock = DockStyle.Right;
-                form.Controls.Add(again);
+                Control again = OpenAgain(item, form, DriverControlType.AgentView);
                 Assert.True(Ui.Pump(() => current(again).Text == "5678", 5000), "the new code was not kept");
             });
         }
@@ -413,13 +400,7 @@ namespace Quasario.Tests.Agents
                 threshold.Value = 60;
                 Assert.True(Ui.Pump(() => director.Send("GetVariables").Contains("<value>60</value>"), 5000), "the threshold was not set");
 
-                Control again = item.CreateControl(DriverControlType.AgentView);
-                Control againNavigation = item.CreateControl(DriverControlType.AgentNavigation);
-                form.Controls.Clear();
-                againNavigation.Dock = DockStyle.Left;
-                again.Dock = DockStyle.Fill;
-                form.Controls.Add(again);
-                form.Controls.Add(againNavigation);
+                (Control again, Control againNavigation) = ReopenPages(item, form);
                 TabControl againTabs = All(againNavigation).OfType<TabControl>().Single();
                 againTabs.SelectedTab = againTabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Properties");
                 Assert.True(Ui.Pump(() => All(again).OfType<NumericUpDown>().Any(n => n.Visible && n.Value == 60), 5000), "the threshold was not kept");
@@ -439,11 +420,34 @@ namespace Quasario.Tests.Agents
                 Assert.True(Ui.Pump(() => pin(view).Text != "000000", 5000), "no new PIN was shown");
                 Assert.Matches("^[0-9]{6}$", pin(view).Text);
 
-                Control again = item.CreateControl(DriverControlType.AgentView);
-                again.Dock = DockStyle.Right;
-                form.Controls.Add(again);
+                Control again = OpenAgain(item, form, DriverControlType.AgentView);
                 Assert.True(Ui.Pump(() => pin(again).Text == pin(view).Text, 5000), "the PIN was not kept");
             });
+        }
+
+        /// <summary>
+        /// The agent's page opened again beside the first, as a user opens it anew: it reads what the Director keeps.
+        /// </summary>
+        private static Control OpenAgain(SystemAgent item, Form form, DriverControlType type)
+        {
+            Control again = item.CreateControl(type);
+            again.Dock = DockStyle.Right;
+            form.Controls.Add(again);
+            return again;
+        }
+
+        /// <summary>
+        /// The agent's view and navigation pages opened again in place of the first ones.
+        /// </summary>
+        private static (Control view, Control navigation) ReopenPages(SystemAgent item, Form form)
+        {
+            form.Controls.Clear();
+            Control view = item.CreateControl(DriverControlType.AgentView), navigation = item.CreateControl(DriverControlType.AgentNavigation);
+            view.Dock = DockStyle.Fill;
+            navigation.Dock = DockStyle.Left;
+            form.Controls.Add(view);
+            form.Controls.Add(navigation);
+            return (view, navigation);
         }
 
         /// <summary>
