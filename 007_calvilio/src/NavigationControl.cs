@@ -109,6 +109,8 @@ namespace calvilio
 			this.panelButtons.Location = new System.Drawing.Point(0, 23);
 			this.panelButtons.Name = "panelButtons";
 			this.panelButtons.Size = new System.Drawing.Size(240, 26);
+			// Mono sizes an auto-sized panel by its left-anchored children only, so without this the buttons' row has no height.
+			this.panelButtons.MinimumSize = new System.Drawing.Size(0, 26);
 			this.panelButtons.TabIndex = 3;
 			// 
 			// buttonDuplicate

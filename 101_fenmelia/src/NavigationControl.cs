@@ -1,6 +1,6 @@
 // Missing code, written from its callers (Agent.CreateControl, the agent's scene calls and events):
 // the wakeup agent's navigation page, listing the wakeup scenes and telling the agent which one is
-// selected, with buttons to add and delete a scene.
+// selected, with buttons to add and delete a scene; a scene is renamed by editing its label in the list.
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Controls;
@@ -88,10 +88,12 @@ namespace fenmelia
 			this.m_list.FullRowSelect = true;
 			this.m_list.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 			this.m_list.HideSelection = false;
+			this.m_list.LabelEdit = true;
 			this.m_list.MultiSelect = false;
 			this.m_list.Name = "m_list";
 			this.m_list.View = View.Details;
 			this.m_list.SelectedIndexChanged += new EventHandler(this.OnSelectedItemChanged);
+			this.m_list.AfterLabelEdit += new LabelEditEventHandler(this.OnAfterLabelEdit);
 			// 
 			// columnHeader1
 			// 
@@ -178,6 +180,24 @@ namespace fenmelia
 					return;
 				}
 			}
+		}
+
+		/// <summary>
+		/// A scene renamed in the list: the name goes to the agent with the scene as the Director keeps
+		/// it, and the view reads the scene again so its next save keeps the name.
+		/// </summary>
+		private void OnAfterLabelEdit(object sender, LabelEditEventArgs e)
+		{
+			Wakeup wakeup = e.Label == null || e.Label.Trim().Length == 0 ? null : m_agent.GetWakeup(((Wakeup)m_list.Items[e.Item].Tag).ID);
+			if (wakeup == null)
+			{
+				e.CancelEdit = true;
+				return;
+			}
+			wakeup.Name = e.Label.Trim();
+			m_agent.ModifyWakeup(wakeup);
+			m_list.Items[e.Item].Tag = wakeup;
+			m_agent.FireSelectionChanged(wakeup.ID);
 		}
 
 		private void OnSelectedItemChanged(object sender, EventArgs e)

@@ -168,7 +168,7 @@ namespace Quasario.DirectorStub
           case "valretro": if (!WmbPinCode(item, name, out reply)) return false; break;
           case "belriro": if (!IdentityUser(item, name, command, out reply)) return false; break;
           case "evberia": if (!GuestService(item, name, command, out reply)) return false; break;
-          case "calvilio":
+          case "calvilio": if (!IntercomCommand(item, name, command, out reply) && !GroupCommand(item, IntercomGroupLists.Single(g => g.Agent == agent), name, command, out reply)) return false; break;
           case "garrino": if (!GroupCommand(item, IntercomGroupLists.Single(g => g.Agent == agent), name, command, out reply)) return false; break;
           case "selnevex_macros": if (!MacroCommand(item, name, command, out reply)) return false; break;
           case "selnevex_rhapsody": if (!RhapsodyAccount(item, name, command, out reply)) return false; break;
@@ -1369,6 +1369,83 @@ namespace Quasario.DirectorStub
       if (spec.Tells)
       {
         PushToAgent(item, new XElement(told, new XElement(group.Element("groupId"))));
+      }
+      return true;
+    }
+
+    // ---- 007 calvilio: intercom devices, popup timeout and services ----
+
+    /// <summary>
+    /// The intercom agent's devices in their order, &lt;devices&gt;&lt;device&gt;&lt;idDevice/&gt;...&lt;/device&gt;...&lt;/devices&gt;,
+    /// its popup &lt;timeout/&gt; and its &lt;services&gt;&lt;service&gt;&lt;name/&gt;&lt;host/&gt;&lt;username/&gt;&lt;password/&gt;&lt;/service&gt;...&lt;/services&gt;:
+    /// getDeviceList, getPopupTimeout (nothing while none is set) and getServiceList answer them; setDeviceState (idDevice and the settings) and
+    /// setDeviceOrder (xml, the ids in their new order; those left out go last) push &lt;DeviceChanged/&gt;;
+    /// setPopupTimeout (timeout); editService (name, host, username, password; a new name adds the service) and
+    /// removeService (name) push &lt;ServiceChanged/&gt;. A change answers &lt;success/&gt;, an unknown device or
+    /// service &lt;fail&gt;reason&lt;/fail&gt;.
+    /// </summary>
+    private bool IntercomCommand(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = new XElement("success");
+      XElement devices = AgentData(item, "devices"), services = AgentData(item, "services");
+      string told = "DeviceChanged";
+      switch (name)
+      {
+        case "getDeviceList": reply = new XElement(devices); return true;
+        case "getPopupTimeout": reply = AgentData(item, "timeout").Value.Length > 0 ? new XElement(AgentData(item, "timeout")) : null; return true;
+        case "getServiceList": reply = new XElement(services); return true;
+        case "setPopupTimeout":
+          AgentData(item, "timeout").Value = IntArg(command, "timeout").ToString();
+          told = null;
+          break;
+        case "setDeviceState":
+          XElement device = devices.Elements("device").FirstOrDefault(d => ToInt((string)d.Element("idDevice")) == IntArg(command, "idDevice"));
+          if (device == null)
+          {
+            reply = new XElement("fail", "There is no intercom device " + Arg(command, "idDevice") + ".");
+            return true;
+          }
+          foreach (XElement param in command.Element("params").Elements("param"))
+          {
+            device.SetElementValue(((string)param.Element("name")).Trim(), Holder(param).Value.Trim());
+          }
+          break;
+        case "setDeviceOrder":
+          if (ParamOf(command, "xml") != null)
+          {
+            List<int> order = XmlArg(command, "xml").Elements("idDevice").Select(id => ToInt(id.Value)).ToList();
+            devices.ReplaceNodes(devices.Elements("device").OrderBy(d => order.IndexOf(ToInt((string)d.Element("idDevice"))) is int at && at >= 0 ? at : int.MaxValue).ToList());
+          }
+          break;
+        case "editService":
+          XElement service = services.Elements("service").FirstOrDefault(s => (string)s.Element("name") == Arg(command, "name"));
+          if (service == null)
+          {
+            services.Add(service = new XElement("service"));
+          }
+          foreach (string field in new[] { "name", "host", "username", "password" })
+          {
+            service.SetElementValue(field, Arg(command, field));
+          }
+          told = "ServiceChanged";
+          break;
+        case "removeService":
+          XElement removed = services.Elements("service").FirstOrDefault(s => (string)s.Element("name") == Arg(command, "name"));
+          if (removed == null)
+          {
+            reply = new XElement("fail", "There is no service " + Arg(command, "name") + ".");
+            return true;
+          }
+          removed.Remove();
+          told = "ServiceChanged";
+          break;
+        default:
+          return false;
+      }
+      Changed = true;
+      if (told != null)
+      {
+        PushToAgent(item, new XElement(told));
       }
       return true;
     }

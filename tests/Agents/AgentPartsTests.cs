@@ -426,6 +426,145 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Intercom: the view lists the project's four intercom devices; a device's speaker volume and Do Not
+        /// Disturb, the popup timeout, a new device order and the group Upstairs given both devices it offers are
+        /// what the pages show when they open again and what the project file holds; a service added, edited and
+        /// removed on the Services tab (shown where ShowServicesTab.txt is) is listed each time.
+        /// </summary>
+        [Fact]
+        public void IntercomDevicesGroupsAndServicesAreKept()
+        {
+            // The program's working folder, where the file is.
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ShowServicesTab.txt"), "");
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                WithAgentPages("Intercom", "calvilio", (director, item, form, navigation, view) =>
+                {
+                    Func<Control, Control[]> devices = page => All(page).Where(c => c.GetType().Name == "IntercomSettings").ToArray();
+                    Func<Control, int, Control> device = (page, id) => devices(page).Single(d => (int)Ui.Field(d, "m_deviceID") == id);
+                    Func<Control, string, Control> named = (page, name) => All(page).Single(c => c.Name == name);
+                    Func<Control, string, ListViewItem[]> rows = (page, name) => ((ListView)named(page, name)).Items.Cast<ListViewItem>().ToArray();
+                    Assert.True(Ui.Pump(() => devices(view).Length == 4, 5000), "the intercom devices were not listed");
+
+                    All(device(view, 1094)).OfType<TrackBar>().Single().Value = 70;
+                    All(device(view, 1094)).OfType<CheckBox>().Single(c => c.Text == "Do Not Disturb").Checked = true;
+                    ((NumericUpDown)named(view, "numericUpDown_popupTimeout")).Value = 30;
+                    ((Button)named(view, "buttonApplyChanges")).PerformClick();
+                    using (Ui.Answer(("DeviceOrderForm", dialog =>
+                    {
+                        var list = All(dialog).OfType<ListBox>().Single();
+                        list.SelectedIndex = 2;
+                        All(dialog).OfType<Button>().Single(b => b.Text == "Up").PerformClick();
+                        All(dialog).OfType<Button>().Single(b => b.Text == "Up").PerformClick();
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    })))
+                    {
+                        ((Button)named(view, "buttonChangeOrder")).PerformClick();
+                    }
+                    Assert.True(Ui.Pump(() => (int)Ui.Field(devices(view)[0], "m_deviceID") == 1140, 5000), "the new order was not shown");
+
+                    using (Ui.Answer(("NewGroupForm", dialog =>
+                    {
+                        All(dialog).OfType<TextBox>().Single().Text = "Upstairs";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    })))
+                    {
+                        All(navigation).OfType<Button>().Single(b => b.Text == "New...").PerformClick();
+                    }
+                    Assert.True(Ui.Pump(() => rows(navigation, "m_listGroups").Any(i => i.Text == "Upstairs"), 5000), "the group was not listed");
+                    rows(navigation, "m_listGroups").Single(i => i.Text == "Upstairs").Selected = true;
+                    Assert.True(Ui.Pump(() => rows(view, "m_notInGroupList").Length == 2, 5000), "the group's devices were not offered");
+                    foreach (ListViewItem offered in rows(view, "m_notInGroupList"))
+                        offered.Selected = true;
+                    ((Button)named(view, "button_add")).PerformClick();
+                    ((Button)named(view, "m_okButton")).PerformClick();
+
+                    TabPage servicesTab = All(view).OfType<TabPage>().Single(t => t.Text == "Services");
+                    ((TabControl)servicesTab.Parent).SelectedTab = servicesTab;
+                    Func<string> services = () => string.Join("|", rows(view, "lstVwServices").Select(i => i.Text + "," + i.SubItems[1].Text));
+                    using (Ui.Answer(("EditServiceForm", dialog =>
+                    {
+                        ((TextBox)Ui.Field(dialog, "m_name")).Text = "Front Gate";
+                        ((TextBox)Ui.Field(dialog, "m_host")).Text = "127.0.0.1";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    })))
+                    {
+                        ((Button)named(view, "btnAddService")).PerformClick();
+                    }
+                    Assert.True(Ui.Pump(() => services() == "Front Gate,127.0.0.1", 5000), "the added service was not listed");
+                    rows(view, "lstVwServices")[0].Selected = true;
+                    using (Ui.Answer(("EditServiceForm", dialog =>
+                    {
+                        ((TextBox)Ui.Field(dialog, "m_host")).Text = "gate.local";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    })))
+                    {
+                        ((Button)named(view, "btnEditService")).PerformClick();
+                    }
+                    Assert.True(Ui.Pump(() => services() == "Front Gate,gate.local", 5000), "the edited service was not listed");
+                    rows(view, "lstVwServices")[0].Selected = true;
+                    ((Button)named(view, "btnDeleteService")).PerformClick();
+                    Assert.True(Ui.Pump(() => services() == "", 5000), "the removed service was listed");
+
+                    (Control again, Control againNavigation) = ReopenPages(item, form);
+                    Assert.True(Ui.Pump(() => devices(again).Length == 4, 5000), "the intercom devices were not listed again");
+                    Assert.Equal(new[] { 1140, 1094, 1032, 1123 }, devices(again).Select(d => (int)Ui.Field(d, "m_deviceID")));
+                    Assert.Equal(70, All(device(again, 1094)).OfType<TrackBar>().Single().Value);
+                    Assert.True(All(device(again, 1094)).OfType<CheckBox>().Single(c => c.Text == "Do Not Disturb").Checked);
+                    Assert.Equal(30, ((NumericUpDown)named(again, "numericUpDown_popupTimeout")).Value);
+                    Assert.True(Ui.Pump(() => rows(againNavigation, "m_listGroups").Any(i => i.Text == "Upstairs"), 5000), "the group was not kept");
+                    rows(againNavigation, "m_listGroups").Single(i => i.Text == "Upstairs").Selected = true;
+                    // The SIP phone is kept in the group, and, as the agent's page does with SIP phones, listed in neither list.
+                    Assert.True(Ui.Pump(() => rows(again, "m_inGroupList").Select(i => i.Text).SequenceEqual(new[] { "Intercom Station" })
+                        && rows(again, "m_notInGroupList").Length == 0, 5000), "the group's devices were not kept");
+
+                    System.Xml.Linq.XElement kept = System.Xml.Linq.XDocument.Load(director.ProjectPath).Descendants("item")
+                        .Single(i => (string)i.Element("id") == item.ID.ToString()).Element("agentdata");
+                    Assert.Equal("30", (string)kept.Element("timeout"));
+                    Assert.Equal(new[] { "1094", "1032" }, kept.Descendants("group").Single(g => (string)g.Element("name") == "Upstairs").Element("devices").Elements().Select(d => d.Value));
+                    Assert.Equal(new[] { "1140", "1094", "1032", "1123" }, kept.Element("devices").Elements().Select(d => (string)d.Element("idDevice")));
+                    Assert.Equal("70", (string)kept.Element("devices").Elements().Single(d => (string)d.Element("idDevice") == "1094").Element("speakerVol"));
+                    Assert.Empty(kept.Element("services").Elements());
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = System.IO.Path.GetTempPath();
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Wakeup: a new scene renamed in the navigation list to Early is listed so when the page opens again,
+        /// in the project file and on the agent's Events page, which the Programming view shows.
+        /// </summary>
+        [Fact]
+        public void WakeupSceneRenamedInTheListIsKept()
+        {
+            WithAgentPages("Wakeup", "fenmelia", (director, item, form, navigation, view) =>
+            {
+                Func<Control, ListViewItem[]> scenes = page => All(page).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).ToArray();
+                All(navigation).OfType<Button>().Single(b => b.Text == "New").PerformClick();
+                Assert.True(Ui.Pump(() => scenes(navigation).Any(i => i.Text == "New Wakeup"), 5000), "the new scene was not listed");
+
+                // The list raises AfterLabelEdit when the user ends the edit of the item's label.
+                ListViewItem added = scenes(navigation).Single(i => i.Text == "New Wakeup");
+                typeof(ListView).GetMethod("OnAfterLabelEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(added.ListView, new object[] { new LabelEditEventArgs(added.Index, "Early") });
+
+                Control again = OpenAgain(item, form, DriverControlType.AgentNavigation);
+                Assert.True(Ui.Pump(() => scenes(again).Any(i => i.Text == "Early"), 5000), "the new name was not kept");
+                Assert.Contains(System.Xml.Linq.XDocument.Load(director.ProjectPath).Descendants("item").Single(i => (string)i.Element("id") == item.ID.ToString())
+                    .Element("agentdata").Descendants("scene"), scene => (string)scene.Element("name") == "Early");
+                Control events = OpenAgain(item, form, DriverControlType.Events);
+                Assert.True(Ui.Pump(() => scenes(events).Any(i => i.Text == "Early"), 5000), "the Events page did not list the new name");
+            });
+        }
+
+        /// <summary>
         /// The agent's page opened again beside the first, as a user opens it anew: it reads what the Director keeps.
         /// </summary>
         private static Control OpenAgain(SystemAgent item, Form form, DriverControlType type)
