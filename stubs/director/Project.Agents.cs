@@ -590,7 +590,7 @@ namespace Quasario.DirectorStub
       foreach (XElement member in Child(scene, "all_members").Elements("AdvSceneMember"))
       {
         XElement element = member.Element("all_elements")?.Elements("element").LastOrDefault();
-        XElement device = Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == ToInt((string)member.Element("device_id")));
+        XElement device = TryItem(ToInt((string)member.Element("device_id")));
         Func<string, string, XElement> sent = (set, param) => device?.Element("state")?.Elements("command")
           .Where(c => (string)c.Attribute("name") == set).Select(c => c.Elements().First()).FirstOrDefault(c => ParamOf(c, param) != null);
         XElement level = sent("SET_LEVEL", "LEVEL") ?? sent("SET_BRIGHTNESS_TARGET", "LIGHT_BRIGHTNESS_TARGET_LEVEL");
@@ -625,7 +625,7 @@ namespace Quasario.DirectorStub
       foreach (XElement id in ids.ToList())
       {
         int deviceId = ToInt(id.Value);
-        string type = (string)Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == deviceId)?.Element("type");
+        string type = (string)TryItem(deviceId)?.Element("type");
         if ((type != "5" && type != "7") || SceneMemberOf(scene, deviceId) != null)
         {
           failed.Add(new XElement(id));
@@ -1387,19 +1387,21 @@ namespace Quasario.DirectorStub
     private bool IntercomCommand(XElement item, string name, XElement command, out XElement reply)
     {
       reply = new XElement("success");
-      XElement devices = AgentData(item, "devices"), services = AgentData(item, "services");
       string told = "DeviceChanged";
       switch (name)
       {
-        case "getDeviceList": reply = new XElement(devices); return true;
-        case "getPopupTimeout": reply = AgentData(item, "timeout").Value.Length > 0 ? new XElement(AgentData(item, "timeout")) : null; return true;
-        case "getServiceList": reply = new XElement(services); return true;
+        case "getDeviceList": reply = new XElement(AgentData(item, "devices")); return true;
+        case "getPopupTimeout":
+          XElement timeout = AgentData(item, "timeout");
+          reply = timeout.Value.Length > 0 ? new XElement(timeout) : null;
+          return true;
+        case "getServiceList": reply = new XElement(AgentData(item, "services")); return true;
         case "setPopupTimeout":
           AgentData(item, "timeout").Value = IntArg(command, "timeout").ToString();
           told = null;
           break;
         case "setDeviceState":
-          XElement device = devices.Elements("device").FirstOrDefault(d => ToInt((string)d.Element("idDevice")) == IntArg(command, "idDevice"));
+          XElement device = Entry(AgentData(item, "devices"), "idDevice", IntArg(command, "idDevice"));
           if (device == null)
           {
             reply = new XElement("fail", "There is no intercom device " + Arg(command, "idDevice") + ".");
@@ -1413,30 +1415,36 @@ namespace Quasario.DirectorStub
         case "setDeviceOrder":
           if (ParamOf(command, "xml") != null)
           {
+            XElement devices = AgentData(item, "devices");
             List<int> order = XmlArg(command, "xml").Elements("idDevice").Select(id => ToInt(id.Value)).ToList();
             devices.ReplaceNodes(devices.Elements("device").OrderBy(d => order.IndexOf(ToInt((string)d.Element("idDevice"))) is int at && at >= 0 ? at : int.MaxValue).ToList());
           }
           break;
         case "editService":
-          XElement service = services.Elements("service").FirstOrDefault(s => (string)s.Element("name") == Arg(command, "name"));
-          if (service == null)
-          {
-            services.Add(service = new XElement("service"));
-          }
-          foreach (string field in new[] { "name", "host", "username", "password" })
-          {
-            service.SetElementValue(field, Arg(command, field));
-          }
-          told = "ServiceChanged";
-          break;
         case "removeService":
-          XElement removed = services.Elements("service").FirstOrDefault(s => (string)s.Element("name") == Arg(command, "name"));
-          if (removed == null)
+          XElement services = AgentData(item, "services");
+          string serviceName = Arg(command, "name");
+          XElement service = services.Elements("service").FirstOrDefault(s => (string)s.Element("name") == serviceName);
+          if (name == "removeService" && service == null)
           {
-            reply = new XElement("fail", "There is no service " + Arg(command, "name") + ".");
+            reply = new XElement("fail", "There is no service " + serviceName + ".");
             return true;
           }
-          removed.Remove();
+          if (name == "removeService")
+          {
+            service.Remove();
+          }
+          else
+          {
+            if (service == null)
+            {
+              services.Add(service = new XElement("service"));
+            }
+            foreach (string field in new[] { "name", "host", "username", "password" })
+            {
+              service.SetElementValue(field, Arg(command, field));
+            }
+          }
           told = "ServiceChanged";
           break;
         default:

@@ -131,8 +131,13 @@ namespace Quasario.DirectorStub
 
     public XElement Item(int id)
     {
-      return Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == id)
-        ?? throw new DirectorException("no item " + id);
+      return TryItem(id) ?? throw new DirectorException("no item " + id);
+    }
+
+    /// <summary>The item with the id; null when there is none.</summary>
+    private XElement TryItem(int id)
+    {
+      return Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == id);
     }
 
     public XElement AddItem(int parentId, int type, string name, string c4i)
@@ -480,7 +485,7 @@ namespace Quasario.DirectorStub
       foreach (XElement binding in Section("networkbindings").Elements("networkbinding"))
       {
         int deviceId = ToInt((string)binding.Element("deviceid"));
-        string name = (string)Section("systemitems").Descendants("item").FirstOrDefault(i => IdOf(i) == deviceId)?.Element("name") ?? "";
+        string name = (string)TryItem(deviceId)?.Element("name") ?? "";
         connections.Add(new XElement("connection",
           new XElement("id", deviceId + ":" + (string)binding.Element("bindingid")), new XElement("name", name),
           new XElement(binding.Element("deviceid")), new XElement(binding.Element("bindingid")),
