@@ -61,7 +61,7 @@ namespace Quasario.Tests.Views
                         ListViewItem timeOut = albums.Items.Cast<ListViewItem>().Single(i => ((AlbumInfo)i.Tag).Title == "Time Out");
                         albums.Focus();
                         timeOut.Selected = true;
-                        Pump(() => false, 200);
+                        Assert.True(Pump(() => ((AlbumInfo)Field(page, "m_album"))?.Title == "Time Out", 5000), "the album was not selected");
                         var answer = new Timer { Interval = 100 };
                         answer.Tick += delegate
                         {
@@ -119,9 +119,11 @@ namespace Quasario.Tests.Views
                 Func<ListViewItem> added = () => albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train");
                 Assert.True(Pump(() => added() != null, 5000), "the new album was not listed");
 
+                // The page shows the album it holds as selected once the list's selection reaches it.
+                Func<bool> shown = () => ((AlbumInfo)Field(page, "m_album"))?.Title == "Blue Train";
                 albums.Focus();
                 added().Selected = true;
-                Pump(() => false, 200);
+                Assert.True(Pump(shown, 5000), "the new album was not selected");
                 using (Answer(("EditAlbumForm", form =>
                 {
                     All(form).OfType<TextBox>().Single(t => t.Name == "m_genreBox").Text = "Hard Bop";
@@ -140,9 +142,9 @@ namespace Quasario.Tests.Views
                 // Create Compilation of the new, still empty album (selected first) and Kind of Blue, named as the new
                 // album: the compilation (the first of the list, Kind of Blue) keeps the songs under that name.
                 added().Selected = true;
-                Pump(() => false, 200);
+                Assert.True(Pump(shown, 5000), "the new album was not selected");
                 albums.Items.Cast<ListViewItem>().Single(i => ((AlbumInfo)i.Tag).Title == "Kind of Blue").Selected = true;
-                Pump(() => false, 200);
+                Assert.True(Pump(() => ((MenuItem)Field(page, "m_combineMenu")).Enabled, 5000), "the two albums were not selected");
                 using (Answer(("CombineForm", form =>
                 {
                     All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
