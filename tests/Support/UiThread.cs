@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using Timer = System.Windows.Forms.Timer;
 
 [assembly: TestFramework("Quasario.Tests.Support.UiThreadFramework", "Quasario.Tests")]
 
@@ -91,6 +92,10 @@ namespace Quasario.Tests.Support
                             Console.Error.WriteLine(finished.Test.DisplayName + " left " + form.GetType().FullName + " open");
                             form.Dispose();
                         }
+                        foreach (Timer timer in LeftTimers())
+                        {
+                            timer.Stop();
+                        }
                     }, null);
                 }
                 return m_inner.QueueMessage(message);
@@ -99,6 +104,24 @@ namespace Quasario.Tests.Support
             public void Dispose()
             {
                 m_inner.Dispose();
+            }
+
+            /// <summary>
+            /// The running timers of controls the test left outside any window (a control taken out of its
+            /// window and not disposed keeps its timers, as a scene editor's rows do): Mono keeps each thread's
+            /// timers in its message queue.
+            /// </summary>
+            private static IEnumerable<Timer> LeftTimers()
+            {
+                var flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+                var queues = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("MessageQueues", flags)?.GetValue(null) as System.Collections.Hashtable;
+                if (queues == null)
+                    return Enumerable.Empty<Timer>();
+                FieldInfo timers = typeof(Form).Assembly.GetType("System.Windows.Forms.XEventQueue").GetField("timer_list", flags);
+                FieldInfo tick = typeof(Timer).GetField("Tick", flags);
+                return queues.Values.Cast<object>().SelectMany(queue => ((System.Collections.ArrayList)timers.GetValue(queue)).Cast<Timer>()).ToList()
+                    .Where(timer => ((EventHandler)tick.GetValue(timer))?.GetInvocationList().Any(handler => handler.Target is Control control
+                        && (control.IsDisposed || control.FindForm() == null)) == true);
             }
         }
     }
@@ -125,7 +148,19 @@ namespace Quasario.Tests.Support
                     context = new WindowsFormsSynchronizationContext();
                     SynchronizationContext.SetSynchronizationContext(context);
                     ready.Set();
-                    Application.Run();
+                    // Mono's message loop lets an exception from a timer's tick out past the handler; the loop
+                    // runs again, as without it nothing posted to this thread would run and the run would hang.
+                    while (true)
+                    {
+                        try
+                        {
+                            Application.Run();
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.Error.WriteLine("UI thread exception: " + ex);
+                        }
+                    }
                 })
                 { IsBackground = true, Name = "UI" };
                 thread.SetApartmentState(ApartmentState.STA);
