@@ -132,10 +132,10 @@ namespace Quasario.Tests.Agents
                         form.Controls.Add(view);
                         form.Controls.Add(navigation);
                         form.Show();
-                        Pump(() => false, 300);
 
                         ListView choices = All(navigation).OfType<ListView>().Single();
                         ListView list = All(view).OfType<ListView>().Single();
+                        Assert.True(Pump(() => choices.Items.Cast<ListViewItem>().Any(i => i.Text == choice), 5000), choice + " was not offered");
                         choices.Items.Cast<ListViewItem>().Single(i => i.Text == choice).Selected = true;
                         test(director, system, view, list);
                     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Quasario.Client;
@@ -56,12 +55,9 @@ namespace Quasario.Tests.Agents
                         form.Controls.Add(view);
                         form.Controls.Add(navigation);
                         form.Show();
-                        Pump(300);
-                        Assert.True(view.Visible && navigation.Visible);
+                        Assert.True(Ui.Pump(() => view.Visible && navigation.Visible
+                            && director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command), 5000), "the pages did not ask " + command);
                     }
-
-                    string state = director.Send("GetDeviceState", "iddevice", item.ID.ToString());
-                    Assert.Contains(command, state);
                 }
                 finally
                 {
@@ -105,13 +101,8 @@ namespace Quasario.Tests.Agents
                         page.Dock = DockStyle.Fill;
                         form.Controls.Add(page);
                         form.Show();
-                        Pump(300);
-                        Assert.True(page.Visible);
-                    }
-
-                    if (command != null)
-                    {
-                        Assert.Contains(command, director.Send("GetDeviceState", "iddevice", item.ID.ToString()));
+                        Assert.True(Ui.Pump(() => page.Visible
+                            && (command == null || director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command)), 5000), "the page did not ask " + command);
                     }
                 }
                 finally
@@ -270,7 +261,9 @@ namespace Quasario.Tests.Agents
         {
             WithAgentPages("Custom Buttons", "garlania", (director, item, form, navigation, view) =>
             {
-                All(navigation).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == "All Rooms").Selected = true;
+                ListView menus = All(navigation).OfType<ListView>().Single();
+                Assert.True(Ui.Pump(() => menus.Items.Cast<ListViewItem>().Any(i => i.Text == "All Rooms"), 5000), "the menus were not listed");
+                menus.Items.Cast<ListViewItem>().Single(i => i.Text == "All Rooms").Selected = true;
                 Assert.True(Ui.Pump(() => All(view).Any(c => c is Label && c.Visible && c.Text == "All Off"), 5000), "the menu's button was not shown");
             });
         }
@@ -619,7 +612,7 @@ namespace Quasario.Tests.Agents
                             form.Controls.Add(navigation);
                         }
                         form.Show();
-                        Ui.Pump(() => false, 300);
+                        Assert.True(Ui.Pump(() => view.Visible && (navigation == null || navigation.Visible), 5000), "the pages were not shown");
 
                         // A message box the pages show (an error) is noted and closed, so the test ends.
                         var messages = new List<string>();
@@ -773,9 +766,10 @@ namespace Quasario.Tests.Agents
                     Assert.True(system.ItemManager.LoadAgent(item));
                     Form form = ((IMenuAgent)item.Agent).MenuForm;
                     form.Show();
-                    Pump(300);
+                    var url = (ComboBox)Ui.Field(form, "m_urlComboBox");
+                    Assert.True(Ui.Pump(() => url.Text != "", 5000), "the form did not load its settings");
                     var box = (CheckBox)Ui.Field(form, "doNotShowUpdateMessageCheckBox");
-                    string[] seen = { ((ComboBox)Ui.Field(form, "m_urlComboBox")).Text, box.Checked.ToString() };
+                    string[] seen = { url.Text, box.Checked.ToString() };
                     box.Checked |= tick;
                     form.Close();
                     return seen;
@@ -862,19 +856,6 @@ namespace Quasario.Tests.Agents
                 Assert.NotNull(shown);
                 Assert.NotNull(shown.Icon);
             });
-        }
-
-        /// <summary>
-        /// Runs the message loop for the given time.
-        /// </summary>
-        private static void Pump(int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < milliseconds)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
     }
 }

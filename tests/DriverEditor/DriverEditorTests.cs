@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BrightIdeasSoftware;
 using DriverEditor;
+using Quasario.Tests.Support;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -55,8 +55,8 @@ namespace Quasario.Tests.DriverEditor
             {
                 form.Show();
                 form.OpenProject(project);
-                Pump();
                 DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+                Assert.True(Ui.Pump(() => dockPanel.Contents.OfType<ViewProperties>().Any() && dockPanel.Contents.OfType<EditorLua>().Any(), 10000), "the project's views were not opened");
 
                 // Change the IP Address default in the properties grid, as a cell edit does.
                 ObjectListView grid = PropertiesGrid(dockPanel);
@@ -82,7 +82,6 @@ namespace Quasario.Tests.DriverEditor
 
                 // Opened again, the views show what was saved.
                 form.OpenProject(project);
-                Pump();
                 grid = PropertiesGrid(dockPanel);
                 XElement reread = grid.Objects.Cast<XElement>().Single(p => p.Element("name").Value == "IP Address");
                 Assert.Equal("10.0.0.25", grid.GetColumn("Default").GetStringValue(reread));
@@ -95,17 +94,9 @@ namespace Quasario.Tests.DriverEditor
         {
             ViewProperties properties = dockPanel.Contents.OfType<ViewProperties>().Single();
             properties.Activate();
-            Pump();
-            return (ObjectListView)properties.Controls.Find("objectListView1", true).Single();
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 20; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(25);
-            }
+            var grid = (ObjectListView)properties.Controls.Find("objectListView1", true).Single();
+            Assert.True(Ui.Pump(() => grid.Objects != null && grid.Objects.Cast<XElement>().Any(p => p.Element("name").Value == "IP Address"), 10000), "the driver's properties were not listed");
+            return grid;
         }
     }
 }

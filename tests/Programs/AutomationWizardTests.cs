@@ -38,7 +38,7 @@ namespace Quasario.Tests.Programs
                 using (var form = new AutomationWizardForm())
                 {
                     form.Show();
-                    Pump(() => false, 200);
+                    Assert.True(Pump(() => All(form).OfType<WizardItem>().Any(), 5000), "the wizard was not listed");
                     WizardItem item = All(form).OfType<WizardItem>().Single();
                     Assert.Equal("Controller Migration Wizard", All(item).Single(c => c.Name == "nameLabel").Text);
                     Assert.Equal(migration.Description, All(item).Single(c => c.Name == "descriptionLabel").Text);
@@ -72,11 +72,12 @@ namespace Quasario.Tests.Programs
                     using (var form = (Form)Activator.CreateInstance(formType))
                     {
                         form.Show();
-                        Pump(() => false, 200);
                         var next = (Button)Field(Field(form, "m_wizard"), "m_nextButton");
                         Func<string, ListView> list = name => (ListView)All(form).Single(c => c.Name == name);
+                        Assert.True(Pump(() => next.Visible && next.Enabled, 5000));
 
                         next.PerformClick();
+                        Assert.True(Pump(() => list("m_sourceList").Items.Cast<ListViewItem>().Any(i => i.Text == "HC-800"), 5000), "the HC-800 was not listed");
                         ListViewItem hc800 = list("m_sourceList").Items.Cast<ListViewItem>().Single(i => i.Text == "HC-800");
                         Assert.Equal("Secondary", hc800.SubItems[3].Text);
                         hc800.Selected = true;

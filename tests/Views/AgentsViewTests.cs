@@ -38,27 +38,25 @@ namespace Quasario.Tests.Views
                         form.Controls.Add(view.ClientControl);
                         form.Controls.Add(view.NavControl);
                         form.Show();
-                        Pump(() => false, 300);
 
                         // The project's agent item (Intercom, assembly calvilio) is listed, not yet loaded.
                         ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
-                        int index = agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Intercom");
-                        Assert.True(index >= 0);
+                        Func<int> intercomIndex = () => agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Intercom");
+                        Assert.True(Pump(() => intercomIndex() >= 0, 5000), "the intercom agent was not listed");
+                        int index = intercomIndex();
                         SystemAgent intercom = system.ItemManager.GetAgentByName("Intercom");
                         Assert.False(intercom.Loaded);
 
                         // Selecting it loads the agent from calvilio.dll and opens its pages.
                         agents.SelectedIndex = index;
-                        Pump(() => false, 300);
+                        Assert.True(Pump(() => All(view.NavControl).Any(c => c.GetType().FullName == "calvilio.NavigationControl" && c.Visible)
+                            && All(view.ClientControl).Any(c => c.GetType().FullName == "calvilio.ViewControl" && c.Visible), 5000), "the agent's pages were not shown");
                         Assert.True(intercom.Loaded);
                         Assert.Equal("calvilio", intercom.Agent.Assembly);
-                        Assert.Contains(All(view.NavControl), c => c.GetType().FullName == "calvilio.NavigationControl" && c.Visible);
-                        Assert.Contains(All(view.ClientControl), c => c.GetType().FullName == "calvilio.ViewControl" && c.Visible);
 
                         // The pages asked the Director, through the agent's item, for the intercom's groups and devices.
-                        string state = director.Send("GetDeviceState", "iddevice", intercom.ID.ToString());
-                        Assert.Contains("getGroupList", state);
-                        Assert.Contains("getDeviceList", state);
+                        Func<string> state = () => director.Send("GetDeviceState", "iddevice", intercom.ID.ToString());
+                        Assert.True(Pump(() => state().Contains("getGroupList") && state().Contains("getDeviceList"), 5000), state());
                     }
                     view.Dispose();
                 }
@@ -83,10 +81,11 @@ namespace Quasario.Tests.Views
                     Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
                     DesignerView view = form.Views.Single(v => v.Name == "Agents");
                     form.ActivateView(view);
-                    Pump(() => false, 300);
 
                     ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
-                    agents.SelectedIndex = agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Variables");
+                    Func<int> variablesIndex = () => agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Variables");
+                    Assert.True(Pump(() => variablesIndex() >= 0, 5000), "the variables agent was not listed");
+                    agents.SelectedIndex = variablesIndex();
                     Func<Control> page = () => All(view.ClientControl).FirstOrDefault(c => c.GetType().FullName == "Quasario.Designer.Variables.VariableViewControl" && c.Visible);
                     Assert.True(Pump(() => page() != null, 5000), "the agent's page did not open");
                     ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "variablesListView");

@@ -39,7 +39,7 @@ namespace Quasario.Tests.Views
                         form.Controls.Add(view.ClientControl);
                         form.Controls.Add(view.NavControl);
                         form.Show();
-                        Pump(() => false, 300);
+                        Assert.True(Pump(() => All(view.NavControl).OfType<DeviceTreeSearch>().Single().GetDeviceTree().GetItemCount() > 0, 5000), "the tree was not filled");
 
                         // Choosing the receiver in the view's device tree shows its connections in the binding panel.
                         SystemItem receiver = system.ItemManager.ItemFromID(8);

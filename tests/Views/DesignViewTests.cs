@@ -48,7 +48,6 @@ namespace Quasario.Tests.Views
                         form.Controls.Add(view.ClientControl);
                         form.Controls.Add(view.NavControl);
                         form.Show();
-                        Pump(() => false, 300);
 
                         DeviceTree tree = All(view.NavControl).OfType<DeviceTreeSearch>().Single().GetDeviceTree();
                         Func<List<SystemItem>> rows = () =>
@@ -56,6 +55,7 @@ namespace Quasario.Tests.Views
                             tree.DTExpandAll();
                             return Enumerable.Range(0, tree.GetItemCount()).Select(i => tree.GetModelObject(i)).OfType<SystemItem>().ToList();
                         };
+                        Assert.True(Pump(() => rows().OfType<Room>().Any(r => r.Name == "Kitchen"), 5000), "the tree did not show the kitchen");
                         Room kitchen = rows().OfType<Room>().Single(r => r.Name == "Kitchen");
 
                         // The room is selected in the view's tree, then the driver file is added as

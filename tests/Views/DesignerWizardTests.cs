@@ -71,7 +71,7 @@ namespace Quasario.Tests.Views
                             if (Page() is NetworkIdentifyPage && ((Device)Page().Tag).Name == "TV")
                                 ((TextBox)Field(Page(), "m_addressBox")).Text = "192.168.1.77";
                             wizard.GoNext();
-                            Pump(() => false, 50);
+                            Application.DoEvents();
                         }
                         Assert.IsType<FinishPage>(Page());
 

@@ -36,13 +36,16 @@ namespace Quasario.Tests.Views
                         form.Controls.Add(view.ClientControl);
                         form.Controls.Add(view.NavControl);
                         form.Show();
-                        Pump(() => false, 300);
 
                         DeviceTreeSearch search = All(view.NavControl).OfType<DeviceTreeSearch>().Single();
                         DeviceTree tree = search.GetDeviceTree();
-                        tree.DTExpandAll();
-                        var rows = Enumerable.Range(0, tree.GetItemCount()).Select(i => tree.GetModelObject(i)).OfType<SystemItem>().ToList();
-                        Assert.Contains("Thermostat", rows.Select(item => item.Name));
+                        List<SystemItem> rows = null;
+                        Assert.True(Pump(() =>
+                        {
+                            tree.DTExpandAll();
+                            rows = Enumerable.Range(0, tree.GetItemCount()).Select(i => tree.GetModelObject(i)).OfType<SystemItem>().ToList();
+                            return rows.Any(item => item.Name == "Thermostat");
+                        }, 5000), "the tree did not show the thermostat");
                         Room livingRoom = rows.OfType<Room>().Single(r => r.Name == "Living Room");
 
                         // Selecting the room in the tree shows its devices in the list tab.
@@ -84,11 +87,11 @@ namespace Quasario.Tests.Views
                         form.Controls.Add(view.ClientControl);
                         form.Controls.Add(view.NavControl);
                         form.Show();
-                        Pump(() => false, 300);
 
                         // The Kitchen holds devices whose drivers bring icon controls that snap their width in steps.
                         DeviceTreeSearch search = All(view.NavControl).OfType<DeviceTreeSearch>().Single();
                         Room kitchen = system.ItemManager.GetAllDevices().Select(d => d.Room).OfType<Room>().First(r => r.Name == "Kitchen");
+                        Assert.True(Pump(() => search.GetDeviceTree().GetItemCount() > 0, 5000), "the tree was not filled");
                         search.SelectedObject = kitchen;
                         Func<List<Control>> tiles = () => All(view.ClientControl).Where(c => c.GetType().Name == "DeviceControl").ToList();
                         Assert.True(Pump(() => tiles().Count == kitchen.Devices.Count(d => d.DisplayItem is Device), 60000), "the list tab did not show the Kitchen's devices");

@@ -57,10 +57,11 @@ namespace Quasario.Tests.Views
                         NumericUpDown value = null;
                         Assert.True(Pump(() => (value = All(view.ClientControl).OfType<NumericUpDown>().FirstOrDefault(c => c.Name == "m_valueBox")) != null, 5000), "the variable's commands were not shown");
                         value.Value = 23;
-                        Pump(() => false, 200);
 
                         // A double-click on the command's tile adds it at the end of the script.
-                        PictureBox tile = All(All(view.ClientControl).Single(c => c.Name == "m_codeItemDataControl")).OfType<PictureBox>().Single();
+                        Func<PictureBox> commandTile = () => All(All(view.ClientControl).Single(c => c.Name == "m_codeItemDataControl")).OfType<PictureBox>().SingleOrDefault();
+                        Assert.True(Pump(() => commandTile() != null, 5000), "the command's tile was not shown");
+                        PictureBox tile = commandTile();
                         typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                             .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
                         Assert.True(Pump(() => Texts(script).Contains("Thermostat->SETPOINT = 23"), 5000), "the script did not show the added command");
@@ -73,8 +74,8 @@ namespace Quasario.Tests.Views
                         Assert.True(Pump(() => (lockOff = All(view.ClientControl).FirstOrDefault(c => c.Name == "ButtonLockOff_radioButton")) != null, 5000),
                             "the thermostat's commands were not shown");
                         ((RadioButton)lockOff).PerformClick();
-                        Pump(() => false, 200);
-                        tile = All(All(view.ClientControl).Single(c => c.Name == "m_codeItemDataControl")).OfType<PictureBox>().Single();
+                        Assert.True(Pump(() => commandTile() != null, 5000), "the command's tile was not shown");
+                        tile = commandTile();
                         typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                             .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
                         Assert.True(Pump(() => Texts(script).Count == 3, 5000), "the script did not show the thermostat's command");
