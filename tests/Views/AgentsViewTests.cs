@@ -55,8 +55,9 @@ namespace Quasario.Tests.Views
                         Assert.Equal("calvilio", intercom.Agent.Assembly);
 
                         // The pages asked the Director, through the agent's item, for the intercom's groups and devices.
-                        Func<string> state = () => director.Send("GetDeviceState", "iddevice", intercom.ID.ToString());
-                        Assert.True(Pump(() => state().Contains("getGroupList") && state().Contains("getDeviceList"), 5000), state());
+                        string state = "";
+                        Assert.True(Pump(() => (state = director.Send("GetDeviceState", "iddevice", intercom.ID.ToString())).Contains("getGroupList")
+                            && state.Contains("getDeviceList"), 5000), state);
                     }
                     view.Dispose();
                 }
