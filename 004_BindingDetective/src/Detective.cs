@@ -424,11 +424,10 @@ namespace BindingDetective
             ignoreScrollChangedEvents = true;
 
 
-            if (al == null)
+            if (al == null && this.TreeViewBindings.Items.Count > 0)
             {
                 // The adorner layer is looked up from the first room item and then cached. This
-                // needs at least one room in the tree, because on an empty tree Items[0] is null
-                // and GetAdornerLayer is handed null.
+                // needs at least one room in the tree, so on an empty tree the lookup waits.
                 al = AdornerLayer.GetAdornerLayer(this.TreeViewBindings.Items[0] as TreeViewItem);
             }
 
