@@ -251,7 +251,7 @@ namespace Quasario.Client
 
 				ProcessStartInfo startInfo = new ProcessStartInfo( Path.Combine( FileManager.StartupPath, "tar.exe" ) );
 				startInfo.Arguments = String.Format( "-xf \"{0}\"", tarFile );
-				startInfo.WorkingDirectory = directory;
+				startInfo.WorkingDirectory = Path.GetDirectoryName( tarFile );
 				startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
 				Process proc = Process.Start( startInfo );
@@ -279,7 +279,8 @@ namespace Quasario.Client
 				Process proc = Process.Start( startInfo );
 				proc.WaitForExit();
 
-				Directory.Delete( s, true );
+				if ( proc.ExitCode == 0 )
+					Directory.Delete( s, true );
 			}
 		}
 
