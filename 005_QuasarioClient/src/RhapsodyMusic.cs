@@ -22,12 +22,11 @@ namespace Quasario.Client
         }
 
         /// <summary>
-        /// The hash also includes Name, so two entries that are equal but have different names get
-        /// different hashes. This breaks hashed collections.
+        /// The hash uses only PlaylistId, so entries that are equal always get the same hash.
         /// </summary>
         public override int GetHashCode()
         {
-            string s = PlaylistId + Name;
+            string s = "" + PlaylistId;
             return s.GetHashCode();
         }
 
@@ -51,15 +50,15 @@ namespace Quasario.Client
         }
 
         /// <summary>
-        /// Writes the element names with upper-case first letters, while FromXml reads playlistId
-        /// and name, so this output does not read back through FromXml.
+        /// Writes the element names playlistId and name, the same names FromXml reads.
         /// </summary>
         public override string ToXml(bool all)
         {
             StringWriter stringWriter = new StringWriter();
             XmlTextWriter writer = new XmlTextWriter(stringWriter);
-            writer.WriteElementString("PlaylistId", this.PlaylistId);
-            writer.WriteElementString("Name", this.Name);
+            writer.WriteStartElement("RhapsodyPlaylistInfo");
+            writer.WriteElementString("playlistId", this.PlaylistId);
+            writer.WriteElementString("name", this.Name);
             writer.WriteEndElement();
             writer.Close();
             return stringWriter.ToString();
@@ -92,12 +91,11 @@ namespace Quasario.Client
 		}
 
 		/// <summary>
-		/// The hash also includes Name, so entries that are equal but have different names hash
-		/// differently.
+		/// The hash uses only StationId, so entries that are equal hash the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-            string s = StationId + Name;
+            string s = "" + StationId;
 			return s.GetHashCode();
 		}
 
@@ -123,6 +121,7 @@ namespace Quasario.Client
 		{
 			StringWriter stringWriter = new StringWriter();
 			XmlTextWriter writer = new XmlTextWriter(stringWriter);
+			writer.WriteStartElement("RhapsodyStationInfo");
 			writer.WriteElementString("stationId", this.StationId);
 			writer.WriteElementString("name", this.Name);
 			writer.WriteEndElement();
