@@ -270,7 +270,9 @@ namespace Quasario.Designer.Wizard
 				{
 					foreach (FL.BoundBinding boundBinding in providerBinding.Consumers)
 					{
-						AddConnectedDevice(boundBinding.Device as FL.Device);
+						FL.Device boundDevice = boundBinding.Device as FL.Device;
+						if (boundDevice != null)
+							AddConnectedDevice(boundDevice);
 					}
 				}
 			}
