@@ -230,6 +230,8 @@ namespace Quasario.Designer.Wizard
 		public override void OnBeforePageDisplayed()
 		{
 			// The trees are rebuilt on every display, in OnAfterAnimationComplete.
+			m_audioTree.AfterCheck -= new TreeViewEventHandler(this.OnAfterItemChecked);
+			m_videoTree.AfterCheck -= new TreeViewEventHandler(this.OnAfterItemChecked);
 			m_audioTree.Nodes.Clear();
 			m_videoTree.Nodes.Clear();
 
