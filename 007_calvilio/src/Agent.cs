@@ -602,11 +602,19 @@ namespace calvilio
 		{
 			bool success = false;
 			NetworkCredential credentials = new NetworkCredential("admin", "admin");
-			HttpWebRequest request = formHttpRequest(uri, credentials, method, content, "application/xml");
+			HttpWebRequest request;
+			try
+			{
+				request = formHttpRequest(uri, credentials, method, content, "application/xml");
+			}
+			catch (WebException ex)
+			{
+				OnSipProxyUpdate("HTTP Request Error: " + ex.Message);
+				return success;
+			}
 			if(request != null)
 			{
-				// The outer catch covers WebException thrown while building the request (from
-				// GetRequestStream), which happens before the inner try is reached.
+				// The outer catch covers WebException thrown while reading the response.
 				try
 				{
 					HttpWebResponse response;
