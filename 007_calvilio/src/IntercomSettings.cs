@@ -30,6 +30,7 @@ namespace calvilio
         private System.Windows.Forms.CheckBox checkBox_RingtoneDoorbell;
         
         private int m_deviceID;
+        private bool m_3rdParty = false;
         private enum IntercomState { Idle, AnswerPending, Busy, Monitor }
         /// <summary>
         /// Set by dataChanged and only cleared by an outside caller through ControlNeedsSave.
@@ -127,6 +128,8 @@ namespace calvilio
             if (icDev.m_hasCamera == true)
             {
                 this.checkBox_SendVideo.Checked = icDev.m_videoMode;
+                this.checkBox_SendVideo.Show();
+                this.checkBox_MonitorMode.Location = new Point(5, 143);
             }
             else
             {
@@ -135,6 +138,15 @@ namespace calvilio
                 this.checkBox_SendVideo.Hide();
                 this.checkBox_MonitorMode.Location = new Point(5, 120);
             }
+
+            m_3rdParty = icDev.m_3rdParty == true;
+            this.checkBox_DnD.Enabled = !icDev.m_excludeFromNav;
+            this.checkBox_MonitorMode.Enabled = true;
+            this.checkbox_AutoAnswer.Enabled = true;
+            this.checkBox_RingtoneDoorbell.Enabled = true;
+            this.trackBarSpeaker.Enabled = !icDev.m_excludeFromNav;
+            this.numericUpDownSpeaker.Enabled = !icDev.m_excludeFromNav;
+            this.checkBox_SendVideo.Enabled = true;
 
             // Third-party devices get every setting locked. The doorstation rules below apply only
             // when the device is not third-party.
@@ -160,8 +172,8 @@ namespace calvilio
             // The ID must be set before ToString so the header resolves to the new device.
             m_deviceID = icDev.m_idDevice;
             this.gradientPanel1.Text = this.ToString();
-            // Set last. Its handler re-enables DnD and speaker, which would undo the third-party
-            // lock when the box is unchecked. When checked, it disables them.
+            // Set last. Its handler enables DnD and speaker when the box is unchecked, unless the
+            // device is third-party. When checked, it disables them.
             this.checkBox_ExcludeFromNavigator.Checked = icDev.m_excludeFromNav;
             ResumeLayout();
         }
@@ -407,9 +419,9 @@ namespace calvilio
             dataChanged();
 
             // Hiding the device from the navigator disables DnD and speaker volume.
-            this.checkBox_DnD.Enabled = !this.checkBox_ExcludeFromNavigator.Checked;
-            this.trackBarSpeaker.Enabled = !this.checkBox_ExcludeFromNavigator.Checked;
-            this.numericUpDownSpeaker.Enabled = !this.checkBox_ExcludeFromNavigator.Checked;
+            this.checkBox_DnD.Enabled = !this.checkBox_ExcludeFromNavigator.Checked && !m_3rdParty;
+            this.trackBarSpeaker.Enabled = !this.checkBox_ExcludeFromNavigator.Checked && !m_3rdParty;
+            this.numericUpDownSpeaker.Enabled = !this.checkBox_ExcludeFromNavigator.Checked && !m_3rdParty;
         }
 
         private void checkBox_Privacy_CheckedChanged(object sender, EventArgs e)
