@@ -365,7 +365,7 @@ namespace calvilio
 			{
 				MessageBox.Show(this, "Please select the group to be deleted", "Select Group", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
-			m_agent.UpdateGroupData(null);
+			m_list_SelectedIndexChanged(null, null);
 		}
 
 		public void setButtonState() 
