@@ -60,8 +60,8 @@ namespace calvilio
         }
 
         /// <summary>
-        /// Unrecognised text, including "TLS auth", comes back as UNKNOWN_TRANSPORT. A TLS entry
-        /// therefore does not round-trip through XML as TLS.
+        /// Unrecognised text comes back as UNKNOWN_TRANSPORT. "TLS auth" comes back as TLS, so a
+        /// TLS entry round-trips through XML as TLS.
         /// </summary>
         public static TransportType StringToTransportType(string type)
         {
@@ -74,6 +74,10 @@ namespace calvilio
             else if (type == "UDP")
             {
                 ret = TransportType.UDP;
+            }
+            else if (type == "TLS auth")
+            {
+                ret = TransportType.TLS;
             }
 
             return ret;
