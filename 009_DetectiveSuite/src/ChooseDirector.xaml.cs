@@ -329,8 +329,10 @@ namespace DetectiveSuite
         /// <param name="e">event args</param>
         private void listViewDirectors_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            // A double-click anywhere in the list, even on empty space, accepts the current
-            // selection.
+            // A double-click anywhere in the list accepts the current selection; with nothing
+            // selected it does nothing.
+            if (listViewDirectors.SelectedItem == null)
+                return;
             success = true;
             Close();
         }
@@ -346,10 +348,12 @@ namespace DetectiveSuite
         /// </remarks>
         private void ButtonRefresh_Click(object sender, RoutedEventArgs e)
         {
-            // Refresh clears the manual entries too. They come back only if SSDP reports them; the
-            // settings are not reloaded here.
+            // Refresh clears the manual entries too, then reloads them from the settings.
             directorsWeKnowAbout_.Clear();
             directorsWeAreShowing_.Clear();
+            if (Properties.Settings.Default.DirectorsHostname != null)
+                for (int i = 0; i < Properties.Settings.Default.DirectorsHostname.Count; i++)
+                    FoundDirector(Properties.Settings.Default.DirectorsHostname[i], Properties.Settings.Default.DirectorsIP[i], true);
             SSDP.SearchForControllers();
         }
 
