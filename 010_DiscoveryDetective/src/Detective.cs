@@ -32,6 +32,7 @@ namespace DiscoveryDetective
         private RawDataReceivedEventHandler m_SSDPDataHandler = null;
 
         private BackgroundWorker m_BackgroundWorker = null;
+        private bool m_Listening = false;
 
         GridViewColumnHeader currentSortColumn = null;
         SortDescription currentSortDescription = new SortDescription();
@@ -64,6 +65,8 @@ namespace DiscoveryDetective
             m_BackgroundWorker = new BackgroundWorker();
             m_BackgroundWorker.WorkerSupportsCancellation = true;
             m_BackgroundWorker.DoWork += new DoWorkEventHandler(m_BackgroundWorker_DoWork);
+            // Restarts the loop if the tool was activated again while the loop was still winding down.
+            m_BackgroundWorker.RunWorkerCompleted += (s, args) => { if (m_Listening) { m_BackgroundWorker.RunWorkerAsync(); } };
 
             // by default we are going to show all ssdp entries
             CheckBoxShowAll.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
@@ -96,6 +99,7 @@ namespace DiscoveryDetective
 
 		public virtual void Destroy()
 		{
+            m_Listening = false;
             m_BackgroundWorker.CancelAsync();
 
 			if (m_ssdpSocket != null)
@@ -118,6 +122,7 @@ namespace DiscoveryDetective
 		{
             SSDP.Start();
             SSDP.RawSSDPDataReceived += m_SSDPDataHandler;
+            m_Listening = true;
 
             // RunWorkerAsync throws if the worker is still running, for example after a Deactivate
             // whose cancel has not yet been seen by the loop.
@@ -133,6 +138,7 @@ namespace DiscoveryDetective
 		{
             SSDP.Stop();
             SSDP.RawSSDPDataReceived -= m_SSDPDataHandler;
+            m_Listening = false;
 
             m_BackgroundWorker.CancelAsync();
 		}
