@@ -89,7 +89,8 @@ namespace DiscoveryDetective
                         // Runs only if an earlier ST line set the name, so a USN line before the
                         // ST line keeps its prefix. With ST "director", "USN: c4:director:abc"
                         // becomes ":abc" and then "abc".
-                        m_DeviceName = m_DeviceName.Remove(0, 1); // removes the extra : left over
+                        if (m_DeviceName.StartsWith(":"))
+                            m_DeviceName = m_DeviceName.Remove(0, 1); // removes the extra : left over
                     }
                 }
             } // foreach
@@ -123,6 +124,8 @@ namespace DiscoveryDetective
         {
             // Leaves out device name and raw data, so repeated replies from the same address and
             // type compare equal and can be merged.
+            if (ReferenceEquals(LHS, RHS)) return true;
+            if (ReferenceEquals(LHS, null) || ReferenceEquals(RHS, null)) return false;
             return (LHS.m_IP == RHS.m_IP
                     && LHS.m_DeviceType == RHS.m_DeviceType
                     && LHS.m_DeviceOrServiceName == RHS.m_DeviceOrServiceName);
