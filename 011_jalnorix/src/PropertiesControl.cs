@@ -121,8 +121,22 @@ namespace jalnorix
         /// </summary>
         private void IntercomGroup_Load(object sender, System.EventArgs e)
         {
+            IntercomGroup selectedGroup = (IntercomGroup)cbIntercomGroup.SelectedItem;
+            cbIntercomGroup.SelectedIndexChanged -= new System.EventHandler(this.cbIntercomGroup_SelectedIndexChanged);
             cbIntercomGroup.Items.Clear();
             PopulateIntercomGroup();
+            if (selectedGroup != null)
+            {
+                foreach (IntercomGroup item in cbIntercomGroup.Items)
+                {
+                    if (item.Text == selectedGroup.Text)
+                    {
+                        cbIntercomGroup.SelectedItem = item;
+                        break;
+                    }
+                }
+            }
+            cbIntercomGroup.SelectedIndexChanged += new System.EventHandler(this.cbIntercomGroup_SelectedIndexChanged);
         }
 
         private void GetProperties()
@@ -135,6 +149,8 @@ namespace jalnorix
                 // Checked or Text on them fires change handlers that send commands back to the
                 // device.
                 m_driver.m_ReceivingFromDevice = true;
+                try
+                {
                 XmlDocument xDoc = new XmlDocument();
                 xDoc.LoadXml(strResponse);
 
@@ -165,10 +181,11 @@ namespace jalnorix
                         enableCameraCB.Checked = true;
 
                     tempNode = xNodes.SelectSingleNode("conservative_aec");
-                    // Boolean.Parse is stricter than the checks above. It accepts only "true" or
-                    // "false" in any case, ignoring surrounding spaces, and throws on anything
-                    // else.
-                    m_driver.UseConservativeAEC = Boolean.Parse(tempNode.InnerText);
+                    // Only "true" or "false" in any case is taken; a missing node or any other
+                    // text keeps the driver's value.
+                    bool conservativeAEC;
+                    if (tempNode != null && Boolean.TryParse(tempNode.InnerText, out conservativeAEC))
+                        m_driver.UseConservativeAEC = conservativeAEC;
 
                     tempNode = xNodes.SelectSingleNode("led_value");
                     // led_value is optional. When it is absent, the driver's previous LedVaule is
@@ -231,7 +248,11 @@ namespace jalnorix
                     // sends nothing back.
                     this.cb_ConservativeAEC.Checked = m_driver.UseConservativeAEC;
                 }
-                m_driver.m_ReceivingFromDevice = false;
+                }
+                finally
+                {
+                    m_driver.m_ReceivingFromDevice = false;
+                }
             }
 
         }
