@@ -609,6 +609,7 @@ namespace jalnorix
                         command.AddStaticParameter("cameraEnabled", "STRING", "1");
                     else
                         command.AddStaticParameter("cameraEnabled", "STRING", "0");
+                    DataToDriver(command.Data);
                 }
             DoUpdateDisplay();
             }
@@ -633,6 +634,7 @@ namespace jalnorix
                         command.AddStaticParameter("buttonLightEnabled", "STRING", "1");
                     else
                         command.AddStaticParameter("buttonLightEnabled", "STRING", "0");
+                    DataToDriver(command.Data);
                 }
             DoUpdateDisplay();
             }
@@ -657,6 +659,7 @@ namespace jalnorix
                         command.AddStaticParameter("broadcastCalls", "STRING", "1");
                     else
                         command.AddStaticParameter("broadcastCalls", "STRING", "0");
+                    DataToDriver(command.Data);
                 }
             DoUpdateDisplay();
             }
@@ -681,6 +684,7 @@ namespace jalnorix
                         command.AddStaticParameter("doorBellRing", "STRING", "1");
                     else
                         command.AddStaticParameter("doorBellRing", "STRING", "0");
+                    DataToDriver(command.Data);
                 }
             DoUpdateDisplay();
             }
