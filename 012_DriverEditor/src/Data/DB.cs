@@ -145,8 +145,9 @@ namespace DriverEditor.Data
             catch (Exception ex)
             {
                 // Errors outside the per-statement handler, such as a failed open or commit, are
-                // only logged, and the method still returns true.
+                // logged, and the method returns false.
                 logger.DebugFormat("{0}\r{1}", ex.Message, ex.StackTrace);
+                return false;
             }
             return true;
         }
