@@ -217,6 +217,7 @@ namespace DriverEditor
 
             // Watching is paused during our own write so saving does not raise
             // FileModifiedOutSide.
+            bool watching = watcher.EnableRaisingEvents;
             watcher.EnableRaisingEvents = false;
             try
             {
@@ -232,6 +233,9 @@ namespace DriverEditor
             catch(UnauthorizedAccessException ex)
             {
                 MessageBox.Show(this, ex.Message, "Security Exception", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                watcher.EnableRaisingEvents = watching;
+                PleaseWait.CloseForm();
+                return;
             }
 
             this.Text = Path.GetFileName(filename);
@@ -250,6 +254,7 @@ namespace DriverEditor
         {
             PleaseWait.ShowSplashScreen();
             PleaseWait.SetStatus("Saving file: " + this.Text + "...");
+            bool watching = watcher.EnableRaisingEvents;
             watcher.EnableRaisingEvents = false;
             var dirname = Path.GetDirectoryName(_filename);
             // A bare name such as "x.rtf" is saved as Path.Combine(Program.QuasarioDrivers,
@@ -273,8 +278,13 @@ namespace DriverEditor
             catch (UnauthorizedAccessException ex)
             {
                 MessageBox.Show(this, ex.Message, "Security Exception", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                watcher.EnableRaisingEvents = watching;
+                PleaseWait.CloseForm();
+                return;
             }
             rtb.Modified = false;
+            watcher.Path = Path.GetDirectoryName(_filename);
+            watcher.Filter = Path.GetFileName(_filename);
             watcher.EnableRaisingEvents = true;
             PleaseWait.CloseForm();
         }
@@ -380,6 +390,7 @@ namespace DriverEditor
                     if (rtb.SelectionLength > 0)
                     {
                         rtb.SelectedText = replacetext;
+                        if (sDirection != SearchDirectionHint.Up) totalHits += replacetext.Length;
                     }
                     if (sDirection == SearchDirectionHint.Up)
                     {
@@ -409,7 +420,7 @@ namespace DriverEditor
                     {
                         try
                         {
-                            linearchFoundIndex = rtb.Find(searchtext, linestartPosition, rtb.TextLength, RichTextBoxFinds.NoHighlight);
+                            linearchFoundIndex = rtb.Find(searchtext, linestartPosition, rtb.TextLength, searchOptions | RichTextBoxFinds.NoHighlight);
                             if (linearchFoundIndex == -1)
                                 break;
                             rtb.Select(linearchFoundIndex, searchtext.Length);
@@ -467,7 +478,7 @@ namespace DriverEditor
             if (linenumber >= rtb.Lines.Count())
                 return;
 
-            rtb.SelectionStart = rtb.Find(rtb.Lines[linenumber]);
+            rtb.SelectionStart = rtb.Lines.Take(linenumber).Sum(l => l.Length + 1);
             rtb.ScrollToCaret();
         }
 
