@@ -172,6 +172,10 @@ namespace DriverEditor
             catch (UnauthorizedAccessException ex)
             {
                 MessageBox.Show(this, ex.Message, "Security Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (!string.IsNullOrEmpty(watcher.Path))
+                    watcher.EnableRaisingEvents = true;
+                PleaseWait.CloseForm();
+                return;
             }
             this.Text = Path.GetFileName(filename);
             this.TabText = this.Text;
@@ -222,10 +226,15 @@ namespace DriverEditor
             catch (UnauthorizedAccessException ex)
             {
                 MessageBox.Show(this, ex.Message, "Security Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (!string.IsNullOrEmpty(watcher.Path))
+                    watcher.EnableRaisingEvents = true;
+                PleaseWait.CloseForm();
+                return;
             }
             scintilla1.ScintillaNet.Modified = false;
             scintilla1_ModifiedChanged(new object(), new EventArgs());
-            watcher.EnableRaisingEvents = true;
+            if (!string.IsNullOrEmpty(watcher.Path))
+                watcher.EnableRaisingEvents = true;
             PleaseWait.CloseForm();
         }
 
@@ -269,7 +278,14 @@ namespace DriverEditor
                     // Without this, undo could step back past the load to an empty document.
                     scintilla1.ScintillaNet.UndoRedo.EmptyUndoBuffer();
                 }
-                catch { }
+                catch
+                {
+                    if (File.Exists(_filename))
+                    {
+                        _filename = string.Empty;
+                        scintilla1.ScintillaNet.Text = string.Empty;
+                    }
+                }
 
                 scintilla1.ScintillaNet.Modified = false;
 
@@ -513,17 +529,21 @@ namespace DriverEditor
                     break;
                 case SearchType.REPLACE:
                     Range orig = scintilla1.ActiveEditor.Selection.Range;
+                    bool replaced = false;
                     if (orig.Length > 0 && orig.Equals(scintilla1.ActiveEditor.FindReplace.Find(orig, searchtext, false)))
                     {
                         if (sDirection == SearchDirectionHint.Up)
-                            orig.Text = searchtext;
+                            orig.Text = replacetext;
                         else
-                            scintilla1.ActiveEditor.Selection.Text = searchtext;
+                            scintilla1.ActiveEditor.Selection.Text = replacetext;
+                        replaced = true;
                     }
+                    // After the selected match is replaced the next one is only found, so one
+                    // Replace changes one match.
                     if (sDirection == SearchDirectionHint.Up)
-                        result = scintilla1.ActiveEditor.FindReplace.ReplacePrevious(searchtext, replacetext, wrap, flags);
+                        result = replaced ? scintilla1.ActiveEditor.FindReplace.FindPrevious(searchtext, wrap, flags) : scintilla1.ActiveEditor.FindReplace.ReplacePrevious(searchtext, replacetext, wrap, flags);
                     else
-                        result = scintilla1.ActiveEditor.FindReplace.ReplaceNext(searchtext, replacetext, wrap, flags);
+                        result = replaced ? scintilla1.ActiveEditor.FindReplace.FindNext(searchtext, wrap, flags) : scintilla1.ActiveEditor.FindReplace.ReplaceNext(searchtext, replacetext, wrap, flags);
                     if (result != null)
                     {
                         result.Select();
