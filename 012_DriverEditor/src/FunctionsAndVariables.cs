@@ -25,6 +25,7 @@ public partial class FunctionsAndVariables : DockContent
 
         ArrayList listofobjects = new ArrayList();
         ArrayList activedocuments = new ArrayList();
+        ArrayList scannedfiles = new ArrayList();
 
 
         private delegate void LuaDocumentChangedHandler();
@@ -147,6 +148,10 @@ public partial class FunctionsAndVariables : DockContent
                     case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
                         foreach (FunctionsAndVariablesClass item in e.OldItems)
                         {
+                            objectListView1.RemoveObject(item);
+                        }
+                        foreach (FunctionsAndVariablesClass item in e.NewItems)
+                        {
                             objectListView1.UpdateObject(item);
                         }
                         break;
@@ -235,6 +240,7 @@ public partial class FunctionsAndVariables : DockContent
                     m_collapsedGroups = objectListView1.CollapsedGroups;
                     // DoWork only appends, so the list must be emptied before each run.
                     listofobjects.Clear();
+                    scannedfiles.Clear();
                     backgroundWorker1.RunWorkerAsync();
                 }
             }
@@ -338,6 +344,7 @@ public partial class FunctionsAndVariables : DockContent
 
             if (allstring == null)
                 return;
+            scannedfiles.Add(luafile);
 
             var linenumber = 0;
             foreach (string item in allstring)
@@ -418,7 +425,12 @@ public partial class FunctionsAndVariables : DockContent
                 try
                 {
                     objectListView1.BeginUpdate();
-                    objectListView1.UpdateObjects(listofobjects);
+                    // Entries of files this scan did not read (closed files, outside a full scan)
+                    // are kept.
+                    if (objectListView1.Objects != null)
+                        foreach (FunctionsAndVariablesClass o in objectListView1.Objects)
+                            if (!scannedfiles.Contains(o.Filename)) listofobjects.Add(o);
+                    objectListView1.SetObjects(listofobjects.ToArray());
                     objectListView1.EndUpdate();
                     SetActiveFilters();
                 }
