@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Xml;
+using System.Security;
 using System.ComponentModel.Design;
 
 
@@ -63,8 +64,8 @@ namespace DriverEditor
             // Any missing attribute throws here, and the fields assigned before it stay set.
             _name = node.Attributes["Name"].Value;
             _id = int.Parse(node.Attributes["Id"].Value.ToString());
-            // Size is parsed as a whole number, so a saved size like 9.75 fails to load.
-            _font = new Font(node.Attributes["FontName"].Value, int.Parse(node.Attributes["Size"].Value.ToString()), FontStyle.Regular);
+            // Size is parsed as a float in the current culture, matching how XmlExport writes it.
+            _font = new Font(node.Attributes["FontName"].Value, float.Parse(node.Attributes["Size"].Value.ToString()), FontStyle.Regular);
             // ColorConverter accepts names such as Red as well as numeric forms.
             _foreground = (Color)new ColorConverter().ConvertFromString(node.Attributes["ForeColor"].Value.ToString());
             _background = (Color)new ColorConverter().ConvertFromString(node.Attributes["BackColor"].Value.ToString());
@@ -72,14 +73,13 @@ namespace DriverEditor
         }
 
         /// <summary>
-        /// Values are written without XML escaping, so a quote or ampersand in a name gives broken
-        /// XML.
+        /// Text values are XML-escaped before they are written.
         /// </summary>
         public string XmlExport()
         {
             // Font.Size is a float, so it is written in the current culture's number format.
             return string.Format("<Style Name=\"{0}\" Id=\"{1}\" FontName=\"{2}\" Size=\"{3}\" ForeColor=\"{4}\" BackColor=\"{5}\" EolFilled=\"{6}\" />",
-                _name, _id, _font.Name, _font.Size, _foreground.Name, _background.Name, _eolfilled.ToString());
+                SecurityElement.Escape(_name), _id, SecurityElement.Escape(_font.Name), _font.Size, new ColorConverter().ConvertToString(_foreground), new ColorConverter().ConvertToString(_background), _eolfilled.ToString());
 
         }
         #endregion
