@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -500,11 +501,11 @@ namespace DriverEditor
             {
                 DeviceData.Add(new XElement("modified"));
             }
-            // The custom format drops seconds and uses the current culture's date separator and
+            // The custom format drops seconds and uses the invariant culture's date separator and
             // AM/PM designator; 14:07 is written as "2:07 PM". Load parses it back with
-            // Convert.ToDateTime under the current culture. A string it cannot parse leaves the
+            // Convert.ToDateTime under the invariant culture. A string it cannot parse leaves the
             // picker's value unchanged.
-            DeviceData.Element("modified").SetValue(modifiedDateTimePicker.DateTimePicker.Value.ToString("MM/dd/yyyy h:mm tt"));
+            DeviceData.Element("modified").SetValue(modifiedDateTimePicker.DateTimePicker.Value.ToString("MM/dd/yyyy h:mm tt", CultureInfo.InvariantCulture));
             CallingForm.RefreshObjects();
         }
 
@@ -519,7 +520,7 @@ namespace DriverEditor
                 DeviceData.Add(new XElement("created"));
             }
             // Uses the same format and culture rules as the modified date.
-            DeviceData.Element("created").SetValue(createdDateTimePicker.DateTimePicker.Value.ToString("MM/dd/yyyy h:mm tt"));
+            DeviceData.Element("created").SetValue(createdDateTimePicker.DateTimePicker.Value.ToString("MM/dd/yyyy h:mm tt", CultureInfo.InvariantCulture));
             CallingForm.RefreshObjects();
         }
 
@@ -676,12 +677,12 @@ namespace DriverEditor
             catch { }
             try
             {
-                createdDateTimePicker.DateTimePicker.Value = Convert.ToDateTime(DeviceData.Element("created").Value);
+                createdDateTimePicker.DateTimePicker.Value = Convert.ToDateTime(DeviceData.Element("created").Value, CultureInfo.InvariantCulture);
             }
             catch { }
             try
             {
-                modifiedDateTimePicker.DateTimePicker.Value = Convert.ToDateTime(DeviceData.Element("modified").Value);
+                modifiedDateTimePicker.DateTimePicker.Value = Convert.ToDateTime(DeviceData.Element("modified").Value, CultureInfo.InvariantCulture);
             }
             catch { }
             try
@@ -1286,9 +1287,13 @@ namespace DriverEditor
             {
                 // Stores the path relative to the base folder by cutting off the base length plus
                 // one separator. With base "C:\App\Images" and pick
-                // "C:\App\Images\devices_sm\tv.png" the result is "devices_sm\tv.png". The chosen
-                // file must lie under that base folder for the cut to be right.
-                btb.TextBox.Text = openFileDialog1.FileName.Remove(0,fulldate.Length + 1);
+                // "C:\App\Images\devices_sm\tv.png" the result is "devices_sm\tv.png". A file
+                // outside that base folder is stored with its full path.
+                string basepath = fulldate.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (openFileDialog1.FileName.StartsWith(basepath, StringComparison.OrdinalIgnoreCase))
+                    btb.TextBox.Text = openFileDialog1.FileName.Substring(basepath.Length);
+                else
+                    btb.TextBox.Text = openFileDialog1.FileName;
             }
             Environment.CurrentDirectory = oldenvironment;
         }
