@@ -271,15 +271,15 @@ namespace DriverEditor
             // Without a calling form nothing is removed, neither from the XML nor from the grid.
             if (this.CallingForm == null) return;
             
-            var xeles = DeviceData.Element("config").Element("properties").Elements().Select(n => n);
+            var xeles = DeviceData.Element("config").Element("properties").Elements().Select(n => n).ToList();
             
             foreach (var o in objectListView1.SelectedObjects)
             {
                 foreach (var x in xeles)
                 {
-                    // Rows are matched to XML nodes by the text of their name element, not by
-                    // reference. A property node that shares a selected row's name is removed too.
-                    if (((XElement)o).Element("name").Value.Equals(x.Element("name").Value))
+                    // Rows are the live property elements, so a row is matched to its own node;
+                    // another property with the same name stays.
+                    if (ReferenceEquals(o, x))
                     {
                         x.Remove();
 
@@ -327,6 +327,7 @@ namespace DriverEditor
                     // as they are.
                     if (e.Value.Equals(e.NewValue)) break;
                     e.NewValue = ((ComboBox)e.Control).SelectedItem;
+                    if (e.NewValue == null) break;
 
                     ((XElement)e.RowObject).Element("type").SetValue(e.NewValue);
 
@@ -902,6 +903,10 @@ namespace DriverEditor
                                 {
                                     rangedIntegerNUD.Value = rangedIntegerNUD.Minimum;
                                 }
+                                catch (FormatException)
+                                {
+                                    rangedIntegerNUD.Value = rangedIntegerNUD.Minimum;
+                                }
                             }
                             #endregion
 
@@ -948,6 +953,10 @@ namespace DriverEditor
                                     rangedFloatNUD.Value = Convert.ToDecimal(e.Value.ToString());
                                 }
                                 catch (ArgumentOutOfRangeException aore)
+                                {
+                                    rangedFloatNUD.Value = rangedFloatNUD.Minimum;
+                                }
+                                catch (FormatException)
                                 {
                                     rangedFloatNUD.Value = rangedFloatNUD.Minimum;
                                 }
