@@ -38,13 +38,13 @@ namespace Quasario.Common.Driver
 			if (s_defaultNormal == null)
 			{
 				System.IO.Stream s = this.GetType().Assembly.GetManifestResourceStream("Quasario.Common.res.C4.gif");
-				// All five defaults are built from the same stream, so every state shows the same
+				// All five defaults are built from the same image, so every state shows the same
 				// picture until per-state images are set.
 				s_defaultNormal = new Bitmap(s);
-				s_defaultHover = new Bitmap(s);
-				s_defaultDepress = new Bitmap(s);
-				s_defaultDisabled = new Bitmap(s);
-				s_defaultSelected = new Bitmap(s);
+				s_defaultHover = new Bitmap(s_defaultNormal);
+				s_defaultDepress = new Bitmap(s_defaultNormal);
+				s_defaultDisabled = new Bitmap(s_defaultNormal);
+				s_defaultSelected = new Bitmap(s_defaultNormal);
 			}
 			m_defaultNormal = s_defaultNormal;
 			m_defaultHover = s_defaultHover;
@@ -124,7 +124,7 @@ namespace Quasario.Common.Driver
 								// same parent, giving group behaviour per container.
 								foreach (Control c in this.Parent.Controls)
 								{
-									if ((c is C4Button) && (C4Style.RADIO == m_style))
+									if ((c is C4Button) && (C4Style.RADIO == ((C4Button)c).Style))
 									{
 										C4Button b = c as C4Button;
 										if (b != this)
@@ -277,9 +277,8 @@ namespace Quasario.Common.Driver
 				case C4Style.RADIO:
 					if (m_hovering)
 					{
-						// Releasing inside only ever sets Checked to true, so a check button
-						// cannot be unchecked by clicking it again.
-						this.Checked = true; // hoop jumping for the override here
+						// Releasing inside toggles a check button and sets a radio button checked.
+						this.Checked = (C4Style.CHECK_BUTTON == Style) ? !Checked : true; // hoop jumping for the override here
 					}
 					else
 					{
