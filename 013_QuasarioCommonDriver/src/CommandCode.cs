@@ -23,7 +23,7 @@ namespace Quasario.Common.Driver
 		{
 			this.ID = ID;
 			this.Name = Name;
-			Transmit = "PULSE";
+			Transmit = Type;
 			DelayAfter = Delay;
 			// A repeat of 0 is stored as 1, but negative values are kept.
 			if(Repeat == 0)
@@ -153,6 +153,10 @@ namespace Quasario.Common.Driver
 					else if (Attrib.Name == "proxybindingid" && Attrib.Value.Length > 0)
 					{
 						m_proxyBindingID = System.Convert.ToInt32(Attrib.Value);
+					}
+					else if (Attrib.Name == "controlrating" && Attrib.Value.Length > 0)
+					{
+						m_controlrating = System.Convert.ToDecimal(Attrib.Value);
 					}
 				}
 				XmlNode element;
