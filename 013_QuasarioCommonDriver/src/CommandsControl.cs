@@ -601,6 +601,10 @@ namespace Quasario.Common.Driver
 
 			// Bookmarks
 			GetBookMarks();
+
+			// Report the selected command again so it is the last one the editor receives
+			if (m_commandList.Items.Count > 0)
+				UpdateText();
 		}
 		#endregion CommandList
 		
@@ -1170,9 +1174,10 @@ namespace Quasario.Common.Driver
         #region NavStateCallbacks
         void UpdateBookMarksCommand()
 		{
-			// Refreshing the list is the only step here; the command itself comes from the
-			// bookmark combo's selection handler, and only when the selection actually changes.
+			// The list is refreshed first; the command itself is then built by the bookmark
+			// combo's selection handler for whichever bookmark is selected.
 			GetBookMarks();
+			comboBoxBookmarks_SelectedIndexChanged(comboBoxBookmarks, EventArgs.Empty);
 		}
         #endregion NavStateCallbacks
 
