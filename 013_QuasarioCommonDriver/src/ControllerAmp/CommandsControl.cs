@@ -151,6 +151,9 @@ namespace Quasario.Common.Driver.ControllerAmp
 
         private bool m_driverInited;
 
+		// Driver input index for each entry of InputComboBox, by combo position.
+		private readonly List<short> m_inputIndexMap = new List<short>();
+
 		private enum RADIO_CHOICE
 		{
 			RADIO_CHOICE_INVALID = 0,
@@ -2100,6 +2103,7 @@ namespace Quasario.Common.Driver.ControllerAmp
 				}
 
 				InputComboBox.Items.Clear();
+				m_inputIndexMap.Clear();
 				// Populate input
 				for (short index = 0; index < m_driver.AudioInputCount; index++)
 				{
@@ -2108,7 +2112,10 @@ namespace Quasario.Common.Driver.ControllerAmp
 
 					//Dont add the inputs which dont has input gain control
 					if (audioName != null && audioInputFlag == AudioInputFlags.HasInputGainControl )
+					{
+						m_inputIndexMap.Add(index);
 						InputComboBox.Items.Add(audioName);
+					}
 
 				}
 				
@@ -2275,7 +2282,7 @@ namespace Quasario.Common.Driver.ControllerAmp
 				case RADIO_CHOICE.SET_INPUTGAIN_LEVEL:
 					szDescription = String.Format("NAME Set input gain on {0} to {1}", InputComboBox.SelectedItem, InputGain_DB_Label.Text);
 					command = new DriverCommand(0, Command.SET_INPUTGAIN_LEVEL.ToString(), szDescription);
-					command.AddStaticParameter("audioInput", "INTEGER", InputComboBox.SelectedIndex.ToString());
+					command.AddStaticParameter("audioInput", "INTEGER", (InputComboBox.SelectedIndex >= 0 ? m_inputIndexMap[InputComboBox.SelectedIndex] : -1).ToString());
 					command.AddStaticParameter("val", "INTEGER", InputGain_DB_Label.Text.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					break;
 
