@@ -339,7 +339,7 @@ namespace Quasario.Common.Driver
 
             // This runs after the plain opening and overwrites it, so the owner form wins whenever
             // both conditions hold.
-            if (m_ownerType != "")
+            if (!string.IsNullOrEmpty(m_ownerType))
             {
                 sRetVal = "<devicecommand owneridtype=\"" + m_ownerType + "\" owneriditem=\"" + m_ownerId.ToString() + "\">" + "<command>" + m_name + "</command>" + "<params>";
             }
@@ -698,7 +698,7 @@ namespace Quasario.Common.Driver
 		{
 			string sRetVal;
 			
-			if (m_ownerType != "") {
+			if (!string.IsNullOrEmpty(m_ownerType)) {
 				sRetVal = "<deviceconditional owneridtype=\"" + m_ownerType + "\" owneriditem=\"" + m_ownerId.ToString() + "\">" + "<name>" + m_name + "</name>";
 			} else {
 				sRetVal = "<deviceconditional>" + "<name>" + m_name + "</name>";
