@@ -108,6 +108,8 @@ namespace Quasario.Common.Driver
 		/// </summary>
 		private void radioButtonShortCutPress_CheckedChanged(object sender, System.EventArgs e)
 		{
+			if (!radioButtonIdentifyPress.Checked)
+				return;
 			DriverEvent driverEvent = new DriverEvent(200, "When NAME bottom button is pressed");
 			FireEventItemChanged(driverEvent);
 		}
@@ -117,6 +119,8 @@ namespace Quasario.Common.Driver
 		/// </summary>
 		private void radioButtonShortCutRelease_CheckedChanged(object sender, System.EventArgs e)
 		{
+			if (!radioButtonIdentifyRelease.Checked)
+				return;
 			DriverEvent driverEvent = new DriverEvent(201, "When NAME bottom button is released");
 			FireEventItemChanged(driverEvent);
 		}
