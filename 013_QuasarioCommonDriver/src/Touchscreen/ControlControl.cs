@@ -89,7 +89,10 @@ namespace Quasario.Common.Driver.Touchscreen
 		{
 			// Removing a fresh delegate works because delegates compare by target and method. This
 			// stops the touchscreen from calling into a disposed control.
-			m_touchscreen.UpdateDisplay -= new MethodInvoker(UpdateControlDisplay);
+			if (m_touchscreen != null)
+			{
+				m_touchscreen.UpdateDisplay -= new MethodInvoker(UpdateControlDisplay);
+			}
 
 			if( disposing )
 			{
