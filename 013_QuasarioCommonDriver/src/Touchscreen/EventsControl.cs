@@ -122,8 +122,10 @@ namespace Quasario.Common.Driver.Touchscreen
 			{
 				ButtonSelectionInfo buttonInfo = buttonNameComboBox.SelectedItem as ButtonSelectionInfo;
 				// All radio buttons here share one container and so form one group. Once a sensor
-				// or intercom item is checked, Pressed is unchecked and the release event is
-				// chosen.
+				// or intercom item is checked, Pressed is unchecked, so Released is checked and the
+				// release event is chosen.
+				if (!Pressed_radioButton.Checked)
+					Release_radioButton.Checked = true;
 				int eventID = (Pressed_radioButton.Checked) 
 					? buttonInfo.PressEvent 
 					: buttonInfo.ReleaseEvent;
