@@ -27,8 +27,10 @@ namespace elsaren
 
 		private void NavigatorPanel_Load( object sender, EventArgs e )
 		{
-            // NumericUpDown throws ArgumentOutOfRangeException if the stored delay falls outside
-            // its 1 to 100 default range.
+            // NumericUpDown throws ArgumentOutOfRangeException if the stored delay falls below
+            // its minimum of 1.
+            this.ud_OnscreenDelay.Maximum = int.MaxValue;
+            this.ud_7InchDelay.Maximum = int.MaxValue;
             this.ud_OnscreenDelay.Value = m_agent.OnscreenScreenSaverDelay;
             this.ud_7InchDelay.Value = m_agent.SevenInchScreenSaverDelay;
 		}
