@@ -87,7 +87,8 @@ namespace Quasario.Designer.Diagnostics
                 if (!_helper.FileSystemWrapper.DirectoryExists(_helper.DiagnosticsPath)) {
                     _helper.FileSystemWrapper.CreateDirectory(_helper.DiagnosticsPath);
                 }
-                using (var client = _helper.Client) {
+                var client = _helper.Client;
+                {
                     var response = await client.GetAsync(BUCKET_URL);
                     if (response.StatusCode != HttpStatusCode.OK) {
                         _log.WarnFormat("Server returned {0} for GET request {1}", response.StatusCode, BUCKET_URL);
