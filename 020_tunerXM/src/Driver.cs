@@ -47,7 +47,7 @@ namespace tunerXM
 		public Hashtable m_Inputs;
 
 		// Property handlers
-		private bool m_on = false;
+		private bool m_on = true;
 		private PowerControlMethods m_powerControlMethods;
 		private decimal m_CurrentChannel = 1;
 		private string m_SDARS_id = "";
@@ -257,9 +257,9 @@ namespace tunerXM
 					if ( xmlChannelData != null )
 					{
 						XmlNodeList stations = xmlChannelData.ChildNodes;
+						m_channelData.Clear();
 						foreach(XmlNode node in stations)
 						{
-							m_channelData.Clear();
 							if(node.Name == "channels")
 							{
 								XmlNodeList channels = node.ChildNodes;
@@ -272,11 +272,11 @@ namespace tunerXM
                                     }
 								}
 							}
-							// Handlers get the same list that GetStations returns, so its contents
-							// change with later packets.
-							if(AvailableStationsChanged != null)
-								AvailableStationsChanged(m_channelData);
 						}
+						// Handlers get the same list that GetStations returns, so its contents
+						// change with later packets.
+						if(AvailableStationsChanged != null)
+							AvailableStationsChanged(m_channelData);
 
 					}
 					if ( xmlSongInfo != null)
