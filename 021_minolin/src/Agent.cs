@@ -187,7 +187,8 @@ namespace minolin
             // While set, the property setters below only cache the driver's values. Without it,
             // each assignment would echo a set command back to the driver.
             m_GettingFromDriver = true;
-
+            try
+            {
             string xmlNode = SendRequestToDriver("QUERY_CURRENT_SETTINGS", "username", m_SelectedUser);
             XmlDocument xmlDoc = m_xmlProvider.CreateDocument(xmlNode);
 
@@ -226,7 +227,11 @@ namespace minolin
                 Console.Write(e.Message);
             }
 
-            m_GettingFromDriver = false;
+            }
+            finally
+            {
+                m_GettingFromDriver = false;
+            }
             // The code query comes last. Its CurrentCode assignment raises UpdateDisplay, so the
             // view refreshes only after every setting above has been loaded.
             QueryCurrentCode();
