@@ -270,6 +270,15 @@ namespace selnevex_melrevo
 				m_agent.LoginEvent -= new LoggedInHandler(m_agent_LoginEvent);
 				m_agent.UpdateEvent -= new VoidHandler(m_agent_UpdateEvent);
 				m_agent.ProgressEvent -= new ProgressHandler(m_agent_ProgressEvent);
+				m_agent.LogoutEvent -= new VoidHandler(m_agent_LogoutEvent);
+				m_agent.GeneralFailureEvent -= new GeneralFailureHandler(m_agent_GeneralFailureEvent);
+			}
+			else
+			{
+				m_agent.LogoutEvent -= new VoidHandler(m_agent_LogoutEvent);
+				m_agent.LogoutEvent += new VoidHandler(m_agent_LogoutEvent);
+				m_agent.GeneralFailureEvent -= new GeneralFailureHandler(m_agent_GeneralFailureEvent);
+				m_agent.GeneralFailureEvent += new GeneralFailureHandler(m_agent_GeneralFailureEvent);
 			}
 		}
 		
@@ -340,7 +349,10 @@ namespace selnevex_melrevo
 				this.Invoke(new LoginDelegate(this.UpdateLoginStatus), login);
 				return;
 			}	
-			loggedInUserLbl.Text = login.username;
+			if (login.loggedIn)
+			{
+				loggedInUserLbl.Text = login.username;
+			}
 		}
 		protected delegate void LoginDelegate(Agent.LoginItem login);
 		
