@@ -171,6 +171,7 @@ namespace media_service
 		}
 
 		int m_nowPlayingIndex = -1;
+		Dictionary<int, ListViewItem> m_nowPlayingRows = new Dictionary<int, ListViewItem>();
 
 		/// <summary>
 		/// The first room is selected by default. The Now Playing and Navigator pages are removed
@@ -1291,6 +1292,7 @@ namespace media_service
                     if (list != null)
                     {
                         m_nowPlayingSelectedItemData = null;
+                        m_nowPlayingRows.Clear();
                         
                         nowPlayingListView.Items.Clear();
                         nowPlayingImages.Images.Clear();
@@ -1335,6 +1337,7 @@ namespace media_service
                             {
                                 string itemSubtitle = item.ContainsKey(m_ui.NowPlaying.ListInfo.SubTitleProperty) ? item.get(m_ui.NowPlaying.ListInfo.SubTitleProperty) : "";
                                 ListViewItem listItem = nowPlayingListView.Items.Add(itemTitle);
+                                m_nowPlayingRows[nextIndex - 1] = listItem;
 
                                 listItem.UseItemStyleForSubItems = true;
                                 
@@ -1367,12 +1370,12 @@ namespace media_service
                     }
                     else if (m_nowPlayingIndex != oldIndex)
                     {
-                        if (oldIndex >= 0 && oldIndex < nowPlayingListView.Items.Count)
-                            MarkNowPlayingListItem(nowPlayingListView.Items[oldIndex], false);
+                        ListViewItem item;
+                        if (m_nowPlayingRows.TryGetValue(oldIndex, out item))
+                            MarkNowPlayingListItem(item, false);
 
-                        if (m_nowPlayingIndex >= 0 && m_nowPlayingIndex < nowPlayingListView.Items.Count)
+                        if (m_nowPlayingRows.TryGetValue(m_nowPlayingIndex, out item))
                         {
-                            ListViewItem item = nowPlayingListView.Items[m_nowPlayingIndex];
                             MarkNowPlayingListItem(item, true);
                             
                             nowPlayingTitle.Text = item.Text;
