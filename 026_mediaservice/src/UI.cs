@@ -1167,10 +1167,10 @@ namespace media_service
             // Parse passes run in dependency order: icons and actions first, because action
             // constructors resolve IconId through FindIcon and screens, tabs, now-playing and
             // notifications resolve action and icon ids through FindAction and FindIcon. Within
-            // one pass, root children are handled in document order, so an Action whose icon
-            // appears in a later Icons element still gets the icon only because Icons and Actions
-            // share this pass only when Icons comes first in the XML.
-            ParseRoot(root, new String[] { "Icons", "Actions"});
+            // one pass, root children are handled in document order, so Icons and Actions get
+            // separate passes and every action sees all icons whatever their order in the XML.
+            ParseRoot(root, new String[] { "Icons"});
+            ParseRoot(root, new String[] { "Actions"});
             ParseRoot(root, new String[] { "Screens"});
             // Tabs and Search are parsed after Screens so tab and search constructors can resolve
             // screens already present in the Screens dictionary.
