@@ -238,8 +238,8 @@ namespace keypad_proxy
             if (this.ReconfigureBtn)
                 return;
 
-            // Only the field edited last is sent. If the name and then the engraving change within
-            // one 500 ms window, only the engraving goes to the director.
+            // Only the field edited last is pending here. A pending edit to the other field is sent
+            // by the setters before it is replaced.
             if (changed == TextChanged.NAME)
                 driver.SendButtonChangeToDirector(index, "NAME", name);
             else if (changed == TextChanged.ENGRAVING)
@@ -282,6 +282,8 @@ namespace keypad_proxy
                 // after the last keystroke. The field is updated even when nothing changed.
                 if (name != value)
                 {
+                    if (timer.Enabled && changed != TextChanged.NAME)
+                        timerExpired(timer, EventArgs.Empty);
                     changed = TextChanged.NAME;     //changes to this, force name update when timer expires
                     if (timer.Enabled)
                         timer.Stop();
@@ -300,6 +302,8 @@ namespace keypad_proxy
                 // value must not be null, because Trim below would throw on it.
                 if (!engraving.Equals(value))
                 {
+                    if (timer.Enabled && changed != TextChanged.ENGRAVING)
+                        timerExpired(timer, EventArgs.Empty);
                     changed = TextChanged.ENGRAVING;                    //changes to this, force update when timer expires
                     if (timer.Enabled)
                         timer.Stop();
