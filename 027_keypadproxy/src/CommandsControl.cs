@@ -168,8 +168,13 @@ namespace keypad_proxy
         private void turnOffLEDRadioButtons()
         {
             allOnRB.Checked = false;
+            allOffRB.Checked = false;
+            allCurrentRB.Checked = false;
             ledOnRB.Checked = false;
             ledOffRB.Checked = false;
+            curColorRB.Checked = false;
+            useOnColorRB.Checked = false;
+            useOffColorRB.Checked = false;
         }
 
         private void turnOffBtnCmdRadioButtons()
@@ -429,9 +434,11 @@ namespace keypad_proxy
                 
                 string rawDesc = command.RawDescription;
                 command = new DriverCommand(Command.KEYPAD_ALL_BUTTON_COLOR.ToString());
+                string sColor = Utility.colorToString(color);
                 if (customColorCB.Visible)
                 {
                     rawDesc = rawDesc.Replace("COLOR", customColor);
+                    sColor = customColor;
                 }
                 if (color.IsKnownColor)
                 {
@@ -444,16 +451,16 @@ namespace keypad_proxy
 
                 if (rb == allCurrentRB)
                 {
-                    command.AddStaticParameter("CURRENT_COLOR", Utility.colorToString(color));
+                    command.AddStaticParameter("CURRENT_COLOR", sColor);
                 }
                 else if (rb == allOffRB)
                 {
-                    command.AddStaticParameter("OFF_COLOR", Utility.colorToString(color));
+                    command.AddStaticParameter("OFF_COLOR", sColor);
                     rawDesc = rawDesc + " when off";
                 }
                 else if (rb == allOnRB)
                 {
-                    command.AddStaticParameter("ON_COLOR", Utility.colorToString(color));
+                    command.AddStaticParameter("ON_COLOR", sColor);
                     rawDesc = rawDesc + " when on";
                 }
                 CodeItemChanged(CodeItemType.Command, rawDesc, command.Data);
