@@ -256,10 +256,9 @@ namespace keypad_proxy
                             group = (int)ListViewGroup.ControlInput;
                     }
 
-                    // Items left in Unknown are not assigned explicitly, so they stay out of any
-                    // group.
-                    if (group != (int)ListViewGroup.Unknown)
-                        ListViewAPI.AddItemToGroup(this.m_topListView, item.Index, group);
+                    // Every item is assigned explicitly, including those left in Unknown, so that
+                    // each one appears in a group.
+                    ListViewAPI.AddItemToGroup(this.m_topListView, item.Index, group);
 
                 }
             }
@@ -383,7 +382,8 @@ namespace keypad_proxy
                             if (bClass == info.BindingClass)
                             {
                                 message = string.Format("Are you sure you want to disconnect {0} from {1}?",
-                                                        cBinding.Device.Name, cBinding.Provider.Device.Name);
+                                                        cBinding.Device.Name,
+                                                        cBinding.Provider.Device != null ? cBinding.Provider.Device.Name : "");
 
                                 if (DialogResult.Yes == MessageBox.Show(this, message,
                                                                         Application.ProductName,
@@ -411,7 +411,8 @@ namespace keypad_proxy
                                     if (bClass == info.BindingClass)
                                     {
                                         message = string.Format("Are you sure you want to disconnect {0} from {1}?",
-                                                                pBinding.Device.Name, binder.Device.Name);
+                                                                pBinding.Device.Name,
+                                                                binder.Device != null ? binder.Device.Name : "");
 
                                         if (DialogResult.Yes == MessageBox.Show(this, message,
                                                                                 Application.ProductName,
