@@ -618,6 +618,8 @@ namespace keypad_proxy
 			{
 				graphics.DrawLine(pen, 0, i * 23, 88, i * 23);
 			}
+			graphics.Dispose();
+			pen.Dispose();
 		}
 		/// <summary>
 		/// Recreates every assembly-panel button from the driver. Old controls are disposed first
@@ -625,7 +627,7 @@ namespace keypad_proxy
 		/// </summary>
 		private void rebuildKeypad()
 		{
-			foreach (Control control in this.assemblePanel.Controls)
+			foreach (Control control in this.assemblePanel.Controls.Cast<Control>().ToList())
 			{
 				control.Dispose();
 			}
