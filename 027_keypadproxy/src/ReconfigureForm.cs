@@ -567,9 +567,9 @@ namespace keypad_proxy
                     ButtonInfo old = row.Cells[0].Value as ButtonInfo;
                     foreach (ButtonInfo bi in buttonList)
                     {
-                        // Only buttons of at least one slot can be mapped; a half-slot part with a
-                        // matching name is skipped.
-                        if (bi.Name == name && bi.Slots >= 1)
+                        // Any button offered in the grid can be mapped, including the half-slot
+                        // Up and Down parts.
+                        if (bi.Name == name)
                         {
                             mappedButtons.Add(new Tuple<int, ButtonInfo>(old.Index, bi));
                             break;
