@@ -390,6 +390,7 @@ namespace thermostat_gen
 		{
 			if( disposing )
 			{
+				m_driver.UpdateDisplay -= new UpdateDisplayHandler(UpdateAdvancedConfigDisplay);
 				if (components != null) 
 				{
 					components.Dispose();
