@@ -94,7 +94,7 @@ namespace Quasario.Designer.DetectiveSuite
             this.m_programmingDSControl.ComposerForm = null;
             this.m_programmingDSControl.DisplayEmpties = false;
             this.m_programmingDSControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_programmingDSControl.DSControlType = Quasario.Designer.Controls.DSControlType.Connections;
+            this.m_programmingDSControl.DSControlType = Quasario.Designer.Controls.DSControlType.Programming;
             this.m_programmingDSControl.EmptyMessage = null;
             this.m_programmingDSControl.Location = new System.Drawing.Point(3, 3);
             this.m_programmingDSControl.Name = "m_programmingDSControl";
