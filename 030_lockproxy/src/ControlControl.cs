@@ -224,8 +224,8 @@ namespace lock_proxy
         /// </summary>
         private void ControlControl_Load(object sender, EventArgs e)
         {
-            // This flag makes UpdateControlControlDisplay skip marshalling while Load is running.
-            // Any display update raised during load then runs directly on the calling thread.
+            // This flag marks that Load is running.
+            // Any display update raised during load is still marshalled to the UI thread.
             m_DoingInitialLoad = true;
             lblTitle.Text = m_driver.Name;
             // The icon is set from the driver's current status at load, so it is correct even
@@ -243,7 +243,7 @@ namespace lock_proxy
         private void UpdateControlControlDisplay()
         {
             //ensure we're running in the right thread
-            if (this.InvokeRequired && !m_DoingInitialLoad) 
+            if (this.InvokeRequired) 
             {
                 //force it to and then get out of this instance...
                 this.Invoke(new UpdateDisplayHandler(UpdateControlControlDisplay));
