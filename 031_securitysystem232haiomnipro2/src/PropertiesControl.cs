@@ -75,6 +75,10 @@ namespace securitysystem_232_hai_omnipro2
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
