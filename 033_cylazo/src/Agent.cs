@@ -370,6 +370,11 @@ namespace cylazo
 			// "inProgress", or at once on an error result.
 			if (C4System.Instance.ControllerPerformingBackupOrRestore)
 			{
+				if (!string.IsNullOrEmpty(BackupRestoreMessage))
+				{
+					BackupRestoreOperation = false;
+				}
+
 				if (percentComplete.HasValue)
 				{
 					// When all percent_complete have been received or if an error occured, we remove the lock on the backup or restore operation.
