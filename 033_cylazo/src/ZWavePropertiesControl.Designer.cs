@@ -13,7 +13,7 @@ namespace cylazo
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 try
                 {
@@ -29,7 +29,8 @@ namespace cylazo
                 {
                 }
 
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
             }
             base.Dispose(disposing);
         }
