@@ -227,7 +227,11 @@ namespace cylazo
 
                 this.m_restoringMesh = false;
 
-                this.m_ProgressDialog.Close();
+                if (this.m_ProgressDialog != null)
+                {
+                    this.m_ProgressDialog.Close();
+                    this.m_ProgressDialog = null;
+                }
 
                 C4System.Instance.ShowMessageBox(message,
                                                 "Z-Wave Error",
@@ -279,6 +283,7 @@ namespace cylazo
                     this.m_restoringMesh = false;
 
                     this.m_ProgressDialog.Close();
+                    this.m_ProgressDialog = null;
                 }
             }
         }
