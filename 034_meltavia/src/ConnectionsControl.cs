@@ -389,7 +389,7 @@ namespace meltavia
                                     // Yes unbinds that class, so several prompts can appear in a
                                     // row.
                                     if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?",
-                                        cons.Device.Name, cons.Provider.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                        cons.Device.Name, cons.Provider.Device != null ? cons.Provider.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                     {
                                         // An input is unbound through its own device and binding
                                         // IDs.
