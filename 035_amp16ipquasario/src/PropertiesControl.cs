@@ -167,7 +167,11 @@ namespace amp16_ip_quasario
             {
                 if (prop == Property.input_locked_state)
                 {
+                    // Suppress the change handler so the driver's own state is not sent back.
+                    bool wasInitialized = m_EverythingInitialized;
+                    m_EverythingInitialized = false;
                     InputsLocked_checkBox.Checked = m_driver.InputsAreLocked;
+                    m_EverythingInitialized = wasInitialized;
                     InputsLocked_checkBox.Invalidate();
                 }
 
