@@ -368,6 +368,10 @@ namespace fenvotor
                 {
                     components.Dispose();
                 }
+                if (m_driver != null)
+                {
+                    m_driver.UpdateDisplay -= UpdateScreen;
+                }
             }
             base.Dispose(disposing);
         }
