@@ -605,7 +605,7 @@ namespace din_rail_module
                                    this,
                                    string.Format("Are you sure you want to disconnect {0} from {1}?",
                                    consumer.Device.Name,
-                                   consumer.Provider.Device.Name),
+                                   (consumer.Provider.Device != null) ? consumer.Provider.Device.Name : ""),
                                    Application.ProductName,
                                    MessageBoxButtons.YesNo,
                                    MessageBoxIcon.Warning))
@@ -631,7 +631,7 @@ namespace din_rail_module
                                        this,
                                        string.Format("Are you sure you want to disconnect {0} from {1}?",
                                        provider.Device.Name,
-                                       binding.Device.Name),
+                                       (binding.Device != null) ? binding.Device.Name : ""),
                                        Application.ProductName,
                                        MessageBoxButtons.YesNo,
                                        MessageBoxIcon.Warning))
