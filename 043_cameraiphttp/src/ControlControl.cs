@@ -792,19 +792,19 @@ namespace camera_ip_http
                     if (pb_Snap.Image == null)
                     {
                         FileStream fs = new FileStream(relativePath, FileMode.Open, FileAccess.Read);
-                        pb_Snap.Image = System.Drawing.Image.FromStream(fs);
+                        using (System.Drawing.Image img = System.Drawing.Image.FromStream(fs)) pb_Snap.Image = new Bitmap(img);
                         fs.Close();
                         if (pb_Snap.Image == null)
                         {
                             fs = new FileStream(relativePath, FileMode.Open, FileAccess.Read);
-                            pb_Snap.Image = System.Drawing.Image.FromStream(fs);
+                            using (System.Drawing.Image img = System.Drawing.Image.FromStream(fs)) pb_Snap.Image = new Bitmap(img);
                             fs.Close();
                         }
                     }
                     // m_inView is cleared in Dispose, while this handler stays attached to the
                     // driver. The next CAPTURE_ON is therefore requested only while the view is
                     // live, and each new snapshot asks for the one after it. If loading throws
-                    // before this point, the request is skipped.
+                    // before this point, the request is made from the catch block instead.
                     if (m_inView == true)
                     {
                         DriverCommand driverCommand = new DriverCommand(0, "CAPTURE_ON", "", false);
@@ -816,6 +816,14 @@ namespace camera_ip_http
                 }
                 catch
                 {
+                    try
+                    {
+                        if (m_inView == true && m_driver != null)
+                            m_driver.DataToDriver(new DriverCommand(0, "CAPTURE_ON", "", false).Data);
+                    }
+                    catch
+                    {
+                    }
                 }
             }
         }
