@@ -150,7 +150,7 @@ namespace light_v2
                         }
                         else
                         {
-                            colorRampRateNUD.Value = m_driver.LightColor.ColorRateMin;
+                            colorRampRateNUD.Value = (m_driver.LightColor.ColorRateMin + 999) / 1000;
                         }
                     }
 
@@ -301,7 +301,10 @@ namespace light_v2
 			}
 			else
 			{
+				bool b = m_updating;
+				m_updating = true;
 				PopulateColorPresetComboBoxes();
+				m_updating = b;
 			}
 		}
 
@@ -327,8 +330,8 @@ namespace light_v2
 			Dictionary<string, uint> presetList = m_driver.LightColor.FilteredPresetNameAndIdList();
 			if (presetList.Count <= 0)
 			{
-				clrPresetCB.Items.Clear();
 				clrPresetCB.DataSource = null;
+				clrPresetCB.Items.Clear();
 				SetColorPresetEnabled(false);
 			}
 			else
@@ -866,7 +869,7 @@ namespace light_v2
 
 		private void colorPresetCB_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (m_loading)
+			if (m_loading || m_updating)
 			{
 				return;
 			}
@@ -939,7 +942,10 @@ namespace light_v2
 			colorRampRateCB.Checked = true;
 			// Changing the unit rescales the rate box. Unlike the brightness unit handler, this
 			// one builds no command directly.
-			m_driver.UpdateTime(ref colorRampRateNUD, colorRampTimeCB.SelectedIndex, m_driver.LightBrightness.ClickRateMinimum, m_driver.LightBrightness.HoldRateMaximum);
+			if (m_driver.LightColor.ColorRateBehavior == ColorRateType.COLOR_RATE_UNIQUE)
+				m_driver.UpdateTime(ref colorRampRateNUD, colorRampTimeCB.SelectedIndex, m_driver.LightColor.ColorRateMin, m_driver.LightColor.ColorRateMax);
+			else
+				m_driver.UpdateTime(ref colorRampRateNUD, colorRampTimeCB.SelectedIndex, m_driver.LightBrightness.ClickRateMinimum, m_driver.LightBrightness.HoldRateMaximum);
 		}
 
 		private void setColorTarget_Click(object sender, EventArgs e)
@@ -1469,7 +1475,7 @@ namespace light_v2
 
 		private void brightnessOnModePresetRB_CheckedChanged(object sender, EventArgs e)
 		{
-			if (brightnessOnModePresetRB.Checked)
+			if (brightnessOnModePresetRB.Checked && brightnessOnModePresetCombobox.SelectedItem != null)
 			{
 				// Casts SelectedItem, so a preset must be selected in the on-mode combo.
 				int index = m_driver.LightBrightness.IndexFromPresetID(((KeyValuePair<string, uint>)brightnessOnModePresetCombobox.SelectedItem).Value);
@@ -1498,6 +1504,7 @@ namespace light_v2
 			{
 				colorOnModePresetCB.Enabled = true;
 				colorOnModeFadePresetCB.Enabled = false;
+				if (colorOnModePresetCB.SelectedIndex >= 0)
 				SendSetColorOnMode(m_driver.LightColor.Presets[colorOnModePresetCB.SelectedIndex].ID,
 									m_driver.LightColor.Presets[colorOnModePresetCB.SelectedIndex].Origin,
 									0, PresetOrigin.USER);
@@ -1510,6 +1517,7 @@ namespace light_v2
 			{
 				colorOnModePresetCB.Enabled = true;
 				colorOnModeFadePresetCB.Enabled = true;
+				if (colorOnModePresetCB.SelectedIndex >= 0 && colorOnModeFadePresetCB.SelectedIndex >= 0)
 				SendSetColorOnMode(m_driver.LightColor.Presets[colorOnModePresetCB.SelectedIndex].ID,
 									m_driver.LightColor.Presets[colorOnModePresetCB.SelectedIndex].Origin,
 									m_driver.LightColor.Presets[colorOnModeFadePresetCB.SelectedIndex].ID,
@@ -1569,6 +1577,7 @@ namespace light_v2
       m_driver.Buttons.ButtonChangedEvent -= new PropertyButtonChangedEvent(ButtonChangedEvent);
       m_driver.LightBrightness.PropertyIntEvent -= new PropertyIntChangedEvent(OnIntEvent);
       m_driver.LightColor.ColorPresetListEvent -= new ColorPresetListChangedEvent(ColorListChangedEvent);
+      m_driver.LightBrightness.PropertyBrightnessListEvent -= new PropertyBrightnessListChangedEvent(BrightnessListChangedEvent);
       if (disposing && (components != null))
 			{
 				components.Dispose();
