@@ -296,12 +296,12 @@ namespace light_v2
                 brightnessCurrentPresetCB.Items.Clear();
                 SetBrightnessPresetCurrentEnabled(false);
 
-                brightnessTargetPresetCB.Items.Clear();
                 brightnessTargetPresetCB.DataSource = null;
+                brightnessTargetPresetCB.Items.Clear();
                 SetBrightnessPresetTargetEnabled(false);
 
-                brightnessOnModePresetCB.Items.Clear();
                 brightnessOnModePresetCB.DataSource = null;
+                brightnessOnModePresetCB.Items.Clear();
             }
             else
             {
@@ -395,19 +395,19 @@ namespace light_v2
             Dictionary<string, uint> colorPresetDictionary = m_driver.LightColor.FilteredPresetNameAndIdList();
             if (colorPresetDictionary.Count <= 0)
             {
-                colorCurrentPresetCB.Items.Clear();
                 colorCurrentPresetCB.DataSource = null;
+                colorCurrentPresetCB.Items.Clear();
                 SetCurrentColorPresetEnabled(false);
 
-                colorTargetPresetCB.Items.Clear();
                 colorTargetPresetCB.DataSource = null;
+                colorTargetPresetCB.Items.Clear();
                 SetTargetColorPresetEnabled(false);
 
-                colorOnModePresetCB.Items.Clear();
                 colorOnModePresetCB.DataSource = null;
+                colorOnModePresetCB.Items.Clear();
 
-                colorOnModeDimPresetCB.Items.Clear();
                 colorOnModeDimPresetCB.DataSource = null;
+                colorOnModeDimPresetCB.Items.Clear();
                 SetColorOnModePresetEnabled(false);
             }
             else
@@ -1110,7 +1110,7 @@ namespace light_v2
                 // CodeItemChanged.
                 if (CodeItemChanged != null)
                 {
-                    DriverConditional conditional = m_driver.Conditionals[cond.ToString()];
+                    DriverConditional conditional = new DriverConditional(m_driver.Conditionals[cond.ToString()].Name, m_driver.Conditionals[cond.ToString()].RawDescription);
                     string newText = Prepend(conditional);
                     newText = newText.Replace("BTN_NAME", cbButtonSelect.SelectedItem.ToString());
                     // BUTTON_ID is the zero-based index in cbButtonSelect, not a driver ID. The
