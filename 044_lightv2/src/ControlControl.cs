@@ -453,9 +453,9 @@ namespace light_v2
             }
             else
             {
-                Enabled = true;
+                bool wasEnabled = Enabled;
 
-                if (Enabled != value)
+                if (wasEnabled != value)
                 {
                     Enabled = value;
                     m_driver.GetState();
@@ -514,7 +514,7 @@ namespace light_v2
                 }
                 BrightnessCurrentTextBox.Text = m_driver.LightBrightness.Current.ToString();
                 // The slider shows the target, while the text box shows the current level.
-                trackBar.Value = Convert.ToInt32(m_driver.LightBrightness.Target);
+                trackBar.Value = Convert.ToInt32(Utility.Constrain<decimal>(m_driver.LightBrightness.Target, 0, 100));
                 ChangeOnOffButtonsByBrightness(Convert.ToInt32(m_driver.LightBrightness.Target));
 
 
