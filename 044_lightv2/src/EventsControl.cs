@@ -171,6 +171,8 @@ namespace light_v2
             // keypad event before this call reports it again.
             if (buttonIndex == -1)
             {
+                if (cbButtonSelect.Items.Count == 0)
+                    return;
                 cbButtonSelect.SelectedIndex = 0;
                 buttonIndex = 0;
             }
