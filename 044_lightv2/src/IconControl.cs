@@ -365,6 +365,7 @@ namespace light_v2
 				{
 					case Gen3Properties.LIGHT_LVL:
 						this.progressLight.Value = val;
+						this.Invalidate();
 						break;
 				}
 			}
