@@ -433,7 +433,14 @@ namespace light_v2
                             name = BRIGHTNESS_PRESET_NAME;
                         }
 
-                        results.Add(name, Presets[i].ID);
+                        if (!results.ContainsKey(name))
+                        {
+                            results.Add(name, Presets[i].ID);
+                        }
+                        else
+                        {
+                            log.Warn("Duplicate brightness preset name '" + name + "' for index " + i + " was left out of the list.");
+                        }
                     }
                     catch (ArgumentOutOfRangeException)
                     {
