@@ -56,6 +56,11 @@ namespace light_v2
         /////////////////////////////////////////////////////////////////
         private void OnModeEvent()
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new PropertyOnModeChangedEvent(OnModeEvent));
+                return;
+            }
             if (m_driver.LightBrightness.OnModePresetID == LightUtility.ON_MODE_PREVIOUS_TYPE)
             {
                 brightnessOnModePreviousRB.Checked = true;
@@ -72,6 +77,11 @@ namespace light_v2
         /////////////////////////////////////////////////////////////////
         private void OnBrightnessRateDefaultEvent(int rate)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new PropertyDefaultBrightnessRateChangedEvent(OnBrightnessRateDefaultEvent), new object[] { rate });
+                return;
+            }
             // Save and restore the flag rather than clearing it, so a call made while another
             // handler already holds it set leaves it set afterward.
             bool temp = m_disableSets;
@@ -1350,10 +1360,11 @@ namespace light_v2
                 {
                     return;
                 }
-                // A duplicate name shows a warning, but execution continues on to AddPreset.
+                // A duplicate name shows a warning, and no preset is added.
                 if (presetComboBox.FindStringExact(name) != -1)
                 {
                     MessageBox.Show("A Brightness Preset with the name " + name + " already exists.", "Preset Add Failed");
+                    return;
                 }
 
                 // Look the preset up by name after adding it. The driver change rebuilds
