@@ -32,10 +32,10 @@ namespace light_v2
 			decimal targetSat = 0M;
 			System.Xml.XmlNode node = xmlNode.SelectSingleNode("//light_color_current_hue");
 			if (node != null)
-				hue = decimal.Parse(node.InnerXml);
+				hue = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 			node = xmlNode.SelectSingleNode("//light_color_current_saturation");
 			if (node != null)
-				saturation = decimal.Parse(node.InnerXml);
+				saturation = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 
 			// Grab the current color mode and CCT, store them for later use by the interface code
 			node = xmlNode.SelectSingleNode("//light_color_current_color_mode");
@@ -45,9 +45,9 @@ namespace light_v2
 			if (node != null)
 				this.CurrentCCT = int.Parse(node.InnerXml);
 			this.Current = ColorFromHSV(hue, saturation, 100);
-			// Target is set from the zero defaults first, so without a colorChanging node the
-			// target becomes white.
-			this.Target = ColorFromHSV(targetHue, targetSat, 100);
+			// Target is set from the current hue and saturation first, so without a colorChanging
+			// node the target matches the current color.
+			this.Target = ColorFromHSV(hue, saturation, 100);
 
 			System.Xml.XmlNode colorChanging = xmlNode.SelectSingleNode("//colorChanging");
 			if (colorChanging != null)
