@@ -147,9 +147,10 @@ namespace dalletro
 		/// <param name="controlType">One of the DriverControlType enum values</param>
 		public override System.Windows.Forms.Control CreateControl(DriverControlType controlType)
 		{
-			// Every call builds a new pair of controls, and both control types return members of
+			// The pair of controls is built once and reused, and both control types return members of
 			// the same pair, so the navigator and view stay linked to each other.
-			CreateControls();
+			if (m_navCtrl == null || m_navCtrl.IsDisposed || m_viewCtrl == null || m_viewCtrl.IsDisposed)
+				CreateControls();
 
 			switch (controlType)
 			{
