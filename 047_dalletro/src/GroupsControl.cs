@@ -201,9 +201,12 @@ namespace dalletro
             }
             else
             {
-                // If there is no active group, just blow away the edit controls and move on.
+                // If there is no active group, blow away the edit controls; in create mode the tree
+                // is refilled with every possible room unchecked.
                 m_roomsView.Nodes.Clear();
                 m_tbName.Text = "";
+                if (CreatingGroup)
+                    FillRoomsView();
             }
 
             // The flag is reset only on normal exit. An exception while filling the tree would
