@@ -38,6 +38,7 @@ namespace dalletro
 
             // Also update the UI if the property is changed by source/driver
             m_agent.UpperVolumeThresholdChanged += UpperVolumeThresholdChanged;
+            this.Disposed += (s, e) => { m_agent.UpperVolumeThresholdChanged -= UpperVolumeThresholdChanged; };
         }
 
         #endregion Constructors, Initializers
