@@ -80,7 +80,9 @@ namespace puck_light
  else
  {
  // Combo entries run contacts first, then buttons, so button index 0 sits at NUM_CONTACTS. The
- // setter replaces an existing entry, so one must already exist at that position.
+ // setter replaces an existing entry, so empty entries are added up to that position first.
+ while (this.cbButtonSelect.Items.Count <= index + this.m_driver.NUM_CONTACTS)
+ this.cbButtonSelect.Items.Add("");
  this.cbButtonSelect.Items[index + this.m_driver.NUM_CONTACTS] = name.Trim();
  }
  }
