@@ -62,7 +62,9 @@ namespace puck_light {
 		/// </summary>
 		protected override void Dispose( bool disposing ) {
 			// Detach from the driver so it stops calling into a disposed control.
-			m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
+			if (m_driver != null) {
+				m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
+			}
 
 			if( disposing ) {
 				if(components != null) {
@@ -223,6 +225,9 @@ namespace puck_light {
 				return;
 			}
 			// If we get here, we're on proper thread, everything's cool
+			while (cbButtonSelect.Items.Count <= index+m_driver.NUM_CONTACTS) {
+				cbButtonSelect.Items.Add(string.Empty);
+			}
 			cbButtonSelect.Items[index+m_driver.NUM_CONTACTS] = name.Trim();
 		}
 
