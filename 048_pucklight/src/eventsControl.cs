@@ -206,6 +206,8 @@ namespace puck_light
 			}
 			// The first NUM_CONTACTS entries are the Aux contacts, so button index 0 is combo
 			// entry 2. Calls from other threads are re-posted to the UI thread with BeginInvoke.
+			while (cbButtonSelect.Items.Count <= index + m_driver.NUM_CONTACTS)
+				cbButtonSelect.Items.Add("");
 			cbButtonSelect.Items[index + m_driver.NUM_CONTACTS] = name.Trim();
 		}
 
