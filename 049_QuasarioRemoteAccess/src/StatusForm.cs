@@ -299,6 +299,9 @@ namespace Quasario.RemoteAccess
                     Collector.RecordTimedEvent($"{methodName} - Controller Appears", true, m_account.Name);
                     // Match the end of the OpenVPN tracking with success
                     m_Timer.Stop();
+                    ConnectedMethod.ActivityChanged -= ActivityChanged;
+                    ConnectedMethod.StatusChanged -= SetConnectionStatusText;
+                    ConnectedMethod.StatusChanged -= ActOnOpenVPNStatusChange;
                     DialogResult = DialogResult.OK;
                     Close();
                     break;
