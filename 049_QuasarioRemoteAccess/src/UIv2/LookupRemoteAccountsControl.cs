@@ -136,6 +136,7 @@ namespace Quasario.RemoteAccess.UIv2
                         // filter locally; in the other mode typing filters the loaded list at
                         // once.
                         _searchText.TextChanged -= FilterTextHandler;
+                        _lookupResults.AccountsView.ModelFilter = null;
                         _lookupResults.ShowControllerColumn();
                     }
                     else
