@@ -354,14 +354,21 @@ namespace Quasario.RemoteAccess.UIv2
                 }
 
                 BusyMessage = LOADING_ACCOUNT_MESSAGE;
-                var response = await _cloudServices.GetAccountAsync(_cachedCredentials.Username);
-                // If the account can't be loaded, the previous AuthenticatedCustomer and
-                // ShowSearch are kept.
-                if (response.Data != null)
+                try
                 {
-                    AuthenticatedCustomer = response.Data;
-                    showSearch = ShouldSearch(AuthenticatedCustomer.Type);
-                    ShowSearch = showSearch;
+                    var response = await _cloudServices.GetAccountAsync(_cachedCredentials.Username);
+                    // If the account can't be loaded, the previous AuthenticatedCustomer and
+                    // ShowSearch are kept.
+                    if (response.Data != null)
+                    {
+                        AuthenticatedCustomer = response.Data;
+                        showSearch = ShouldSearch(AuthenticatedCustomer.Type);
+                        ShowSearch = showSearch;
+                    }
+                }
+                catch (Exception e)
+                {
+                    _log.ErrorFormat("Error: {0}", e);
                 }
             }
 
