@@ -109,7 +109,7 @@ namespace Quasario.Reports
                         for (int i = 0; i < engravingDevice.NumButtons; i++)
                         {
                             EngravedButton engravedButton = engravingDevice.GetButton(i);
-                            if ((engravedButton != null) && (engravedButton.engraving.Length > 0))
+                            if ((engravedButton != null) && !string.IsNullOrEmpty(engravedButton.engraving))
                             {
                                 // SKU Size for Rocker top button should be 6
                                 if (!string.IsNullOrEmpty(engravedButton.name) && engravedButton.name.Equals("Rocker Top Button"))
@@ -131,12 +131,12 @@ namespace Quasario.Reports
                                 }
 
                                 // 0 based becomes 1 based for composer order report
-                                engravedButton.location += 1;
+                                var position = engravedButton.location + 1;
 
                                 writer.WriteStartElement("button");
                                 writer.WriteAttributeString("name", engravedButton.name);
                                 writer.WriteAttributeString("slotType", Convert.ToString(engravedButton.size));
-                                writer.WriteAttributeString("position", Convert.ToString(engravedButton.location));
+                                writer.WriteAttributeString("position", Convert.ToString(position));
                                 writer.WriteAttributeString("alignment", Convert.ToString(engravedButton.alignment));
                                 writer.WriteAttributeString("engravingSize", GetSize(engravedButton.textSize));
 
@@ -251,7 +251,7 @@ namespace Quasario.Reports
                     for (int i = 0; i < engravingDevice.NumButtons; i++)
                     {
                         EngravedButton engravedButton = engravingDevice.GetButton(i);
-                        if ((engravedButton != null) && (engravedButton.engraving.Length > 0))
+                        if ((engravedButton != null) && !string.IsNullOrEmpty(engravedButton.engraving))
                         {
                             // SKU Size for Rocker top button should be 6
                             if (!string.IsNullOrEmpty(engravedButton.name) && engravedButton.name.Equals("Rocker Top Button"))
