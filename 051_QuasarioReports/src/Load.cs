@@ -41,9 +41,9 @@ namespace Quasario.Reports
 				device.Parent.Parent.Name,
 				device.Parent.Name);
 			// Bindings are looked up by protocol device ID, so a proxy is resolved to its protocol
-			// device. Any other device type leaves the ID at 0.
+			// device when it has one. Any other device type leaves the ID at 0.
 			if( device is ProxyDevice)
-				id = ( device as ProxyDevice).ProtocolDevice.ID;
+				id = ( device as ProxyDevice).ProtocolDevice != null ? ( device as ProxyDevice).ProtocolDevice.ID : device.ID;
 			else if ( device is ProtocolDevice)
 				id = (device as ProtocolDevice).ID;
 			initLoad(id, true);
