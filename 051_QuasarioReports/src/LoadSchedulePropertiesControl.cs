@@ -38,6 +38,8 @@ namespace Quasario.Reports
 				{
 					ProxyDevice protacb = panel as ProxyDevice;
 					int protacbID = protacb.ID;
+					if (protacb.ProtocolDevice == null)
+						continue;
 					id = protacb.ProtocolDevice.ID;
 				}
 				else if (panel is ProtocolDevice)
