@@ -28,6 +28,7 @@ namespace Quasario.Reports
         private bool arcFaultCircuit2_;
         private string lineInText2_;
         private int ampsCircuit3_;
+        private bool arcFaultCircuit3_;
         private string lineInText3_;
         private int ampsCircuit4_;
         private string lineInText4_;
@@ -156,9 +157,13 @@ namespace Quasario.Reports
                             if (xmlElement != null)
                                 ampsCircuit3_ = Int32.Parse(xmlElement.InnerXml);
 
+                            xmlElement = xmlNode.SelectSingleNode("arc_fault");
+                            if (xmlElement != null)
+                                arcFaultCircuit3_ = bool.Parse(xmlElement.InnerXml);
+
                             if (AmpsCircuit3 > 0)
                             {
-                                if (ArcFaultCircuit2)
+                                if (arcFaultCircuit3_)
                                     LineInText3 = AmpsCircuit3 + " Amp Arc Fault";
                                 else
                                     LineInText3 = AmpsCircuit3 + " Amp";
