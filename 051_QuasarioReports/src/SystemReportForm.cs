@@ -214,9 +214,8 @@ namespace Quasario.Reports
 			{
 				switch (e.ReportPath)
 				{
-					// PopulateZigbeeData, PopulateZWaveData and PopulateProgramming append to
-					// member lists. If this event fires more than once, for example on each
-					// refresh, the rows accumulate.
+					// PopulateZigbeeData, PopulateZWaveData and PopulateProgramming rebuild
+					// member lists each time this event fires, for example on each refresh.
 					case "ZServerZapConfigurationReport":
 						if (this.ShowZigbeeConfiguration)
 						{
@@ -433,6 +432,7 @@ namespace Quasario.Reports
 
 		private void PopulateProgramming()
 		{
+			m_programming.Clear();
 			foreach (CodeItem ci in C4System.Instance.CodeItemManager.GetAllCodeItems())
 			{
 				if (ci.CodeItems.Count == 0)
@@ -1021,6 +1021,8 @@ namespace Quasario.Reports
 		/// </summary>
 		private void PopulateParameters()
 		{
+			// The Show* flags from Load are hidden; the visible parameters of the last refresh are dropped.
+			m_paramList.RemoveAll(p => p.Visible);
 			this.AddProjectSettings(m_paramList);
 			if (this.ShowDealerInformation)
 			{
@@ -1057,6 +1059,7 @@ namespace Quasario.Reports
 		/// </summary>
 		private void PopulateZWaveData()
 		{
+			m_zwaveinfo.Clear();
 			IZWaveAgent zwaveAgent = null;
 
 			foreach (Quasario.Client.SystemAgent agent in this.Agents)
@@ -1132,6 +1135,7 @@ namespace Quasario.Reports
 		#endregion
 		private void PopulateZigbeeData()
 		{
+			m_zserverzapinfo.Clear();
 			List<Device> devices = C4System.Instance.ItemManager.GetAllControllerDevices();
 			if (devices == null || devices.Count == 0)
 			{
