@@ -140,9 +140,12 @@ namespace tuner2_ip_quasario
             }
             writer.WriteEndElement(); // rfs
 
-            DriverConnection conn = new DriverConnection(6001, "TCP/IP", 4, true, "TCPIP");
-            conn.Ports.Add(new ConnectionPort((6001).ToString(), true));
-            Connections.Add(conn);
+            if (!Connections.Contains(6001))
+            {
+                DriverConnection conn = new DriverConnection(6001, "TCP/IP", 4, true, "TCPIP");
+                conn.Ports.Add(new ConnectionPort((6001).ToString(), true));
+                Connections.Add(conn);
+            }
         }
 
         /// <summary>
