@@ -416,7 +416,7 @@ namespace thermostat_485_rallania
             // IndexOf returns -1 when there is no space, so data then holds the whole message.
             string data  = val.Substring(val.IndexOf(' ')+1);
             data = data.Trim();
-            if (data != "") {
+            if (data != "" && data.IndexOf('=') >= 0) {
                 strCmd = data.Substring(0,data.IndexOf('='));
                 strVal = data.Substring(data.IndexOf('=')+1);
                 strVal = strVal.Trim();
@@ -737,6 +737,7 @@ namespace thermostat_485_rallania
         {
             this.m_driver.NumStatsChanged -= new NumStatsChangedHandler(OnNumStatsChanged);
             this.m_driver.ScaleChanged -= new ScaleChangedHandler(OnScaleChanged);
+            this.m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
         }
 
         private void SendButton_Click(object sender, System.EventArgs e)
