@@ -177,8 +177,8 @@ namespace tuner_ip_quasario
 			}
 		}
 		/// <summary>
-		/// Only a network connection (type 4) of class ZIGBEE switches to Zigbee; otherwise the
-		/// field keeps its current value, which starts as true.
+		/// A network connection (type 4) of class ZIGBEE switches to Zigbee and one of class TCPIP
+		/// switches to TCP/IP; otherwise the field keeps its current value, which starts as true.
 		/// </summary>
 		protected override void OnLoadConfigData(XmlNode node)
 		{
@@ -191,6 +191,10 @@ namespace tuner_ip_quasario
 					if(con.HasClass("ZIGBEE"))
 					{
 						this.IsZigbee = true;
+					}
+					else if(con.HasClass("TCPIP"))
+					{
+						this.IsZigbee = false;
 					}
 				}
 			}
