@@ -226,7 +226,7 @@ namespace cybetec
 
 		private void cancelButton__Click(object sender, System.EventArgs e)
 		{
-			this.Dispose(false);
+			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.Close();
 		}
 
