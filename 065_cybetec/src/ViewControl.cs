@@ -146,7 +146,7 @@ namespace cybetec
 
         // Only clearing resets the per-field flags, and only while the Properties tab is selected;
         // setting true leaves them as they are. SaveDeviceState writes a text field only if its
-        // flag is set, while check box settings are written every time.
+        // flag is set, and a check box unless it is Indeterminate.
         if( tabControl_.SelectedIndex == 0 && !value )
         {
           for( int i=0; i < (int)FormDirtyState.SIZE; ++i )
@@ -1365,7 +1365,10 @@ namespace cybetec
     {
       // Saves the tab shown, then reloads so the controls reflect what was stored.
       SaveState(tabControl_.SelectedIndex);
+      bool saveFailed = this.PageNeedsSave;
       UpdateControls();
+      if (saveFailed)
+        this.PageNeedsSave = true;
     }
 
     private void SaveState(int tabIndex)
@@ -1388,6 +1391,7 @@ namespace cybetec
 
     private void SaveDeviceState()
     {
+      bool saveFailed = false;
       // When nothing is marked dirty, nothing is sent and the page is only reset to clean.
       if (this.PageNeedsSave)
       {
@@ -1401,9 +1405,10 @@ namespace cybetec
             SNMPDevice channel = lvi.Tag as SNMPDevice;
             Quasario.Client.Device device = Quasario.Client.C4System.Instance.ItemManager.DeviceFromID(channel.DeviceId);
 
-            // Check boxes are written unconditionally. A box in Indeterminate state reads as
-            // Checked, so it saves true to every selected device.
-            channel.EnabledSetting = snmpEnabledCheckBox_.Checked;
+            // Check boxes are written only when not Indeterminate, so a conflicting flag keeps
+            // each device's own value.
+            if (snmpEnabledCheckBox_.CheckState != CheckState.Indeterminate)
+              channel.EnabledSetting = snmpEnabledCheckBox_.Checked;
 
             // Text fields are written only when edited or forced dirty. With several devices
             // selected, a conflicting field is shown blank, and this keeps that blank from
@@ -1416,20 +1421,23 @@ namespace cybetec
 
             if (this.formDirtyState_[(int)FormDirtyState.SysContact])
               channel.SysContactSetting = sysContactTextBox_.Text;
-            channel.UsePrimaryContactSetting = useProjectContactCheckBox_.Checked;
+            if (useProjectContactCheckBox_.CheckState != CheckState.Indeterminate)
+              channel.UsePrimaryContactSetting = useProjectContactCheckBox_.Checked;
 
             if (this.formDirtyState_[(int)FormDirtyState.SysLocation])
               channel.SysLocationSetting = sysLocationTextBox_.Text;
-            channel.UseProjectOwnerAddressSetting = useProjectOwnerAddressCheckBox_.Checked;
+            if (useProjectOwnerAddressCheckBox_.CheckState != CheckState.Indeterminate)
+              channel.UseProjectOwnerAddressSetting = useProjectOwnerAddressCheckBox_.Checked;
 
             // With several devices selected, each one gets a name built from its own room and
             // name; room "Kitchen" and name "Amp" give "Kitchen / Amp". With one device the text
             // box already holds that string, filled by the room/device check box handler.
-            if (agent_.ManagedDeviceListView.SelectedItems.Count > 1 && useRoomDeviceCheckBox_.Checked)
+            if (agent_.ManagedDeviceListView.SelectedItems.Count > 1 && useRoomDeviceCheckBox_.CheckState == CheckState.Checked)
               channel.SysNameSetting = device.Room + " / " + device.Name;
             else if (this.formDirtyState_[(int)FormDirtyState.SysName])
               channel.SysNameSetting = sysNameTextBox_.Text;
-            channel.UseRoomDeviceSetting = useRoomDeviceCheckBox_.Checked;
+            if (useRoomDeviceCheckBox_.CheckState != CheckState.Indeterminate)
+              channel.UseRoomDeviceSetting = useRoomDeviceCheckBox_.Checked;
 
             if (this.formDirtyState_[(int)FormDirtyState.TrapTargets])
             {
@@ -1468,7 +1476,7 @@ namespace cybetec
             }
             else
             {
-              PageNeedsSave = true;
+              saveFailed = true;
               MessageBox.Show(this, "Device '" + device.Name + "' failed to save settings!",
                 "Save Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1477,12 +1485,13 @@ namespace cybetec
 
         Cursor.Current = Cursors.Default;
       }
-      this.PageNeedsSave = false;
+      this.PageNeedsSave = saveFailed;
     }
 
     private void SaveSystemVariablesState()
     {
       Cursor.Current = Cursors.WaitCursor;
+      bool saveFailed = false;
 
       // Every listed variable is sent, not only edited ones; the check box handler has already
       // stored the new flag in each Variable object. A result of "Fail" reports that variable, and
@@ -1493,19 +1502,20 @@ namespace cybetec
         string result = Quasario.Client.C4System.Instance.VariableManager.SetSNMPNotification(channel.DeviceID, channel.VariableID, channel.EnableSNMPTrap);
         if (result == "Fail")
         {
-          PageNeedsSave = true;
+          saveFailed = true;
           MessageBox.Show(this, "System variable '" + channel.Name + "' failed to save settings!",
             "Save Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
       }
 
       Cursor.Current = Cursors.Default;
-      this.PageNeedsSave = false;
+      this.PageNeedsSave = saveFailed;
     }
 
     private void SaveUserVariablesState()
     {
       Cursor.Current = Cursors.WaitCursor;
+      bool saveFailed = false;
 
       // Same rule as for system variables: every listed variable is sent, and a "Fail" does not
       // stop the loop.
@@ -1515,14 +1525,14 @@ namespace cybetec
         string result = Quasario.Client.C4System.Instance.VariableManager.SetSNMPNotification(channel.DeviceID, channel.VariableID, channel.EnableSNMPTrap);
         if (result == "Fail")
         {
-          PageNeedsSave = true;
+          saveFailed = true;
           MessageBox.Show(this, "User variable '" + channel.Name + "' failed to save settings!",
             "Save Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
       }
 
       Cursor.Current = Cursors.Default;
-      this.PageNeedsSave = false;
+      this.PageNeedsSave = saveFailed;
     }
 
     private void addButton__Click(object sender, EventArgs e)
