@@ -311,9 +311,17 @@ namespace cybetec
             if (bCached)
                 return deviceList_;
 
-            // The fresh list is assigned before it is filled, so an exception while building
-            // leaves a partly filled list cached.
-            BuildDeviceList(this.deviceList_);
+            // The fresh list is assigned before it is filled; an exception while building
+            // drops it again so the next call rebuilds.
+            try
+            {
+                BuildDeviceList(this.deviceList_);
+            }
+            catch
+            {
+                this.deviceList_ = null;
+                throw;
+            }
 
             return deviceList_;
         }
@@ -349,9 +357,9 @@ namespace cybetec
                         XmlNode snmpUseRoomDeviceSetting = device.SelectSingleNode("snmpUseRoomDeviceSetting");
                         XmlNode snmpTrapTargetsSetting = device.SelectSingleNode("snmpTrapTargets");
                         ArrayList snmpTrapTargetsSettingList = new ArrayList();
-                        // A device entry without an snmpTrapTargets element makes this throw.
+                        // A device entry without an snmpTrapTargets element has no targets.
                         // SendDeviceSettings leaves that element out when there are no targets.
-                        if (snmpTrapTargetsSetting.HasChildNodes)
+                        if (snmpTrapTargetsSetting != null && snmpTrapTargetsSetting.HasChildNodes)
                         {
                             foreach (XmlNode trap in snmpTrapTargetsSetting)
                             {
