@@ -296,8 +296,8 @@ namespace security
                 EmulateOldyMoldyUI();
             }
             // Armed is the default selection for the newer layout; in the older layout radioArmed
-            // is retagged IS_HOME while this still points at the IS_ARMED info.
-            CurConditional = m_IsArmedInfo;
+            // is retagged IS_HOME, so Home is the default there.
+            CurConditional = m_driver.UseCoolUI ? m_IsArmedInfo : m_IsHomeInfo;
 
             // Set only after all infos and combos exist, because RenewDisplay ignores events until
             // then, including the SelectedValueChanged events raised while the combos are filled
@@ -323,6 +323,8 @@ namespace security
             this.rb_PreviousArmStatus.Visible = false;
             cb_CurrentArmStatusLogic.Visible = false;
             cb_PreviousArmStatusLogic.Visible = false;
+            cb_CurrentArmStatusValues.Visible = false;
+            cb_PreviousArmStatusValues.Visible = false;
         }
 
         private void PopulateArmStatusComboBoxes()
