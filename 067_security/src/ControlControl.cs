@@ -649,7 +649,7 @@ namespace security
             {
                 // Convert "Position" to left/right, top/bottom offsets
                 int Left = (Position.Substring(0, 1)[0] - 'A');
-                int Top = (int.Parse(Position.Substring(1, 1)) - 1);
+                int Top = (int.Parse(Position.Substring(1)) - 1);
 
                 // MaxWidth and MaxHeight grow to the furthest column edge and row seen, in grid
                 // cells. They size the buttons added later and the form.
