@@ -42,6 +42,7 @@ namespace security
 
             // One-second auto-reset timer that decrements DelayTimeRemaining locally between
             // driver updates. The DelayTimeRemaining setter starts and stops it.
+            m_UIContext = System.Threading.SynchronizationContext.Current;
             m_CountdownTimer = new System.Timers.Timer();
             m_CountdownTimer.Interval = 1000;
             m_CountdownTimer.AutoReset = true;
@@ -128,6 +129,8 @@ namespace security
         private bool m_CanRemotelyDisarm = true;
 
         private System.Timers.Timer m_CountdownTimer;
+        private readonly object m_DelayLock = new object();
+        private System.Threading.SynchronizationContext m_UIContext;
 
         private string m_PanelName = "--";
 
@@ -171,12 +174,30 @@ namespace security
         #region Local Funcs
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread. When the count reaches 0 the setter
-        /// stops the timer, so the unsigned value is not decremented below zero by this path.
+        /// Runs on a thread-pool thread; the decrement is posted to the UI context when one was
+        /// captured, and a count of 0 is never decremented.
         /// </summary>
         public void CountdownTimerTick(object sender, ElapsedEventArgs e)
         {
-            DelayTimeRemaining--;
+            if (m_UIContext != null)
+            {
+                m_UIContext.Post(delegate { DecrementDelay(); }, null);
+            }
+            else
+            {
+                DecrementDelay();
+            }
+        }
+
+        private void DecrementDelay()
+        {
+            lock (m_DelayLock)
+            {
+                if (m_DelayTimeRemaining > 0)
+                {
+                    DelayTimeRemaining--;
+                }
+            }
         }
 
         //-------------------
@@ -251,10 +272,13 @@ namespace security
 
             CurrentPartitionStateStr = xmlNode.SelectSingleNode("state").InnerXml;
 
-            // A fresh state clears any saved arm attempt, so ContinueToArmWithBypass afterwards
-            // sends empty values.
-            m_UserCodeSave = "";
-            m_ArmTypeSave = "";
+            // A fresh armed state clears any saved arm attempt, so ContinueToArmWithBypass
+            // afterwards sends empty values.
+            if (m_CurrentPartitionState.IsArmed)
+            {
+                m_UserCodeSave = "";
+                m_ArmTypeSave = "";
+            }
         }
 
         private void OnDriverData_UIVersion(string xml, XmlAttributeCollection Attributes)
@@ -789,17 +813,25 @@ namespace security
             {
                 // Start and Stop run only when the value changes, so a repeated value neither
                 // restarts the tick phase nor forces a redraw.
-                if (m_DelayTimeRemaining != value)
+                bool Changed = false;
+                lock (m_DelayLock)
                 {
-                    m_DelayTimeRemaining = value;
-                    if (m_DelayTimeRemaining == 0)
+                    if (m_DelayTimeRemaining != value)
                     {
-                        m_CountdownTimer.Stop();
+                        m_DelayTimeRemaining = value;
+                        if (m_DelayTimeRemaining == 0)
+                        {
+                            m_CountdownTimer.Stop();
+                        }
+                        else
+                        {
+                            m_CountdownTimer.Start();
+                        }
+                        Changed = true;
                     }
-                    else
-                    {
-                        m_CountdownTimer.Start();
-                    }
+                }
+                if (Changed)
+                {
                     base.DoUpdateDisplay();
                 }
             }
