@@ -137,6 +137,7 @@ namespace security
                     Info.Revert();
                 }
             }
+            UIAssociations.Dispose();
         }
 
         private void ck_HasFire_Click(object sender, EventArgs e)

@@ -110,6 +110,10 @@ namespace security
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (m_driver != null))
+            {
+                m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(this.UpdateUIAssociationDialogDisplay);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
