@@ -54,10 +54,8 @@ namespace security
                 if (m_ShowPanel != value)
                 {
                     m_ShowPanel = value;
-                    // Turning the panel on clears Dirty and turning it off sets it, the reverse of
-                    // the chime setters below. A change made by a setter is therefore not always
-                    // flagged.
-                    Dirty = !m_ShowPanel;
+                    // Any change to the panel setting marks Dirty, as the chime setters below do.
+                    Dirty = true;
                 }
             }
         }
@@ -70,9 +68,8 @@ namespace security
                 if (m_EntryExitChime != value)
                 {
                     m_EntryExitChime = value;
-                    // Dirty follows the new chime value: enabling marks dirty, disabling clears
-                    // it.
-                    Dirty = m_EntryExitChime;
+                    // Any change to the chime setting marks Dirty.
+                    Dirty = true;
                 }
             }
         }
@@ -85,7 +82,7 @@ namespace security
                 if (m_PanelChime != value)
                 {
                     m_PanelChime = value;
-                    Dirty = m_PanelChime;
+                    Dirty = true;
                 }
             }
         }
