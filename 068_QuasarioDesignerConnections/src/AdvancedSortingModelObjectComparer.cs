@@ -298,7 +298,14 @@ namespace Quasario.Designer.Connections
             uint ix = ToUint32(x);
             uint iy = ToUint32(y);
 
-            if (ix == iy) return 0;
+            if (ix == iy)
+            {
+                byte[] bx = (x ?? new IPAddress(0)).GetAddressBytes();
+                byte[] by = (y ?? new IPAddress(0)).GetAddressBytes();
+                for (int i = 4; i < Math.Min(bx.Length, by.Length); i++)
+                    if (bx[i] != by[i]) return bx[i].CompareTo(by[i]);
+                return bx.Length.CompareTo(by.Length);
+            }
             if (ix > iy) return 1;
             return -1;
         }
