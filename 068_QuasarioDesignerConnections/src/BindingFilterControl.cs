@@ -585,7 +585,7 @@ namespace Quasario.Designer.Connections
 
 			// Culture-aware, case-insensitive substring match using the current culture.
 			if (textFilters.All(text => searchedFields.Any(
-					field => System.Globalization.CultureInfo.CurrentCulture.CompareInfo.IndexOf(
+					field => field != null && System.Globalization.CultureInfo.CurrentCulture.CompareInfo.IndexOf(
 						field, text, System.Globalization.CompareOptions.IgnoreCase) >= 0)))
 			{
 				return true;
