@@ -580,7 +580,7 @@ namespace Quasario.Designer.Connections
             
             Binding b = C4System.Instance.BindingManager.GetBinding(deviceId, bindingId);
 
-            UpdateLookupCache(b);
+            if (b != null) UpdateLookupCache(b);
             return b;
 
         }
