@@ -81,8 +81,16 @@ namespace Quasario.Designer.Connections
         // On advanced lighting scene list updated
         private void OnAdvancedLightingScenesListUpdated()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new AdvancedLightingSceneUpdateHandler(OnAdvancedLightingScenesListUpdated));
+                return;
+            }
+
             // Reuses the last class and direction; before the first RefreshBottomList call the
-            // class is still null.
+            // class is still null, so nothing is rebuilt yet.
+            if (m_itemBindingClass == null)
+                return;
             RefreshBottomList(m_itemBindingClass, m_isConsumerBinding);
         }
 
@@ -348,7 +356,7 @@ namespace Quasario.Designer.Connections
                                 foreach (string providerClass in consumerBinding.Provider.BoundClasses)
                                 {
                                     if (providerClass == info.BindingClass)
-                                        if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", consumerBinding.Device.Name, consumerBinding.Provider.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                        if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", consumerBinding.Device.Name, (consumerBinding.Provider.Device != null) ? consumerBinding.Provider.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                             C4System.Instance.BindingManager.UnBind(
                                                 consumerBinding.DeviceID, consumerBinding.ID, info.BindingClass);
                                 }
@@ -361,7 +369,7 @@ namespace Quasario.Designer.Connections
                                 foreach (string consumerClass in boundBinding.BoundClasses)
                                 {
                                     if (consumerClass == info.BindingClass)
-                                        if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", provBinding.Device.Name, boundBinding.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                        if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", provBinding.Device.Name, (boundBinding.Device != null) ? boundBinding.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                             C4System.Instance.BindingManager.UnBind(
                                                 boundBinding.DeviceID, boundBinding.ID, info.BindingClass);
                                 }
