@@ -56,6 +56,7 @@ namespace Quasario.Designer.Connections
         private CheckBox checkBoxShowNonArchFault;
         private CheckBox checkBoxShowArcFault;
         private int bottomSortColumn_ = -1;
+        private bool showingConsumers_ = false;
 
         /// <summary>
         /// Constructor
@@ -125,11 +126,13 @@ namespace Quasario.Designer.Connections
             {
                 bottomHeader_.Text = String.Format("{0} Output Devices", currentBindingClass);                
                 currentBindings_ = C4System.Instance.BindingManager.GetProviderBindingsByClass(currentBindingClass);
+                showingConsumers_ = false;
             }
             else if (info.Binding is ProviderBinding)
             {
                 bottomHeader_.Text = String.Format("{0} Input Devices", currentBindingClass);                
                 currentBindings_ = C4System.Instance.BindingManager.GetConsumerBindingsByClass(currentBindingClass);
+                showingConsumers_ = true;
             }
 
             this.RefreshBottomList();
@@ -420,7 +423,7 @@ namespace Quasario.Designer.Connections
                 return;
             }
 
-            this.currentBindings_ = C4System.Instance.BindingManager.GetProviderBindingsByClass(this.currentBindingClass);
+            this.currentBindings_ = this.showingConsumers_ ? C4System.Instance.BindingManager.GetConsumerBindingsByClass(this.currentBindingClass) : C4System.Instance.BindingManager.GetProviderBindingsByClass(this.currentBindingClass);
             foreach (ListViewItem lvi in moduleListView_.Items)
             {
                 BaseConnectionsControl.BindingInfo info = lvi.Tag as BaseConnectionsControl.BindingInfo;
@@ -518,7 +521,8 @@ namespace Quasario.Designer.Connections
                     if (targetBinding.Classes.Contains("PANEL_DIM_LIGHT") || sourceBinding.Classes.Contains("PANEL_NONDIM_LIGHT") || sourceBinding.Classes.Contains("PANEL_0-10V_ON/OFF"))
                     {
                         targetWatts = Int32.Parse(xnode.SelectSingleNode("watts").InnerXml);
-                        bTargetArcFault = Boolean.Parse(xnode.SelectSingleNode("arc_fault").InnerXml);
+                        if (xnode.SelectSingleNode("arc_fault") != null)
+                            bTargetArcFault = Boolean.Parse(xnode.SelectSingleNode("arc_fault").InnerXml);
                         targetAvailWatts = Int32.Parse(xnode.SelectSingleNode("available_watts").InnerXml);
                     }
                     
