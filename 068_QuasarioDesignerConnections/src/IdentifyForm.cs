@@ -85,6 +85,7 @@ namespace Quasario.Designer.Connections
 			if (disposing)
 			{
 				C4System.Instance.NetworkBindingChanged -= new NetworkBindingChangedEventHandler(OnNetworkBindingChanged);
+				C4System.Instance.DeviceAlreadyIdentified -= new DeviceAlreadyIdentifiedHandler(OnDeviceAlreadyIdentified);
 			}
 			base.Dispose(disposing);
 		}
@@ -431,7 +432,7 @@ namespace Quasario.Designer.Connections
 
 				// DON'T remove the binding if its deleted by clicking the 'previous' button - its already handled
 				// by the RemoveNetworkBinding command.
-				if (m_previousDevice == null || m_previousDevice.ID != device.ID)
+				if (m_previousDevice == null || device == null || m_previousDevice.ID != device.ID)
 				{
 					C4System.Instance.BindingManager.RemoveNetworkBinding(m_binding.DeviceID, m_binding.BindingId);
 				}
