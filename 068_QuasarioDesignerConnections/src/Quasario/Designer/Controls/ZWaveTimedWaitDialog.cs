@@ -121,6 +121,7 @@ namespace Quasario.Designer.Controls
             : this()
         {
             Text = title;
+            instructionsLabel.Text = instructions;
             timeremainingLabel.Text = message;
             Timeout = timeout;
         }
