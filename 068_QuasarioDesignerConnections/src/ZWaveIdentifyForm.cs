@@ -504,7 +504,7 @@ namespace Quasario.Designer.Connections
 
 			// Only a change to this form's own device and binding that now carries an address
 			// counts as a successful identify.
-			if (m_binding.DeviceID == binding.DeviceID && m_binding.BindingId == binding.BindingId &&
+			if (m_binding != null && m_binding.DeviceID == binding.DeviceID && m_binding.BindingId == binding.BindingId &&
 				!String.IsNullOrEmpty(binding.Address))
 			{
 				// With Maximum set to 0, setting Value to Maximum shows the bar as complete.
@@ -984,6 +984,7 @@ namespace Quasario.Designer.Connections
 			// open, and No does nothing.
 			if (!String.IsNullOrEmpty(m_configuringDevice))
 			{
+				DialogResult = DialogResult.None;
 				DialogResult result = AutoClosingMessageBox.Show("The device " + m_configuringDevice +
 					" is being added to the mesh and configured.\r\r" +
 					"Abort this process?", Application.ProductName, 3, MessageBoxButtons.YesNo, MessageBoxIcon.Question,MessageBoxDefaultButton.Button2);
