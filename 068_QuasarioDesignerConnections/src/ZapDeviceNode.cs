@@ -130,7 +130,7 @@ namespace Quasario.Designer.Connections
                     }
                     catch (NullReferenceException)
                     {
-                        name = m_zap.Device.Room.Name + " -> " + (m_zap.Device.DisplayItem.Name);
+                        name = m_zap.Device.Room.Name + " -> Unknown ZAP";
                     }
                 }
                 else if (m_zap.Device != null)
@@ -141,7 +141,7 @@ namespace Quasario.Designer.Connections
                     }
                     catch (NullReferenceException)
                     {
-                        name = (m_zap.Device.DisplayItem.Name);
+                        name = "Unknown ZAP";
                     }
                 }
                 else
