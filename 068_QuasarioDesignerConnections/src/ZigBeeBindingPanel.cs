@@ -1501,6 +1501,14 @@ namespace Quasario.Designer.Connections
         /// </summary>
         private void ZigBeeManager_NodesChanged(ZServer zServer, List<ZigBeeNode> nodes)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(delegate
+                {
+                    ZigBeeManager_NodesChanged(zServer, nodes);
+                }));
+                return;
+            }
             var ids = new Dictionary<int, ZigBeeNode>();
             ZServerNode zServerNode = null;
             
@@ -1844,6 +1852,14 @@ namespace Quasario.Designer.Connections
         /// </summary>
         private void ZigBeeManager_ZapsChanged(ZServer zServer, List<ZapNode> nodes)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    ZigBeeManager_ZapsChanged(zServer, nodes);
+                }));
+                return;
+            }
             var zServerNode = m_zserverList.Find(n => n.Device.ID.Equals(zServer.Device.ID));
             if (zServerNode == null)
             {
@@ -1983,6 +1999,14 @@ namespace Quasario.Designer.Connections
         
         private void ZigBeeManager_MeshStatusChanged(ZServer zServer, ZigBeeMeshInfo meshInfo)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    ZigBeeManager_MeshStatusChanged(zServer, meshInfo);
+                }));
+                return;
+            }
             // The online flag is recomputed before lookup; it gates Identify.
             m_anyZServersOnline = AnyZServersOnline();
             var zServerNode = m_zserverList.Find(n => n.Device.ID.Equals(zServer.Device.ID));
@@ -2694,7 +2718,7 @@ namespace Quasario.Designer.Connections
 
                 var nb = C4System.Instance.BindingManager.GetNetworkBindings(AddressType.ZIGBEE).Cast<NetworkBinding>().ToList();
 
-                var nodeIds = zserver.Nodes.Select(node => node.Device.DeviceID);
+                var nodeIds = zserver.Nodes.Where(node => node.Device != null).Select(node => node.Device.DeviceID);
 
                 nb.Where(binding => nodeIds.Contains(binding.DeviceID))
                     .ToList()                    
