@@ -107,6 +107,7 @@ namespace Quasario.Designer.Connections
 			if( disposing )
             {
                 C4System.Instance.NetworkBindingChanged -= new NetworkBindingChangedEventHandler(OnNetworkBindingChanged);
+                C4System.Instance.DeviceAlreadyIdentified -= new DeviceAlreadyIdentifiedHandler(OnDeviceAlreadyIdentified);
 
 				if (components != null) 
 				{
@@ -685,7 +686,7 @@ namespace Quasario.Designer.Connections
                     }
 
                     // don't delete the binding if we are re-identifying the same device
-                    if ((m_previousDevice == null) || (m_previousDevice.ID != binder.ID))
+                    if ((m_previousDevice == null) || (binder == null) || (m_previousDevice.ID != binder.ID))
                     {
                         C4System.Instance.BindingManager.RemoveNetworkBinding(m_binding.DeviceID, m_binding.BindingId);
                     }
