@@ -60,9 +60,9 @@ namespace selnevex_macros
             }
             else
             {
-                // With no items this only disables Delete. FireSelectedItemChanged is not called,
-                // so Agent.SelectedMacro keeps its previous value.
+                // With no items this disables Delete and clears the agent's selected macro.
                 m_list_SelectedIndexChanged(this, null);
+                m_agent.FireSelectedItemChanged(null);
             }
         }
 
