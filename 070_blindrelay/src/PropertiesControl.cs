@@ -573,6 +573,7 @@ namespace blind_relay
 			    radioPulseTypeSingle.Visible = numRelays;
 			    lblPulseType1.Visible = numRelays;
 			    lblPusleLength1.Visible = numRelays;
+			    textBoxPulseLength1.Visible = numRelays;
 			    // This is set from the driver whatever the relay count, unlike the single relay
 			    // controls around it.
 			    textBoxPulseLength1.Enabled = m_driver.PropPulseTypeSingle;
