@@ -59,8 +59,10 @@ namespace daltavan
         ReadWebRequest.Timeout = 5000 ;
         ReadWebRequest.ReadWriteTimeout = 20000 ;
 
-        // The response and its stream are not disposed here.
-        thumbnailImage = Drawing.Image.FromStream( ReadWebRequest.GetResponse().GetResponseStream() ) ;
+        // The response and its stream are disposed once the thumbnail has been drawn from the image.
+        using( Net.WebResponse response = ReadWebRequest.GetResponse() )
+        {
+        thumbnailImage = Drawing.Image.FromStream( response.GetResponseStream() ) ;
 
         // Crop and fit the image
         if( thumbnailImage.Width > thumbnailImage.Height )
@@ -75,6 +77,7 @@ namespace daltavan
         }
 
         thumbnailImage = fitImage( thumbnailImage, new Drawing.Size( WallpaperControl.THUMBNAIL_SIZE, WallpaperControl.THUMBNAIL_SIZE) ) ;
+        }
       }
       catch( Exception )
       {}
