@@ -124,10 +124,10 @@ namespace daltavan
             // Index 3 makes the default "1 minute" (value "60").
             beginAfterComboBox.SelectedIndex = 3;
 
-            // These run after the Blank layout from the mode selection above, so both boxes end up
-            // checked while that layout has left them disabled.
-            animateCheckBox.Checked = true;
-            brightnessControlCheckBox.Checked = true;
+            // These run after the Blank layout from the mode selection above, so both boxes stay
+            // unchecked while Blank is selected and that layout has left them disabled.
+            animateCheckBox.Checked = modeComboBox.SelectedIndex != 1;
+            brightnessControlCheckBox.Checked = modeComboBox.SelectedIndex != 1;
 
             returnHomeComboBox.Items.Clear();
             // "Never" is sent as "0" seconds. Index 6 below makes the default "15 minutes" (value
