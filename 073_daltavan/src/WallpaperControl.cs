@@ -208,8 +208,12 @@ namespace daltavan
                 // lands in the catch below.
                 request.Timeout = 5000;
                 request.ReadWriteTimeout = 20000;
-                Stream s = request.GetResponse().GetResponseStream();
-                rawImage = Image.FromStream(s);
+                using(WebResponse response = request.GetResponse())
+                using(Stream s = response.GetResponseStream())
+                using(Image streamImage = Image.FromStream(s))
+                {
+                    rawImage = new Bitmap(streamImage);
+                }
                 if(isLocationWallpaper)
                 {
                     int width = rawImage.Width;
@@ -622,6 +626,9 @@ namespace daltavan
             {
                 string imageName = Path.GetFileName(open.FileNames[0]);
                 string dirName = Path.GetDirectoryName(open.FileNames[0]);
+                // From here on the name carries a lower-case extension, and this form is used for
+                // the upload, the dictionary key and the button name.
+                imageName = string.Format("{0}{1}", Path.GetFileNameWithoutExtension(imageName), Path.GetExtension(imageName).ToLower());
                 foreach(string fileName in defaultWallpaperDictionary.Keys)
                 {
                     if(fileName.Equals(imageName))
@@ -661,9 +668,6 @@ namespace daltavan
                 {
                     C4System.Instance.FileManager.CopyFileToController(location, dirName, imageName);
                 }
-                // From here on the name carries a lower-case extension, and this form is used as
-                // the dictionary key and the button name.
-                imageName = string.Format("{0}{1}", Path.GetFileNameWithoutExtension(imageName), Path.GetExtension(imageName).ToLower());
                 Button button = getButton("dealer." + imageName + ".button", imageName, DEALER_WALLPAPER);
                 Image image = ImageHandler.getThumbnailImage(locationName, locationId, imageName, DEALER_WALLPAPER);
                 if(image != null)
