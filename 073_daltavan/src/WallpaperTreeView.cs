@@ -184,7 +184,7 @@ namespace daltavan
                     // With a deeper or shallower selection this returns some other level's name,
                     // and a child of a top-level node other than System gives that top-level
                     // node's Name here.
-                    name = parentNode.Parent.Name;
+                    name = parentNode.Parent != null ? parentNode.Parent.Name : parentNode.Name;
                 }
                 else
                 {
