@@ -362,7 +362,9 @@ namespace blindV2
                 // BlindPresetCount are the presets, and the last index is Close. With 2 presets
                 // the items are Open, Preset 1, Preset 2, Close, so Close is index 3. An index of
                 // Items.Count or more throws ArgumentOutOfRangeException.
+                comboBoxBlindsSetting.SelectedValueChanged -= comboBoxBlindsSetting_SelectedValueChanged;
                 comboBoxBlindsSetting.SelectedIndex = m_driver.CurrentBlindPreset;
+                comboBoxBlindsSetting.SelectedValueChanged += comboBoxBlindsSetting_SelectedValueChanged;
 
                 // The numeric controls keep the designer range of 0 to 100, so a level outside
                 // that range throws ArgumentOutOfRangeException when assigned to Value.
@@ -414,7 +416,9 @@ namespace blindV2
 
                 // Uses the same index layout as the blinds combo, built from LouverPresetCount in
                 // PopulateLouverSettingsCombo.
+                comboBoxLouverSettings.SelectedValueChanged -= comboBoxLouverSettings_SelectedValueChanged;
                 comboBoxLouverSettings.SelectedIndex = m_driver.CurrentLouverPreset;
+                comboBoxLouverSettings.SelectedValueChanged += comboBoxLouverSettings_SelectedValueChanged;
 
                 if (m_driver.CanSetLouversLevels) // The louver levels can be changed
                 {
