@@ -588,14 +588,18 @@ namespace blindV2
                 ConfigurationChanged |= ExtractData(doc, "blinds_preset_count", ref m_BlindsPresetCount);
                 ConfigurationChanged |= ExtractData(doc, "can_designate_blinds_level", ref m_CanSetBlindsLevel);
                 PositionChanged |= ExtractData(doc, "current_blinds_preset", ref m_CurrentPresetValue);
-                PositionChanged |= ExtractData(doc, "current_blinds_level", ref m_CurrentBlindPosition);
+                bool BlindLevelReported = ExtractData(doc, "current_blinds_level", ref m_CurrentBlindPosition);
+                PositionChanged |= BlindLevelReported;
+                m_BlindPositionValid |= BlindLevelReported;
                 
                 ConfigurationChanged |= ExtractData(doc, "has_louvers", ref m_HasLouvers);
                 ConfigurationChanged |= ExtractData(doc, "can_stop_louvers", ref m_LouversCanStop);
                 ConfigurationChanged |= ExtractData(doc, "louvers_preset_count", ref m_LouverPresetCount);
                 ConfigurationChanged |= ExtractData(doc, "can_designate_louvers_level", ref m_CanSetLouversLevel);
                 PositionChanged |= ExtractData(doc, "current_louvers_preset", ref m_CurrentLouverPresetValue);
-                PositionChanged |= ExtractData(doc, "current_louvers_level", ref m_CurrentLouverPosition);
+                bool LouverLevelReported = ExtractData(doc, "current_louvers_level", ref m_CurrentLouverPosition);
+                PositionChanged |= LouverLevelReported;
+                m_LouverPositionValid |= LouverLevelReported;
                 
                 if (ConfigurationChanged)
                 {
