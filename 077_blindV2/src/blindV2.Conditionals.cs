@@ -652,6 +652,8 @@ namespace blindV2
                         // fill in the parameters to send
                         Comparer TargComp = comboBox_BlindPreset.SelectedItem as Comparer;
                         PresetEntry TargPreset = comboBox_BlindPresetList.SelectedItem as PresetEntry;
+                        if (TargPreset == null)
+                            break;
 
                         // and send
                         SendCompareConditional(Conditional.BLINDS_AT_PRESET, "NAME Blinds Preset LOGIC INTEGER", TargComp, TargPreset.Value);
