@@ -79,7 +79,7 @@ namespace avswitch_232_keydigital_flash4
             }
             else if (this[Capability.has_fixed_input.ToString()] != null)
             {
-                Input = Capability.has_discrete_input_select;
+                Input = Capability.has_fixed_input;
             }
             base.OnLoadConfigData(node);
         }
