@@ -137,12 +137,12 @@ namespace avswitch_ip_c4Evtalin
         }
 
         /// <summary>
-        /// Builds a new list but holds the same CustomEq objects as the source, so later edits to a
-        /// slot show up in both outputs.
+        /// Builds a new list of new CustomEq objects copied from the source, so later edits to a
+        /// slot stay in this output.
         /// </summary>
         public void CopyCustomEqs(List<CustomEq> source)
         {
-            customEqs = new List<CustomEq>(source);
+            customEqs = source.ConvertAll(s => { CustomEq c = new CustomEq(s.index); c.Name = s.Name; c.CopyFrom(s.eqBands); return c; });
         }
 
         /// <summary>
@@ -258,9 +258,9 @@ namespace avswitch_ip_c4Evtalin
                 {
                     target.bass = this.bass;
                     target.treble = this.treble;
-                    // Assigns the same band list, not a copy, so both outputs then share one set
-                    // of band objects.
-                    target.eqBands = this.eqBands;
+                    // Assigns a copy of the band list, so each output keeps its own set of band
+                    // objects.
+                    target.eqBands = this.eqBands.ConvertAll(e => new EQBandData { Q = e.Q, freq = e.freq, gain = e.gain });
                     target.CopyCustomEqs(this.customEqs);
                     target.outputMode = this.outputMode;
                     target.eqSelectedIndex = this.eqSelectedIndex;
@@ -320,7 +320,7 @@ namespace avswitch_ip_c4Evtalin
 
         /// <summary>
         /// Compares the text from the last "_v" onward, piece by piece split on '.'. For example,
-        /// "x_v3.4.1.zip" gives "_v3", "4", "1" and "zip". Pieces are compared as strings, and the
+        /// "x_v3.4.1.zip" gives "_v3", "4", "1" and "zip". Numeric pieces are compared as numbers, others as strings, and the
         /// result is negated so higher versions sort first. A name without "_v" after its first
         /// character compares equal to everything.
         /// </summary>
@@ -343,7 +343,9 @@ namespace avswitch_ip_c4Evtalin
                 var len = Math.Min(thisItems.Length, thatItems.Length);
                 for (var i = 0; i < len; ++i)
                 {
-                    var result = thisItems[i].CompareTo(thatItems[i]);
+                    int thisNum, thatNum;
+                    var result = int.TryParse(thisItems[i].TrimStart('_', 'v'), out thisNum) && int.TryParse(thatItems[i].TrimStart('_', 'v'), out thatNum)
+                        ? thisNum.CompareTo(thatNum) : thisItems[i].CompareTo(thatItems[i]);
                     if (result != 0) return result * -1;
                 }
             }
