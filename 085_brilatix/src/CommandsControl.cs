@@ -224,7 +224,7 @@ namespace brilatix
                 }
             }
             // Joins with a comma and space, for example "Kitchen, Den".
-            return deviceNames.Aggregate((str1, str2) => { return str1 + ", " + str2; });
+            return String.Join(", ", deviceNames);
         }
 
         private string NavIdsToString()
