@@ -207,6 +207,7 @@ namespace securitysystem_232_elk_M1
 		{
 			if( disposing )
 			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
 				if(components != null)
 				{
 					components.Dispose();
@@ -428,14 +429,14 @@ namespace securitysystem_232_elk_M1
 
 		#endregion
 		/// <summary>
-		/// The first two characters pick the message type, so val needs at least 2 characters. An
+		/// The first two characters pick the message type; a shorter val matches none. An
 		/// "AS" report is read as three 8-character columns, one character per area, so it needs at
 		/// least 26 characters.
 		/// </summary>
 		private string Interpret(string val)
 		{
 			string retstr = "";
-			retstr = val.Substring(0,2);
+			retstr = val.Length < 2 ? val : val.Substring(0,2);
 			if(retstr == "AS")
 			{
 				string retstr2 = retstr + " Arming Status Report ";
