@@ -1648,11 +1648,11 @@ namespace mimelor
             }
 
             // set input modes
-            if (this.comboBoxInputA.SelectedItem.ToString() == "Detached")
+            if (this.comboBoxInputA.SelectedItem != null && this.comboBoxInputA.SelectedItem.ToString() == "Detached")
             {
                 this.m_driver.m_relay_inputmode[0] = InputModes.detached;
             }
-            else
+            else if (this.comboBoxInputA.SelectedIndex >= 0)
             {
                 this.m_driver.m_relay_inputmode[0] = (InputModes)this.comboBoxInputA.SelectedIndex;
             }
