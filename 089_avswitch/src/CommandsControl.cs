@@ -60,11 +60,12 @@ namespace avswitch
             groupBoxAudioMode.Enabled = driver.HasAudioModeControl;
             groupBoxEqPreset.Enabled = driver.HasEqPresetControl;
 
-            // Without input gain support the group stays disabled and the track bar keeps its
-            // designer range of 0 to 24.
-            grpInput.Enabled = driver.UseInputGainControls;
+            // Without input gain support the gain track bar and its label stay disabled and the
+            // track bar keeps its designer range of 0 to 24.
+            InputGainTrackBar.Enabled = driver.UseInputGainControls;
+            InputGain_DB_Label.Enabled = driver.UseInputGainControls;
             // If gain controls are enabled, initialize some values, if not these defaults don't matter
-            if (grpInput.Enabled)
+            if (driver.UseInputGainControls)
             {
                 // The track bar counts in 1/InputGainDbSteps dB. With 2 steps and a -12 to 12 dB
                 // range it runs from -24 to 24, and UpdateSelection divides by TickFrequency to
@@ -2499,8 +2500,8 @@ namespace avswitch
                 // Gain applies only to a real input. Position 0 is "Disconnect", so the track bar
                 // is disabled there, and scrolling cannot reach SET_INPUTGAIN_LEVEL with input
                 // index -1.
-                InputGainTrackBar.Enabled = true;
-                InputGain_DB_Label.Enabled = true;
+                InputGainTrackBar.Enabled = m_driver.UseInputGainControls;
+                InputGain_DB_Label.Enabled = m_driver.UseInputGainControls;
             }
             else
             {
