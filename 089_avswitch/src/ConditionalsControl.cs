@@ -1533,9 +1533,10 @@ namespace avswitch
                             cond = Conditional.AUDIO_EQ_PRESET;
                             message = string.Format("NAME Equalizer on {0} is {1}", curOutput, comboBoxEQPreset.SelectedItem.ToString());
                             // LEVEL carries the item's m_origIndex, not its position in the combo.
-                            // The cast needs the EQPresetName_Index items bound in the
-                            // constructor.
-                            strVal = (comboBoxEQPreset.SelectedItem as EQPresetName_Index).m_origIndex.ToString();
+                            // When the designer's fixed string list is kept, LEVEL carries the
+                            // position instead.
+                            EQPresetName_Index presetItem = comboBoxEQPreset.SelectedItem as EQPresetName_Index;
+                            strVal = (presetItem != null) ? presetItem.m_origIndex.ToString() : comboBoxEQPreset.SelectedIndex.ToString();
 
                             break;
                         }
