@@ -163,9 +163,9 @@ namespace avswitch
             int x = -(this.Height / 2);
             int y = -(this.Width / 4);
             e.Graphics.DrawString(Text, Font, textBrush, x, y);
-            // The base paint still runs after the rotated text is drawn, so its own text rendering
-            // is not suppressed.
-            base.OnPaint(e);
+            // The base paint is not run after the rotated text is drawn, so its own text rendering
+            // does not draw the caption a second time.
+            e.Graphics.ResetTransform();
         }
 
     }
