@@ -484,6 +484,8 @@ namespace avswitch
                 Invoke(new EventHandlerDisplayUpdate(UpdateOutputMatrix));
                 return;
             }
+            if (OutputLabelsArray == null || InputLabelsArray == null)
+                return;
             SuspendLayout();
             for (int i = 0; i < OutputLabelsArray.Length; i++)
             {
@@ -530,6 +532,8 @@ namespace avswitch
             // Returns before the thread check. Without dynamic resize, the layout from
             // SetUpButtonMatrix stays unchanged.
             if (!m_driver.SupportsDynamicResize)
+                return;
+            if (OutputLabelsArray == null || InputLabelsArray == null)
                 return;
 
             if (InvokeRequired)
@@ -592,6 +596,8 @@ namespace avswitch
         {
             // Default to the first output
             SetCurrentOutput(0);
+            if (m_driver == null)
+                return;
             // The handlers are attached only at Load, so routes changed before then show only once
             // the next update event comes.
             m_driver.UpdateDisplay += new EventHandlerDisplayUpdate(UpdateOutputMatrix);
@@ -604,6 +610,11 @@ namespace avswitch
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && m_driver != null)
+            {
+                m_driver.UpdateDisplay -= new EventHandlerDisplayUpdate(UpdateOutputMatrix);
+                m_driver.UpdateMaxBoundIndex -= new EventHandlerMaxBoundIndexUpdate(UpdateMatrixVis);
             }
             base.Dispose(disposing);
 
@@ -776,7 +787,7 @@ namespace avswitch
                 {
                     // Clicking the input that is already routed to this audio output disconnects
                     // it; any other input connects.
-                    if (m_driver.GetCurrentConnection(outLab.driverBasedIndex) != inLab.driverBasedIndex)
+                    if (m_driver.GetCurrentConnection(outLab.driverBasedIndex) != inIndex + m_CurrentInputScrollOffset)
                     {
                         connectCmd = new DriverCommand(34, Command.SET_INPUT.ToString(), "Connect {0} to {1} ({2})", true);
                         // Only an audio connect builds this second command. It goes to the same
