@@ -555,9 +555,9 @@ namespace avswitch
                 this.SetAbledStateForAudioOutput();
             }
 
-            // Here the offset is the selected combo position. With base B and the third entry
-            // selected, this reads Events[B + 2].
-            FireEventItemChanged(m_driver.Events[(int)this.m_CurrentOutputEventBase + this.OutputListCombo.SelectedIndex]);
+            // Here the offset is the driver output index kept in the entry. With base B and driver
+            // output index 2, this reads Events[B + 2].
+            FireEventItemChanged(m_driver.Events[(int)this.m_CurrentOutputEventBase + item.index]);
         }
     }
 }
