@@ -167,11 +167,14 @@ namespace avswitch
 				inputs.CopyTo(0, _inputs, 0, _inputs.Length);
 			}
 			// Populate the inputs drop-down list
+			int storedInput = _currentInput;
 			inputsComboBox.DataSource = _inputs;
 			// These strings must match DriverConnection's property names. "ID" is what
 			// SelectedValue and CurrentInputID work with.
 			inputsComboBox.DisplayMember = "Name";
 			inputsComboBox.ValueMember = "ID";
+			if (storedInput != -1) CurrentInputID = storedInput;
+			_skipInputChangeEvent = false;
 		}
 
 		private void inputsComboBox_SelectedIndexChanged(object sender, EventArgs e)
