@@ -71,6 +71,10 @@ namespace avswitch
 			{
 				components.Dispose();
 			}
+			if( disposing && null != m_driver )
+			{
+				m_driver.UpdateDisplay -= new EventHandlerDisplayUpdate(ShowCurrentOutputSettings);
+			}
 			base.Dispose( disposing );
 		}
 
@@ -844,9 +848,9 @@ namespace avswitch
 
         private void TrebleChanged(object sender, System.EventArgs e)
 		{
-			// Unlike VolumeChanged, this never updates m_CurrentTrebleLevel, so after one send
-			// each later Leave or MouseUp sends the same level again until a display refresh
-			// resets the cache. BassChanged and BalanceChanged behave the same way.
+			// Like VolumeChanged, this updates m_CurrentTrebleLevel after a send, so a later
+			// Leave or MouseUp with the same level sends nothing. BassChanged and BalanceChanged
+			// behave the same way.
 			if (((decimal)m_CurrentTrebleLevel != this.TrebleUpDown.Value) &&
 				(m_UpdatingDialog == false))
 			{
@@ -858,6 +862,7 @@ namespace avswitch
 				cmd.AddStaticParameter("OUTPUT", "INTEGER", m_driver.GetOutputAudioBinding(m_CurrentOutputIndex).ToString());
 				cmd.AddStaticParameter("LEVEL", "INTEGER", TrebleUpDown.Value.ToString());
 				m_driver.DataToDriver(cmd.Data);
+				m_CurrentTrebleLevel = (int)TrebleUpDown.Value;
 
 			}
 		}
@@ -875,6 +880,7 @@ namespace avswitch
 				cmd.AddStaticParameter("OUTPUT", "INTEGER", m_driver.GetOutputAudioBinding(m_CurrentOutputIndex).ToString());
 				cmd.AddStaticParameter("LEVEL", "INTEGER", BassUpDown.Value.ToString());
 				m_driver.DataToDriver(cmd.Data);
+				m_CurrentBassLevel = (int)BassUpDown.Value;
 				
 			}
 		}
@@ -892,6 +898,7 @@ namespace avswitch
                 cmd.AddStaticParameter("OUTPUT", "INTEGER", m_driver.GetOutputAudioBinding(m_CurrentOutputIndex).ToString());
                 cmd.AddStaticParameter("LEVEL", "INTEGER", BalanceUpDown.Value.ToString());
                 m_driver.DataToDriver(cmd.Data);
+                m_CurrentBalanceLevel = (int)BalanceUpDown.Value;
 
             }
         }
