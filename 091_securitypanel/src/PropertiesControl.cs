@@ -165,15 +165,21 @@ namespace securitypanel
                 // but not with zones.
                 if (!string.IsNullOrWhiteSpace(code.response))
                 {
-                    // The placeholder row is in m_Partitions when no partitions exist, so it is
-                    // sent along with the real ones.
-                    foreach (PanelPartitionInfo p in m_Partitions)
+                    // The placeholder row is in m_Partitions when no partitions exist; its list is
+                    // then disabled, and nothing from a disabled list is sent.
+                    if (partitionsListView.Enabled)
                     {
-                        m_driver.SendPartition(p, code.response);
+                        foreach (PanelPartitionInfo p in m_Partitions)
+                        {
+                            m_driver.SendPartition(p, code.response);
+                        }
                     }
-                    foreach (PanelZoneInfo z in m_Zones)
+                    if (zoneListView.Enabled)
                     {
-                        m_driver.SendZone(z);
+                        foreach (PanelZoneInfo z in m_Zones)
+                        {
+                            m_driver.SendZone(z);
+                        }
                     }
                 }
             }
