@@ -51,6 +51,7 @@ namespace securitysystem_232_ADT
 		{
 			if( disposing )
 			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
 				if(components != null)
 					{
 					components.Dispose();
