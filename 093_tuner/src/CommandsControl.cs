@@ -1117,6 +1117,8 @@ namespace tuner
 
 		private void ShowSetInput()
 		{
+			if(this.SetInputCombo.SelectedItem == null)
+				return;
 			String text = m_driver.Commands[Command.SET_INPUT.ToString()].RawDescription;
 			text+=" ";
 			// Needs a selected item; an empty combo has none.
