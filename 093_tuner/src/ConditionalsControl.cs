@@ -68,7 +68,7 @@ namespace tuner
         string Prepend(DriverConditional conditional)
         {
             // A While item gives "While " plus RawDescription; every other type gives "If ".
-            return ((m_type == CodeItemType.While) ? "While " : "If ") + conditional.RawDescription;
+            return ((m_type == CodeItemType.While) ? "While " : "If ") + ((conditional != null) ? conditional.RawDescription : "");
         }
 
         private void radioOn_Click(object sender, System.EventArgs e)
@@ -396,6 +396,8 @@ namespace tuner
             if (m_AllInitialized)
             {
                 DriverConnectionInfo connection = comboInputs.SelectedItem as DriverConnectionInfo;
+                if (connection == null)
+                    return;
 
                 // create a new conditional and specify the condition
                 DriverConditional conditional = new DriverConditional(Conditional.CURRENT_INPUT.ToString(),
@@ -486,7 +488,7 @@ namespace tuner
                     // ends the update without sending anything.
                     decimal ChannelNum = Convert.ToDecimal(numericChannel.Text);
 
-                    if (hasdecimal)
+                    if (hasdecimal && connection != null)
                     {
                         if (connection.DecimalPlaces == 1)
                         {
