@@ -110,7 +110,7 @@ namespace tuner
 			m_Inputs = new Hashtable();
 
             // set initial state
-            SetState((int)State.ON+1);
+            SetState((int)State.OFF+1);
 
 		}
 
@@ -203,8 +203,8 @@ namespace tuner
             }
             set
             {
-                // Acts only on a change. Since m_on starts false while the constructor sets the ON
-                // state, a first report of false leaves that state in place.
+                // Acts only on a change. m_on starts false, matching the OFF state set by the
+                // constructor.
                 if (value != m_on)
                 {
                     m_on = value;
