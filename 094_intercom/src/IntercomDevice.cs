@@ -349,7 +349,7 @@ namespace intercom {
         }
 
         public bool IsUnknownDriver {
-            get { return (!IsDS2Driver && !IsT3Driver && !IsUSPDriver); }
+            get { return (!IsDS2Driver && !IsT3Driver && !IsT4Driver && !IsUSPDriver); }
         }
 
         /// <summary>
