@@ -660,9 +660,9 @@ namespace Quasario.Designer.Variables
                 lock (new object())
                 {
                     variablesListView.BeginUpdate();
-                    // UpdateObjects adds new models and replaces existing ones. Variables no
-                    // longer returned by the manager are not removed by this call.
-                    variablesListView.UpdateObjects(userVars);
+                    // SetObjects replaces the whole list, so variables no
+                    // longer returned by the manager are removed by this call.
+                    variablesListView.SetObjects(userVars);
                     variablesListView.EndUpdate();
                 }
                 Application.DoEvents();
