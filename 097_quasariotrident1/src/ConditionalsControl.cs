@@ -62,9 +62,9 @@ namespace quasario_trident1
 
 					this.comboInputs.Items.Add(strTemp);
 
-					// Only inputs whose flags equal FAV_DIN_INPUT are offered for the input gain
+					// Only inputs whose flags include FAV_DIN_INPUT are offered for the input gain
 					// condition.
-					if (iFlags == AudioInputFlags.FAV_DIN_INPUT)
+					if ((iFlags & AudioInputFlags.FAV_DIN_INPUT) == AudioInputFlags.FAV_DIN_INPUT)
 					{
 						comboBoxGainInput.Items.Add(strTemp);
 					}
@@ -88,7 +88,7 @@ namespace quasario_trident1
 				this.comboBoxBass.SelectedIndex = 24;
 				this.comboBoxBalance.SelectedIndex = 24;
 
-				// This throws when no input has exactly the FAV_DIN_INPUT flags, because
+				// This throws when no input has the FAV_DIN_INPUT flag, because
 				// comboBoxGainInput is then empty.
 				this.comboBoxGainInput.SelectedIndex = 0;
 				this.comboBoxGain.SelectedIndex = 0;
@@ -1530,7 +1530,7 @@ namespace quasario_trident1
 				return;
 
 			/** Local data * */
-			String OutputName = this.listOutputs.SelectedItem.ToString();
+			String OutputName = Convert.ToString(this.listOutputs.SelectedItem);
 			string All_Desc = "";
 			string CompareString = null;
 			string CompareString2 = null;
@@ -1803,9 +1803,11 @@ namespace quasario_trident1
 
                 int bindingType = 0, inputIndex = 0;
                 bindingType = m_driver.GetOutputAudioBinding(listOutputs.SelectedIndex);
-                // INPUT is always taken from comboInputs, whichever property is being tested,
-                // including input gain, which picks its input from comboBoxGainInput.
-                inputIndex = m_driver.GetInputAudioBinding(comboInputs.SelectedIndex);
+                // INPUT is taken from comboInputs, except for input gain, which picks its input
+                // from comboBoxGainInput.
+                int inputListIndex = (CurrentRadioChoice == RADIO_CHOICE.CurrInputGain) ?
+                    comboInputs.Items.IndexOf(comboBoxGainInput.SelectedItem) : comboInputs.SelectedIndex;
+                inputIndex = m_driver.GetInputAudioBinding(inputListIndex);
 
                 cond.AddStaticParameter("OUTPUT", "INTEGER", bindingType.ToString());
                 cond.AddStaticParameter("INPUT", "INTEGER", inputIndex.ToString());
