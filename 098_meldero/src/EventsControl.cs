@@ -109,12 +109,12 @@ namespace meldero
         #endregion
 
         /// <summary>
-        /// CheckedChanged also fires when a button is cleared, and neither handler checks Checked.
-        /// Switching the choice therefore raises EventItemChanged from both buttons.
+        /// CheckedChanged also fires when a button is cleared, so each handler checks Checked.
+        /// Switching the choice therefore raises EventItemChanged only for the newly checked button.
         /// </summary>
         private void radioButtonShortCutPress_CheckedChanged(object sender, System.EventArgs e)
         {
-
+            if (!radioButtonShortCutPress.Checked) return;
             // The press event is looked up in the driver's list with its ID as the index. This
             // requires the driver passed to the constructor.
             FireEventItemChanged(m_driver.Events[(int)EventId.SHORTCUT]);
@@ -122,6 +122,7 @@ namespace meldero
 
         private void radioButtonShortCutRelease_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!radioButtonShortCutRelease.Checked) return;
             // This event is built here with the same ID and text that the Driver constructor
             // registers, so the two must be kept in step.
             DriverEvent shortcutReleaseEvent = new DriverEvent((int)EventId.SHORTCUTRELEASE, "When NAME bottom button is released");
