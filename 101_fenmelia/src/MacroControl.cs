@@ -117,7 +117,7 @@ namespace fenmelia
 				reloadMacros(value.ID);
 				Initializing = false;
 			}
-			get { return new MacroSettings {Enabled = Checked, ID = (comboMacros.SelectedItem as Agent.MacroEntry).ID}; }
+			get { Agent.MacroEntry selected = comboMacros.SelectedItem as Agent.MacroEntry; return new MacroSettings {Enabled = Checked, ID = selected != null ? selected.ID : -1}; }
 		}
 
 		private void comboMacros_SelectedIndexChanged(object sender, EventArgs e)
