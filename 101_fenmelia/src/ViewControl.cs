@@ -445,6 +445,10 @@ namespace fenmelia
 				return;
 			}
 
+			// write out any pending edit to the wakeup it was made on before the controls change
+			if (this.m_saveTimer.Enabled)
+				this.OnSaveTimerTick(this, EventArgs.Empty);
+
 			// Set before any control is touched so the change events raised while the fields load
 			// go through SaveWakeup and return at once, instead of scheduling a save of
 			// half-loaded values.
@@ -485,9 +489,8 @@ namespace fenmelia
 					try
 					{
 						this.m_sceneTwoCheckBox.Checked = this.m_currentWakeup.SecondSceneEnabled;
-						// NumericUpDown throws if a stored delay is outside 1 to 600, which lands
-						// in the catch below.
-						this.m_delayBox.Value = this.m_currentWakeup.SecondSceneDelay;
+						// A stored delay outside the box's range is held to its minimum or maximum.
+						this.m_delayBox.Value = Math.Max(this.m_delayBox.Minimum, Math.Min(this.m_delayBox.Maximum, (decimal)this.m_currentWakeup.SecondSceneDelay));
 						this.m_media1.MediaSettings = this.m_currentWakeup.FirstScene.Media;
 						this.m_light1.LightSettings = this.m_currentWakeup.FirstScene.Light;
 						this.m_temp1.TemperatureSettings = this.m_currentWakeup.FirstScene.Temperature;
