@@ -112,8 +112,7 @@ namespace fenmelia
 			xml.WriteElementString("type", ((int)this.FirstScene.Temperature.Type).ToString());
 			xml.WriteElementString("firstpoint", this.FirstScene.Temperature.FirstSetPoint.ToString());
 			xml.WriteElementString("secondpoint", this.FirstScene.Temperature.SecondSetPoint.ToString());
-			// Scene one writes its offset as "offset" while scene two and both reads use
-			// "offsetminutes". On reload the scene one offset becomes 0.
+			// Scene one writes and reads its offset as "offset", scene two as "offsetminutes".
 			xml.WriteElementString("offset", this.FirstScene.Temperature.Offset.ToString());
 			xml.WriteEndElement();
 			xml.WriteStartElement("macro");
@@ -193,7 +192,7 @@ namespace fenmelia
 			this.FirstScene.Temperature.Type = (TemperatureType)fenmelia.XmlConvert.ToInt32(node.SelectSingleNode("scene1/temp/type"));
 			this.FirstScene.Temperature.FirstSetPoint = fenmelia.XmlConvert.ToInt32(node.SelectSingleNode("scene1/temp/firstpoint"));
 			this.FirstScene.Temperature.SecondSetPoint = fenmelia.XmlConvert.ToInt32(node.SelectSingleNode("scene1/temp/secondpoint"));
-			this.FirstScene.Temperature.Offset = fenmelia.XmlConvert.ToInt32(node.SelectSingleNode("scene1/temp/offsetminutes"));
+			this.FirstScene.Temperature.Offset = fenmelia.XmlConvert.ToInt32(node.SelectSingleNode("scene1/temp/offset"));
 			this.FirstScene.Macro.Enabled = fenmelia.XmlConvert.ToBoolean(node.SelectSingleNode("scene1/macro/enabled"));
 			XmlNode macroNode = node.SelectSingleNode("scene1/macro/macroid");
 			this.FirstScene.Macro.ID = macroNode != null ? fenmelia.XmlConvert.ToInt32(macroNode) : -1;
