@@ -57,7 +57,10 @@ namespace puck_keypad
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			m_driver.buttonNameChanged -= buttonNameChangedEvent;
+			if (m_driver != null)
+			{
+				m_driver.buttonNameChanged -= buttonNameChangedEvent;
+			}
 			if (disposing && components != null)
 			{
 
