@@ -147,7 +147,7 @@ namespace remote_commissioning
                 ids.Add(new LUTEntry("DVR", ButtonNames.PVR, Command.PVR));
                 ids.Add(new LUTEntry("<<", ButtonNames.SKIP_REV, Command.SKIP_REV));
                 ids.Add(new LUTEntry(">>", ButtonNames.SKIP_FWD, Command.SKIP_FWD));
-                ids.Add(new LUTEntry("<", ButtonNames.SCAN_REV, Command.SKIP_REV));
+                ids.Add(new LUTEntry("<", ButtonNames.SCAN_REV, Command.SCAN_REV));
                 ids.Add(new LUTEntry(">", ButtonNames.SCAN_FWD, Command.SCAN_FWD));
                 ids.Add(new LUTEntry("Stop", ButtonNames.STOP, Command.STOP));
                 ids.Add(new LUTEntry("Record", ButtonNames.RECORD, Command.RECORD));
