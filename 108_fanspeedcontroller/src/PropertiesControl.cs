@@ -214,8 +214,8 @@ namespace fan_speed_controller
         this.autoOffSecondsLabel.Enabled = true;
         this.autoOffSetBtn.Enabled = true;
         this.autoOffRestartBtn.Enabled = true;
-        // Re-assigning the stored time pushes it back to the driver after a disable wrote 0.
-        m_driver.AutoOffTime = m_driver.AutoOffTime;
+        // Re-assigning the time pushes it back to the driver; a time of 0 (none set yet) takes the numeric value.
+        m_driver.AutoOffTime = m_driver.AutoOffTime > 0 ? m_driver.AutoOffTime : (Int32)autoOffNumeric.Value;
       }
       else
       {
