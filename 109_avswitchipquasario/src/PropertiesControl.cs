@@ -1010,7 +1010,9 @@ namespace avswitch_ip_quasario
         private void InputGainComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Runs on every selection change, including the SelectedIndex = 0 set in the
-            // parameterless constructor.
+            // parameterless constructor, where there is no driver to query.
+            if (m_driver == null)
+                return;
             m_driver.GetInputGainLevel(m_driver.getInputBinding(InputComboBox.SelectedIndex));
         }
 
