@@ -40,7 +40,10 @@ namespace zendatro
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
+                if (m_agent != null) m_agent.OnTemplateListChanged -= new TemplateChangedHandler(OnTemplateListChanged);
                 if (components != null) components.Dispose();
+            }
 
             base.Dispose(disposing);
         }
