@@ -69,10 +69,13 @@ namespace zendatro
 			if( disposing )
 			{
 				// These are the same handlers added in the constructor. Removing them stops the
-				// agent holding on to this control once it is disposed. This path assumes the
-				// agent constructor was used; with the parameterless one, m_agent is null.
-				m_agent.OnTemplateChanged	-= new TemplateSelectionChangedHandler (m_agent_OnTemplateChanged);
-				m_agent.OnListEmpty			-= new TemplateListChangedHandler (ViewDisplayDisable);
+				// agent holding on to this control once it is disposed. With the parameterless
+				// constructor, m_agent is null and there is nothing to remove.
+				if (m_agent != null)
+				{
+					m_agent.OnTemplateChanged	-= new TemplateSelectionChangedHandler (m_agent_OnTemplateChanged);
+					m_agent.OnListEmpty			-= new TemplateListChangedHandler (ViewDisplayDisable);
+				}
 				if(components != null)
 				{
 					components.Dispose();
@@ -402,8 +405,9 @@ namespace zendatro
 			// clear the form and return.
 			if (m_currentTemplateID == 0)
 			{
-				// TemplateID 0 marks a new template: the fields are blanked but the controls are
-				// not made visible here, so they keep whatever visibility they already had.
+				// TemplateID 0 marks a new template: the controls are made visible and the fields
+				// are blanked.
+				ViewDisplayEnable();
 				ClearEmail();
 				return;
 			}
