@@ -274,6 +274,8 @@ namespace amp3_ip_quasario
 		{
 			if( disposing )
 			{
+				if(m_driver != null)
+					m_driver.OnPropertyChanged -= new EventHandlerProperty(OnPropertyChanged);
 				if(components != null)
 					components.Dispose();
 			}
