@@ -22,8 +22,8 @@ public static class MigrationMapper
 	}
 
 	/// <summary>
-	/// Controllers that may be picked as a migration source. HC200, HC200V2 and others are absent
-	/// here, even though HC200 and HC200V2 have Secondary entries below.
+	/// Controllers that may be picked as a migration source. HC200 and HC200V2 have only Secondary
+	/// entries below, so the wizard offers them as secondary controllers only.
 	/// </summary>
 	public static List<string> MigrateableControllers = new()
 	{
