@@ -213,6 +213,8 @@ namespace Quasario.Wizard_ControllerMigration
 							{
 								// Maps a device id to the name of its containing room, which is
 								// used for the room part of the event heading.
+								if (device.ID == -1)
+									continue;
 								DeviceIdToRoomHT.Add(device.ID, room.Name);
 							}
 						}
