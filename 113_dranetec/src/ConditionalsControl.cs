@@ -120,6 +120,7 @@ namespace dranetec
             this.listOutputs.Name = "listOutputs";
             this.listOutputs.Size = new System.Drawing.Size(112, 21);
             this.listOutputs.TabIndex = 128;
+            this.listOutputs.SelectedIndexChanged += new System.EventHandler(this.listOutputs_SelectedIndexChanged);
             // 
             // CurVolumeLabel
             // 
@@ -373,6 +374,14 @@ namespace dranetec
 		private void MuteStateCombo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			radioMute_Click( sender, e );
+		}
+		private void listOutputs_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			// Rebuild the condition of whichever row is active for the newly chosen output.
+			if (radioMute.Checked)
+				radioMute_Click( sender, e );
+			else if (radioVolume.Checked)
+				radioVolume_Click( sender, e );
 		}
 
 	}
