@@ -513,6 +513,11 @@ namespace dranetec
         /// </summary>
         private void UpdateControlDisplay()
         {
+            if( m_CurrentOutputConnection == null )
+            {
+                return;
+            }
+
             // Setting Checked and Value below raises the same events the user triggers. While this
             // flag is set, those handlers send no command, so showing a device report never echoes
             // it back as a new command.
@@ -765,7 +770,7 @@ namespace dranetec
 
         private void BalanceDown( object sender, EventArgs e )
         {
-            DriverCommand dc = new DriverCommand( (int)Command.PULSE_VOL_DOWN, Command.PULSE_BALANCE_DOWN.ToString(), "Balance Down", true);
+            DriverCommand dc = new DriverCommand( (int)Command.PULSE_BALANCE_DOWN, Command.PULSE_BALANCE_DOWN.ToString(), "Balance Down", true);
             dc.AddStaticParameter( "OUTPUT", "INTEGER", m_CurrentOutputConnection.AudioBinding.ToString() );
             
             m_driver.DataToDriver( dc.Data );
@@ -773,7 +778,7 @@ namespace dranetec
 
         private void BalanceUp( object sender, EventArgs e )
         {
-            DriverCommand dc = new DriverCommand( (int)Command.PULSE_VOL_UP, Command.PULSE_BALANCE_UP.ToString(), "Balance Up", true);
+            DriverCommand dc = new DriverCommand( (int)Command.PULSE_BALANCE_UP, Command.PULSE_BALANCE_UP.ToString(), "Balance Up", true);
             dc.AddStaticParameter( "OUTPUT", "INTEGER", m_CurrentOutputConnection.AudioBinding.ToString() );
             
             m_driver.DataToDriver( dc.Data );
