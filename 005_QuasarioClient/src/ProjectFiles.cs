@@ -257,7 +257,8 @@ namespace Quasario.Client
 				Process proc = Process.Start( startInfo );
 				proc.WaitForExit();
 
-				File.Delete( tarFile );
+				if ( proc.ExitCode == 0 )
+					File.Delete( tarFile );
 			}
 		}
 
