@@ -1510,8 +1510,16 @@ namespace garrino
     public bool performHttpUpdate(Uri uri, string method, string content, string responseXPath)
     {
         bool retValue = false;
-        HttpWebRequest request = Agent.formHttpRequest(uri, new NetworkCredential("admin", "admin"), 
+        HttpWebRequest request;
+        try
+        {
+            request = Agent.formHttpRequest(uri, new NetworkCredential("admin", "admin"), 
                                                                 method, content, "application/xml");
+        }
+        catch (WebException)
+        {
+            return retValue;
+        }
         if (request != null)
         {
             try
