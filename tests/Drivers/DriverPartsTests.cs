@@ -290,6 +290,50 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The door station's Properties page shows the settings the station reports (with no conservative AEC, as a station
+        // that cannot set it reports them), and the intercom group named there is still shown when the page gains the focus
+        // again, which fills the group list anew.
+        [Fact]
+        public void TheDoorStationsPropertiesPageShowsItsSettingsAndKeepsItsGroupWhenEnteredAgain()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", "1011", "data",
+                        "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
+                        + "<door_bell_ring>true</door_bell_ring><braodcast_calls>true</braodcast_calls><camera_enabled>true</camera_enabled>"
+                        + "<door_station_group>All</door_station_group><custom_button_value_0>Gate</custom_button_value_0><custom_button_state_0>on</custom_button_state_0>"
+                        + "<custom_button_value_1>Garage</custom_button_value_1><custom_button_state_1>off</custom_button_state_1>"
+                        + "</properties></static></value></param></params></devicecommand>"));
+                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1011).Driver);
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
+                        Assert.Equal("Gate", page.Controls.Find("customButtonName_1", true).Single().Text);
+                        var group = (ComboBox)page.Controls.Find("cbIntercomGroup", true).Single();
+                        Assert.True(group.SelectedItem?.ToString() == "All", "the group the station names was not shown");
+
+                        typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+                        Assert.True(group.SelectedItem?.ToString() == "All", "the group was not shown after the page gained the focus again");
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // Opens the device's Properties page, waits for it to load, changes the named control (when a change is given) and
         // returns what the control shows: a combo box's index, or whether it is checked.
         private static object ShowProperties(C4System system, int id, string name, Action<Control> change)
