@@ -531,6 +531,60 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Intercom: a group whose delete is refused in the confirmation stays selected, and the view still shows it (the
+        /// devices it offers), not an empty page. The pages are opened here, not through WithAgentPages, as the delete is
+        /// answered in a message box.
+        /// </summary>
+        [Fact]
+        public void IntercomGroupWhoseDeleteIsRefusedStaysShown()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName("Intercom");
+                    Assert.True(system.ItemManager.LoadAgent(item));
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                        Control view = item.CreateControl(DriverControlType.AgentView);
+                        navigation.Dock = DockStyle.Left;
+                        view.Dock = DockStyle.Fill;
+                        form.Controls.Add(view);
+                        form.Controls.Add(navigation);
+                        form.Show();
+                        Func<Control, string, ListViewItem[]> rows = (page, name) => ((ListView)All(page).Single(c => c.Name == name)).Items.Cast<ListViewItem>().ToArray();
+
+                        using (Ui.Answer(("NewGroupForm", dialog =>
+                        {
+                            All(dialog).OfType<TextBox>().Single().Text = "Upstairs";
+                            ((Button)dialog.AcceptButton).PerformClick();
+                        })))
+                        {
+                            All(navigation).OfType<Button>().Single(b => b.Text == "New...").PerformClick();
+                        }
+                        Assert.True(Ui.Pump(() => rows(navigation, "m_listGroups").Any(i => i.Text == "Upstairs"), 5000), "the group was not listed");
+                        rows(navigation, "m_listGroups").Single(i => i.Text == "Upstairs").Selected = true;
+                        Assert.True(Ui.Pump(() => rows(view, "m_notInGroupList").Length == 2, 5000), "the group's devices were not offered");
+
+                        using (Ui.Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick())))
+                        {
+                            All(navigation).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                        }
+                        Assert.Equal(new[] { "Upstairs" }, rows(navigation, "m_listGroups").Where(i => i.Selected).Select(i => i.Text));
+                        Assert.Equal(2, rows(view, "m_notInGroupList").Length);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
         /// Wakeup: a new scene renamed in the navigation list to Early is listed so when the page opens again,
         /// in the project file and on the agent's Events page, which the Programming view shows.
         /// </summary>
