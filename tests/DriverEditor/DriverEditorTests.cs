@@ -45,6 +45,47 @@ namespace Quasario.Tests.DriverEditor
             }
         }
 
+        // Of two properties with one name, Remove on the second removes that one alone, from the grid and from the
+        // saved driver.
+        [Fact]
+        public void RemovingOneOfTwoPropertiesWithOneNameKeepsTheOther()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "drivereditor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string project = Path.Combine(dir, "lamp.c4zproj");
+            File.WriteAllText(project, Project);
+            File.WriteAllText(Path.Combine(dir, "driver.xml"), Driver.Replace("</properties>",
+                "<property><name>Zone</name><type>STRING</type><default>Kitchen</default></property>" +
+                "<property><name>Zone</name><type>STRING</type><default>Garage</default></property></properties>"));
+            File.WriteAllText(Path.Combine(dir, "driver.lua"), "function OnDriverInit()\r\nend\r\n");
+            try
+            {
+                Program.Initialize(Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath));
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    form.OpenProject(project);
+                    DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+                    Assert.True(Ui.Pump(() => dockPanel.Contents.OfType<ViewProperties>().Any(), 10000), "the project's views were not opened");
+                    ObjectListView grid = PropertiesGrid(dockPanel);
+                    grid.SelectedObject = grid.Objects.Cast<XElement>().Last(p => p.Element("name").Value == "Zone");
+                    Ui.All(dockPanel.Contents.OfType<ViewProperties>().Single()).OfType<ToolStrip>()
+                        .SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "removeToolStripButton").PerformClick();
+
+                    Assert.Equal(new[] { "Kitchen" }, grid.Objects.Cast<XElement>().Where(p => p.Element("name").Value == "Zone").Select(p => p.Element("default").Value));
+                    form.SaveAll();
+                    XDocument saved = XDocument.Load(Path.Combine(dir, "driver.xml"));
+                    Assert.Equal(new[] { "Kitchen" }, saved.Root.Element("config").Element("properties").Elements("property")
+                        .Where(p => p.Element("name").Value == "Zone").Select(p => p.Element("default").Value));
+                    form.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         private static void EditAndReadBack(string project)
         {
             string dir = Path.GetDirectoryName(project);
