@@ -139,9 +139,9 @@ namespace tv
             States.Add( new DriverState( 2, "OFF" ) );
 #endregion
 
-            // Starts in state 1. The power flag m_on is tracked separately and only moves this
-            // state when it changes.
-            SetState(1);
+            // Starts in state 2 (off), matching the power flag m_on, so the first power report
+            // that differs from it moves this state.
+            SetState(2);
         }
 
         /// <summary>
