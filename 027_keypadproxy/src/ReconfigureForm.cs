@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace keypad_proxy
@@ -30,7 +31,7 @@ namespace keypad_proxy
         {
             // Removed child controls are disposed first so their handles are freed, not only
             // detached.
-            foreach (Control c in oldPanel.Controls)
+            foreach (Control c in oldPanel.Controls.Cast<Control>().ToList())
             {
                 c.Dispose();
             }
@@ -77,7 +78,7 @@ namespace keypad_proxy
 
         private void rebuildNewKeypad()
         {
-            foreach (Control c in assemblePanel.Controls)
+            foreach (Control c in assemblePanel.Controls.Cast<Control>().ToList())
             {
                 c.Dispose();
             }
@@ -111,6 +112,8 @@ namespace keypad_proxy
                 // into a slot index.
                 g.DrawLine(pen, 0, i * 23, 88, i * 23);
             }
+            g.Dispose();
+            pen.Dispose();
         }
 
         private void assemble_MouseDown(object sender, MouseEventArgs e)
