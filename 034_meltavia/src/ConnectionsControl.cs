@@ -238,8 +238,7 @@ namespace meltavia
 
 
                     // Move the item to its new group
-                    if (group != ListViewGroup.Unknown)
-                        ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
+                    ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
                 }
             }
         }
