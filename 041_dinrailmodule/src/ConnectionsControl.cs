@@ -390,11 +390,8 @@ namespace din_rail_module
                         group = ListViewGroup.Panel;
                     }
 
-                    // Items that end up as Unknown are never assigned to a group explicitly.
-                    if (group != ListViewGroup.Unknown)
-                    {
-                        ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
-                    }
+                    // Items that end up as Unknown go into the Unknown group like the others.
+                    ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
                 }
             }
         }//===== REGROUPITEMS END ======//
