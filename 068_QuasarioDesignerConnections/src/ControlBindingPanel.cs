@@ -713,12 +713,8 @@ namespace Quasario.Designer.Connections
                         }
                     }
 
-                    if (group != ListViewGroup.Unknown)
-                    {
-                        // Items with a binding type outside the four handled kinds are left
-                        // ungrouped rather than placed in "Unknown".
-                        ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
-                    }
+                    // Items with a binding type outside the four handled kinds go into "Unknown".
+                    ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
 
                 }
             }
