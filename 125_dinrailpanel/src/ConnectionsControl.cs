@@ -249,8 +249,7 @@ namespace din_rail_panel
 					Binding binding = bInfo.Binding;
 
 					// IDs from 100 to 399 map to a group by their last two digits plus one, so ID
-					// 102 or 302 goes to Slot 3. Other IDs stay Unknown and are never assigned to
-					// a group.
+					// 102 or 302 goes to Slot 3. Other IDs go into the Unknown group.
 					ListViewGroup group = ListViewGroup.Unknown;
 
 					if(binding.ID >= 100 && binding.ID < 200)
@@ -266,10 +265,7 @@ namespace din_rail_panel
 						group = (ListViewGroup)((binding.ID % 100) + 1);
 					}
 
-					if(group != ListViewGroup.Unknown)
-					{
-						ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
-					}
+					ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
 				}
 			}
 		}
