@@ -245,10 +245,7 @@ namespace talvonor
 					}
 
 					// if we get here, move the item to the group.
-					if (group != ListViewGroup.Unknown)
-					{
-						ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
-					}
+					ListViewAPI.AddItemToGroup(m_topListView, item.Index, (int)group);
 				}
 			}
 		}
