@@ -488,7 +488,7 @@ namespace din_rail_panel
 									if(pClass == tag.BindingClass)
 									{
 										if(DialogResult.Yes == MessageBox.Show(this,
-											String.Format("Are you sure you want to disconnect {0} from {1}?", cb.Device.Name, cb.Provider.Device.Name),
+											String.Format("Are you sure you want to disconnect {0} from {1}?", cb.Device.Name, (cb.Provider.Device != null) ? cb.Provider.Device.Name : ""),
 											Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 										{
 											C4System.Instance.BindingManager.UnBind(cb.DeviceID, cb.ID, tag.BindingClass);
@@ -508,7 +508,7 @@ namespace din_rail_panel
 										if(consumerClass == tag.BindingClass)
 										{
 											if(DialogResult.Yes == MessageBox.Show(this,
-												String.Format("Are you sure you want to disconnect {0} from {1}?", pb.Device.Name, consumer.Device.Name),
+												String.Format("Are you sure you want to disconnect {0} from {1}?", pb.Device.Name, (consumer.Device != null) ? consumer.Device.Name : ""),
 												Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 											{
 												// The unbind is issued on the consumer side, using
