@@ -393,7 +393,7 @@ namespace talvonor
 							{
 								if (s == bInfo.BindingClass)
 								{
-									if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", cb.Device.Name, cb.Provider.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+									if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", cb.Device.Name, cb.Provider.Device != null ? cb.Provider.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 									{
 										// An input is unbound by its own device and binding ID
 										// together with the row's class.
@@ -414,7 +414,7 @@ namespace talvonor
 
 								if (s == bInfo.BindingClass)
 								{
-									if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", pb.Device.Name, b.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+									if (DialogResult.Yes == MessageBox.Show(this, string.Format("Are you sure you want to disconnect {0} from {1}?", pb.Device.Name, b.Device != null ? b.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 									{
 										// An output is unbound through each consumer's ID, so only
 										// the confirmed consumers are removed.
