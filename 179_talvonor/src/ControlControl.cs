@@ -211,8 +211,8 @@ namespace talvonor
 
 		private void ControlControl_Load(object sender, System.EventArgs e)
 		{
-			// While set, UpdateControlControlDisplay runs in place instead of marshalling through
-			// Invoke.
+			// This flag marks that Load is running. Any display update raised during load is still
+			// marshalled to the UI thread.
 			m_DoingInitialLoad = true;
 
 			buttonOpen.Image = m_driver.States[1].LargeImage;
@@ -231,7 +231,7 @@ namespace talvonor
 
 		private void UpdateControlControlDisplay()
 		{
-			if (InvokeRequired && !m_DoingInitialLoad)
+			if (InvokeRequired)
 			{
 				Invoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdateControlControlDisplay));
 				return;
