@@ -18,6 +18,10 @@ namespace securitysystem_232_genetworx
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
