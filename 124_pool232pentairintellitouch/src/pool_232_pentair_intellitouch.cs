@@ -182,6 +182,9 @@ namespace pool_232_pentair_intellitouch {
 		}
 
 		protected override void Dispose(bool disposing) {
+			if (disposing) {
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
