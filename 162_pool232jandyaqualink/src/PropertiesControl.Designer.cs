@@ -10,6 +10,9 @@ namespace pool_232_jandy_aqualink {
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
+            }
             if (disposing && (components != null)) {
                 components.Dispose();
             }
