@@ -58,6 +58,7 @@ namespace securitysystem_232_dsc_powerit100
 		{
 			if (disposing)
 			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
 				if (components != null)
 					components.Dispose();
 			}
