@@ -46,6 +46,7 @@ namespace securitysystem_232_dsc_maxsys
 		{
 			if( disposing )
 			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
 				if(components != null)
 					components.Dispose();
 			}
