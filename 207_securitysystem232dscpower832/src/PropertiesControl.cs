@@ -48,6 +48,7 @@ namespace securitysystem_232_dsc_power832
         {
             if( disposing )
             {
+                m_driver.OnEvent -= new EventHandlerEvent(this.OnEvent);
                 if (components != null)
                 {
                     components.Dispose();
