@@ -42,6 +42,10 @@ namespace securitysystem_232_geadvent
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if(disposing)
+			{
+				this.m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
+			}
 			if(disposing && components != null)
 			{
 				components.Dispose();
