@@ -252,6 +252,47 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The keypad's Properties page: a button's new name, copied at once into its engraving, reaches the Director
+        // as the name and as the engraving.
+        [Fact]
+        public void TheKeypadsNewNameCopiedIntoItsEngravingReachesTheDirector()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
+                    string fromDirector = "";
+                    keypad.DataFromDevice += data => fromDirector += data;
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)keypad.CreateControl(DriverControlType.Properties);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
+                        Press(Ui.All(page).First(c => c.GetType().Name == "KeypadButton" && c.Text == "Scene"));
+                        page.Controls.Find("btnNameFld", true).Single().Text = "Porch";
+                        Press(page.Controls.Find("copyNameBtn", true).Single());
+
+                        var name = new Regex("<name>NAME</name><value[^>]*><static>Porch</static>");
+                        var engraving = new Regex("<name>ENGRAVING</name><value[^>]*><static>Porch</static>");
+                        Assert.True(Ui.Pump(() => engraving.IsMatch(fromDirector), 10000), "engraving sent");
+                        Assert.True(Ui.Pump(() => name.IsMatch(fromDirector), 2000), "name sent");
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
         // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
         // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
