@@ -409,7 +409,7 @@ namespace meltavia
                                     if (s == info.BindingClass)
                                     {
                                         if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?",
-                                            prov.Device.Name, boundBinding.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                            prov.Device.Name, boundBinding.Device != null ? boundBinding.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                         {
                                             // An output is unbound through each bound consumer's
                                             // IDs, not the provider's.
