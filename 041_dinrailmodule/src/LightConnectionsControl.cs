@@ -340,10 +340,8 @@ namespace din_rail_module
                             {
                                 if (bindingClass == info.BindingClass)
                                 {
-                                    // Assumes both devices are set. A null Device throws while the
-                                    // prompt text is built.
                                     if (DialogResult.Yes == MessageBox.Show(this,
-                                        String.Format("Are you sure you want to disconnect {0} from {1}?", consumers.Device.Name, provider.Device.Name),
+                                        String.Format("Are you sure you want to disconnect {0} from {1}?", consumers.Device.Name, provider.Device != null ? provider.Device.Name : ""),
                                         Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
                                     {
                                         C4System.Instance.BindingManager.UnBind(consumers.DeviceID, consumers.ID, info.BindingClass);
@@ -363,7 +361,7 @@ namespace din_rail_module
                                 if (bindingClass == info.BindingClass)
                                 {
                                     if (DialogResult.Yes == MessageBox.Show(this,
-                                        String.Format("Are you sure you want to disconnect {0} from {1}?", providers.Device.Name, consumer.Device.Name),
+                                        String.Format("Are you sure you want to disconnect {0} from {1}?", providers.Device.Name, consumer.Device != null ? consumer.Device.Name : ""),
                                         Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
                                     {
                                         C4System.Instance.BindingManager.UnBind(consumer.DeviceID, consumer.ID, info.BindingClass);
