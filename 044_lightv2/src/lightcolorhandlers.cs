@@ -54,10 +54,10 @@ namespace light_v2
 			{
 				node = xmlNode.SelectSingleNode("//light_color_target_hue");
 				if (node != null)
-					targetHue = decimal.Parse(node.InnerXml);
+					targetHue = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 				node = xmlNode.SelectSingleNode("//light_color_target_saturation");
 				if (node != null)
-					targetSat = decimal.Parse(node.InnerXml);
+					targetSat = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 				node = xmlNode.SelectSingleNode("//light_color_target_color_mode");
 				if (node != null)
 					this.TargetMode = int.Parse(node.InnerXml);
@@ -161,9 +161,9 @@ namespace light_v2
 			try
 			{
 				XmlNode node = xmlNode.SelectSingleNode("//light_color_current_hue");
-				decimal currentHue = decimal.Parse(node.InnerXml);
+				decimal currentHue = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 				node = xmlNode.SelectSingleNode("//light_color_current_saturation");
-				decimal currentSaturation = decimal.Parse(node.InnerXml);
+				decimal currentSaturation = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 
 				// Grab the current color mode and CCT, store them for later use by the interface code
 				node = xmlNode.SelectSingleNode("//light_color_current_color_mode");
@@ -174,9 +174,9 @@ namespace light_v2
 					this.CurrentCCT = int.Parse(node.InnerXml);
 
 				node = xmlNode.SelectSingleNode("//light_color_target_hue");
-				decimal targetHue = decimal.Parse(node.InnerXml);
+				decimal targetHue = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 				node = xmlNode.SelectSingleNode("//light_color_target_saturation");
-				decimal targetSaturation = decimal.Parse(node.InnerXml);
+				decimal targetSaturation = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 
 				// Grab the target color mode and CCT, store them for later use by the interface code
 				XmlNode targetModeNode = xmlNode.SelectSingleNode("//light_color_target_color_mode");
@@ -218,9 +218,9 @@ namespace light_v2
 			try
 			{
 				XmlNode node = xmlNode.SelectSingleNode("//light_color_current_hue");
-				decimal currentHue = decimal.Parse(node.InnerXml);
+				decimal currentHue = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 				node = xmlNode.SelectSingleNode("//light_color_current_saturation");
-				decimal currentSaturation = decimal.Parse(node.InnerXml);
+				decimal currentSaturation = decimal.Parse(node.InnerXml, System.Globalization.CultureInfo.InvariantCulture);
 
 				Color newColor = ColorFromHSV(currentHue, currentSaturation, 100);
 
