@@ -293,6 +293,44 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The light's Commands page before any brightness preset is there to pick: checking the on-mode preset radio
+        // picks no command, and the page takes the click.
+        [Fact]
+        public void TheLightsOnModePresetRadioTakesAClickBeforeAPresetIsPicked()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)driver.CreateControl(DriverControlType.Commands);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Commands page loaded");
+                        string picked = null;
+                        ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                        Assert.Null(((ComboBox)page.Controls.Find("brightnessOnModePresetCombobox", true).Single()).SelectedItem);
+                        var preset = (RadioButton)page.Controls.Find("brightnessOnModePresetRB", true).Single();
+                        Press(preset);
+                        Assert.True(preset.Checked);
+                        Assert.Null(picked);
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
         // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
         // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
