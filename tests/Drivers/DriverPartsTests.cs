@@ -331,6 +331,43 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // A colour light that reports (through the Director) colour ramps with limits of their own, the shortest over a
+        // second: its Commands page opens with the colour ramp rate at that shortest time, rounded up to whole seconds.
+        [Fact]
+        public void TheColourLightsCommandsPageOpensWithItsShortestColourRamp()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
+                    string fromDirector = "";
+                    driver.DataFromDevice += data => fromDirector += data;
+                    director.Send("SendToDevice", "iddevice", "1044", "data", "<DynamicCapabilities><supports_color>True</supports_color>"
+                        + "<color_rate_behavior>2</color_rate_behavior><color_rate_min>1500</color_rate_min><color_rate_max>10000</color_rate_max></DynamicCapabilities>");
+                    Assert.True(Ui.Pump(() => fromDirector.Contains("color_rate_min"), 10000), "capabilities reported");
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)driver.CreateControl(DriverControlType.Commands);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Commands page loaded");
+                        Assert.Equal(2m, ((NumericUpDown)page.Controls.Find("colorRampRateNUD", true).Single()).Value);
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
         // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
         // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
