@@ -101,6 +101,7 @@ namespace puck_light
  protected override void Dispose(bool disposing)
  {
  // Detaching here stops the driver from calling into a disposed control.
+ if (this.m_driver != null)
  this.m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(this.buttonNameChangedEvent);
  bool flag = disposing && this.components != null;
  if (flag)
