@@ -62,7 +62,8 @@ namespace puck_light
 		{
 			// A new delegate for the same target and method removes the one added in the
 			// constructor, so the driver stops calling into a disposed control.
-			m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
+			if (m_driver != null)
+				m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
 			if( disposing )
 			{
 				if (components != null) 
