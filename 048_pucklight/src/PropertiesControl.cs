@@ -878,12 +878,15 @@ namespace puck_light
 		{
 			// Unhooks from the driver first, so the driver no longer calls into this control once
 			// it is disposed.
-			m_driver.faultChanged -= new Driver.FaultDelegate(faultChanged);
-			m_driver.networkChanged -= new Driver.NetworkDelegate(networkSettings);
-			m_driver.integerChanged -= new Driver.IntegerDelegate(integerChanged);
-			m_driver.colorChanged -= new Driver.ColorDelegate(colorChanged);
-			m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChanged);
-			m_driver.contactChanged -= new Driver.ContactDelegate(contactChanged);
+			if (m_driver != null)
+			{
+				m_driver.faultChanged -= new Driver.FaultDelegate(faultChanged);
+				m_driver.networkChanged -= new Driver.NetworkDelegate(networkSettings);
+				m_driver.integerChanged -= new Driver.IntegerDelegate(integerChanged);
+				m_driver.colorChanged -= new Driver.ColorDelegate(colorChanged);
+				m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChanged);
+				m_driver.contactChanged -= new Driver.ContactDelegate(contactChanged);
+			}
 
 			if( disposing )
 			{
