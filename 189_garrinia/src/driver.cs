@@ -481,8 +481,8 @@ using Quasario.Designer.Interfaces;
             }
 
             /// <summary>
-            /// Only the true case is set here, so IsZigbee keeps its prior value, true by default,
-            /// when connection 6001 is not a bidirectional ZIGBEE link.
+            /// A bidirectional ZIGBEE link on connection 6001 sets IsZigbee and a TCPIP link clears it;
+            /// otherwise it keeps its prior value, true by default.
             /// </summary>
             protected override void OnLoadConfigData(XmlNode node)
             {
@@ -497,6 +497,10 @@ using Quasario.Designer.Interfaces;
                 if (conn != null && conn.Type == ConnectionType.Bidirectional && conn.HasClass("ZIGBEE"))
                 {
                     IsZigbee = true;
+                }
+                else if (conn != null && conn.Type == ConnectionType.Bidirectional && conn.HasClass("TCPIP"))
+                {
+                    IsZigbee = false;
                 }
             }
 
