@@ -450,6 +450,40 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The RS-485 thermostat's Properties page decodes each message the thermostat sends, as the Director hands it to the
+        // driver: one that sets no value (no '=') is shown as an unknown command of its zone.
+        [Fact]
+        public void TheThermostatsPropertiesPageDecodesAMessageWithoutAValue()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1058).Driver);
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
+                        director.Send("SendToDevice", "iddevice", "1058", "data", "<datain>SN1 OK</datain>");
+                        Control decoded = page.Controls.Find("DecodedText", true).Single();
+                        Assert.True(Ui.Pump(() => decoded.Text == "Unknown Command -- (Zone 1)", 10000), "decoded: " + decoded.Text);
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // Opens the device's Properties page, waits for it to load, changes the named control (when a change is given) and
         // returns what the control shows: a combo box's index, or whether it is checked.
         private static object ShowProperties(C4System system, int id, string name, Action<Control> change)
