@@ -69,6 +69,12 @@ namespace Quasario.Tests.Tools
                         // The viewer asks for the subreports' data: the programming report lists the TV's command.
                         Assert.Contains("Ceiling Light: Set level to 50", ((System.Collections.ArrayList)Field(report, "m_programming")).Cast<object>()
                             .Select(c => (string)c.GetType().GetProperty("Description").GetValue(c)));
+
+                        // The viewer's Refresh makes the report again: no parameter and no ZigBee row is repeated.
+                        typeof(SystemReportForm).GetMethod("reportViewer1_ReportRefresh", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(report, new object[] { report, new System.ComponentModel.CancelEventArgs() });
+                        Assert.Single(((List<ReportParameter>)Field(report, "m_paramList")).Where(p => p.Name == "ProjectName"));
+                        Assert.Equal(3, ((IEnumerable)Field(report, "m_zserverzapinfo")).Cast<object>().Count());
                         report.Close();
                     }
                     finally
