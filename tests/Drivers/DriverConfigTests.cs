@@ -72,5 +72,28 @@ namespace Quasario.Tests.Drivers
                 }
             }
         }
+
+        [Fact]
+        public void AnIpTunerSavedWithItsTcpIpLinkTellsTheTunerItIsNotOnZigBee()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                // The IP tuner's configuration as the Director keeps it: its 6001 link is the TCP/IP one.
+                director.Send("SetItemData", "id", "1062", "data", "<config><connections><connection><id>6001</id><type>4</type><connectionname>TCP/IP</connectionname>"
+                    + "<consumer>True</consumer><classes><class><classname>TCPIP</classname></class></classes></connection></connections></config>");
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Assert.NotNull(system.ItemManager.DeviceFromID(1062).Driver);
+                    var told = new Regex("<command>IS_ZIGBEE</command>.*<static>False</static>");
+                    Assert.True(Ui.Pump(() => told.IsMatch(director.Send("GetDeviceState", "iddevice", "1062")), 10000), "the tuner was not told it is not on ZigBee");
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
