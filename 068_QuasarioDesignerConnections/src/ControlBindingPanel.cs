@@ -1195,8 +1195,8 @@ namespace Quasario.Designer.Connections
                     ConsumerBinding consumer = info.Binding as ConsumerBinding;
                     ProviderBinding provider = info.Binding as ProviderBinding;
 
-                    // A NullReferenceException while building the prompt, such as a missing
-                    // device, ends the disconnect without a message.
+                    // A NullReferenceException while building the prompt ends the disconnect
+                    // without a message; a partner without a device shows an empty name.
                     try
                     {
                         if (consumer != null)
@@ -1209,7 +1209,7 @@ namespace Quasario.Designer.Connections
                                     {
                                         if (DialogResult.Yes == MessageBox.Show(this,
                                             string.Format("Are you sure you want to disconnect {0} from {1}?",
-                                            consumer.Device.Name, consumer.Provider.Device.Name),
+                                            consumer.Device.Name, (consumer.Provider.Device != null ? consumer.Provider.Device.Name : "")),
                                             Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                         {
                                             // One confirmation and UnBind per bound class that
@@ -1233,7 +1233,7 @@ namespace Quasario.Designer.Connections
                                         {
                                             if (DialogResult.Yes == MessageBox.Show(this,
                                                 string.Format("Are you sure you want to disconnect {0} from {1}?",
-                                                provider.Device.Name, binding.Device.Name),
+                                                provider.Device.Name, (binding.Device != null ? binding.Device.Name : "")),
                                                 Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                             {
                                                 C4System.Instance.BindingManager.UnBind(binding.DeviceID, binding.ID,
