@@ -361,7 +361,7 @@ namespace Quasario.Designer.Connections
                             {
                                 // Asks once per bound class. Each class the user confirms is
                                 // unbound on its own.
-                                if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?", cBinding.Device.Name, cBinding.Provider.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?", cBinding.Device.Name, (cBinding.Provider.Device != null) ? cBinding.Provider.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                 {
                                     C4System.Instance.BindingManager.UnBind(cBinding.DeviceID, cBinding.ID, class_);
                                 }
@@ -378,7 +378,7 @@ namespace Quasario.Designer.Connections
                                 {
                                     // Asks once for each class of each consumer. Declining one
                                     // prompt leaves the other connections in place.
-                                    if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?", pBinding.Device.Name, consumer.Device.Name), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                                    if (DialogResult.Yes == MessageBox.Show(this, String.Format("Are you sure you want to disconnect {0} from {1}?", pBinding.Device.Name, (consumer.Device != null) ? consumer.Device.Name : ""), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                                     {
                                         C4System.Instance.BindingManager.UnBind(consumer.DeviceID, consumer.ID, class_);
                                     }
