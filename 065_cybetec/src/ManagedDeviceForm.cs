@@ -169,7 +169,7 @@ namespace cybetec
 
 		private void cancelButton_Click(object sender, EventArgs e)
 		{
-			Dispose(false);
+			DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			Close();
 		}
 
