@@ -114,6 +114,10 @@ namespace security
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && m_driver != null)
+			{
+				m_driver.UpdateDisplay -= new UpdateDisplayHandler(UpdateCommandsControlDisplay);
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
