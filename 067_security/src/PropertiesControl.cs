@@ -162,6 +162,10 @@ namespace security
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (m_driver != null))
+            {
+                m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(this.UpdatePropertiesControlDisplay);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
