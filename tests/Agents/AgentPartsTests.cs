@@ -296,6 +296,51 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// SNMP Configuration: with two managed devices whose SNMP flag differs, the Properties tab
+        /// shows the flag undecided; a community changed there and applied is stored for both, and
+        /// each keeps its own flag.
+        /// </summary>
+        [Fact]
+        public void AnUndecidedFlagKeepsEachSelectedDevicesOwnValue()
+        {
+            WithAgentPages("SNMP Configuration", "cybetec", (director, item, form, navigation, view) =>
+            {
+                Func<string, string> send = command => director.Send("SendToDevice", "iddevice", item.ID.ToString(), "data", command);
+                // The TV is managed with SNMP on; the Ceiling Light is added below with it off.
+                send("<devicecommand><command>SetDeviceState</command><params><param><name>xml</name><value><static><state>"
+                    + "<snmpIsManagedDevice>True</snmpIsManagedDevice><snmpEnabledSetting>True</snmpEnabledSetting>"
+                    + "<snmpCommunityReadSetting>public</snmpCommunityReadSetting><snmpCommunityWriteSetting>private</snmpCommunityWriteSetting>"
+                    + "<snmpSysContactSetting /><snmpUsePrimaryContactSetting>False</snmpUsePrimaryContactSetting><snmpSysLocationSetting />"
+                    + "<snmpUseProjectOwnerAddressSetting>False</snmpUseProjectOwnerAddressSetting><snmpSysNameSetting>TV</snmpSysNameSetting>"
+                    + "<snmpUseRoomDeviceSetting>False</snmpUseRoomDeviceSetting><deviceId>7</deviceId></state></static></value></param></params></devicecommand>");
+                using (Ui.Answer(("ManagedDeviceForm", dialog =>
+                {
+                    All(dialog).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Ceiling Light").Selected = true;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                })))
+                {
+                    ((Button)All(navigation).Single(c => c.Name == "addButton_")).PerformClick();
+                }
+                ListView managed = All(navigation).OfType<ListView>().Single(l => l.Name == "managedDeviceListView_");
+                Assert.True(Ui.Pump(() => managed.Items.Count == 2, 5000), "the two devices were not listed");
+                foreach (ListViewItem row in managed.Items)
+                    row.Selected = true;
+                var enabled = (CheckBox)All(view).Single(c => c.Name == "snmpEnabledCheckBox_");
+                Assert.True(Ui.Pump(() => enabled.CheckState == CheckState.Indeterminate, 5000), "the differing flag was not shown undecided");
+
+                All(view).Single(c => c.Name == "communityReadTextBox_").Text = "campus";
+                ((Button)All(view).Single(c => c.Name == "applyButton_")).PerformClick();
+                Func<int, string> stored = id => System.Text.RegularExpressions.Regex.Match(
+                    send("<devicecommand><command>GetDeviceList</command><params/></devicecommand>"),
+                    @"<device>((?!</device>).)*<deviceId>" + id + "</deviceId>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
+                Assert.True(Ui.Pump(() => stored(9).Contains("campus"), 5000), "the community was not stored: " + stored(9));
+                Assert.Contains("<snmpEnabledSetting>False</snmpEnabledSetting>", stored(9));
+                Assert.Contains("<snmpEnabledSetting>True</snmpEnabledSetting>", stored(7));
+                Assert.Contains("campus", stored(7));
+            });
+        }
+
+        /// <summary>
         /// History: a query on the view lists the command a device got (the Director writes it in
         /// the history).
         /// </summary>
