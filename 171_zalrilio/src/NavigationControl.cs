@@ -46,7 +46,7 @@ namespace zalrilio
 				m_list.Items.Add(new TimerListViewItem(item));
 
 			// An empty list leaves nothing to select, so the handler is called directly to disable
-			// Copy and Delete.
+			// Copy and Delete, and the agent's selected timer is cleared.
 			if (m_list.Items.Count > 0)
 			{
 				//Select the last item the user selected, if there is one.
@@ -66,7 +66,10 @@ namespace zalrilio
 				}
 			}
 			else
+			{
 				m_list_SelectedIndexChanged(this, null);
+				m_agent.FireSelectedItemChanged(null);
+			}
 
 			m_list.EndUpdate();
 		}
