@@ -287,7 +287,8 @@ namespace solvino
       if (_syncObject.InvokeRequired)
       {
         PropertyChangedEventHandler handler = PropertyChanged;
-        _syncObject.BeginInvoke(handler, new object[] { this, new PropertyChangedEventArgs(propertyName) });
+        if (handler != null)
+          _syncObject.BeginInvoke(handler, new object[] { this, new PropertyChangedEventArgs(propertyName) });
       }
       else 
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
