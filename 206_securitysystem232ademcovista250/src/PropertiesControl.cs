@@ -85,6 +85,7 @@ namespace securitysystem_232_ademco_vista250
 		{
 			if (disposing)
 			{
+				m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
 				if (components != null)
 					components.Dispose();
 			}
@@ -581,8 +582,8 @@ namespace securitysystem_232_ademco_vista250
 
 			if (val == "OK") return "OK";
 
-			// Any message other than "OK" must have at least two characters, or this throws.
-			result = val.Substring(0, 2);
+			// A message shorter than two characters is kept whole and matches no type.
+			result = val.Length < 2 ? val : val.Substring(0, 2);
 
 			if (result == "AS")
 			{
