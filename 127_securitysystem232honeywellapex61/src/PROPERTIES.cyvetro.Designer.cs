@@ -13,6 +13,8 @@ namespace securitysystem_232_honeywell_apex_6100
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                m_driver.OnEvent -= OnEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();

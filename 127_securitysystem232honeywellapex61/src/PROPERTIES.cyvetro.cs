@@ -214,9 +214,9 @@ namespace securitysystem_232_honeywell_apex_6100
 			strEventText = "";
 			strMessageType = "";
 			
-			// The first two characters pick the message type, so val needs at least two; an AS
-			// report reads up to index 9.
-			strMessageType =  val.Substring(0,2);
+			// The first two characters pick the message type; a shorter val is kept whole and
+			// matches no type. An AS report reads up to index 9.
+			strMessageType =  val.Length < 2 ? val : val.Substring(0,2);
 			switch (strMessageType)
 			{
 				case "AS":
