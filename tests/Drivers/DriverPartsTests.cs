@@ -368,6 +368,52 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The blinds report their presets and that a level can be set; a level entered on the Control page goes to the
+        // Director as that level only: the page, showing the preset the level gives, sends no preset command of its own.
+        [Fact]
+        public void ALevelEnteredOnTheBlindsControlPageSendsOnlyThatLevel()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var blinds = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1077).Driver);
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)blinds.CreateControl(DriverControlType.Control);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Control page loaded");
+                        director.Send("SendToDevice", "iddevice", "1077", "data", "<blinds><can_designate_blinds_level>true</can_designate_blinds_level>"
+                            + "<blinds_preset_count>2</blinds_preset_count><current_blinds_preset>2</current_blinds_preset></blinds>");
+                        var setting = (ComboBox)page.Controls.Find("comboBoxBlindsSetting", true).Single();
+                        Assert.True(Ui.Pump(() => setting.Items.Count == 4 && setting.SelectedIndex == 2, 10000), "preset 2 shown");
+
+                        var level = (NumericUpDown)page.Controls.Find("numericUpDownBlindsPosition", true).Single();
+                        level.Value = 40;
+                        typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(level, new object[] { EventArgs.Empty });
+                        Assert.Equal(0, setting.SelectedIndex);
+                        Press(page.Controls.Find("buttonBlindsToggle", true).Single());
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                    // The toggle pressed after the level is the newest command, and no other command came between.
+                    string state = "";
+                    Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", "1077")).Contains("<command>BLINDS_TOGGLE</command>"), 10000), "toggle sent");
+                    Assert.Contains("<command>BLINDS_GOTO_LEVEL</command>", state);
+                    Assert.DoesNotContain("<command>BLINDS_OPEN</command>", state);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
         // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
         // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
