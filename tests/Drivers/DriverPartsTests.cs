@@ -414,6 +414,44 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // The relay's DIP switches set a local control mode: the Properties page shows it, and its programming changes still
+        // go to the Director when applied.
+        [Fact]
+        public void TheRelaysProgrammingChangesAreAppliedWhileItsSwitchesSetALocalControlMode()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    var relay = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1087).Driver);
+                    bool reported = false;
+                    relay.DataFromDevice += data => reported |= data.Contains("local_mode");
+                    director.Send("SendToDevice", "iddevice", "1087", "data", "<properties><local_mode>5</local_mode></properties>");
+                    Assert.True(Ui.Pump(() => reported, 10000), "local mode reported");
+                    using (var form = new Form())
+                    {
+                        form.Show();
+                        var page = (UserControl)relay.CreateControl(DriverControlType.Properties);
+                        bool loaded = false;
+                        page.Load += (s, e) => loaded = true;
+                        form.Controls.Add(page);
+                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
+                        Press(page.Controls.Find("buttonSetContact", true).Single());
+                        Assert.True(page.Controls.Find("labelLocalControl2", true).Single().Visible);
+                        form.Controls.Remove(page);
+                        page.Dispose();
+                    }
+                    Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", "1087").Contains("<command>SET_PROPERTIES</command>"), 10000), "SET_PROPERTIES");
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
         // program has connected anew (new drivers): the tuner's location (sent as XML), the relay blind's pulse type and the
         // controller's HDMI audio (answered in the form the drivers read). The control is a combo box (an item is picked,
