@@ -113,6 +113,58 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// UI Configuration: the screen saver as the view opens it (Blank) is applied to a UI device
+        /// picked in the browser, with animated text and brightness control off, as Blank has them.
+        /// </summary>
+        [Fact]
+        public void UiConfigurationAppliesTheBlankScreenSaverWithAnimationAndBrightnessOff()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    SystemAgent item = system.ItemManager.GetAgentByName("UI Configuration");
+                    Assert.True(system.ItemManager.LoadAgent(item));
+                    using (var form = new Form { Width = 1100, Height = 750 })
+                    {
+                        Control page = item.CreateControl(DriverControlType.AgentView);
+                        page.Dock = DockStyle.Fill;
+                        form.Controls.Add(page);
+                        form.Show();
+                        Button apply = null;
+                        Assert.True(Ui.Pump(() => (apply = All(page).OfType<Button>().FirstOrDefault(b => b.Name == "screenSaverApplyToButton")) != null, 5000), "the view did not open");
+                        Assert.Equal("Blank", ((ComboBox)All(page).Single(c => c.Name == "modeComboBox")).SelectedItem.ToString());
+
+                        var picked = new List<Device>();
+                        using (Ui.Answer(("BrowseSystemItemsForm", dialog =>
+                        {
+                            var tree = (Quasario.Designer.Controls.DeviceTree)Ui.Field(dialog, "m_tree");
+                            tree.DTExpandAll();
+                            Func<System.Collections.IEnumerable, IEnumerable<Device>> walk = null;
+                            walk = models => models.Cast<object>().SelectMany(m => (m is Device ? new[] { (Device)m } : new Device[0]).Concat(walk(tree.GetChildren(m))));
+                            picked.AddRange(walk(tree.Roots).Where(d => d.ConfigDataFile == "uidevice.c4i"));
+                            tree.CheckObjects(picked);
+                            dialog.AcceptButton.PerformClick();
+                        })))
+                        {
+                            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(apply, new object[] { EventArgs.Empty });
+                        }
+                        Assert.NotEmpty(picked);
+                        string state = "";
+                        Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", picked[0].ID.ToString())).Contains("SET_SCREENSAVER_CONFIG"), 5000), "the screen saver was not applied");
+                        Assert.Contains("c4_animate_text:boolean:false,c4_screensaver_show_brightness:boolean:false", state);
+                    }
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
+        /// <summary>
         /// Agents whose navigation page adds an entry through its add button and a dialog (its text
         /// boxes, in tab order, the entry's name and a password) or its own name box (or the name the page gives):
         /// the entry is listed, the view shows it (where the page selects it), and a navigation page
