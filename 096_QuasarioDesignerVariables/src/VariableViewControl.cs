@@ -675,7 +675,7 @@ namespace Quasario.Designer.Variables
                 lock (new object())
                 {
                     systemvariablesListView.BeginUpdate();
-                    systemvariablesListView.UpdateObjects(systemVars);
+                    systemvariablesListView.SetObjects(systemVars);
                     systemvariablesListView.EndUpdate();
                 }
                 // The placeholder messages go back to their normal text only once both lists have
