@@ -820,7 +820,7 @@ namespace avswitch
                 **/
                 else
                 {
-                    if (m_driver.GetCurrentVideoConnection(outLab.driverBasedIndex) != inLab.driverBasedIndex)
+                    if (m_driver.GetCurrentVideoConnection(outLab.driverBasedIndex) != inIndex + m_CurrentInputScrollOffset)
                     {
                         connectCmd = new DriverCommand(34, Command.SET_INPUT.ToString(), "Connect {0} to {1} ({2})", true);
                         connectCmd.AddStaticParameter("INPUT", "INTEGER", m_driver.GetInputVideoBinding(inLab.driverBasedIndex).ToString());
