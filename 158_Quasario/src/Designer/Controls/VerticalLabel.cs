@@ -54,7 +54,7 @@ namespace Quasario.Designer.Controls
             else            
                 left = -(Width/4);
             e.Graphics.DrawString(this.Text, this.Font, fBrush, top, left);            
-            base.OnPaint(e);
+            e.Graphics.ResetTransform();
         }
     }
 }
