@@ -2442,8 +2442,9 @@ namespace avswitch
 
                     // The preset is resolved by name through the driver for the selected output,
                     // not by list position. OutputIndexChanged can replace the list for each
-                    // output.
-                    iFormIndex = m_driver.OrigIndex(this.listOutputs.SelectedIndex, comboBoxEqPresets.SelectedItem.ToString());
+                    // output. When the designer's fixed string list is kept, INDEX carries the
+                    // position instead.
+                    iFormIndex = (comboBoxEqPresets.SelectedItem is EQPresetName_Index) ? m_driver.OrigIndex(this.listOutputs.SelectedIndex, comboBoxEqPresets.SelectedItem.ToString()) : comboBoxEqPresets.SelectedIndex;
                     command.AddStaticParameter("INDEX", "INTEGER", iFormIndex.ToString());
                     break;
             }
