@@ -2111,7 +2111,7 @@ namespace Quasario.Common.Driver.ControllerAmp
 					AudioInputFlags audioInputFlag = m_driver.GetAudioInputFlags(index);
 
 					//Dont add the inputs which dont has input gain control
-					if (audioName != null && audioInputFlag == AudioInputFlags.HasInputGainControl )
+					if (audioName != null && (audioInputFlag & AudioInputFlags.HasInputGainControl) == AudioInputFlags.HasInputGainControl )
 					{
 						m_inputIndexMap.Add(index);
 						InputComboBox.Items.Add(audioName);
