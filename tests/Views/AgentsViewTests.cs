@@ -122,5 +122,43 @@ namespace Quasario.Tests.Views
                 }
             }
         }
+
+        // A device removed on the Director takes its variables with it (no event tells of them); the variables agent's
+        // page, asked to refresh from its menu, no longer lists the removed thermostat's SETPOINT among the system variables.
+        [Fact]
+        public void TheVariablesAgentsPageNoLongerListsARemovedDevicesVariableAfterARefresh()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                try
+                {
+                    form.Show();
+                    Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
+                    DesignerView view = form.Views.Single(v => v.Name == "Agents");
+                    form.ActivateView(view);
+
+                    ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
+                    Func<int> variablesIndex = () => agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Variables");
+                    Assert.True(Pump(() => variablesIndex() >= 0, 5000), "the variables agent was not listed");
+                    agents.SelectedIndex = variablesIndex();
+                    Func<Control> page = () => All(view.ClientControl).FirstOrDefault(c => c.GetType().FullName == "Quasario.Designer.Variables.VariableViewControl" && c.Visible);
+                    Assert.True(Pump(() => page() != null, 5000), "the agent's page did not open");
+                    All(page()).OfType<CheckBox>().Single(c => c.Name == "m_includesystemCheckBox").Checked = true;
+                    ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "systemvariablesListView");
+                    Func<bool> setpoint = () => list.Objects?.Cast<object>().OfType<Variable>().Any(v => v.Name == "SETPOINT") == true;
+                    Assert.True(Pump(setpoint, 5000), "the thermostat's variable was not listed");
+
+                    director.Send("RemoveItem", "id", "10");
+                    Assert.True(Pump(() => C4System.Instance.ItemManager.ItemFromID(10) == null, 5000), "the thermostat was not removed");
+                    ((ToolStripMenuItem)Field(page(), "refreshToolStripMenuItem")).PerformClick();
+                    Assert.True(Pump(() => !setpoint(), 5000), "the removed thermostat's variable is still listed");
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }
