@@ -48,6 +48,8 @@ namespace dvd
         private string Prepend(DriverConditional conditional)
         {
             // Only Conditional_While gets "While "; every other type falls back to "If ".
+            if (conditional == null)
+                return "";
             return m_type == CodeItemType.Conditional_While ? "While " + conditional.RawDescription : "If " + conditional.RawDescription;
         }
 
