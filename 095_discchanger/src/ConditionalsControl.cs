@@ -65,6 +65,8 @@ namespace discchanger
 		/// </summary>
 		private string Prepend(DriverConditional conditional)
 		{
+			if (conditional == null)
+				return "";
 			if (m_type == CodeItemType.While)
 			{
 				return "While " + conditional.RawDescription;
