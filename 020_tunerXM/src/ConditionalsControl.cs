@@ -52,7 +52,7 @@ namespace tunerXM
 		/// </summary>
 		private string Prepend(DriverConditional conditional)
 		{
-			return (m_type == CodeItemType.CIT_While ? "While " : "If ") + conditional.RawDescription;
+			return (m_type == CodeItemType.CIT_While ? "While " : "If ") + ((conditional != null) ? conditional.RawDescription : "");
 		}
 
 		private void radioOn_Click(object sender, System.EventArgs e)
