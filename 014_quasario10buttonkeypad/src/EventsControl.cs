@@ -108,6 +108,7 @@ namespace quasario_10button_keypad
 
         private void radioButton_BottomButtonRelease_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!radioButton_BottomButtonRelease.Checked) return;
             // Events returns null for an undefined event, and nothing is reported then.
             if (m_driver.Events[UI.BUTTON_BOTTOM_RELEASE] != null)
             {
@@ -117,6 +118,7 @@ namespace quasario_10button_keypad
 
         private void radioButton_BottomButtonPress_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!radioButton_BottomButtonPress.Checked) return;
             FireEventItemChanged(m_driver.Events[UI.BUTTON_BOTTOM_PRESS]);
         }
 	}
