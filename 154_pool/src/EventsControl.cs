@@ -181,11 +181,12 @@ namespace pool
 		}
 
         /// <summary>
-        /// CheckedChanged fires on uncheck as well as on check, so moving the selection raises
-        /// EventItemChanged for both the old and the new button.
+        /// CheckedChanged fires on uncheck as well as on check, so each handler sends only for the
+        /// button that is now checked.
         /// </summary>
         private void spamodechanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!spamodechanged.Checked) return;
             // Each handler's index into driver_.Events must match its button's label. Index 7 is
             // not used by any button here.
             Send(driver_.Events[1]);
@@ -193,31 +194,37 @@ namespace pool
 
         private void pumpmodechanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!pumpmodechanged.Checked) return;
             Send(driver_.Events[2]);
         }
 
         private void poolsetpointchanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!poolsetpointchanged.Checked) return;
             Send(driver_.Events[3]);
         }
 
         private void spasetpointchanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!spasetpointchanged.Checked) return;
             Send(driver_.Events[4]);
         }
 
         private void pooltempchanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!pooltempchanged.Checked) return;
             Send(driver_.Events[5]);
         }
 
         private void spatempchanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!spatempchanged.Checked) return;
             Send(driver_.Events[6]);
         }
 
         private void airtempchanged_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!airtempchanged.Checked) return;
             Send(driver_.Events[8]);
         }
 	}
