@@ -85,7 +85,7 @@ namespace brivedex
                     new LUTEntry("DVR", ButtonNames.PVR, Command.PVR),
                     new LUTEntry("<<", ButtonNames.SKIP_REV, Command.SKIP_REV),
                     new LUTEntry(">>", ButtonNames.SKIP_FWD, Command.SKIP_FWD),
-                    new LUTEntry("<", ButtonNames.SCAN_REV, Command.SKIP_REV),
+                    new LUTEntry("<", ButtonNames.SCAN_REV, Command.SCAN_REV),
                     new LUTEntry(">", ButtonNames.SCAN_FWD, Command.SCAN_FWD),
                     new LUTEntry("Stop", ButtonNames.STOP, Command.STOP),
                     new LUTEntry("Record", ButtonNames.RECORD, Command.RECORD),
