@@ -830,8 +830,8 @@ namespace valnelia
                 this.autoOffSetBtn.Enabled = true;
                 this.autoOffRestartBtn.Enabled = true;
                 // Re-enabling writes the driver's current time back to it, which restores
-                // auto-off. Disabling sends 0.
-                this.m_driver.AutoOffTime = this.m_driver.AutoOffTime;
+                // auto-off; a time of 0 takes the numeric value. Disabling sends 0.
+                this.m_driver.AutoOffTime = this.m_driver.AutoOffTime > 0 ? this.m_driver.AutoOffTime : (int)this.autoOffNumeric.Value;
                 return;
             }
             this.autoOffNumeric.Enabled = false;
