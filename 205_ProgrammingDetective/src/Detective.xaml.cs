@@ -453,6 +453,8 @@ namespace ProgrammingDetective
                                     {
                                         // Each device gets the name of the room that lists it; a
                                         // device listed in two rooms makes Add throw.
+                                        if (item.ID == -1)
+                                            continue;
                                         DeviceIdToRoomHT.Add(item.ID, room.Name);
                                     }
                                 }
