@@ -61,6 +61,8 @@ namespace amp16_ip_quasario
         {
             if( disposing )
             {
+                if( m_driver != null )
+                    m_driver.OnPropertyChanged -= OnPropertyChanged;
                 if( components != null )
                     components.Dispose( );
             }
