@@ -83,6 +83,8 @@ namespace ipod
             {
                 components.Dispose();
             }
+            if (disposing && m_driver != null)
+                m_driver.OnPropertyChanged -= new EventHandlerProperty(this.PropertyChanged);
             base.Dispose(disposing);
         }
 
