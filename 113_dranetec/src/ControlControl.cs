@@ -36,14 +36,18 @@ namespace dranetec
 		}
 
 		/// <summary>
-		/// Only the designer's component container is disposed here. The UpdateDisplay subscription
-		/// made in Load is not removed.
+		/// The designer's component container is disposed here, and the UpdateDisplay subscription
+		/// made in Load is removed.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if( disposing && m_driver != null )
+			{
+				m_driver.UpdateDisplay -= UpdateControlDisplay;
 			}
 			base.Dispose( disposing );
 		}
