@@ -13,7 +13,8 @@ namespace puck_keypad
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            m_driver.buttonNameChanged -= buttonNameChangedEvent;
+            if (m_driver != null)
+                m_driver.buttonNameChanged -= buttonNameChangedEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();
