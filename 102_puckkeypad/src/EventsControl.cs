@@ -59,7 +59,8 @@ namespace puck_keypad
 		{
 			// Unsubscribing stops the driver from keeping a reference to this control and calling
 			// it after disposal.
-			m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
+			if (m_driver != null)
+				m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChangedEvent);
 
 			if( disposing )
 			{
