@@ -435,11 +435,14 @@ namespace puck_keypad
 		{
       
 			// Removing events handlers
-			m_driver.networkChanged    -= new Driver.NetworkDelegate(networkSettings);
-			m_driver.integerChanged    -= new Driver.IntegerDelegate(integerChanged);
-			m_driver.colorChanged      -= new Driver.ColorDelegate(colorChanged);
-			m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChanged);
-			m_driver.contactChanged    -= new Driver.ContactDelegate(contactChanged);
+			if (m_driver != null)
+			{
+				m_driver.networkChanged    -= new Driver.NetworkDelegate(networkSettings);
+				m_driver.integerChanged    -= new Driver.IntegerDelegate(integerChanged);
+				m_driver.colorChanged      -= new Driver.ColorDelegate(colorChanged);
+				m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(buttonNameChanged);
+				m_driver.contactChanged    -= new Driver.ContactDelegate(contactChanged);
+			}
 
 			if( disposing )
 			{
