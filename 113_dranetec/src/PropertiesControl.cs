@@ -65,7 +65,7 @@ namespace dranetec
          {
             // A new delegate for the same method and target compares equal, so this removes the
             // handler added in Load and stops the driver from holding this control.
-            m_driver.OnModeChanged -= new EventModeChanged(OnModeChanged);
+            if (m_driver != null) { m_driver.OnModeChanged -= new EventModeChanged(OnModeChanged); }
             if (components != null) { components.Dispose(); }
          }
 
