@@ -709,6 +709,51 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Wakeup: a first scene temperature offset of 20 minutes after wakeup, set on the view, is what a view opened
+        /// again shows when the scene is picked.
+        /// </summary>
+        [Fact]
+        public void WakeupFirstSceneTemperatureOffsetIsKept()
+        {
+            WithAgentPages("Wakeup", "fenmelia", (director, item, form, navigation, view) =>
+            {
+                Func<Control, string, Control> named = (page, name) => All(page).First(c => c.Name == name);
+                Func<ListViewItem> morning = () => All(navigation).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == "Morning");
+                Assert.True(Ui.Pump(() => Ui.Field(view, "m_currentWakeup") != null, 5000), "the scene was not shown");
+                ((RadioButton)named(named(view, "m_temp1"), "m_afterRadio")).Checked = true;
+                ((NumericUpDown)named(named(view, "m_temp1"), "m_offsetBox")).Value = 20;
+                Assert.True(Ui.Pump(() => !((Timer)Ui.Field(view, "m_saveTimer")).Enabled, 5000), "the scene was not saved");
+
+                Control again = OpenAgain(item, form, DriverControlType.AgentView);
+                morning().Selected = false;
+                morning().Selected = true;
+                Assert.True(Ui.Pump(() => ((NumericUpDown)named(named(again, "m_temp1"), "m_offsetBox")).Value == 20
+                    && ((RadioButton)named(named(again, "m_temp1"), "m_afterRadio")).Checked, 5000), "the offset was not kept");
+            });
+        }
+
+        /// <summary>
+        /// Wakeup: a second scene delay changed on one scene just before another scene is picked is what the view
+        /// shows when the first scene is picked again.
+        /// </summary>
+        [Fact]
+        public void WakeupChangeMadeJustBeforeAnotherSceneIsPickedIsKept()
+        {
+            WithAgentPages("Wakeup", "fenmelia", (director, item, form, navigation, view) =>
+            {
+                Func<string, ListViewItem> scene = name => All(navigation).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).SingleOrDefault(i => i.Text == name);
+                NumericUpDown delay = All(view).OfType<NumericUpDown>().Single(n => n.Name == "m_delayBox");
+                All(navigation).OfType<Button>().Single(b => b.Text == "New").PerformClick();
+                Assert.True(Ui.Pump(() => scene("New Wakeup") != null, 5000), "the new scene was not listed");
+                scene("Morning").Selected = true;
+                delay.Value = 45;
+                scene("New Wakeup").Selected = true;
+                scene("Morning").Selected = true;
+                Assert.True(Ui.Pump(() => delay.Value == 45, 5000), "the change was not kept");
+            });
+        }
+
+        /// <summary>
         /// The agent's page opened again beside the first, as a user opens it anew: it reads what the Director keeps.
         /// </summary>
         private static Control OpenAgain(SystemAgent item, Form form, DriverControlType type)
