@@ -568,6 +568,28 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // Auto off ticked on the fan's Properties page, before the Director has told it a time, stays ticked and reaches the
+        // Director with the time the page shows (30 seconds), not 0, which turns auto off off.
+        [Fact]
+        public void AutoOffTickedOnTheFansPropertiesPageIsSentWithTheTimeShown()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    Assert.Equal(true, ShowProperties(system, 1108, "autoOffEnableCheckbox", Press));
+                    var sent = new Regex("<command>SET_AUTO_OFF</command>.*<name>TIME</name><value[^>]*><static>30</static>");
+                    Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1108")), 10000), "auto off sent with 30 seconds");
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         // Opens the device's Properties page, waits for it to load, changes the named control (when a change is given) and
         // returns what the control shows: a combo box's index, or whether it is checked.
         private static object ShowProperties(C4System system, int id, string name, Action<Control> change)
