@@ -33,37 +33,21 @@ namespace Quasario.Tests.Agents
         [InlineData("Push Notification", "galberex", "GET_TEMPLATE_LIST")]
         public void LoadsTheAgentAndItsPagesSendThroughItsItem(string name, string assembly, string command)
         {
-            using (var director = new DirectorStandIn())
+            WithAgent(name, assembly, (director, item, form) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
-                {
-                    SystemAgent item = system.ItemManager.GetAgentByName(name);
-                    Assert.Equal(assembly, item.AssemblyName);
-                    Assert.True(system.ItemManager.LoadAgent(item));
-                    Assert.Equal(assembly, item.Agent.Assembly);
-
-                    using (var form = new Form { Width = 1100, Height = 750 })
-                    {
-                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
-                        Control view = item.CreateControl(DriverControlType.AgentView);
-                        Assert.NotNull(navigation);
-                        Assert.NotNull(view);
-                        navigation.Dock = DockStyle.Left;
-                        view.Dock = DockStyle.Fill;
-                        form.Controls.Add(view);
-                        form.Controls.Add(navigation);
-                        form.Show();
-                        Assert.True(Ui.Pump(() => view.Visible && navigation.Visible
-                            && director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command), 5000), "the pages did not ask " + command);
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                Assert.Equal(assembly, item.Agent.Assembly);
+                Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                Control view = item.CreateControl(DriverControlType.AgentView);
+                Assert.NotNull(navigation);
+                Assert.NotNull(view);
+                navigation.Dock = DockStyle.Left;
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Controls.Add(navigation);
+                form.Show();
+                Assert.True(Ui.Pump(() => view.Visible && navigation.Visible
+                    && director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command), 5000), "the pages did not ask " + command);
+            });
         }
 
         /// <summary>
@@ -83,33 +67,17 @@ namespace Quasario.Tests.Agents
         {
             // The program's Main sets up the feature flags before any page asks them (cysaren's view does).
             Quasario.Features.Feature.Initialize(new Quasario.Features.FeatureOffline());
-            using (var director = new DirectorStandIn())
+            WithAgent(name, assembly, (director, item, form) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
-                {
-                    SystemAgent item = system.ItemManager.GetAgentByName(name);
-                    Assert.Equal(assembly, item.AssemblyName);
-                    Assert.True(system.ItemManager.LoadAgent(item));
-                    Assert.True(item.HasControl(type));
-
-                    using (var form = new Form { Width = 1100, Height = 750 })
-                    {
-                        Control page = item.CreateControl(type);
-                        Assert.NotNull(page);
-                        page.Dock = DockStyle.Fill;
-                        form.Controls.Add(page);
-                        form.Show();
-                        Assert.True(Ui.Pump(() => page.Visible
-                            && (command == null || director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command)), 5000), "the page did not ask " + command);
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                Assert.True(item.HasControl(type));
+                Control page = item.CreateControl(type);
+                Assert.NotNull(page);
+                page.Dock = DockStyle.Fill;
+                form.Controls.Add(page);
+                form.Show();
+                Assert.True(Ui.Pump(() => page.Visible
+                    && (command == null || director.Send("GetDeviceState", "iddevice", item.ID.ToString()).Contains(command)), 5000), "the page did not ask " + command);
+            });
         }
 
         /// <summary>
@@ -119,49 +87,35 @@ namespace Quasario.Tests.Agents
         [Fact]
         public void UiConfigurationAppliesTheBlankScreenSaverWithAnimationAndBrightnessOff()
         {
-            using (var director = new DirectorStandIn())
+            WithAgent("UI Configuration", "daltavan", (director, item, form) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
-                {
-                    SystemAgent item = system.ItemManager.GetAgentByName("UI Configuration");
-                    Assert.True(system.ItemManager.LoadAgent(item));
-                    using (var form = new Form { Width = 1100, Height = 750 })
-                    {
-                        Control page = item.CreateControl(DriverControlType.AgentView);
-                        page.Dock = DockStyle.Fill;
-                        form.Controls.Add(page);
-                        form.Show();
-                        Button apply = null;
-                        Assert.True(Ui.Pump(() => (apply = All(page).OfType<Button>().FirstOrDefault(b => b.Name == "screenSaverApplyToButton")) != null, 5000), "the view did not open");
-                        Assert.Equal("Blank", ((ComboBox)All(page).Single(c => c.Name == "modeComboBox")).SelectedItem.ToString());
+                Control page = item.CreateControl(DriverControlType.AgentView);
+                page.Dock = DockStyle.Fill;
+                form.Controls.Add(page);
+                form.Show();
+                Button apply = null;
+                Assert.True(Ui.Pump(() => (apply = All(page).OfType<Button>().FirstOrDefault(b => b.Name == "screenSaverApplyToButton")) != null, 5000), "the view did not open");
+                Assert.Equal("Blank", ((ComboBox)All(page).Single(c => c.Name == "modeComboBox")).SelectedItem.ToString());
 
-                        var picked = new List<Device>();
-                        using (Ui.Answer(("BrowseSystemItemsForm", dialog =>
-                        {
-                            var tree = (Quasario.Designer.Controls.DeviceTree)Ui.Field(dialog, "m_tree");
-                            tree.DTExpandAll();
-                            Func<System.Collections.IEnumerable, IEnumerable<Device>> walk = null;
-                            walk = models => models.Cast<object>().SelectMany(m => (m is Device ? new[] { (Device)m } : new Device[0]).Concat(walk(tree.GetChildren(m))));
-                            picked.AddRange(walk(tree.Roots).Where(d => d.ConfigDataFile == "uidevice.c4i"));
-                            tree.CheckObjects(picked);
-                            dialog.AcceptButton.PerformClick();
-                        })))
-                        {
-                            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(apply, new object[] { EventArgs.Empty });
-                        }
-                        Assert.NotEmpty(picked);
-                        string state = "";
-                        Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", picked[0].ID.ToString())).Contains("SET_SCREENSAVER_CONFIG"), 5000), "the screen saver was not applied");
-                        Assert.Contains("c4_animate_text:boolean:false,c4_screensaver_show_brightness:boolean:false", state);
-                    }
-                }
-                finally
+                var picked = new List<Device>();
+                using (Ui.Answer(("BrowseSystemItemsForm", dialog =>
                 {
-                    system.Disconnect();
+                    var tree = (Quasario.Designer.Controls.DeviceTree)Ui.Field(dialog, "m_tree");
+                    tree.DTExpandAll();
+                    Func<System.Collections.IEnumerable, IEnumerable<Device>> walk = null;
+                    walk = models => models.Cast<object>().SelectMany(m => (m is Device ? new[] { (Device)m } : new Device[0]).Concat(walk(tree.GetChildren(m))));
+                    picked.AddRange(walk(tree.Roots).Where(d => d.ConfigDataFile == "uidevice.c4i"));
+                    tree.CheckObjects(picked);
+                    dialog.AcceptButton.PerformClick();
+                })))
+                {
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(apply, new object[] { EventArgs.Empty });
                 }
-            }
+                Assert.NotEmpty(picked);
+                string state = "";
+                Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", picked[0].ID.ToString())).Contains("SET_SCREENSAVER_CONFIG"), 5000), "the screen saver was not applied");
+                Assert.Contains("c4_animate_text:boolean:false,c4_screensaver_show_brightness:boolean:false", state);
+            });
         }
 
         /// <summary>
@@ -635,50 +589,31 @@ namespace Quasario.Tests.Agents
         [Fact]
         public void IntercomGroupWhoseDeleteIsRefusedStaysShown()
         {
-            using (var director = new DirectorStandIn())
+            WithAgent("Intercom", "calvilio", (director, item, form) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
-                {
-                    SystemAgent item = system.ItemManager.GetAgentByName("Intercom");
-                    Assert.True(system.ItemManager.LoadAgent(item));
-                    using (var form = new Form { Width = 1100, Height = 750 })
-                    {
-                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
-                        Control view = item.CreateControl(DriverControlType.AgentView);
-                        navigation.Dock = DockStyle.Left;
-                        view.Dock = DockStyle.Fill;
-                        form.Controls.Add(view);
-                        form.Controls.Add(navigation);
-                        form.Show();
-                        Func<Control, string, ListViewItem[]> rows = (page, name) => ((ListView)All(page).Single(c => c.Name == name)).Items.Cast<ListViewItem>().ToArray();
+                (Control view, Control navigation) = ReopenPages(item, form);
+                form.Show();
+                Func<Control, string, ListViewItem[]> rows = (page, name) => ((ListView)All(page).Single(c => c.Name == name)).Items.Cast<ListViewItem>().ToArray();
 
-                        using (Ui.Answer(("NewGroupForm", dialog =>
-                        {
-                            All(dialog).OfType<TextBox>().Single().Text = "Upstairs";
-                            ((Button)dialog.AcceptButton).PerformClick();
-                        })))
-                        {
-                            All(navigation).OfType<Button>().Single(b => b.Text == "New...").PerformClick();
-                        }
-                        Assert.True(Ui.Pump(() => rows(navigation, "m_listGroups").Any(i => i.Text == "Upstairs"), 5000), "the group was not listed");
-                        rows(navigation, "m_listGroups").Single(i => i.Text == "Upstairs").Selected = true;
-                        Assert.True(Ui.Pump(() => rows(view, "m_notInGroupList").Length == 2, 5000), "the group's devices were not offered");
-
-                        using (Ui.Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick())))
-                        {
-                            All(navigation).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
-                        }
-                        Assert.Equal(new[] { "Upstairs" }, rows(navigation, "m_listGroups").Where(i => i.Selected).Select(i => i.Text));
-                        Assert.Equal(2, rows(view, "m_notInGroupList").Length);
-                    }
-                }
-                finally
+                using (Ui.Answer(("NewGroupForm", dialog =>
                 {
-                    system.Disconnect();
+                    All(dialog).OfType<TextBox>().Single().Text = "Upstairs";
+                    ((Button)dialog.AcceptButton).PerformClick();
+                })))
+                {
+                    All(navigation).OfType<Button>().Single(b => b.Text == "New...").PerformClick();
                 }
-            }
+                Assert.True(Ui.Pump(() => rows(navigation, "m_listGroups").Any(i => i.Text == "Upstairs"), 5000), "the group was not listed");
+                rows(navigation, "m_listGroups").Single(i => i.Text == "Upstairs").Selected = true;
+                Assert.True(Ui.Pump(() => rows(view, "m_notInGroupList").Length == 2, 5000), "the group's devices were not offered");
+
+                using (Ui.Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick())))
+                {
+                    All(navigation).OfType<Button>().Single(b => b.Text == "Delete").PerformClick();
+                }
+                Assert.Equal(new[] { "Upstairs" }, rows(navigation, "m_listGroups").Where(i => i.Selected).Select(i => i.Text));
+                Assert.Equal(2, rows(view, "m_notInGroupList").Length);
+            });
         }
 
         /// <summary>
@@ -765,7 +700,7 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
-        /// The agent's view and navigation pages opened again in place of the first ones.
+        /// The agent's view and navigation pages opened (again, in place of the first ones).
         /// </summary>
         private static (Control view, Control navigation) ReopenPages(SystemAgent item, Form form)
         {
@@ -786,6 +721,50 @@ namespace Quasario.Tests.Agents
         /// </summary>
         private static void WithAgentPages(string name, string assembly, Action<DirectorStandIn, SystemAgent, Form, Control, Control> job)
         {
+            WithAgent(name, assembly, (director, item, form) =>
+            {
+                Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
+                Control view = item.CreateControl(DriverControlType.AgentView);
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                if (navigation != null)
+                {
+                    navigation.Dock = DockStyle.Left;
+                    form.Controls.Add(navigation);
+                }
+                form.Show();
+                Assert.True(Ui.Pump(() => view.Visible && (navigation == null || navigation.Visible), 5000), "the pages were not shown");
+
+                // A message box the pages show (an error) is noted and closed, so the test ends.
+                var messages = new List<string>();
+                var guard = new Timer { Interval = 200 };
+                guard.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        messages.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                guard.Start();
+                try
+                {
+                    job(director, item, form, navigation, view);
+                }
+                finally
+                {
+                    guard.Dispose();
+                }
+                Assert.Empty(messages);
+            });
+        }
+
+        /// <summary>
+        /// Loads the project's agent item from its assembly in bin/, connected to a Director stand-in, and does the job
+        /// with a form for its pages; disconnects after it.
+        /// </summary>
+        private static void WithAgent(string name, string assembly, Action<DirectorStandIn, SystemAgent, Form> job)
+        {
             using (var director = new DirectorStandIn())
             {
                 C4System system = C4System.Instance;
@@ -797,41 +776,7 @@ namespace Quasario.Tests.Agents
                     Assert.True(system.ItemManager.LoadAgent(item));
 
                     using (var form = new Form { Width = 1100, Height = 750 })
-                    {
-                        Control navigation = item.CreateControl(DriverControlType.AgentNavigation);
-                        Control view = item.CreateControl(DriverControlType.AgentView);
-                        view.Dock = DockStyle.Fill;
-                        form.Controls.Add(view);
-                        if (navigation != null)
-                        {
-                            navigation.Dock = DockStyle.Left;
-                            form.Controls.Add(navigation);
-                        }
-                        form.Show();
-                        Assert.True(Ui.Pump(() => view.Visible && (navigation == null || navigation.Visible), 5000), "the pages were not shown");
-
-                        // A message box the pages show (an error) is noted and closed, so the test ends.
-                        var messages = new List<string>();
-                        var guard = new Timer { Interval = 200 };
-                        guard.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                            {
-                                messages.Add(box.Text);
-                                box.Close();
-                            }
-                        };
-                        guard.Start();
-                        try
-                        {
-                            job(director, item, form, navigation, view);
-                        }
-                        finally
-                        {
-                            guard.Dispose();
-                        }
-                        Assert.Empty(messages);
-                    }
+                        job(director, item, form);
                 }
                 finally
                 {

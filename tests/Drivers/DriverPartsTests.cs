@@ -217,39 +217,22 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheKeypadsControlPageShowsItsButtonsAndAPressReachesTheDirector()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
+                OpenPage(keypad, DriverControlType.Control, page =>
                 {
-                    var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)keypad.CreateControl(DriverControlType.Control);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Control page loaded");
-                        Assert.Equal(3, keypad.NumButtons);
-                        var buttons = Ui.All(page).Where(c => c.GetType().Name == "KeypadButton").ToList();
-                        Assert.Equal(new[] { "Lights On", "Lights Off", "Scene" }, buttons.Select(b => b.Text));
+                    Assert.Equal(3, keypad.NumButtons);
+                    var buttons = Ui.All(page).Where(c => c.GetType().Name == "KeypadButton").ToList();
+                    Assert.Equal(new[] { "Lights On", "Lights Off", "Scene" }, buttons.Select(b => b.Text));
 
-                        var mouse = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
-                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
-                        typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                    var pressed = new Regex("<command>KEYPAD_BUTTON_ACTION</command>.*<name>BUTTON_ID</name><value[^>]*><static>2</static>");
-                    Assert.True(Ui.Pump(() => pressed.IsMatch(director.Send("GetDeviceState", "iddevice", "1027")), 10000), "button 2 pressed");
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    var mouse = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(buttons[2], new object[] { mouse });
+                });
+                var pressed = new Regex("<command>KEYPAD_BUTTON_ACTION</command>.*<name>BUTTON_ID</name><value[^>]*><static>2</static>");
+                Assert.True(Ui.Pump(() => pressed.IsMatch(director.Send("GetDeviceState", "iddevice", "1027")), 10000), "button 2 pressed");
+            });
         }
 
         // The keypad's Properties page: a button's new name, copied at once into its engraving, reaches the Director
@@ -257,40 +240,23 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheKeypadsNewNameCopiedIntoItsEngravingReachesTheDirector()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
+                string fromDirector = "";
+                keypad.DataFromDevice += data => fromDirector += data;
+                OpenPage(keypad, DriverControlType.Properties, page =>
                 {
-                    var keypad = Assert.IsType<keypad_proxy.Driver>(system.ItemManager.DeviceFromID(1027).Driver);
-                    string fromDirector = "";
-                    keypad.DataFromDevice += data => fromDirector += data;
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)keypad.CreateControl(DriverControlType.Properties);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
-                        Press(Ui.All(page).First(c => c.GetType().Name == "KeypadButton" && c.Text == "Scene"));
-                        page.Controls.Find("btnNameFld", true).Single().Text = "Porch";
-                        Press(page.Controls.Find("copyNameBtn", true).Single());
+                    Press(Ui.All(page).First(c => c.GetType().Name == "KeypadButton" && c.Text == "Scene"));
+                    page.Controls.Find("btnNameFld", true).Single().Text = "Porch";
+                    Press(page.Controls.Find("copyNameBtn", true).Single());
 
-                        var name = new Regex("<name>NAME</name><value[^>]*><static>Porch</static>");
-                        var engraving = new Regex("<name>ENGRAVING</name><value[^>]*><static>Porch</static>");
-                        Assert.True(Ui.Pump(() => engraving.IsMatch(fromDirector), 10000), "engraving sent");
-                        Assert.True(Ui.Pump(() => name.IsMatch(fromDirector), 2000), "name sent");
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    var name = new Regex("<name>NAME</name><value[^>]*><static>Porch</static>");
+                    var engraving = new Regex("<name>ENGRAVING</name><value[^>]*><static>Porch</static>");
+                    Assert.True(Ui.Pump(() => engraving.IsMatch(fromDirector), 10000), "engraving sent");
+                    Assert.True(Ui.Pump(() => name.IsMatch(fromDirector), 2000), "name sent");
+                });
+            });
         }
 
         // The light's Commands page before any brightness preset is there to pick: checking the on-mode preset radio
@@ -298,37 +264,20 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheLightsOnModePresetRadioTakesAClickBeforeAPresetIsPicked()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
+                OpenPage(driver, DriverControlType.Commands, page =>
                 {
-                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)driver.CreateControl(DriverControlType.Commands);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Commands page loaded");
-                        string picked = null;
-                        ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
-                        Assert.Null(((ComboBox)page.Controls.Find("brightnessOnModePresetCombobox", true).Single()).SelectedItem);
-                        var preset = (RadioButton)page.Controls.Find("brightnessOnModePresetRB", true).Single();
-                        Press(preset);
-                        Assert.True(preset.Checked);
-                        Assert.Null(picked);
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    string picked = null;
+                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                    Assert.Null(((ComboBox)page.Controls.Find("brightnessOnModePresetCombobox", true).Single()).SelectedItem);
+                    var preset = (RadioButton)page.Controls.Find("brightnessOnModePresetRB", true).Single();
+                    Press(preset);
+                    Assert.True(preset.Checked);
+                    Assert.Null(picked);
+                });
+            });
         }
 
         // A colour light that reports (through the Director) colour ramps with limits of their own, the shortest over a
@@ -336,36 +285,17 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheColourLightsCommandsPageOpensWithItsShortestColourRamp()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
-                {
-                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
-                    string fromDirector = "";
-                    driver.DataFromDevice += data => fromDirector += data;
-                    director.Send("SendToDevice", "iddevice", "1044", "data", "<DynamicCapabilities><supports_color>True</supports_color>"
-                        + "<color_rate_behavior>2</color_rate_behavior><color_rate_min>1500</color_rate_min><color_rate_max>10000</color_rate_max></DynamicCapabilities>");
-                    Assert.True(Ui.Pump(() => fromDirector.Contains("color_rate_min"), 10000), "capabilities reported");
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)driver.CreateControl(DriverControlType.Commands);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Commands page loaded");
-                        Assert.Equal(2m, ((NumericUpDown)page.Controls.Find("colorRampRateNUD", true).Single()).Value);
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1044).Driver);
+                string fromDirector = "";
+                driver.DataFromDevice += data => fromDirector += data;
+                director.Send("SendToDevice", "iddevice", "1044", "data", "<DynamicCapabilities><supports_color>True</supports_color>"
+                    + "<color_rate_behavior>2</color_rate_behavior><color_rate_min>1500</color_rate_min><color_rate_max>10000</color_rate_max></DynamicCapabilities>");
+                Assert.True(Ui.Pump(() => fromDirector.Contains("color_rate_min"), 10000), "capabilities reported");
+                OpenPage(driver, DriverControlType.Commands, page =>
+                    Assert.Equal(2m, ((NumericUpDown)page.Controls.Find("colorRampRateNUD", true).Single()).Value));
+            });
         }
 
         // The blinds report their presets and that a level can be set; a level entered on the Control page goes to the
@@ -373,45 +303,28 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void ALevelEnteredOnTheBlindsControlPageSendsOnlyThatLevel()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var blinds = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1077).Driver);
+                OpenPage(blinds, DriverControlType.Control, page =>
                 {
-                    var blinds = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1077).Driver);
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)blinds.CreateControl(DriverControlType.Control);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Control page loaded");
-                        director.Send("SendToDevice", "iddevice", "1077", "data", "<blinds><can_designate_blinds_level>true</can_designate_blinds_level>"
-                            + "<blinds_preset_count>2</blinds_preset_count><current_blinds_preset>2</current_blinds_preset></blinds>");
-                        var setting = (ComboBox)page.Controls.Find("comboBoxBlindsSetting", true).Single();
-                        Assert.True(Ui.Pump(() => setting.Items.Count == 4 && setting.SelectedIndex == 2, 10000), "preset 2 shown");
+                    director.Send("SendToDevice", "iddevice", "1077", "data", "<blinds><can_designate_blinds_level>true</can_designate_blinds_level>"
+                        + "<blinds_preset_count>2</blinds_preset_count><current_blinds_preset>2</current_blinds_preset></blinds>");
+                    var setting = (ComboBox)page.Controls.Find("comboBoxBlindsSetting", true).Single();
+                    Assert.True(Ui.Pump(() => setting.Items.Count == 4 && setting.SelectedIndex == 2, 10000), "preset 2 shown");
 
-                        var level = (NumericUpDown)page.Controls.Find("numericUpDownBlindsPosition", true).Single();
-                        level.Value = 40;
-                        typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(level, new object[] { EventArgs.Empty });
-                        Assert.Equal(0, setting.SelectedIndex);
-                        Press(page.Controls.Find("buttonBlindsToggle", true).Single());
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                    // The toggle pressed after the level is the newest command, and no other command came between.
-                    string state = "";
-                    Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", "1077")).Contains("<command>BLINDS_TOGGLE</command>"), 10000), "toggle sent");
-                    Assert.Contains("<command>BLINDS_GOTO_LEVEL</command>", state);
-                    Assert.DoesNotContain("<command>BLINDS_OPEN</command>", state);
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    var level = (NumericUpDown)page.Controls.Find("numericUpDownBlindsPosition", true).Single();
+                    level.Value = 40;
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(level, new object[] { EventArgs.Empty });
+                    Assert.Equal(0, setting.SelectedIndex);
+                    Press(page.Controls.Find("buttonBlindsToggle", true).Single());
+                });
+                // The toggle pressed after the level is the newest command, and no other command came between.
+                string state = "";
+                Assert.True(Ui.Pump(() => (state = director.Send("GetDeviceState", "iddevice", "1077")).Contains("<command>BLINDS_TOGGLE</command>"), 10000), "toggle sent");
+                Assert.Contains("<command>BLINDS_GOTO_LEVEL</command>", state);
+                Assert.DoesNotContain("<command>BLINDS_OPEN</command>", state);
+            });
         }
 
         // The relay's DIP switches set a local control mode: the Properties page shows it, and its programming changes still
@@ -419,37 +332,20 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheRelaysProgrammingChangesAreAppliedWhileItsSwitchesSetALocalControlMode()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var relay = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1087).Driver);
+                bool reported = false;
+                relay.DataFromDevice += data => reported |= data.Contains("local_mode");
+                director.Send("SendToDevice", "iddevice", "1087", "data", "<properties><local_mode>5</local_mode></properties>");
+                Assert.True(Ui.Pump(() => reported, 10000), "local mode reported");
+                OpenPage(relay, DriverControlType.Properties, page =>
                 {
-                    var relay = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1087).Driver);
-                    bool reported = false;
-                    relay.DataFromDevice += data => reported |= data.Contains("local_mode");
-                    director.Send("SendToDevice", "iddevice", "1087", "data", "<properties><local_mode>5</local_mode></properties>");
-                    Assert.True(Ui.Pump(() => reported, 10000), "local mode reported");
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)relay.CreateControl(DriverControlType.Properties);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
-                        Press(page.Controls.Find("buttonSetContact", true).Single());
-                        Assert.True(page.Controls.Find("labelLocalControl2", true).Single().Visible);
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                    Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", "1087").Contains("<command>SET_PROPERTIES</command>"), 10000), "SET_PROPERTIES");
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    Press(page.Controls.Find("buttonSetContact", true).Single());
+                    Assert.True(page.Controls.Find("labelLocalControl2", true).Single().Visible);
+                });
+                Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", "1087").Contains("<command>SET_PROPERTIES</command>"), 10000), "SET_PROPERTIES");
+            });
         }
 
         // A setting made on a driver's Properties page reads back from the Director when the page opens again, after the
@@ -462,32 +358,23 @@ namespace Quasario.Tests.Drivers
         [InlineData(1037, "checkBoxDisableHdmiAudio", null, "SET_HDMI_AUDIO_DISABLED")]
         public void ASettingMadeOnThePropertiesPageReadsBackWhenItOpensAgain(int id, string setting, string apply, string command)
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                object made = ShowProperties(system, id, setting, control =>
                 {
-                    object made = ShowProperties(system, id, setting, control =>
-                    {
-                        if (control is ComboBox combo)
-                            combo.SelectedIndex = combo.Items.Count - 2;
-                        else
-                            Press(control);
-                        if (apply != null)
-                            Press(control.Parent.Controls.Find(apply, true).Single());
-                    });
-                    Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", id.ToString()).Contains("<command>" + command + "</command>"), 10000), command);
+                    if (control is ComboBox combo)
+                        combo.SelectedIndex = combo.Items.Count - 2;
+                    else
+                        Press(control);
+                    if (apply != null)
+                        Press(control.Parent.Controls.Find(apply, true).Single());
+                });
+                Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", id.ToString()).Contains("<command>" + command + "</command>"), 10000), command);
 
-                    system.Disconnect();
-                    Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                    Assert.Equal(made, ShowProperties(system, id, setting, null));
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                system.Disconnect();
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                Assert.Equal(made, ShowProperties(system, id, setting, null));
+            });
         }
 
         // The door station's Properties page shows the settings the station reports (with no conservative AEC, as a station
@@ -496,42 +383,25 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheDoorStationsPropertiesPageShowsItsSettingsAndKeepsItsGroupWhenEnteredAgain()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", "1011", "data",
+                    "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
+                    + "<door_bell_ring>true</door_bell_ring><braodcast_calls>true</braodcast_calls><camera_enabled>true</camera_enabled>"
+                    + "<door_station_group>All</door_station_group><custom_button_value_0>Gate</custom_button_value_0><custom_button_state_0>on</custom_button_state_0>"
+                    + "<custom_button_value_1>Garage</custom_button_value_1><custom_button_state_1>off</custom_button_state_1>"
+                    + "</properties></static></value></param></params></devicecommand>"));
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1011).Driver);
+                OpenPage(driver, DriverControlType.Properties, page =>
                 {
-                    Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", "1011", "data",
-                        "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static><properties>"
-                        + "<door_bell_ring>true</door_bell_ring><braodcast_calls>true</braodcast_calls><camera_enabled>true</camera_enabled>"
-                        + "<door_station_group>All</door_station_group><custom_button_value_0>Gate</custom_button_value_0><custom_button_state_0>on</custom_button_state_0>"
-                        + "<custom_button_value_1>Garage</custom_button_value_1><custom_button_state_1>off</custom_button_state_1>"
-                        + "</properties></static></value></param></params></devicecommand>"));
-                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1011).Driver);
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
-                        Assert.Equal("Gate", page.Controls.Find("customButtonName_1", true).Single().Text);
-                        var group = (ComboBox)page.Controls.Find("cbIntercomGroup", true).Single();
-                        Assert.True(group.SelectedItem?.ToString() == "All", "the group the station names was not shown");
+                    Assert.Equal("Gate", page.Controls.Find("customButtonName_1", true).Single().Text);
+                    var group = (ComboBox)page.Controls.Find("cbIntercomGroup", true).Single();
+                    Assert.True(group.SelectedItem?.ToString() == "All", "the group the station names was not shown");
 
-                        typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
-                        Assert.True(group.SelectedItem?.ToString() == "All", "the group was not shown after the page gained the focus again");
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+                    Assert.True(group.SelectedItem?.ToString() == "All", "the group was not shown after the page gained the focus again");
+                });
+            });
         }
 
         // The RS-485 thermostat's Properties page decodes each message the thermostat sends, as the Director hands it to the
@@ -539,33 +409,16 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void TheThermostatsPropertiesPageDecodesAMessageWithoutAValue()
         {
-            using (var director = new DirectorStandIn())
+            WithDirector((director, system) =>
             {
-                C4System system = C4System.Instance;
-                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
-                try
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1058).Driver);
+                OpenPage(driver, DriverControlType.Properties, page =>
                 {
-                    var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1058).Driver);
-                    using (var form = new Form())
-                    {
-                        form.Show();
-                        var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
-                        bool loaded = false;
-                        page.Load += (s, e) => loaded = true;
-                        form.Controls.Add(page);
-                        Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
-                        director.Send("SendToDevice", "iddevice", "1058", "data", "<datain>SN1 OK</datain>");
-                        Control decoded = page.Controls.Find("DecodedText", true).Single();
-                        Assert.True(Ui.Pump(() => decoded.Text == "Unknown Command -- (Zone 1)", 10000), "decoded: " + decoded.Text);
-                        form.Controls.Remove(page);
-                        page.Dispose();
-                    }
-                }
-                finally
-                {
-                    system.Disconnect();
-                }
-            }
+                    director.Send("SendToDevice", "iddevice", "1058", "data", "<datain>SN1 OK</datain>");
+                    Control decoded = page.Controls.Find("DecodedText", true).Single();
+                    Assert.True(Ui.Pump(() => decoded.Text == "Unknown Command -- (Zone 1)", 10000), "decoded: " + decoded.Text);
+                });
+            });
         }
 
         // Auto off ticked on the fan's Properties page, before the Director has told it a time, stays ticked and reaches the
@@ -573,15 +426,24 @@ namespace Quasario.Tests.Drivers
         [Fact]
         public void AutoOffTickedOnTheFansPropertiesPageIsSentWithTheTimeShown()
         {
+            WithDirector((director, system) =>
+            {
+                Assert.Equal(true, ShowProperties(system, 1108, "autoOffEnableCheckbox", Press));
+                var sent = new Regex("<command>SET_AUTO_OFF</command>.*<name>TIME</name><value[^>]*><static>30</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1108")), 10000), "auto off sent with 30 seconds");
+            });
+        }
+
+        // Connects to a Director stand-in for the test, and disconnects after it.
+        private static void WithDirector(Action<DirectorStandIn, C4System> test)
+        {
             using (var director = new DirectorStandIn())
             {
                 C4System system = C4System.Instance;
                 Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
                 try
                 {
-                    Assert.Equal(true, ShowProperties(system, 1108, "autoOffEnableCheckbox", Press));
-                    var sent = new Regex("<command>SET_AUTO_OFF</command>.*<name>TIME</name><value[^>]*><static>30</static>");
-                    Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1108")), 10000), "auto off sent with 30 seconds");
+                    test(director, system);
                 }
                 finally
                 {
@@ -590,19 +452,30 @@ namespace Quasario.Tests.Drivers
             }
         }
 
+        // Opens the driver's page of the type in a form, waits for it to load, hands it to the test, then removes and disposes it.
+        private static void OpenPage(DriverBase driver, DriverControlType type, Action<UserControl> test)
+        {
+            using (var form = new Form())
+            {
+                form.Show();
+                var page = (UserControl)driver.CreateControl(type);
+                bool loaded = false;
+                page.Load += (s, e) => loaded = true;
+                form.Controls.Add(page);
+                Assert.True(Ui.Pump(() => loaded, 10000), type + " page loaded");
+                test(page);
+                form.Controls.Remove(page);
+                page.Dispose();
+            }
+        }
+
         // Opens the device's Properties page, waits for it to load, changes the named control (when a change is given) and
         // returns what the control shows: a combo box's index, or whether it is checked.
         private static object ShowProperties(C4System system, int id, string name, Action<Control> change)
         {
-            var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(id).Driver);
-            using (var form = new Form())
+            object shown = null;
+            OpenPage(Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(id).Driver), DriverControlType.Properties, page =>
             {
-                form.Show();
-                var page = (UserControl)driver.CreateControl(DriverControlType.Properties);
-                bool loaded = false;
-                page.Load += (s, e) => loaded = true;
-                form.Controls.Add(page);
-                Assert.True(Ui.Pump(() => loaded, 10000), "Properties page loaded");
                 Control control = page.Controls.Find(name, true).Single();
                 object before = Shown(control);
                 if (change != null)
@@ -611,11 +484,9 @@ namespace Quasario.Tests.Drivers
                     Application.DoEvents();
                     Assert.NotEqual(before, Shown(control));
                 }
-                object shown = Shown(control);
-                form.Controls.Remove(page);
-                page.Dispose();
-                return shown;
-            }
+                shown = Shown(control);
+            });
+            return shown;
         }
 
         private static object Shown(Control control)

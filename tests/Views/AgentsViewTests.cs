@@ -73,60 +73,59 @@ namespace Quasario.Tests.Views
         [Fact]
         public void TheVariablesAgentMakesRenamesAndDeletesAVariable()
         {
-            using (var director = new DirectorStandIn())
-            using (var form = new MainForm())
+            WithVariablesPage((director, page) =>
             {
-                try
+                ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "variablesListView");
+                Func<string> variables = () => director.Send("GetVariables");
+
+                using (Answer(("NewVarForm", dialog =>
                 {
-                    form.Show();
-                    Assert.True(form.ConnectToDirector("127.0.0.1", director.Port, null));
-                    DesignerView view = form.Views.Single(v => v.Name == "Agents");
-                    form.ActivateView(view);
-
-                    ListBox agents = All(view.NavControl).OfType<ListBox>().Single();
-                    Func<int> variablesIndex = () => agents.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Variables");
-                    Assert.True(Pump(() => variablesIndex() >= 0, 5000), "the variables agent was not listed");
-                    agents.SelectedIndex = variablesIndex();
-                    Func<Control> page = () => All(view.ClientControl).FirstOrDefault(c => c.GetType().FullName == "Quasario.Designer.Variables.VariableViewControl" && c.Visible);
-                    Assert.True(Pump(() => page() != null, 5000), "the agent's page did not open");
-                    ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "variablesListView");
-                    Func<string> variables = () => director.Send("GetVariables");
-
-                    using (Answer(("NewVarForm", dialog =>
-                    {
-                        All(dialog).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "PORCH";
-                        All(dialog).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
-                    })))
-                    {
-                        All(page()).OfType<Button>().Single(b => b.Name == "addButton").PerformClick();
-                    }
-                    Func<Variable> porch = () => list.Objects?.Cast<object>().OfType<Variable>().FirstOrDefault(v => v.Name.StartsWith("PORCH"));
-                    Assert.True(Pump(() => porch() != null, 5000), "the new variable was not listed");
-                    Assert.Contains("<name>PORCH</name>", variables());
-
-                    list.EditModel(porch());
-                    list.Controls.OfType<TextBox>().Single().Text = "PORCH_LIGHT";
-                    list.FinishCellEdit();
-                    Assert.True(Pump(() => variables().Contains("<name>PORCH_LIGHT</name>"), 5000), "the variable was not renamed");
-
-                    list.SelectObject(porch());
-                    using (Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick())))
-                    {
-                        All(page()).OfType<Button>().Single(b => b.Name == "deleteButton").PerformClick();
-                    }
-                    Assert.True(Pump(() => !variables().Contains("PORCH"), 5000), "the variable was not deleted");
-                }
-                finally
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "PORCH";
+                    All(dialog).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                })))
                 {
-                    C4System.Instance.Disconnect();
+                    All(page()).OfType<Button>().Single(b => b.Name == "addButton").PerformClick();
                 }
-            }
+                Func<Variable> porch = () => list.Objects?.Cast<object>().OfType<Variable>().FirstOrDefault(v => v.Name.StartsWith("PORCH"));
+                Assert.True(Pump(() => porch() != null, 5000), "the new variable was not listed");
+                Assert.Contains("<name>PORCH</name>", variables());
+
+                list.EditModel(porch());
+                list.Controls.OfType<TextBox>().Single().Text = "PORCH_LIGHT";
+                list.FinishCellEdit();
+                Assert.True(Pump(() => variables().Contains("<name>PORCH_LIGHT</name>"), 5000), "the variable was not renamed");
+
+                list.SelectObject(porch());
+                using (Answer(("MessageBoxForm", box => All(box).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick())))
+                {
+                    All(page()).OfType<Button>().Single(b => b.Name == "deleteButton").PerformClick();
+                }
+                Assert.True(Pump(() => !variables().Contains("PORCH"), 5000), "the variable was not deleted");
+            });
         }
 
         // A device removed on the Director takes its variables with it (no event tells of them); the variables agent's
         // page, asked to refresh from its menu, no longer lists the removed thermostat's SETPOINT among the system variables.
         [Fact]
         public void TheVariablesAgentsPageNoLongerListsARemovedDevicesVariableAfterARefresh()
+        {
+            WithVariablesPage((director, page) =>
+            {
+                All(page()).OfType<CheckBox>().Single(c => c.Name == "m_includesystemCheckBox").Checked = true;
+                ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "systemvariablesListView");
+                Func<bool> setpoint = () => list.Objects?.Cast<object>().OfType<Variable>().Any(v => v.Name == "SETPOINT") == true;
+                Assert.True(Pump(setpoint, 5000), "the thermostat's variable was not listed");
+
+                director.Send("RemoveItem", "id", "10");
+                Assert.True(Pump(() => C4System.Instance.ItemManager.ItemFromID(10) == null, 5000), "the thermostat was not removed");
+                ((ToolStripMenuItem)Field(page(), "refreshToolStripMenuItem")).PerformClick();
+                Assert.True(Pump(() => !setpoint(), 5000), "the removed thermostat's variable is still listed");
+            });
+        }
+
+        // Opens the main window (whose thread takes the Director's events) on a Director stand-in, picks the variables agent
+        // in the Agents view and hands the test its page (as the view shows it), then disconnects.
+        private static void WithVariablesPage(Action<DirectorStandIn, Func<Control>> test)
         {
             using (var director = new DirectorStandIn())
             using (var form = new MainForm())
@@ -144,15 +143,7 @@ namespace Quasario.Tests.Views
                     agents.SelectedIndex = variablesIndex();
                     Func<Control> page = () => All(view.ClientControl).FirstOrDefault(c => c.GetType().FullName == "Quasario.Designer.Variables.VariableViewControl" && c.Visible);
                     Assert.True(Pump(() => page() != null, 5000), "the agent's page did not open");
-                    All(page()).OfType<CheckBox>().Single(c => c.Name == "m_includesystemCheckBox").Checked = true;
-                    ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "systemvariablesListView");
-                    Func<bool> setpoint = () => list.Objects?.Cast<object>().OfType<Variable>().Any(v => v.Name == "SETPOINT") == true;
-                    Assert.True(Pump(setpoint, 5000), "the thermostat's variable was not listed");
-
-                    director.Send("RemoveItem", "id", "10");
-                    Assert.True(Pump(() => C4System.Instance.ItemManager.ItemFromID(10) == null, 5000), "the thermostat was not removed");
-                    ((ToolStripMenuItem)Field(page(), "refreshToolStripMenuItem")).PerformClick();
-                    Assert.True(Pump(() => !setpoint(), 5000), "the removed thermostat's variable is still listed");
+                    test(director, page);
                 }
                 finally
                 {
