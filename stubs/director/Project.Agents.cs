@@ -166,6 +166,7 @@ namespace Quasario.DirectorStub
           case "solvino": if (!Registration(name, out reply)) return false; break;
           case "selnevex_driverupdate": if (!DriverUpdate(item, name, command, out reply)) return false; break;
           case "valretro": if (!WmbPinCode(item, name, out reply)) return false; break;
+          case "elsaren": if (!NavigatorDelay(item, name, command, out reply)) return false; break;
           case "belriro": if (!IdentityUser(item, name, command, out reply)) return false; break;
           case "evberia": if (!GuestService(item, name, command, out reply)) return false; break;
           case "calvilio": if (!IntercomCommand(item, name, command, out reply) && !GroupCommand(item, IntercomGroupLists.Single(g => g.Agent == agent), name, command, out reply)) return false; break;
@@ -1117,6 +1118,28 @@ namespace Quasario.DirectorStub
     /// six-digit PIN, valid; RESET_PIN_CODE makes it 000000, not valid; each tells the agent
     /// &lt;pin_code_changed&gt;&lt;pin_code/&gt;&lt;/pin_code_changed&gt;.
     /// </summary>
+    /// <summary>Hospitality: each navigator type's screen saver delay, in minutes.</summary>
+    private bool NavigatorDelay(XElement item, string name, XElement command, out XElement reply)
+    {
+      reply = null;
+      if (name != "GET_NAV_SCREENSAVER_DELAY" && name != "SET_NAV_SCREENSAVER_DELAY")
+      {
+        return false;
+      }
+      string type = Arg(command, "type");
+      XElement delays = AgentData(item, "navigator_delays");
+      XElement delay = delays.Elements("delay").FirstOrDefault(d => (string)d.Attribute("type") == type);
+      if (name == "GET_NAV_SCREENSAVER_DELAY")
+      {
+        reply = Copy(delay);
+        return true;
+      }
+      delay?.Remove();
+      delays.Add(new XElement("delay", new XAttribute("type", type), Arg(command, "delay")));
+      Changed = true;
+      return true;
+    }
+
     private bool WmbPinCode(XElement item, string name, out XElement reply)
     {
       reply = null;

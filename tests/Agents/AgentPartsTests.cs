@@ -470,6 +470,30 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Hospitality: the Navigators tab shows each navigator's screen saver delay the Director keeps; a delay changed
+        /// there is what the project file holds.
+        /// </summary>
+        [Fact]
+        public void NavigatorScreenSaverDelayChangedOnTheViewIsKept()
+        {
+            WithAgentPages("Hospitality", "elsaren", (director, item, form, navigation, view) =>
+            {
+                var tabs = All(view).OfType<Quasario.Designer.Controls.TabControl>().Single();
+                tabs.SelectedTab = tabs.Tabs.Cast<Quasario.Designer.Controls.TabPage>().Single(t => t.Text == "Navigators");
+                Func<string, NumericUpDown> delay = name => All(view).OfType<NumericUpDown>().Single(n => n.Name == name);
+                Assert.True(Ui.Pump(() => delay("ud_7InchDelay").Visible, 5000), "the Navigators tab was not shown");
+                Assert.Equal(10, delay("ud_OnscreenDelay").Value);
+                Assert.Equal(5, delay("ud_7InchDelay").Value);
+
+                delay("ud_7InchDelay").Value = 15;
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(delay("ud_7InchDelay"), new object[] { EventArgs.Empty });
+                var sent = new System.Text.RegularExpressions.Regex("<name>delay</name><value[^>]*><static>15</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", item.ID.ToString())), 5000), "the delay was not sent");
+                Assert.Equal("15", (string)System.Xml.Linq.XDocument.Load(director.ProjectPath).Descendants("delay").Single(d => (string)d.Attribute("type") == "800x480"));
+            });
+        }
+
+        /// <summary>
         /// Intercom: the view lists the project's four intercom devices; a device's speaker volume and Do Not
         /// Disturb, the popup timeout, a new device order and the group Upstairs given both devices it offers are
         /// what the pages show when they open again and what the project file holds; a service added, edited and
