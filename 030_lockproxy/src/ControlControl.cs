@@ -39,7 +39,6 @@ namespace lock_proxy
 		/// </summary>
 		private readonly Driver m_driver;
         private System.Windows.Forms.PictureBox pb_Unverified;
-        private bool m_DoingInitialLoad;
         #endregion
         #region methods
 
@@ -224,14 +223,10 @@ namespace lock_proxy
         /// </summary>
         private void ControlControl_Load(object sender, EventArgs e)
         {
-            // This flag marks that Load is running.
-            // Any display update raised during load is still marshalled to the UI thread.
-            m_DoingInitialLoad = true;
             lblTitle.Text = m_driver.Name;
             // The icon is set from the driver's current status at load, so it is correct even
             // before any UpdateDisplay event arrives.
             SetToggleButtonImage();
-            m_DoingInitialLoad = false;
         }
 
         /// <summary>

@@ -19,7 +19,6 @@ namespace talvonor
 		private readonly Driver m_driver;
 		private System.Windows.Forms.PictureBox pb_Unverified;
 		private System.Windows.Forms.PictureBox pb_UnBound;
-		private bool m_DoingInitialLoad;
 
 		public ControlControl(Driver driver)
 		{
@@ -211,10 +210,6 @@ namespace talvonor
 
 		private void ControlControl_Load(object sender, System.EventArgs e)
 		{
-			// This flag marks that Load is running. Any display update raised during load is still
-			// marshalled to the UI thread.
-			m_DoingInitialLoad = true;
-
 			buttonOpen.Image = m_driver.States[1].LargeImage;
 			buttonClose.Image = m_driver.States[2].LargeImage;
 
@@ -225,8 +220,6 @@ namespace talvonor
 			lblTitle.Text = m_driver.Name;
 
 			SetToggleButtonImage();
-
-			m_DoingInitialLoad = false;
 		}
 
 		private void UpdateControlControlDisplay()
