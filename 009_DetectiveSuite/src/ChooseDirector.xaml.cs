@@ -88,6 +88,9 @@ namespace DetectiveSuite
 
             // Get our manual director entries
 
+            // Upgrade carries the saved user settings over from an earlier version of the app, so
+            // manual entries survive updates.
+            Properties.Settings.Default.Upgrade();      // load in the settings from the previous version (which retains whatever settings we have)
             PopulateManualDirectorEntries();
 
             // Register for the SSDP event that tells us a new director was found
@@ -203,10 +206,6 @@ namespace DetectiveSuite
         /// </summary>
         private void PopulateManualDirectorEntries()
         {
-            // Upgrade carries the saved user settings over from an earlier version of the app, so
-            // manual entries survive updates.
-            Properties.Settings.Default.Upgrade();      // load in the settings from the previous version (which retains whatever settings we have)
-
             // Look to see if we have any manually entered Directors
 
             if (Properties.Settings.Default.DirectorsHostname == null)
@@ -351,9 +350,7 @@ namespace DetectiveSuite
             // Refresh clears the manual entries too, then reloads them from the settings.
             directorsWeKnowAbout_.Clear();
             directorsWeAreShowing_.Clear();
-            if (Properties.Settings.Default.DirectorsHostname != null)
-                for (int i = 0; i < Properties.Settings.Default.DirectorsHostname.Count; i++)
-                    FoundDirector(Properties.Settings.Default.DirectorsHostname[i], Properties.Settings.Default.DirectorsIP[i], true);
+            PopulateManualDirectorEntries();
             SSDP.SearchForControllers();
         }
 
