@@ -801,10 +801,15 @@ namespace camera_ip_http
                             fs.Close();
                         }
                     }
-                    // m_inView is cleared in Dispose, while this handler stays attached to the
-                    // driver. The next CAPTURE_ON is therefore requested only while the view is
-                    // live, and each new snapshot asks for the one after it. If loading throws
-                    // before this point, the request is made from the catch block instead.
+                }
+                catch
+                {
+                }
+                // m_inView is cleared in Dispose, while this handler stays attached to the
+                // driver. The next CAPTURE_ON is therefore requested only while the view is
+                // live, and each new snapshot asks for the one after it, whether or not it loaded.
+                try
+                {
                     if (m_inView == true)
                     {
                         DriverCommand driverCommand = new DriverCommand(0, "CAPTURE_ON", "", false);
@@ -816,14 +821,6 @@ namespace camera_ip_http
                 }
                 catch
                 {
-                    try
-                    {
-                        if (m_inView == true && m_driver != null)
-                            m_driver.DataToDriver(new DriverCommand(0, "CAPTURE_ON", "", false).Data);
-                    }
-                    catch
-                    {
-                    }
                 }
             }
         }
