@@ -513,8 +513,8 @@ namespace brivedex
         private Boolean m_CanSetTextColor;
 
         /// <summary>
-        /// Every set sends SET_BUTTON_BEHAVIOR. The value comes from ToString on the enum, which
-        /// produces the member name, for example SelectMRU.
+        /// Every set sends SET_BUTTON_BEHAVIOR. The value is the enum's underlying number, written
+        /// as a decimal string.
         /// </summary>
         public ButtonBehavior WatchListenButtonBehavior
         {
@@ -523,7 +523,7 @@ namespace brivedex
             {
                 this.m_WatchListenButtonBehavior = value;
                 var data = new DriverCommand(0, "SET_BUTTON_BEHAVIOR", "", true);
-                data.AddStaticParameter("BEHAVIOR", "INTEGER", this.m_WatchListenButtonBehavior.ToString());
+                data.AddStaticParameter("BEHAVIOR", "INTEGER", ((Int32)this.m_WatchListenButtonBehavior).ToString());
                 base.DataToDriver(data.Data);
             }
         }
