@@ -95,7 +95,10 @@ namespace Quasario.Features
             var result = SafeExecution(() =>
             {
                 var res = _lazyClient.Value.GetTreatmentWithConfig(key, featureName, attributes);
-                Task.Run(() => _refreshOfflineConfiguration.RefreshOfflineConfiguration(key, featureName, res));
+                if (res?.Treatment != "control")
+                {
+                    Task.Run(() => _refreshOfflineConfiguration.RefreshOfflineConfiguration(key, featureName, res));
+                }
                 return res;
             });
 
