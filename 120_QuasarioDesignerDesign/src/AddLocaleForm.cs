@@ -396,7 +396,18 @@ namespace Quasario.Designer.Design
 			}
 
 			// then create the Flash.lxf file (xml version, not binary version)
-			string navigatorXML = createNavigatorXML(Path.Combine(this.m_locationBox.Text, "Flash.po"));
+			string navigatorXML;
+			try
+			{
+				navigatorXML = createNavigatorXML(Path.Combine(this.m_locationBox.Text, "Flash.po"));
+			}
+			catch (Exception exception)
+			{
+				string error = string.Format("There was a problem parsing Flash.po.\n\nError:{0}", exception.Message);
+				this.DialogResult = DialogResult.None;
+				MessageBox.Show(this, error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				return;
+			}
 			using (StreamWriter fs = File.CreateText(Path.Combine(messagesDir, "Flash.lxf")))
 			{
 				// File.CreateText writes UTF-8, which matches the encoding this declaration names.
