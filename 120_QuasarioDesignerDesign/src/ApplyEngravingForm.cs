@@ -16,6 +16,7 @@ public class ApplyEngravingForm : SizeManagedForm
     private const string ACCEPT_ENGRAVING_CHANGES_COPY = "Not all engraving changes have been reviewed.  Do you want to apply these settings without the review?";
     private const string CANCEL_ENGRAVING_CHANGES_COPY = "If you cancel, all changes to button labels will be lost. Do you want to continue?";
     private const string ENGRAVING_CHANGES_WARNING_CAPTION = "Engraving Changes Warning";
+    private const string APPLY_FAILED_COPY = "Not all devices could be updated.";
     private readonly ApplyEngravingViewModel _viewModel;
     private IContainer components = null!;
     private TableLayoutPanel _mainLayout = null!;
@@ -67,7 +68,16 @@ public class ApplyEngravingForm : SizeManagedForm
             if (this._viewModel.TotalChanges <= 0)
                 return;
             using (ProcessingForm processingForm = new("Applying changes", this._viewModel.TotalChanges, new ProcessAsyncDelegate(this._viewModel.ApplyChangesAsync)))
-                processingForm.ShowDialog((IWin32Window)this);
+            {
+                // A device whose apply failed closes the progress dialog with Abort; the dialog
+                // stays open, so the user can apply again or cancel.
+                if (processingForm.ShowDialog((IWin32Window)this) == DialogResult.Abort)
+                {
+                    using (new DialogCenteringService((Form)this))
+                        MessageBox.Show((IWin32Window)this, APPLY_FAILED_COPY, ENGRAVING_CHANGES_WARNING_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
             // OK is set only after the progress dialog returns, so the closing check skips the
             // cancel warning for a completed apply.
             this.DialogResult = DialogResult.OK;

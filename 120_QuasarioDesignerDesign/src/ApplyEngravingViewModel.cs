@@ -150,9 +150,9 @@ namespace Quasario.Designer.Design
             {
                 // Task.Run keeps the blocking WaitAll off the caller's thread. Each continuation
                 // reports 1 whether its apply succeeded or faulted, so the total reported equals
-                // TotalChanges, and a faulted apply does not fault the returned task.
+                // TotalChanges, and a faulted apply faults the returned task.
                 Task.WaitAll(_changes.Select(c =>
-                        c.Value.Item1.ApplyAsync(c.Value.Item2).ContinueWith(task => { progress.Report(1);}))
+                        c.Value.Item1.ApplyAsync(c.Value.Item2).ContinueWith(task => { progress.Report(1); task.GetAwaiter().GetResult(); }))
                     .ToArray());
             });
         }

@@ -5,7 +5,7 @@ namespace Quasario.Designer.Design.util
 {
     /// <summary>
     /// A borderless dialog that runs the processor once it is shown and closes with OK when the
-    /// processor completes.
+    /// processor completes, or with Abort when it faults.
     /// </summary>
     public class ProcessingForm : Form
     {
@@ -148,7 +148,15 @@ namespace Quasario.Designer.Design.util
         /// </summary>
         private async void ProcessingForm_Shown(object sender, EventArgs e)
         {
-            await _processor(_progress);
+            try
+            {
+                await _processor(_progress);
+            }
+            catch (Exception)
+            {
+                DialogResult = DialogResult.Abort;
+                return;
+            }
 
             DialogResult = DialogResult.OK;
         }
