@@ -429,6 +429,7 @@ namespace Quasario.Designer.Design
                             // Cancelling the driver choice skips binding, error reporting and the
                             // WizardRunning reset.
                             keepMaking = false;
+                            m_deviceToBind = null;
                         }
                         dlg.Dispose();
                     }
@@ -517,8 +518,8 @@ namespace Quasario.Designer.Design
                         }
 
                         // The pending device is cleared whether or not binding ran, so that a
-                        // later plain add never binds to a stale address. It is only reached while
-                        // keepMaking is true, so a cancelled driver dialog leaves it set.
+                        // later plain add never binds to a stale address. A cancelled driver
+                        // dialog clears it in its own branch.
                         m_deviceToBind = null;
 
                         // The error box is skipped while the wizard runs. An exception message, if
