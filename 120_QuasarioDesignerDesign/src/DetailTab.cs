@@ -40,8 +40,8 @@ namespace Quasario.Designer.Design
 		private List<Quasario.Designer.Controls.DSItem> m_codeItems = new List<Quasario.Designer.Controls.DSItem>();
 		/// <summary>
 		/// Keyed by project event ID (boxed int). Looking up an ID that is not here gives null, so
-		/// HandleProject then sets a null name and GetDeviceEventDescription formats a null
-		/// template.
+		/// HandleProject then sets a null name and GetDeviceEventDescription names the event as
+		/// unknown.
 		/// </summary>
 		private System.Collections.Hashtable m_projectEvents = new System.Collections.Hashtable();
 		private System.Windows.Forms.ImageList m_codeItemImages = new ImageList();
@@ -523,9 +523,14 @@ namespace Quasario.Designer.Design
 			DSItem events = this.CreateItem("Events", "All Project programming events.", this.m_codeItems);
 			newChild = new DSItem(ci.EventSource, ci.EventID);
 			newChild.ItemType = DSItemType.DSTYPE_TRIGGER;
-			// Only project event 1 has a {0} placeholder, for the project name. The other
-			// templates are used as they are.
-			if (ci.EventID.Equals(1))
+			// An event of another item, whose actions use the project, is named from its own
+			// source. Of the project's events, only event 1 has a {0} placeholder, for the project
+			// name; the other templates are used as they are.
+			if (ci.EventSource != C4System.Instance.SystemRoot.ID)
+			{
+				newChild.Name = GetDeviceEventDescription(ci);
+			}
+			else if (ci.EventID.Equals(1))
 			{
 				newChild.Name = string.Format(m_projectEvents[ci.EventID] as string, C4System.Instance.SystemRoot.Name);
 			}
@@ -636,7 +641,10 @@ namespace Quasario.Designer.Design
 			//Test for Project specific events.
 			if (parent is SystemRoot)
 			{
-				return string.Format(m_projectEvents[ci.EventID] as string, C4System.Instance.SystemRoot.Name);
+				string projectTemplate = m_projectEvents[ci.EventID] as string;
+				if (projectTemplate == null)
+					return resultUnknown;
+				return string.Format(projectTemplate, C4System.Instance.SystemRoot.Name);
 			}
 			Variable variable = C4System.Instance.VariableManager.GetVariable(ci.EventSource, ci.EventID);
 			if (variable != null)
@@ -715,15 +723,14 @@ namespace Quasario.Designer.Design
 							{
 								string eventDescription;
 								// This is true when the tens digit (after subtracting 5000) is 1
-								// or 2, but only for IDs below 5100. For 5312, (312) / 10 = 31, so
-								// such IDs take the plain BTN_ID branch.
-								if ((ci.EventID - 5000) / 10 == 1 || (ci.EventID - 5000) / 10 == 2)
+								// or 2. For 5312, ((312) / 10) % 10 = 1.
+								if (((ci.EventID - 5000) / 10) % 10 == 1 || ((ci.EventID - 5000) / 10) % 10 == 2)
 								{
 									// if this button is a shared button, what to do
 									// the first button touched wins, so if only one button is tracked, then it doesn't matter that it's shared
 									// if two buttons are being tracked, then lots of things can happen... so for now, just specify that it only works if this button is touched first
 
-									bool isContinuosSharedButton = ((ci.EventID / 10) % 100 == 2) ? true : false;
+									bool isContinuosSharedButton = (((ci.EventID - 5000) / 10) % 10 == 2) ? true : false;
 									eventDescription = de.RawDescription.Replace("BTN_ID",
 										"BTN_ID=" + (isContinuosSharedButton ? "5" : "6") + " (when tracking BTN_ID=" + trackedButtonNumber + ")");
 								}
