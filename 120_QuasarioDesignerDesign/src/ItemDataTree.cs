@@ -74,8 +74,9 @@ namespace Quasario.Designer.Design
 				}
 			}
 
-			// Throws when the root has no named children, since Nodes is then empty.
-			SelectedNode = Nodes[0];
+			// Selects the first node; when the root has no named children, Nodes is empty and nothing is selected.
+			if ( Nodes.Count > 0 )
+				SelectedNode = Nodes[0];
 
 			EndUpdate();
 		}
