@@ -735,7 +735,7 @@ namespace Quasario.Designer.Design
 					SelectedObject = (device != null) ? device : combo;
 
 					Collector.RecordEvent("my_drivers_add_driver", new Dictionary<string, string>() {
-						{"driver_name", (device != null ? device.Name : combo.Name) }
+						{"driver_name", (device != null ? device.Name : combo?.Name) }
 					});
 				}
 			}
@@ -1256,8 +1256,8 @@ namespace Quasario.Designer.Design
 			// whose name contains "pandora" in any case. More than one match at any step makes
 			// SingleOrDefault throw.
 			var pandoraDevice = this.RootFolder.Children.ToArray().Where(f => f is ItemFolder).Cast<ItemFolder>().SingleOrDefault(f => f.Name == "Audio/Video")
-				.Children.ToArray().Where(f => f is ProxyData).Cast<ProxyData>().SingleOrDefault(f => f.Name == "Media Service")
-				.Children.ToArray()
+				?.Children.ToArray().Where(f => f is ProxyData).Cast<ProxyData>().SingleOrDefault(f => f.Name == "Media Service")
+				?.Children.ToArray()
 				.Cast<DeviceData>()
 				.SingleOrDefault(f => f.Name.ToLowerInvariant().Contains("pandora"));
 			if (pandoraDevice != null)
@@ -1751,7 +1751,8 @@ namespace Quasario.Designer.Design
 			XmlTextWriter writer = null;
 			try
 			{
-				writer = new XmlTextWriter(devicesPath, System.Text.Encoding.UTF8);
+				MemoryStream buffer = new MemoryStream();
+				writer = new XmlTextWriter(buffer, System.Text.Encoding.UTF8);
 				writer.WriteStartElement("items");
 
 				writer.WriteStartElement("version");
@@ -1776,8 +1777,13 @@ namespace Quasario.Designer.Design
 				}
 
 				writer.WriteEndElement();
+				writer.Flush();
+				File.WriteAllBytes(devicesPath, buffer.ToArray());
 			}
-			catch (NullReferenceException) { }
+			catch (NullReferenceException ex)
+			{
+				log.Error("Failed to save driver list", ex);
+			}
 			finally
 			{
 				if (writer != null)
