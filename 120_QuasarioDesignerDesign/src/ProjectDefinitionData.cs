@@ -224,6 +224,7 @@ namespace Quasario.Designer.Design
 		private string m_manufacturer;
 		private string m_model;
 		private int m_version;
+		private string m_requestedConfigFile;
 
 		private static readonly Quasario.Designer.Interfaces.IConfiguredLogger log = Quasario.Client.Logger.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 		
@@ -297,7 +298,7 @@ namespace Quasario.Designer.Design
 			{
 				if (ConfigInfo != null)
 					return ConfigInfo.Path;
-				return null;
+				return m_requestedConfigFile;
 			}
 			set
 			{
@@ -323,7 +324,9 @@ namespace Quasario.Designer.Design
                                 String path = "www/" + ConfigInfo.LargeImagePath;
                                 if (zip[path] != null)
                                 {
-                                    System.IO.Stream s = zip[path].OpenReader();
+                                    System.IO.MemoryStream s = new System.IO.MemoryStream();
+                                    zip[path].Extract(s);
+                                    s.Position = 0;
                                     m_largeImage = new Bitmap(s);
                                 }
                             }
@@ -338,7 +341,9 @@ namespace Quasario.Designer.Design
                                 String path = "www/" + ConfigInfo.SmallImagePath;
                                 if (zip[path] != null)
                                 {
-                                    System.IO.Stream s = zip[path].OpenReader();
+                                    System.IO.MemoryStream s = new System.IO.MemoryStream();
+                                    zip[path].Extract(s);
+                                    s.Position = 0;
                                     m_smallImage = new Bitmap(s);
                                 }
                             }
@@ -381,34 +386,41 @@ namespace Quasario.Designer.Design
                                     m_configInfo = ci;
                                 }
                             }
-                            if (ConfigInfo.SmallImageFromC4z)
+                            if (ConfigInfo != null && ConfigInfo.SmallImageFromC4z)
                             {
                                 using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile(ConfigInfo.Path))
                                 {
                                     String path = "www/" + ConfigInfo.SmallImagePath;
                                     if (zip[path] != null)
                                     {
-                                        System.IO.Stream s = zip[path].OpenReader();
+                                        System.IO.MemoryStream s = new System.IO.MemoryStream();
+                                        zip[path].Extract(s);
+                                        s.Position = 0;
                                         m_smallImage = new Bitmap(s);
                                     }
                                 }
                             }
 
-                            if (ConfigInfo.LargeImageFromC4z)
+                            if (ConfigInfo != null && ConfigInfo.LargeImageFromC4z)
                             {
                                 using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile(ConfigInfo.Path))
                                 {
                                     String path = "www/" + ConfigInfo.LargeImagePath;
                                     if (zip[path] != null)
                                     {
-                                        System.IO.Stream s = zip[path].OpenReader();
+                                        System.IO.MemoryStream s = new System.IO.MemoryStream();
+                                        zip[path].Extract(s);
+                                        s.Position = 0;
                                         m_largeImage = new Bitmap(s);
                                     }
                                 }
                             }
 
-                            LargeImagePath = ConfigInfo.LargeImagePath;
-                            SmallImagePath = ConfigInfo.SmallImagePath;
+                            if (ConfigInfo != null)
+                            {
+                                LargeImagePath = ConfigInfo.LargeImagePath;
+                                SmallImagePath = ConfigInfo.SmallImagePath;
+                            }
 
                             download.Dispose();
                         }
@@ -418,6 +430,7 @@ namespace Quasario.Designer.Design
                             // identifiable and writes back the same configFile.
                             Name = value;
                             Filename = value;
+                            m_requestedConfigFile = value;
                             LargeImagePath = "devices_lg\\cmp_ico32_missing.gif";
                             SmallImagePath = "devices_sm\\cmp_ico16_missing.gif";
                             m_online = false;
@@ -467,6 +480,7 @@ namespace Quasario.Designer.Design
 			get { return m_children; }
 		}
 
+		[XmlIgnore]
 		public ArrayList Children
 		{
 			get { return m_children; }
