@@ -125,7 +125,7 @@ namespace Quasario.Designer.Design.util
 				// Keypads open on the first tile whose text was changed; other devices open on
 				// their first tile. A keypad with no changes opens with nothing selected.
 				var firstModified = device.device.IsKeypad
-					? device.controls.Controls.FirstOrDefault(c => c.Tag is ButtonData data && data.EngravingChange.OriginalEngraving != data.EngravingChange.NewEngraving)
+					? device.controls.Controls.FirstOrDefault(c => c.Tag is ButtonData data && data.EngravingChange?.OriginalEngraving != data.EngravingChange?.NewEngraving)
 					: device.controls.Controls.FirstOrDefault();
 				if (firstModified != null)
 				{
@@ -260,6 +260,8 @@ namespace Quasario.Designer.Design.util
 
 		public void Dispose()
 		{
+			_settings.PropertyChanged -= HandleModelPropertyChanged;
+
 			if (_devices == null)
 			{
 				return;
