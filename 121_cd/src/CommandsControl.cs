@@ -717,18 +717,17 @@ namespace cd
 		{
 			Send(m_driver.Commands[Command.GO_TO_TRACK.ToString()]);
 		}
-		private int iSelected = 0;
 		private void radioKeypad_Click(object sender, EventArgs e)
 		{
 			radioKeypad.Checked = true;
 			comboBoxKeypad.Enabled = true;
-			// On the first click, nothing is selected yet. Selecting "0" keeps SelectedItem
-			// non-null for the call below. Later clicks resend the current key.
-			if (iSelected == 0)
+			// While nothing is selected yet, selecting "0" raises SelectedIndexChanged, which
+			// sends it. Otherwise the current key is resent.
+			if (comboBoxKeypad.SelectedIndex < 0)
 				comboBoxKeypad.SelectedIndex = 0;
+			else
+				this.comboBoxKeypad_SelectedIndexChanged(sender, e);
 			comboBoxKeypad.Enabled = true;
-			this.comboBoxKeypad_SelectedIndexChanged(sender, e);
-			iSelected++;
 		}
 
 		private void comboBoxKeypad_SelectedIndexChanged(object sender, EventArgs e)
