@@ -536,10 +536,7 @@ namespace Quasario.Designer.Media
 
 			private void OnSelectedAlbumChanged(object sender, EventArgs e)
 			{
-				if (m_list.SelectedItems.Count == 1)
-				{
-					m_nextButton.Enabled = true;
-				}
+				m_nextButton.Enabled = (m_list.SelectedItems.Count == 1);
 			}
 			
 			private void OnPaintPanel(object sender, PaintEventArgs e)
@@ -742,7 +739,7 @@ namespace Quasario.Designer.Media
 				m_list.Items.Clear();
 				m_list.SmallImageList.Images.Clear();
 				// Next stays disabled until a row is selected again, because
-				// OnSelectedAlbumChanged only ever enables it.
+				// OnSelectedAlbumChanged enables it only while a row is selected.
 				m_nextButton.Enabled = false;
 				m_noResultsLabel.Hide();
 				// Aborting the previous request keeps a slow earlier search from adding its
