@@ -765,6 +765,7 @@ namespace Quasario.Designer.Media
 			if ( info.Songs.Count == 0 )
 			{
 				info = C4System.Instance.MediaManager.GetAlbumMediaInfo( info.ID );
+				m_list.SelectedItems[0].Tag = info;
 			}
 
 			int totalTracks = 0;
@@ -856,13 +857,18 @@ namespace Quasario.Designer.Media
 						worker.RunWorkerAsync( new object[]{ totalTracks, info, itemsToCombine, form, dialog } );
 
 						// This modal dialog blocks until the worker calls Complete or the user
-						// cancels. Cancelling only sets the cancellation flag, and combineWorker
-						// never checks that flag.
+						// cancels. Cancelling sets the cancellation flag, which combineWorker
+						// checks between steps, and waits for the worker to stop.
 						DialogResult result = dialog.ShowDialog( this );
 						if ( result == DialogResult.Cancel )
 						{
 							//cancel
 							worker.CancelAsync();
+							while ( worker.IsBusy )
+							{
+								Application.DoEvents();
+								Thread.Sleep( 10 );
+							}
 						}
 
 						m_list.SelectedIndices.Add( selection );
@@ -881,6 +887,7 @@ namespace Quasario.Designer.Media
 			List<AlbumInfo> itemsToCombine = args[2] as List<AlbumInfo>;
 			CombineForm form = args[3] as CombineForm;
 			ProgressDialog dialog = args[4] as ProgressDialog;
+			BackgroundWorker worker = sender as BackgroundWorker;
 
 			Decimal progress = 0;
 
@@ -888,6 +895,11 @@ namespace Quasario.Designer.Media
 			{
 				foreach ( SongInfo song in album.Songs )
 				{
+					if ( worker.CancellationPending )
+					{
+						dwea.Cancel = true;
+						return;
+					}
 					C4System.Instance.MediaManager.AddSongToAlbum( info, song );
 					// Progress is capped at 100 so that extra steps beyond totalTracks cannot push
 					// the bar past full.
@@ -900,9 +912,20 @@ namespace Quasario.Designer.Media
 			// target album. The false argument keeps their files on disk.
 			foreach ( AlbumInfo album in itemsToCombine )
 			{
+				if ( worker.CancellationPending )
+				{
+					dwea.Cancel = true;
+					return;
+				}
 				C4System.Instance.MediaManager.RemoveAlbumInfo( Device.ID, album, false ); //don't remove from file system
 				Decimal percent = Math.Min(((++progress) / totalTracks) * 100, 100);
 				dialog.ShowProgress( Decimal.ToInt32(percent) );
+			}
+
+			if ( worker.CancellationPending )
+			{
+				dwea.Cancel = true;
+				return;
 			}
 
 			//set album name, artist, genre if we need to
