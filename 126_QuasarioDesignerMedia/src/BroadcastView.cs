@@ -413,7 +413,14 @@ namespace Quasario.Designer.Media
 					{
 						return;
 					}
-					BeginInvoke(new LoadImageInvoker(LoadImage), new object[] {item});
+					try
+					{
+						BeginInvoke(new LoadImageInvoker(LoadImage), new object[] {item});
+					}
+					catch (InvalidOperationException)
+					{
+						return;
+					}
 				}
 			}
 		}
