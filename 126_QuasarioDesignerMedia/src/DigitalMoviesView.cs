@@ -431,7 +431,14 @@ namespace Quasario.Designer.Media
                         {
                             // BeginInvoke posts LoadImage to the UI thread, because ListView items
                             // and the image list may only be changed there.
-                            BeginInvoke(new LoadImageInvoker(LoadImage), new object[] {item});
+                            try
+                            {
+                                BeginInvoke(new LoadImageInvoker(LoadImage), new object[] {item});
+                            }
+                            catch (InvalidOperationException)
+                            {
+                                break;
+                            }
                         }
                         else
                             break;
