@@ -235,10 +235,10 @@ namespace Quasario.Designer.Media
 			if (Device != null) 
 			{
 				if ((Device.MediaTypes & MediaType.DVD) != MediaType.DVD)
-					m_addButton.Enabled = false;
+					m_addButton.Enabled = m_addMenu.Enabled = false;
 
 				if ((Device.MediaTypes & MediaType.CD) != MediaType.CD)
-					m_newButton.Enabled = false;
+					m_newButton.Enabled = m_newMenu.Enabled = false;
 			}
 		}
 
@@ -373,6 +373,8 @@ namespace Quasario.Designer.Media
 				{
 					MessageBox.Show(this, "Media Manager is not responding.", Application.ProductName, 
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					ListViewAPI.SetRedraw(m_list, true);
+					Cursor.Current = Cursors.Default;
 					return;
 				}
 
