@@ -827,9 +827,9 @@ namespace Quasario.Designer.Media
 				if (m_info.Location.Length > 0)
 				{
 				m_info.Songs.Clear();
-					foreach (EditTrackControl control in m_tracksPanel.Controls)
+					for (int i = m_tracksPanel.Controls.Count - 1; i >= 0; i--)
 					{
-						m_info.Songs.Add(control.SongInfo);
+						m_info.Songs.Add(((EditTrackControl)m_tracksPanel.Controls[i]).SongInfo);
 					}
 				}
 
@@ -839,9 +839,9 @@ namespace Quasario.Designer.Media
 			else
 			{
 				m_info.Songs.Clear();
-				foreach (EditTrackControl control in m_tracksPanel.Controls)
+				for (int i = m_tracksPanel.Controls.Count - 1; i >= 0; i--)
 				{
-					m_info.Songs.Add(control.SongInfo);
+					m_info.Songs.Add(((EditTrackControl)m_tracksPanel.Controls[i]).SongInfo);
 				}
 
 				if (m_info.Location.Length > 0)
@@ -889,6 +889,11 @@ namespace Quasario.Designer.Media
 							MessageBox.Show(this, "Unable to modify '" + m_info.Title + "'.\nReason: " + exception.Message, "Unable to modify media!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							this.DialogResult = DialogResult.None;
 						}
+					}
+					else
+					{
+						success = false;
+						this.DialogResult = DialogResult.None;
 					}
 					dlg.Dispose();
 				}
