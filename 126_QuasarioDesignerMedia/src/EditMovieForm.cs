@@ -45,6 +45,7 @@ namespace Quasario.Designer.Media
 		}
 		
 		private string m_locationPrefix = "";
+		private bool m_fileBased;
 
 		#region Clipboard Code
 
@@ -191,6 +192,7 @@ namespace Quasario.Designer.Media
 			
 			// We don't give them a browse button for existing items
             m_new = newMovie;
+            m_fileBased = fileBased;
 
             if( false == m_new )
             {
@@ -838,9 +840,10 @@ namespace Quasario.Designer.Media
                 // Get the string after that
                 string tempURL = m_descriptionBox.Text.Substring(lastIndex + 1);
                 // The closing brace is searched in the text after "{", so the URL runs up to the
-                // first "}" that follows. If no "}" is present, IndexOf returns -1 and Substring
-                // throws.
-                tempURL = tempURL.Substring(0, tempURL.IndexOf("}"));
+                // first "}" that follows. If no "}" is present, the URL runs to the end of the text.
+                int closeIndex = tempURL.IndexOf("}");
+                if (closeIndex >= 0)
+                    tempURL = tempURL.Substring(0, closeIndex);
 
                 // Remove the url from the string
                 m_descriptionBox.Text = m_descriptionBox.Text.Substring(0, lastIndex);
@@ -951,7 +954,7 @@ namespace Quasario.Designer.Media
             // m_locationPrefixBox.Text is the media share path, m_locationPrefix is the share path + any potential special directories. m_locationBox is hidden. It contained the location of the 
             // file that was being edited, or the location of the file that could be added.
             string audioPath = C4System.Instance.MediaManager.GetAbsoluteAudioPath(C4System.Instance.ItemManager.DeviceFromID(m_deviceID), "");
-            if (audioPath != null)
+            if (m_fileBased && audioPath != null)
             {
                 // The location is only saved when the prefix worked out in the constructor still
                 // starts with the device's current audio path. In that case it is stored relative
