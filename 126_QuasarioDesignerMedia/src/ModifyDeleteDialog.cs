@@ -61,6 +61,8 @@ namespace Quasario.Designer.Media
 				ModifyScope = Scope.DatabaseOnly;
 				m_databaseAndFilesButton.Enabled = false;
 			}
+			else if( m_databaseAndFilesButton.Enabled )
+				ModifyScope = defaultScope;
 			m_mediaName = mediaName;
 			m_storageName = storageName;
 		}
