@@ -753,6 +753,7 @@ namespace Quasario.Designer.Media
 
             ArrayList tasks = new ArrayList();
             ArrayList infoList = new ArrayList();
+            IAsyncResult request = m_asyncResult;
             // Each result with a MovieID gets its details fetched on a worker task. Entries with a
             // null or empty MovieID are dropped and never reach the list.
             foreach (MovieInfo info in movies)
@@ -763,7 +764,13 @@ namespace Quasario.Designer.Media
                     {
                         C4System.Instance.MediaManager.Webservice.PopulateMovieDetails(info);
                         infoList.Add(info);
-                        AddItemToDisplay(info);
+                        BeginInvoke(new MethodInvoker(() =>
+                        {
+                            if (request == m_asyncResult)
+                            {
+                                AddItemToDisplay(info);
+                            }
+                        }));
                     });
                     tasks.Add(t);
                 }
@@ -824,6 +831,10 @@ namespace Quasario.Designer.Media
             if (m_list.SelectedItems.Count == 1)
             {
                 m_nextButton.Enabled = true;
+            }
+            else
+            {
+                m_nextButton.Enabled = false;
             }
         }
 
