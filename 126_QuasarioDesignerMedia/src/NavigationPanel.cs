@@ -436,14 +436,17 @@ namespace Quasario.Designer.Media
 						}
 					}
 
-					// m_items always ends up holding the newest node for the device, even when the
-					// tree already had a node with that ID and the new node was not inserted.
-					if (m_items.ContainsKey(info.Device))
+					// m_items is updated only when the new node was inserted. When the tree already
+					// had a node with that ID, the existing entry for the device is kept.
+					if (deviceNode.TreeView != null)
 					{
-						m_items.Remove(info.Device);
-					}
+						if (m_items.ContainsKey(info.Device))
+						{
+							m_items.Remove(info.Device);
+						}
 
-					m_items.Add(info.Device,deviceNode);
+						m_items.Add(info.Device,deviceNode);
+					}
 				}
 			}
 			else if(device.ConfigDataFile == "MyMusic.c4z" && m_playListDevice == null)
