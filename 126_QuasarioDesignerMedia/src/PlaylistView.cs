@@ -25,6 +25,7 @@ namespace Quasario.Designer.Media
 			InitializeComponent();
 
 			m_playlist = playlist;
+			m_requestedPlaylist = playlist;
 			m_header.Text = string.Format("Playlist: {0}", playlist.Title);
 			this.TopSubHeaderText = "Songs";
 
@@ -309,7 +310,7 @@ namespace Quasario.Designer.Media
 			// Redraw is suspended while rows are added so the list does not repaint per row.
 			ListViewAPI.SetRedraw(m_list, false);
 			ClearList();
-			m_playlist = C4System.Instance.MediaManager.GetPlaylistMediaInfo(m_playlist.ID);
+			m_playlist = C4System.Instance.MediaManager.GetPlaylistMediaInfo(m_requestedPlaylist.ID);
 			if (m_playlist != null)
 			{
 				m_header.Text = string.Format("Playlist: {0}", m_playlist.Title);
@@ -477,6 +478,11 @@ namespace Quasario.Designer.Media
         protected MenuItem m_deleteMenu;
 
 		private PlaylistInfo m_playlist = null;
+
+		/// <summary>
+		/// The playlist passed to the constructor; its ID is used for every reload.
+		/// </summary>
+		private PlaylistInfo m_requestedPlaylist = null;
 
 		/// <summary>
 		/// -1 means no column has been sorted yet, so the first click on any column sorts
