@@ -86,6 +86,11 @@ namespace garrino
         private string editingEventItemLabel;
 
         /// <summary>
+        /// True while the label edit is for the placeholder added by the Add button.
+        /// </summary>
+        private bool addingEventItem;
+
+        /// <summary>
         /// Any failure reading the agent's events leaves the list empty.
         /// </summary>
         private void populateEventList()
@@ -111,6 +116,7 @@ namespace garrino
         /// </summary>
         private void addEventButton_Click(object sender, EventArgs e)
         {
+            addingEventItem = true;
             eventListView.Items.Add("New Event Name").BeginEdit();
         }
 
@@ -133,6 +139,8 @@ namespace garrino
         /// </summary>
         private void eventListView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
         {
+            if (editingEventItemLabel == null && !addingEventItem)
+                editingEventItemLabel = eventListView.Items[e.Item].Text;
             addEventButton.Enabled = false;
             editEventButton.Enabled = false;
             deleteEventButton.Enabled = false;
@@ -188,6 +196,7 @@ namespace garrino
 
             // Cleared after every edit, so the next Add is not taken for a rename.
             editingEventItemLabel = null;
+            addingEventItem = false;
         }
 
         /// <summary>
