@@ -223,6 +223,10 @@ namespace garrino
 
         private void eventListView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
         {
+            if (editingEventItemLabel == null && eventListView.Items[e.Item].Selected)
+            {
+                editingEventItemLabel = eventListView.Items[e.Item].Text;
+            }
             addEventButton.Enabled = false;
             editEventButton.Enabled = false;
             deleteEventButton.Enabled = false;
