@@ -510,6 +510,8 @@ namespace garrino
 		private void m_cmbProxyType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			int n = this.m_cmbProxyType.SelectedIndex;
+			if (n < 0 || this.ControllerLists == null)
+				return;
 			// This is a reference comparison. ControllerLists must have an entry for each combo
 			// index, including after ComboItems changes.
 			if (this.m_controllerTypes != this.ControllerLists[n])
