@@ -120,9 +120,9 @@ namespace garrino
     {
       if (node != null)
       {
-        // InnerXml.Contains is a substring test on the whole child markup, so "port" also matches
-        // inside "transport"; a node with only <transport> makes SelectSingleNode("port") return
-        // null and throw. Missing elements leave fields at null or 0.
+        // InnerXml.Contains is a substring test on the whole child markup; port is looked up as an
+        // element instead, since "port" also occurs inside "transport".
+        // Missing elements leave fields at null or 0.
         if (node.InnerXml.Contains("key"))
         {
           m_key = node.SelectSingleNode("key").InnerText;
@@ -139,7 +139,7 @@ namespace garrino
         {
           m_mask = Convert.ToInt32(node.SelectSingleNode("mask").InnerText);
         }
-        if (node.InnerXml.Contains("port"))
+        if (node.SelectSingleNode("port") != null)
         {
           m_port = Convert.ToInt32(node.SelectSingleNode("port").InnerText);
         }
