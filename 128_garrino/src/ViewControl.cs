@@ -415,7 +415,7 @@ namespace garrino
                     comboBox_commServerMode.SelectedIndex = 0;
                 }
 
-                SetCommServerVisibility(mode);
+                SetCommServerVisibility(mode == CommServerMode.Server && !supportServerMode ? CommServerMode.Disabled : mode);
             }
             catch (Exception)
             {
