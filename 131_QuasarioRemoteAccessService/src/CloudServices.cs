@@ -69,7 +69,7 @@ namespace Quasario.RemoteAccessService
             if (string.IsNullOrWhiteSpace(username)) { throw new ArgumentNullException(nameof(username)); }
             if (string.IsNullOrWhiteSpace(password)) { throw new ArgumentNullException(nameof(password)); }
 
-            if (_activeUsers.TryGetValue(username, out C4AuthResponse response))
+            if (_activeUsers.TryGetValue(username, out C4AuthResponse response) && password == _cryptography.Decrypt(response.EncryptedPassword))
             {
                 return new CloudServiceResponse<C4AuthResponse>(response, null, null, null);
             }
@@ -78,7 +78,7 @@ namespace Quasario.RemoteAccessService
             {
                 await _authenticationSemaphore.WaitAsync();
 
-                if (_activeUsers.TryGetValue(username, out response))
+                if (_activeUsers.TryGetValue(username, out response) && password == _cryptography.Decrypt(response.EncryptedPassword))
                 {
                     return new CloudServiceResponse<C4AuthResponse>(response, null, null, null);
                 }
@@ -124,7 +124,7 @@ namespace Quasario.RemoteAccessService
                 response.Data.Username = authenticationRequest.UserInfo.UserName;
 
                 ICloudServiceResponse<C4LocationResponse> locationResponse = await GetEndpointsAsync(response.Data);
-                response.Data.Endpoints = locationResponse?.Data?.Endpoints;
+                response.Data.Endpoints = locationResponse?.Data?.Endpoints ?? locatorResponse.Data.Endpoints;
                 response.Data.EncryptedPassword = _cryptography.Encrypt(password);
 
                 _activeUsers.AddOrUpdate(response.Data.Username, response.Data, (s, existingCache) => response.Data);
@@ -316,7 +316,7 @@ namespace Quasario.RemoteAccessService
         private Task<ICloudServiceResponse<C4LocationResponse>> GetEndpointsAsync(C4AuthResponse authorization = null)
         {
             var request = new HttpRequestMessage(HttpMethod.Get, _serviceLocatorUrl);
-            return ProcessRequestAsync<C4LocationResponse>(request, authorization?.Token, authorization?.Username);
+            return ProcessRequestAsync<C4LocationResponse>(request, authorization?.Token);
         }
 
         private async Task<InviteInfo> GetRemoteAuthorizationAccessAsync(C4AuthResponse authentication, AuthorizationResponse authorization, string uuid, string ipAddress = "0.0.0.0")
