@@ -53,7 +53,7 @@ namespace Quasario.RemoteAccessService.Models
             try
             {
                 error = JsonConvert.DeserializeObject<C4Error>(json);
-                return true;
+                return error != null;
             }
             catch (Exception)
             {
