@@ -62,7 +62,7 @@ namespace Quasario.RemoteAccessService
           return;
         }
         int bytesRead = eventState.Stream.EndRead(result);
-        // A zero-byte read neither sets the event nor starts another read, and neither does an
+        // A zero-byte read releases waiters with WasSuccess set to false, and so does an
         // exception.
         if (bytesRead > 0)
         {
@@ -80,10 +80,17 @@ namespace Quasario.RemoteAccessService
             Read();
           }
         }
+        else
+        {
+          WasSuccess = false;
+          ReadCompleteEvent.Set();
+        }
       }
       catch (Exception ex)
       {
         _log.Error($"Error reading data: {ex}");
+        WasSuccess = false;
+        ReadCompleteEvent.Set();
       }
     }
   }
