@@ -57,10 +57,10 @@ namespace Quasario.Designer.Monitoring
 			// set up icons
 			Stream strm;
 			strm = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Monitoring.res.system_24.png");
-			LargeImage = new Bitmap(strm);
+			using (Bitmap bmp = new Bitmap(strm)) LargeImage = new Bitmap(bmp);
 			strm.Close();
 			strm = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Monitoring.res.system_16.png");
-			SmallImage = new Bitmap(strm);
+			using (Bitmap bmp = new Bitmap(strm)) SmallImage = new Bitmap(bmp);
 			strm.Close();
 		}
 		
