@@ -192,7 +192,7 @@ namespace light
 				SendLevel();
 			}
 
-			m_lastSelectedTime = "Seconds";
+			m_lastSelectedTime = comboBoxTime.SelectedItem.ToString();
 		}
 		
 		protected override void Dispose( bool disposing )
@@ -757,7 +757,7 @@ namespace light
       {
         numericUpDownRate.Increment = new Decimal(1);
 
-        if (numericUpDownRate.Value > new Decimal(1000))
+        if (numericUpDownRate.Value > Decimal.Zero)
         {
           // Convert.ToInt32 rounds halves to even, so 2500 ms becomes 2 s and 3500 ms becomes 4 s.
           int iRate = Convert.ToInt32(numericUpDownRate.Value / new Decimal(1000));
@@ -877,6 +877,8 @@ namespace light
       {
         case LedColor.bottom_off:
           dc = m_driver.Commands[Command.SET_BOTTOM_LED_OFF.ToString()];
+          if (dc == null)
+            break;
           // IsKnownColor is true for named colours such as Color.Red but false for
           // Color.FromArgb(255, 0, 0). The same RGB can be described by name or by components
           // depending on how the colour was made.
@@ -896,6 +898,8 @@ namespace light
 
         case LedColor.bottom_on:
           dc = m_driver.Commands[Command.SET_BOTTOM_LED_ON.ToString()];
+          if (dc == null)
+            break;
           if (newColor.IsKnownColor == true)
           {
             text = dc.RawDescription.Replace("STRING", knowncolor.ToString());
@@ -912,6 +916,8 @@ namespace light
 
         case LedColor.top_off:
           dc = m_driver.Commands[Command.SET_TOP_LED_OFF.ToString()];
+          if (dc == null)
+            break;
           if (newColor.IsKnownColor == true)
           {
             text = dc.RawDescription.Replace("STRING", knowncolor.ToString());
@@ -928,6 +934,8 @@ namespace light
 
         case LedColor.top_on:
           dc = m_driver.Commands[Command.SET_TOP_LED_ON.ToString()];
+          if (dc == null)
+            break;
           if (newColor.IsKnownColor == true)
           {
             text = dc.RawDescription.Replace("STRING", knowncolor.ToString());
@@ -944,6 +952,8 @@ namespace light
 
         case LedColor.all:
           dc = m_driver.Commands[Command.SET_ALL_LED.ToString()];
+          if (dc == null)
+            break;
           if (newColor.IsKnownColor == true)
           {
             text = dc.RawDescription.Replace("STRING", knowncolor.ToString());
