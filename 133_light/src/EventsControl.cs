@@ -81,12 +81,12 @@ namespace light
 			}
 			else if (m_driver.HasCapability("double_button") && bool.Parse(m_driver.GetCapability("double_button")))
 			{
-				if (!bool.Parse(m_driver.GetCapability("has_press_events")))
+				if (!m_driver.HasCapability("has_press_events") || !bool.Parse(m_driver.GetCapability("has_press_events")))
 				{
 					this.radioButton1Pushed.Enabled = false;
 					this.radioButton2Pushed.Enabled = false;
 				}
-				if (!bool.Parse(m_driver.GetCapability("has_release_events")))
+				if (!m_driver.HasCapability("has_release_events") || !bool.Parse(m_driver.GetCapability("has_release_events")))
 				{
 					this.radioButton1Released.Enabled = false;
 					this.radioButton2Released.Enabled = false;
