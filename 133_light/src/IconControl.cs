@@ -107,6 +107,8 @@ namespace light {
 				(byte)System.Drawing.Drawing2D.PathPointType.Line,
 				(byte)System.Drawing.Drawing2D.PathPointType.Line };
 		private ToolTip toolTip1;
+		private Region m_region16;
+		private Region m_region32;
 
 		/// <summary>
 		/// This constructor leaves m_driver null. Paint, Dispose and DoubleClick all dereference
@@ -269,14 +271,14 @@ namespace light {
             
 			// Anything smaller than 32 in either direction uses the 16-pixel bulb and its outline.
 			if((this.Height < (m_iHeight*2)) || (this.Width < (m_iHeight*2)))  {
-				this.Region = new Region(m_light16);
+				if (this.Region == null || this.Region != m_region16) this.Region = m_region16 = new Region(m_light16);
 				Rectangle dimRect = GetDimmedRectangle(true,true);
 				Rectangle onRect = GetDimmedRectangle(true,false);
 				e.Graphics.DrawImage(image16.Images[0],onRect ,onRect,GraphicsUnit.Pixel);
 				e.Graphics.DrawImage(image16.Images[1],dimRect ,dimRect,GraphicsUnit.Pixel);
 			}
 			else if(this.Width < m_iWidth) {
-                this.Region = new Region(m_light32);
+                if (this.Region == null || this.Region != m_region32) this.Region = m_region32 = new Region(m_light32);
 				Rectangle dimRect = GetDimmedRectangle(false,true);
 				Rectangle onRect = GetDimmedRectangle(false,false);
 				e.Graphics.DrawImage(image32.Images[0],onRect ,onRect,GraphicsUnit.Pixel);
