@@ -421,10 +421,10 @@ namespace light {
 		}
 
 		/// <summary>
-		/// For example, 65 seconds times 1000 gives 65000 ms. 65535 ms is the largest value in
+		/// For example, 65.535 seconds times 1000 gives 65535 ms. 65535 ms is the largest value in
 		/// milliseconds.
 		/// </summary>
-		private static ClickUnits c_UnitsSeconds = new ClickUnits (1000, 65, "Seconds");
+		private static ClickUnits c_UnitsSeconds = new ClickUnits (1000, 65.535m, "Seconds");
 		private static ClickUnits c_UnitsMilliseconds = new ClickUnits (1, 65535, "Milliseconds");
 
 		private ClickUnits UpClickUnits {
@@ -442,6 +442,7 @@ namespace light {
 		/// </summary>
 		private void SetUpClickValue () {
 			numericUpDownRampRateUp.Maximum = m_UpClickUnits.Max;
+			numericUpDownRampRateUp.DecimalPlaces = (m_UpClickUnits.Factor > 1) ? 3 : 0;
 			numericUpDownRampRateUp.Value = ((decimal) m_driver.ClickRampRateUp) / m_UpClickUnits.Factor;
 			numericUpDownRampRateUp.Invalidate ();
 		}
@@ -468,6 +469,7 @@ namespace light {
 
 		private void SetDownClickValue () {
 			numericUpDownRampRateDown.Maximum = m_DownClickUnits.Max;
+			numericUpDownRampRateDown.DecimalPlaces = (m_DownClickUnits.Factor > 1) ? 3 : 0;
 			numericUpDownRampRateDown.Value = ((decimal) m_driver.ClickRampRateDown) / m_DownClickUnits.Factor;
 			numericUpDownRampRateDown.Invalidate ();
 		}
