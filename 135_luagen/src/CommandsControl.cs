@@ -166,15 +166,12 @@ namespace lua_gen
 			{
 			    if (m_driver.SortCommands)
 			    {
-			        // Keyed by SortOrder, so only the first command with a given order is kept.
-			        // Orders 2, 1, 2 show two entries, ordered 1 then 2.
-			        var priorityCommands = new Dictionary<int, CommandGeneric>();
+			        // Paired with SortOrder; the stable sort keeps every command, and equal orders keep their driver order.
+			        // Orders 2, 1, 2 show three entries, ordered 1, 2, 2.
+			        var priorityCommands = new List<KeyValuePair<int, CommandGeneric>>();
 			        foreach (CommandGeneric cmd in m_driver.GenericCommands)
 			        {
-			            if (priorityCommands.ContainsKey(cmd.SortOrder) == false)
-			            {
-                            priorityCommands.Add(cmd.SortOrder, cmd);
-                        }
+                        priorityCommands.Add(new KeyValuePair<int, CommandGeneric>(cmd.SortOrder, cmd));
 			        }
 
 			        var myList = priorityCommands.OrderBy(entry => entry.Key);
@@ -190,10 +187,9 @@ namespace lua_gen
 			            CommandList_comboBox.Items.Add(cmd);
 			        }
 			    }
-                // The first command always has the first occurrence of its SortOrder, so it is
-                // present in the combo box in both modes. Setting it raises SelectedValueChanged,
-                // which builds the parameter panel. Nothing is sent yet, because the controls are
-                // still disabled.
+                // Every command is in the combo box in both modes, so the first one is present.
+                // Setting it raises SelectedValueChanged, which builds the parameter panel. Nothing
+                // is sent yet, because the controls are still disabled.
                 CommandList_comboBox.SelectedItem = m_driver.GenericCommands.ToArray()[0];
             }
             else
