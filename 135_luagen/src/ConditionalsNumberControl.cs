@@ -103,6 +103,9 @@ namespace lua_gen
 
 		private void m_conditionComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if(m_MyConditionalInfo == null)
+				return;
+
 			//	convert the compare string into the proper format
 			string strCompare = GetCompareText(m_conditionComboBox.SelectedItem.ToString());
 			m_MyConditionalInfo.Condition = new ConditionLogic(strCompare);
