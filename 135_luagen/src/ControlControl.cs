@@ -17,8 +17,8 @@ namespace lua_gen
 		private System.ComponentModel.IContainer components;
 
 		/// <summary>
-		/// Null when built through the parameterless constructor, yet Load and ControlRemoved both
-		/// call into it.
+		/// Null when built through the parameterless constructor; Load and ControlRemoved then do
+		/// nothing.
 		/// </summary>
 		private readonly Driver m_driver;
 		
@@ -77,6 +77,9 @@ namespace lua_gen
         /// </summary>
         private void ControlControl_Load(object sender, EventArgs e)
 		{
+		    if (m_driver == null)
+		        return;
+
 		    Quasario.Common.Driver.DriverCommand drivercommand = new Quasario.Common.Driver.DriverCommand(0, "GET_PROPERTIES", "");
 
 		    string xml = m_driver.DataToDriverEx(drivercommand.Data);
@@ -94,7 +97,8 @@ namespace lua_gen
 		/// </summary>
 		private void ControlControl_ControlRemoved(object sender, ControlEventArgs e)
 		{
-		    m_driver.ControlClosed();
+		    if (m_driver != null)
+		        m_driver.ControlClosed();
 		}
 	}
 }
