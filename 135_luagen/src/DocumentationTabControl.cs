@@ -311,7 +311,7 @@ namespace lua_gen
             }
             catch
             {
-                return "Unable to load or locate: " + m_driver.LuaDocumentationFile;
+                return string.Empty;
             }
         }
 
