@@ -164,13 +164,16 @@ namespace lua_gen
 					{
 						try
 						{
-							// The zip and entry stream are disposed before the image is used. An
-							// entry missing from the zip lands in the catch below, and the default
-							// image is kept.
+							// The zip and entry stream are disposed once the image data is copied
+							// into memory. An entry missing from the zip lands in the catch below,
+							// and the default image is kept.
 							using (ZipFile zip = new ZipFile(this.ConfigDataFilePath))
 							using (Stream zipStream = zip[m_IdentifyImage].OpenReader())
 							{
-								image = Image.FromStream(zipStream);
+								MemoryStream imageStream = new MemoryStream();
+								zipStream.CopyTo(imageStream);
+								imageStream.Position = 0;
+								image = Image.FromStream(imageStream);
 							}
 						}
 						catch (Exception e)
