@@ -138,19 +138,21 @@ namespace lua_gen
 				// do this by putting it into a dictionary by sortOrder
 				// and then sorting the keys.
 
-				// and also it appears the @sortOrder must be unique, or it'll throw a "key already in dictionary" error.
-				Dictionary<int, C4DriverEvent> temp = new Dictionary<int, C4DriverEvent>();
+				// Events sharing a @sortOrder are grouped under the same key, in their original order.
+				Dictionary<int, List<C4DriverEvent>> temp = new Dictionary<int, List<C4DriverEvent>>();
 				foreach (C4DriverEvent evt in toLoad)
 				{
-					// SortOrder is used as a dictionary key. Only the first event with a given
-					// SortOrder is kept, and later duplicates are dropped from the list.
+					// SortOrder is used as a dictionary key. Events with the same
+					// SortOrder are all kept in that key's list.
 					if (!temp.ContainsKey(evt.SortOrder))
-						temp.Add(evt.SortOrder, evt);
+						temp.Add(evt.SortOrder, new List<C4DriverEvent>());
+					temp[evt.SortOrder].Add(evt);
 				}
 
 				// Now loop on our sorted dictionaries
 				foreach (var entry in temp.OrderBy(entry => entry.Key))
-					cboEvents.Items.Add(entry.Value);
+					foreach (C4DriverEvent evt in entry.Value)
+						cboEvents.Items.Add(evt);
 			}
 			else
 			{
