@@ -84,11 +84,11 @@ namespace lua_gen
 
 			// The text boxes show the raw parts, not the parsed values, so they can differ from
 			// the button colour when parsing failed.
-			string[] rgbStrings = rgbColor.Split(',');
+			string[] rgbStrings = (rgbColor ?? string.Empty).Split(',');
 
 			m_textBoxRed.Text = rgbStrings[0];
-			m_textBoxGreen.Text = rgbStrings[1];
-			m_textBoxBlue.Text = rgbStrings[2];
+			m_textBoxGreen.Text = rgbStrings.Length > 1 ? rgbStrings[1] : string.Empty;
+			m_textBoxBlue.Text = rgbStrings.Length > 2 ? rgbStrings[2] : string.Empty;
 		}
 
 		/// <summary>
