@@ -149,8 +149,8 @@ namespace lua_gen
             {
                 //device or room
                 string[] deviceTypes = m_propertyDeviceSelector.C4IList.ToArray();
-                // CurrentValue must not be null here.
-                string[] ids = m_propertyDeviceSelector.CurrentValue.Split(new char[] { ',' });
+                // A null CurrentValue is treated as empty.
+                string[] ids = (m_propertyDeviceSelector.CurrentValue ?? "").Split(new char[] { ',' });
                 ArrayList checkedItems = new ArrayList();
                 foreach (string idString in ids)
                 {
