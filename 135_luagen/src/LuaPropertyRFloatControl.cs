@@ -59,10 +59,11 @@ namespace lua_gen
 
         protected override void UpdatePropertyValue()
         {
-            // With empty text nothing is stored and Set and Cancel stay shown.
-            if(RFloatPropertyValue_textBox.Text.Length>0)
+            // With empty or unparsable text nothing is stored and Set and Cancel stay shown.
+            double value;
+            if(RFloatPropertyValue_textBox.Text.Length>0 && double.TryParse(RFloatPropertyValue_textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture.NumberFormat, out value))
             {
-                m_MyLuaRFloatProperty.CurrentValue =  double.Parse(RFloatPropertyValue_textBox.Text, CultureInfo.InvariantCulture.NumberFormat);
+                m_MyLuaRFloatProperty.CurrentValue =  value;
                 base.UpdatePropertyValue();
             }
         }
