@@ -26,6 +26,7 @@ namespace lua_gen
       // Enabled stays true while the bar is set up, so the bar only goes read-only after its range
       // is in place.
       this.ScrollPropertyValue_hScrollBar.Enabled = !this.m_MyLuaScrollProperty.IsReadOnly;
+      this.ScrollPropertyValue_textBox.ReadOnly = this.m_MyLuaScrollProperty.IsReadOnly;
       this.DisplayPropertyValue();
     }
 
