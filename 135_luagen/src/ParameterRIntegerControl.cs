@@ -26,7 +26,7 @@ namespace lua_gen
 			InitializeComponent();
 			m_ParentControl = ParentControl;
 			m_MyRangedIntegerInfo = MyRangedIntegerInfo;
-			m_SetupCompleted = true;
+			m_SetupCompleted = false;
 			Initialize();
 		}
 
