@@ -13,6 +13,7 @@ namespace lua_gen
         /// </summary>
         private ParameterString m_MyParameterStringInfo = null;
         private CommandsControl m_ParentControl = null;
+        private bool m_Initializing = false;
 
         public ParameterStringControl()
         {
@@ -25,6 +26,12 @@ namespace lua_gen
 
             this.m_MyParameterStringInfo = MyParameterStringInfo;
             this.m_ParentControl = ParentControl;
+            if (this.m_MyParameterStringInfo.IsPasswordString == true)
+            {
+                this.ParamStringValue_textBox.PasswordChar = '*';
+                this.ParamStringValue_textBox.Visible = true;
+                this.ParamStringValue_comboBox.Visible = false;
+            }
             this.Initialize();
         }
 
@@ -35,7 +42,11 @@ namespace lua_gen
             this.m_MyParameterStringInfo = MyParameterStringInfo;
             // The password mask is applied only to the text box, never to the combo box.
             if (this.m_MyParameterStringInfo.IsPasswordString == true)
+            {
                this.ParamStringValue_textBox.PasswordChar = '*';
+               this.ParamStringValue_textBox.Visible = true;
+               this.ParamStringValue_comboBox.Visible = false;
+            }
             this.Initialize();
         }
 
@@ -49,7 +60,7 @@ namespace lua_gen
             if (useCombo == true)
             {
                 // The designer hides the text box by default, so the one- and two-argument
-                // constructors show only the combo box.
+                // constructors show only the combo box unless the string is a password.
                 ParamStringValue_textBox.Visible = false;
                 ParamStringValue_comboBox.Visible = true;
             }
@@ -64,10 +75,12 @@ namespace lua_gen
 
         private void Initialize()
         {
-            // Setting Text here raises TextChanged, which writes the same value back and, for the
-            // combo box, zeroes DevID and VarID before the list is filled.
+            // Setting Text here raises TextChanged, which writes the same value back; the stored
+            // DevID and VarID are kept while initializing.
+            this.m_Initializing = true;
             this.ParamStringValue_textBox.Text = this.m_MyParameterStringInfo.CurValue;
             this.ParamStringValue_comboBox.Text = this.m_MyParameterStringInfo.CurValue;
+            this.m_Initializing = false;
 
             // Only string variables are offered, whatever the parameter declares.
             ArrayList VarListRaw = C4System.Instance.VariableManager.GetVariablesOfType(VariableType.String, true);
@@ -96,16 +109,20 @@ namespace lua_gen
             this.m_MyParameterStringInfo.CurValue = this.ParamStringValue_comboBox.Text;
 
             // Clear IDs in case they were previously set
-            this.m_MyParameterStringInfo.DevID = 0;
-            this.m_MyParameterStringInfo.VarID = 0;
+            Variable selected = this.ParamStringValue_comboBox.SelectedItem as Variable;
+            if (!this.m_Initializing && (selected == null || this.ParamStringValue_comboBox.GetItemText(selected) != this.ParamStringValue_comboBox.Text))
+            {
+                this.m_MyParameterStringInfo.DevID = 0;
+                this.m_MyParameterStringInfo.VarID = 0;
+            }
 
             if (this.m_ParentControl != null)
                 this.m_ParentControl.SendSelectedCommand();
         }
 
         /// <summary>
-        /// Selecting an item also changes Text, which raises TextChanged and may zero the IDs; so
-        /// the IDs are stored here and the command is sent with them.
+        /// Selecting an item also changes Text, which raises TextChanged; the IDs are stored here
+        /// and the command is sent with them.
         /// </summary>
         private void ParamStringValue_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
