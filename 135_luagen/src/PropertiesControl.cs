@@ -749,7 +749,7 @@ namespace lua_gen
             {
                 // Children are disposed explicitly because the panel may never have been placed on a
                 // tab page and so would not be disposed with this control.
-                foreach (var control in PropertiesDisplay_panel.Controls)
+                foreach (var control in PropertiesDisplay_panel.Controls.Cast<Control>().ToList())
                 {
                     ((Control)control).Dispose();
                 }
