@@ -236,9 +236,8 @@ namespace lua_gen
 
             set {
                 double value2;
-                // This parse uses the current culture, while the getter writes invariant text. On
-                // a locale with a decimal comma, "0.5" may not parse as intended.
-                if( !double.TryParse( value, out value2 ) ) {
+                // Parsed with the invariant culture, matching the text the getter writes.
+                if( !double.TryParse( value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.NumberFormatInfo.InvariantInfo, out value2 ) ) {
                     return;
                 }
                 CurrentValue = value2;
