@@ -369,7 +369,7 @@ namespace jalsalia
                 {
                     int id = int.Parse(node.InnerText);
                     Device dev = C4System.Instance.ItemManager.ItemFromID(id) as Device;
-                    if (dev != null)
+                    if (dev is ProxyDevice)
                     {
                         ProtocolDevice proto = (dev as ProxyDevice).ProtocolDevice;
                         // hasMember may load the scene from the driver on its first call.
