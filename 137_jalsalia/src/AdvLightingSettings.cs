@@ -124,9 +124,8 @@ namespace jalsalia
                 // Errors are swallowed, and a failure mid-write can leave a partial file.
                 try
                 {
-                    // Overwrites the whole file with the current table, using the system's ANSI
-                    // code page.
-                    writer = new XmlTextWriter(m_path, System.Text.Encoding.Default);
+                    // Overwrites the whole file with the current table, encoded as UTF-8.
+                    writer = new XmlTextWriter(m_path, new System.Text.UTF8Encoding(false));
                     writer.Formatting = System.Xml.Formatting.Indented;
                     writer.WriteStartElement("settings");
 
