@@ -567,13 +567,15 @@ namespace jalsalia
 							}
 						}
 						if(!existingSceneFound){//we don't have this scene so create it
-                            // The placeholder makes sure the key exists. The indexer below would
-                            // add the key anyway, so the placeholder only matters if GetScene
-                            // throws.
+                            // The placeholder makes sure the key exists. It stays in place if
+                            // GetScene throws or returns null.
                             allScenes.Add(id, new AdvLightingScene(id, "Loading New Scene"));                            
                         }
 						//now that we surely have the scene. Update it with the actual name and attributes
-						allScenes[id] = GetScene (id);
+						AdvLightingScene addedScene = GetScene (id);
+						if (addedScene != null) {
+							allScenes[id] = addedScene;
+						}
 						break;
 					case SceneListEvents.MODIFIED:
 						foreach(KeyValuePair<int, AdvLightingScene> sc in GetScenes()){
