@@ -268,10 +268,10 @@ namespace jalsalia
                     colorMode = (C4ColorMode)Convert.ToInt32(elementValue);
                     break;
                 case "color_x":
-                    colorX = Convert.ToDouble(elementValue);
+                    colorX = Convert.ToDouble(elementValue, System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 case "color_y":
-                    colorY = Convert.ToDouble(elementValue);
+                    colorY = Convert.ToDouble(elementValue, System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 case "color_preset_id":
                     {
@@ -323,10 +323,10 @@ namespace jalsalia
             command.AddStaticParameter("SCENE_ID", sceneID);
             command.AddStaticParameter("MEMBER_ID", memberID);
             command.AddStaticParameter(ID_TAG, elementID);
-            // These use current-culture ToString, while loading parses colorX and colorY with the
-            // invariant culture; in a locale with a decimal comma, 0.5 is sent as "0,5".
-            command.AddStaticParameter("color_x", colorX.ToString());
-            command.AddStaticParameter("color_y", colorY.ToString());
+            // These use invariant-culture ToString, matching how loading parses colorX and colorY
+            // with the invariant culture.
+            command.AddStaticParameter("color_x", colorX.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            command.AddStaticParameter("color_y", colorY.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             string xml = agent.DataToDriverEx(command.Data);
 
