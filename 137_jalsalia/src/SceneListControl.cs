@@ -248,6 +248,10 @@ namespace jalsalia {
 					// The selected room in the tree. It is the reference point for every member's
 					// RoomID.
 					SystemItem item = (SystemItem)sceneListRoom.SelectedObject;
+					if (item == null) {
+						sceneList.EndUpdate ();
+						return;
+					}
 
 
 					foreach (KeyValuePair<int, AdvLightingScene> kvp in agent.GetScenes ()) {
@@ -522,7 +526,7 @@ namespace jalsalia {
 			// A null label means the edit was cancelled without a change.
 			if (sceneList.SelectedItems.Count == 0 || e == null || e.Label == null)
 				return;
-			ListViewItem lvi = sceneList.SelectedItems[0];
+			ListViewItem lvi = sceneList.Items[e.Item];
 
 			//check for empty
 			string trimLabel = e.Label.Trim ();
