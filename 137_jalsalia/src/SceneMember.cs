@@ -484,20 +484,20 @@ namespace jalsalia
         // Used for updating group from one single member
 		public void UpdateSceneMember(SceneMember sm)
 		{
-			// Level is copied before tracking, so the SPECIFIC_LVL default in the LevelTracking
-			// setter then overwrites the copied level.
-			if (TrackLvl != sm.TrackLvl)
-			{
-				TrackLvl = sm.TrackLvl;
-			}
+			// Tracking is copied before level, so the copied level replaces the SPECIFIC_LVL
+			// default set by the LevelTracking setter.
 			if (LevelTracking != sm.LevelTracking)
 			{
 				LevelTracking = sm.LevelTracking;
 			}
+			if (TrackLvl != sm.TrackLvl)
+			{
+				TrackLvl = sm.TrackLvl;
+			}
 			if (this.flash != sm.flash)
 			{
-				// Flash is assigned directly, so the controller is not told about it.
-				this.flash = sm.flash;
+				// Flash goes through its setter, so the controller is told about it.
+				this.Flash = sm.flash;
 			}
 			if (this.IgnoreRamping != sm.IgnoreRamping)
 			{
@@ -514,10 +514,9 @@ namespace jalsalia
 			DriverCommand drvCmd = new DriverCommand("EDIT_MEMBER");
 			drvCmd.AddStaticParameter("SCENE_ID", parentSceneID);
 			drvCmd.AddStaticParameter(ID_TAG, device.ID);
-			// The value is sent as its ToString text. Doubles and bools are formatted with the
-			// current culture here, while the constructor parses colors with the invariant
-			// culture.
-			drvCmd.AddStaticParameter(label, value.ToString());
+			// The value is sent as text formatted with the invariant culture, matching how the
+			// constructor parses colors.
+			drvCmd.AddStaticParameter(label, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 			
 			string res = agent.DataToDriverEx(drvCmd.Data);
 
