@@ -595,6 +595,14 @@ namespace jalsalia
             }
         }
 
+        public void updateInactiveColor(Color newColor, int btnIndex)
+        {
+            if (newColor != sceneColors[btnIndex].inactiveColor)
+            {
+                sceneColors[btnIndex].inactiveColor = newColor;
+            }
+        }
+
         /// <summary>
         /// Sends just this button's colour, identified by BUTTON_ID.
         /// </summary>

@@ -127,6 +127,11 @@ namespace jalsalia
 
 		private void m_agent_MemberChanged(int sceneID, XmlNode elements)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new MemberChangedHandler(m_agent_MemberChanged), new object[] { sceneID, elements });
+				return;
+			}
 			if (currentScene != null && currentScene.SceneID == sceneID)
 			{
 				sceneEditorControl1.SceneMemberUpdate(sceneID, elements);
@@ -135,6 +140,11 @@ namespace jalsalia
 
 		private void m_agent_ElementsChanged(int sceneID, int memberID, XmlNode elements)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new ElementsChangedHandler(m_agent_ElementsChanged), new object[] { sceneID, memberID, elements });
+				return;
+			}
 			if (currentScene != null && currentScene.SceneID == sceneID)
 			{
 				sceneEditorControl1.SceneElementEdit(sceneID, memberID, elements);
@@ -205,7 +215,7 @@ namespace jalsalia
                         val = string.Format("ff{0}", val);
                         int button = Convert.ToInt32(itemNode.SelectSingleNode("button").InnerText);
                         Color color = Color.FromArgb(int.Parse(val, NumberStyles.AllowHexSpecifier));
-                        currentScene.updateActiveColor(color, button);
+                        currentScene.updateInactiveColor(color, button);
                         switch (button)
                         {
                             case 0: //top
@@ -844,12 +854,12 @@ namespace jalsalia
 
 		/// <summary>
 		/// This asks a room for its visible or hidden light scene ids. Items lacking an id or a
-		/// name are skipped. If any failure occurs before the list exists, the result is null, and
-		/// callers enumerate it without a check.
+		/// name are skipped. A failure leaves the ids read so far (none when the request fails),
+		/// never null, because callers enumerate the result without a check.
 		/// </summary>
 		ArrayList GetLightScenes(Room room, bool hidden)
 		{
-			ArrayList sceneIDs = null;
+			ArrayList sceneIDs = new ArrayList();
 			try
 			{
 				string strResponse = room.SendToDeviceEx($"<devicecommand><command>GET_LIGHT_SCENES</command><params><param><name>hidden</name><value type=\"INT\"><static>{(hidden ? "1" : "0")}</static></value></param></params></devicecommand>");
@@ -1065,6 +1075,9 @@ namespace jalsalia
             applyColorScenes.DisplayMember = "Text";
             applyColorScenes.ValueMember = "Value";
 
+			m_agent.SceneEnumerationLock();
+			try
+			{
             foreach (var scene in scenes)
 			{
                 //don't include current scene as option
@@ -1079,6 +1092,11 @@ namespace jalsalia
                     applyColorScenes.Items.Add(t1);
                 }
             }
+			}
+			finally
+			{
+				m_agent.SceneEnumerationUnlock();
+			}
         }
         public class ListBoxItem
         {
