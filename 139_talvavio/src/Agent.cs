@@ -366,7 +366,7 @@ namespace talvavio
 
             // Removes "media" and the separator after it, e.g. "media/photos" becomes "photos".
             if (PicturePath.StartsWith("media")) //driver uses the picture path property as the path for the controller
-                PicturePath = PicturePath.Substring(6); //strip off the "media" beginning
+                PicturePath = PicturePath.Substring(Math.Min(6, PicturePath.Length)); //strip off the "media" beginning
 
             DriverCommand cmd = new DriverCommand("SAVE_SCREENSAVER");
             cmd.AddStaticParameter("STORAGE_DEVICE_ID", "INTEGER", device.ID.ToString());
