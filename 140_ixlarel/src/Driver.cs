@@ -234,6 +234,9 @@ namespace ixlarel
                         XmlNode root = doc1.SelectSingleNode("//properties");
                         if (root != null)
                         {
+                            // The values below come from the station, so the setters send
+                            // nothing back for them.
+                            m_GettingUpdate = true;
                             XmlNode node = root.SelectSingleNode("door_bell_ring");
                             if (node != null)
                             {
@@ -268,6 +271,7 @@ namespace ixlarel
                             {
                                 UseConservativeAEC = Boolean.Parse(node.InnerText);
                             }
+                            m_GettingUpdate = false;
                         }
                     }
                 }
@@ -582,6 +586,7 @@ namespace ixlarel
                         {
                             cmd.AddStaticParameter("cameraEnabled", "STRING", "0");
                         }
+                        DataToDriver(cmd.Data);
                     }
                     DoUpdateDisplay();
                 }
@@ -609,6 +614,7 @@ namespace ixlarel
                         {
                             cmd.AddStaticParameter("buttonLightEnabled", "STRING", "0");
                         }
+                        DataToDriver(cmd.Data);
                     }
                     DoUpdateDisplay();
                 }
@@ -669,6 +675,7 @@ namespace ixlarel
                         {
                             cmd.AddStaticParameter("doorBellRing", "STRING", "0");
                         }
+                        DataToDriver(cmd.Data);
                     }
 
                     DoUpdateDisplay();
