@@ -581,9 +581,12 @@ namespace valnelia
 
             // The toggle at the start of OnDataFromDriver turns this back to clear, so the parsed
             // director values go out to the device.
-            fromDirector = true;
+            lock (this)
+            {
+                fromDirector = true;
 
-            OnDataFromDriver(properties);
+                OnDataFromDriver(properties);
+            }
         }
 
         /// <summary>
@@ -826,7 +829,7 @@ namespace valnelia
             XmlNode resp = DataToDriverEx(cmd);
             // Success only when the reply's root element is SUCCESS; any other name counts as
             // failure.
-            return (resp.Name == "SUCCESS");
+            return (resp != null && resp.Name == "SUCCESS");
         }
 
         /// <summary>
@@ -856,7 +859,7 @@ namespace valnelia
                 cmd.AddStaticParameter("NEW_ID", kvp.Value);
                 XmlNode resp = DataToDriverEx(cmd);
                 // Results follow the mapping order and are keyed by the old button id.
-                KeyValuePair<int, bool> btnInfo = new KeyValuePair<int, bool>(kvp.Key, (resp.Name == "SUCCESS"));
+                KeyValuePair<int, bool> btnInfo = new KeyValuePair<int, bool>(kvp.Key, (resp != null && resp.Name == "SUCCESS"));
                 buttonSuccess.Add(btnInfo);
             }
             return buttonSuccess;            
