@@ -1148,7 +1148,10 @@ namespace media
             {
                 //be sure to unregister the event handler
                 if (m_driver != null)
+                {
                     m_driver.OnPropertyChanged -= new EventHandlerProperty(PropertyChanged);
+                    m_driver.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(UpdateControlControlDisplay);
+                }
 
                 if (components != null)
                     components.Dispose();
