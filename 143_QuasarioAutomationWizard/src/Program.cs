@@ -150,7 +150,7 @@ namespace Quasario.AutomationWizard
 						{
 							var hostPassword = pair[1].Split(',');
 							Host = hostPassword[0];
-							Password = hostPassword[1];
+							Password = hostPassword.Length > 1 ? hostPassword[1] : string.Empty;
 						}
 						break;
 					case "wizard":
@@ -180,6 +180,7 @@ namespace Quasario.AutomationWizard
 						if (!C4System.Instance.ConnectToController(host, 5021, string.Empty, true, defaultPassword))
 						{
 							MessageBox.Show(string.Format("Could not connect to a Director at {0}.", host), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+							break;
 						}
 
 						C4System.Instance.IsRemoteController = Quasario.Client.Network.TapAdapter.IsOnNetwork(host);
@@ -209,6 +210,10 @@ namespace Quasario.AutomationWizard
 						if (dlg.ShowDialog() == DialogResult.OK)
 						{
 							defaultPassword = dlg.Password;
+						}
+						else
+						{
+							break;
 						}
 						continue;
 					}
