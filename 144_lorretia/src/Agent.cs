@@ -80,13 +80,12 @@ namespace lorretia
         XmlNode xmlNode = xmlDoc.SelectSingleNode("//backup_deleted");
         if (xmlNode != null)
         {
-          // The id is read from the node's Value. On an element node that is null, and
-          // Convert.ToInt32 turns null into 0.
+          // The id is read from the element's InnerText and converted to an integer.
           XmlNode node = xmlDoc.SelectSingleNode("//backupid");
           if (node != null)
           {
             // FireBackupDeleted also raises the list-changed event after the deleted event.
-            FireBackupDeleted(Convert.ToInt32(node.Value));
+            FireBackupDeleted(Convert.ToInt32(node.InnerText));
           }
         }
 
