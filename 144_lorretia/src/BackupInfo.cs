@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Quasario.Common.Driver;
 
@@ -57,7 +58,7 @@ namespace lorretia
           string format = "ddd MMM dd HH:mm:ss yyyy";
           try
           {
-            dateTime = DateTime.ParseExact(this.ToStringNoTimeZone(), format, null);
+            dateTime = DateTime.ParseExact(this.ToStringNoTimeZone(), format, CultureInfo.InvariantCulture);
           }
           catch (FormatException)
           {
@@ -80,7 +81,7 @@ namespace lorretia
         DateTime dateTimeThis = this.ToDateTime();
         if (dateTimeThis == zeroDateTime)
         {
-          return 1;
+          return compareBackupInfo.ToDateTime() == zeroDateTime ? 0 : 1;
         }
         DateTime dateTimeThat = compareBackupInfo.ToDateTime();
         if (dateTimeThat == zeroDateTime)
