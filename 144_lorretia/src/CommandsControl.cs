@@ -45,8 +45,8 @@ namespace lorretia
             InitializeComponent();
 
             m_agent = agent;
-            // No matching unsubscribe appears in Dispose, so the agent keeps this control
-            // reachable through this handler.
+            // The matching unsubscribe is in Dispose, so the agent stops reaching this control
+            // through this handler once it is disposed.
             m_agent.OnBackupListChanged +=new BackupListChangedHandler(OnBackupListChanged);
         }
 
@@ -57,6 +57,8 @@ namespace lorretia
         {
             if (disposing)
             {
+                if (m_agent != null)
+                    m_agent.OnBackupListChanged -= new BackupListChangedHandler(OnBackupListChanged);
                 if(components != null)
                     components.Dispose();
             }
