@@ -45,6 +45,9 @@ namespace lorretia
                 TearDownTimer();
                 m_agent.OnBackupSelectionChanged -= new BackupSelectionChangedHandler(this.OnBackupSelectionChanged);
                 m_agent.OnBackupListEmpty -= new BackupListEmptyHandler(this.ViewDisplayDisable);
+                m_agent.OnBackupStateChanged -= new BackupStateHandler(OnBackupStateChanged);
+                m_agent.OnBackupSetupChanged -= new BackupSetupHandler(OnBackupSetupChanged);
+                m_agent.OnBackupListChanged -= new BackupListChangedHandler(OnBackupListChanged);
                 if (components != null)
                 {
                     components.Dispose();
@@ -746,7 +749,10 @@ namespace lorretia
                 }
 
                 m_agentState = state.m_StatusMessage;
-                UpdateControls(m_agent.GetBackupSchedule(false), m_agent.GetBackupOptions(false));
+                if (m_unsavedChanges)
+                    checkBoxEnableBackups_UpdateControls();
+                else
+                    UpdateControls(m_agent.GetBackupSchedule(false), m_agent.GetBackupOptions(false));
             }
         }
 
