@@ -103,7 +103,7 @@ namespace camera
 			base.OnPaint(pe);
 
 			// Once a frame is drawn the state becomes EndDrawFrame, and later repaints draw
-			// nothing until LastFrame is set again.
+			// that same frame again until LastFrame is set again.
 			switch (this.state)
 			{
 				case ViewportState.Empty:
@@ -115,6 +115,7 @@ namespace camera
 					break;
 
 				case ViewportState.EndDrawFrame:
+					this.PaintFrameViewport(pe);
 					break;
 			}
 		}
