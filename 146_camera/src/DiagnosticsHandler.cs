@@ -81,12 +81,17 @@ namespace camera
 
             this.mode = mode;
             this.url = url;
-            // Credentials are stored only when authentication is required. Without it, the values
-            // from an earlier test stay in place and are still passed on for the video streams.
+            // Credentials are stored only when authentication is required. Without it, they are
+            // cleared so the video streams get none.
             if (authRequired)
             {
                 this.username = username;
                 this.password = password;
+            }
+            else
+            {
+                this.username = null;
+                this.password = null;
             }
             isCanceled = false;
 
@@ -157,6 +162,7 @@ namespace camera
                 return;
             
             testCompleteEvent.WaitOne();
+            testCompleteEvent.Set();
         }
 
         /// <summary>
