@@ -21,6 +21,8 @@ namespace camera
 
 		private bool isSnapshot;
 
+		private bool isMjpeg;
+
 		private Stream videoStream = null;
 		private MjpegStreamer mjpegStreamer = null;
 
@@ -122,6 +124,7 @@ namespace camera
 
 				AddNetworkCredentials(webRequest);
 			
+				isMjpeg = true;
 				webRequest.BeginGetResponse(new AsyncCallback(AsyncMjpegResponse), webRequest);
 			}
 			catch(UriFormatException ue)
@@ -133,6 +136,7 @@ namespace camera
 		public void MjpegStop()
 		{
 			// Parent wants us to stop...
+			isMjpeg = false;
 			if(mjpegStreamer != null)
 			{
 				mjpegStreamer.Streaming = false;
@@ -154,6 +158,20 @@ namespace camera
 			// handler.
 			if(result.AsyncState == null || !isSnapshot)
 			{
+				if(result.AsyncState != null)
+				{
+					try
+					{
+						((HttpWebRequest)result.AsyncState).EndGetResponse(result).Close();
+					}
+					catch(WebException discarded)
+					{
+						if(discarded.Response != null)
+						{
+							discarded.Response.Close();
+						}
+					}
+				}
 				return;
 			}
 			
@@ -165,7 +183,11 @@ namespace camera
 				videoStream = webResp.GetResponseStream();
 
 				string timeStamp = @"Frame: " + DateTime.Now;
-                Bitmap img = (Bitmap)Image.FromStream(videoStream);
+                Bitmap img;
+                using (Image decoded = Image.FromStream(videoStream))
+                {
+                    img = new Bitmap(decoded);
+                }
 
 				if(isCapture)
 				{
@@ -244,6 +266,13 @@ namespace camera
 
 			if(videoStream == null)
 			{
+				return;
+			}
+
+			if(!isMjpeg)
+			{
+				videoStream.Close();
+				videoStream = null;
 				return;
 			}
 
