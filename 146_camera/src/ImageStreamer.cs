@@ -119,6 +119,7 @@ namespace camera
         private ErrorCallback errorCallback;
 
         private AutoResetEvent threadCompleteEvent;
+        private Thread closeThread;
 
         public ImageStreamer(FrameReceivedHandler frameReceivedHandler)
         {
@@ -141,6 +142,10 @@ namespace camera
 
         public void Start(ImageMode mode, string url, string username, string password, ImageResolution res)
         {
+            // Waits for a close started by Stop to finish before the stream is opened again.
+            if (closeThread != null)
+                closeThread.Join();
+
             int width = ControlControlCamera.getResolutionX(res);
             int height = ControlControlCamera.getResolutionY(res);
 
@@ -187,7 +192,7 @@ namespace camera
                
             // Closes the native stream on its own thread, so Stop returns without waiting for
             // close_video_stream.
-            Thread closeThread = new Thread(new ThreadStart(CloseVideoStream));
+            closeThread = new Thread(new ThreadStart(CloseVideoStream));
             closeThread.Start();
         }
 
