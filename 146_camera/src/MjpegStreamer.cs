@@ -39,15 +39,18 @@ namespace camera
             set
             {
                 if (value == streaming) return;
-                streaming = value;
 
-                if(streaming)
+                if(value)
                 {
+                    // The previous reader thread must finish its read before a new one uses the stream.
+                    processThread?.Join();
+                    streaming = true;
                     processThread = new Thread(ProcessJpegFrames);
                     processThread.Start();
                 }
                 else
                 {
+                    streaming = false;
                     // Waits at most 100 ms for the reader thread; it may still be blocked in a
                     // read after this returns.
                     threadCompleteEvent.WaitOne(100);
