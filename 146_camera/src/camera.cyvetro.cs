@@ -516,6 +516,7 @@ namespace camera
         {
             // ImageModes is a bit mask, and each capability bit adds one mode name. Add order sets
             // the default: Snapshot, when supported, is item 0.
+            this.imageModeComboBox.Items.Clear();
             if ((currentCamera.ImageModes & (uint)ImageModeCaps.Snapshot) > 0)
             {
                 this.imageModeComboBox.Items.Add(ImageMode.Snapshot.ToString());
@@ -791,6 +792,10 @@ namespace camera
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                snapshotTimer.Dispose();
             }
             base.Dispose(disposing);
         }
