@@ -66,6 +66,9 @@ namespace galberex
         {
             if( disposing )
             {
+                m_agent.OnTemplateListChanged -= new TemplateListChangedHandler(OnTemplateListChanged);
+                m_agent.OnCategoriesChanged   -= new CategoriesChangedHandler(OnCategoriesChanged);
+                m_agent.OnSeveritiesChanged   -= new SeveritiesChangedHandler(OnSeveritiesChanged);
                 if(components != null)
                 {
                     components.Dispose();
