@@ -241,7 +241,8 @@ namespace galberex {
                         }
                         // Selecting the first item raises SelectedIndexChanged, which reports that
                         // template to the agent as the current selection.
-                        this.lstNotificationTemplates.Items[0].Selected = true;
+                        if (this.lstNotificationTemplates.Items.Count > 0)
+                            this.lstNotificationTemplates.Items[0].Selected = true;
                     }
 
                     // The count, not the parse, decides between enabling the view and reporting an
