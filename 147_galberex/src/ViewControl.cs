@@ -654,11 +654,14 @@ namespace galberex
             }
 
             NavigationControl.NavListItem Template = item as NavigationControl.NavListItem;
+            if (Template == null)
+                return;
 
             m_currentTemplateID = Template.TemplateID;
             m_currentName = Template.TemplateName;
             gradientPanel1.Text = m_currentName;
             NotificationError.Clear();
+            nt.Attachments.Clear();
 
             // A template ID of 0 means no saved template, so the editor is emptied instead of
             // asking the controller for one.
