@@ -35,11 +35,13 @@ namespace selrarix
 
 		#region Commands Page
 		/// <summary>
-		/// Also handles autoOffNumeric.ValueChanged, so every change of the number raises a new
-		/// code item. The numeric range is 30 to 14400, so a value of 30 sends TIME 30.
+		/// Also handles autoOffNumeric.ValueChanged, so a change of the number raises a new
+		/// code item while autoOffRB is checked. The numeric range is 30 to 14400, so a value of 30 sends TIME 30.
 		/// </summary>
 		private void autoOffRB_Click(object sender, EventArgs e)
 		{
+			if (sender == autoOffNumeric && !autoOffRB.Checked)
+				return;
 			int autoTimer = (int)autoOffNumeric.Value;
 			DriverCommand command = new DriverCommand("SET_AUTO_OFF");
 			command.AddStaticParameter("TIME", autoTimer);
