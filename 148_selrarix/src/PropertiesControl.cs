@@ -108,8 +108,9 @@ namespace selrarix
             autoOffEnableCheckbox.Checked = m_driver.AutoOffEnabled;
             autoOffEnableCheckbox.CheckedChanged += autoOffEnableCheckbox_CheckedChanged;
             // autoOffNumeric has a range of 30 to 65535, so a driver AutoOffTime outside it (such
-            // as 0 when disabled) makes this assignment throw ArgumentOutOfRangeException.
-            autoOffNumeric.Value = m_driver.AutoOffTime;
+            // as 0 when disabled) leaves the box at its current value.
+            if (m_driver.AutoOffTime >= autoOffNumeric.Minimum && m_driver.AutoOffTime <= autoOffNumeric.Maximum)
+                autoOffNumeric.Value = m_driver.AutoOffTime;
             autoOffEnableCheckboxUpdate();
         }
 
@@ -407,9 +408,10 @@ namespace selrarix
             }
 
             // This runs after the switch above and always sets buttonDimmingModeSet.Enabled again,
-            // so the button is disabled only for an in-series load with a firmware-forced switch
-            // mode. Note that it tests m_driver.SwitchLegMode, not the mode argument.
-            if (m_driver.SwitchLegMode == SwitchLegModes.SWITCH_LEG &&
+            // so the button is disabled for an in-series load or either switch dimming mode.
+            // Note that it tests m_driver.SwitchLegMode, not the mode argument.
+            if (m_driver.SwitchLegMode == SwitchLegModes.SWITCH_LEG ||
+                    m_driver.DimmingMode == DimmingModes.SWITCH ||
                     m_driver.DimmingMode == DimmingModes.SWITCH_FORCED_BY_FIRMWARE)
             {
                 dimmingModesCB.Enabled = false;
