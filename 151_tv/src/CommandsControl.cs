@@ -165,7 +165,7 @@ namespace tv
                 // Reads the first inputstate element found anywhere in the reply.
                 System.Xml.XmlNode node = xDoc.SelectSingleNode("//inputstate");
                 // The value "-1" is passed over, and no input is matched against it.
-                if (!node.InnerText.Equals("-1"))
+                if (node != null && !node.InnerText.Equals("-1"))
                 {
                     // The text must parse as a 16-bit integer, from -32768 to 32767. Otherwise
                     // Convert throws FormatException or OverflowException.
@@ -188,7 +188,7 @@ namespace tv
             // would send a keypad digit and an input set as soon as the control loads.
             if (cmbKeypad.Items.Count > 0)
                 cmbKeypad.SelectedIndex = 0;
-            if (comboSetInput.Items.Count > 0)
+            if (comboSetInput.Items.Count > 0 && comboSetInput.SelectedIndex < 0)
                 comboSetInput.SelectedIndex = 0;
 
             // From here on, combo selection changes send code items. This must stay the last step
@@ -691,9 +691,8 @@ namespace tv
 
                                 // Maximum is set before Minimum, and Value after both, so the
                                 // remembered value is checked against the group's own range.
-                                // NumericUpDown clamps an out-of-range Value, for example a
-                                // remembered channel of 9999 clamped to 100 once a level group is
-                                // shown. These assignments replace the designer maximum of 1000.
+                                // NumericUpDown clamps an out-of-range Value. These assignments
+                                // replace the designer maximum of 1000.
                                 numericSet.Maximum = c_ChannelMaxVal;
                                 numericSet.Minimum = c_ChannelMinVal;
                                 numericSet.Value = m_CurrentChannelVal;
@@ -731,9 +730,9 @@ namespace tv
 
                                 // Volume, treble, bass and balance share the level range 0 to 100.
                                 // Channel alone uses 0 to 9999.
+                                numericSet.Value = m_CurrentVolumeVal;
                                 numericSet.Maximum = c_LevelMaxVal;
                                 numericSet.Minimum = c_LevelMinVal;
-                                numericSet.Value = m_CurrentVolumeVal;                            
                                 break;
                         }
                         return;
@@ -767,9 +766,9 @@ namespace tv
                                 radioSet.Checked = true;
                                 numericSet.Enabled = true;
 
+                                numericSet.Value = m_CurrentTrebleVal;
                                 numericSet.Maximum = c_LevelMaxVal;
                                 numericSet.Minimum = c_LevelMinVal;
-                                numericSet.Value = m_CurrentTrebleVal;                            
                                 break;
                         }                
                         return;
@@ -803,9 +802,9 @@ namespace tv
                                 radioSet.Checked = true;
                                 numericSet.Enabled = true;
 
+                                numericSet.Value = m_CurrentBassVal;
                                 numericSet.Maximum = c_LevelMaxVal;
                                 numericSet.Minimum = c_LevelMinVal;
-                                numericSet.Value = m_CurrentBassVal;                            
                                 break;
                         }                
                         return;
@@ -839,9 +838,9 @@ namespace tv
                                 radioSet.Checked = true;
                                 numericSet.Enabled = true;
 
+                                numericSet.Value = m_CurrentBalanceVal;
                                 numericSet.Maximum = c_LevelMaxVal;
                                 numericSet.Minimum = c_LevelMinVal;
-                                numericSet.Value = m_CurrentBalanceVal;                            
                                 break;
                         }
                         return;
@@ -1083,7 +1082,7 @@ namespace tv
         
         /// <summary>
         /// NumericUpDown raises ValueChanged for programmatic changes too. That includes the
-        /// clamping when ResetChannelSoundGroup assigns Maximum and Minimum, so this handler can
+        /// assignments ResetChannelSoundGroup makes, so this handler can
         /// also run from inside that method. The value is stored under whichever group is currently
         /// selected.
         /// </summary>
