@@ -93,6 +93,7 @@ namespace tv
                 m_driver.AVConnectionsChanged -= new AVConnectionsChangedHandler(OnInputListChanged);
                 m_driver.PowerChanged -= new EventHandlerPowerChanged(OnPowerChanged);
                 m_driver.ChannelChanged -= new EventHandlerChannelChanged(OnChannelChanged);
+                m_driver.OnEvent -= new EventHandlerVolume(OnEvent);
 
                 if (components != null)
                 {
@@ -1080,6 +1081,12 @@ namespace tv
 
         private void OnInputListChanged()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new AVConnectionsChangedHandler(OnInputListChanged));
+                return;
+            }
+
             // LoadInputs clears both lists, so the current input selection is lost until the next
             // input notification arrives.
             this.LoadInputs();
@@ -1386,11 +1393,17 @@ namespace tv
 
         private void OnEvent(Event e, int val)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandlerVolume(OnEvent), new object[] { e, val });
+                return;
+            }
+
             // Only volume-level events are handled. Assigning Value throws
-            // ArgumentOutOfRangeException outside the designer range of 1 to 9999, so a level of 0
-            // is not accepted here.
+            // ArgumentOutOfRangeException outside the control's range, so the level is kept
+            // within Minimum and Maximum here.
             if (Event.VOLUME_LEVEL_CHANGED == e) {
-                numericVolume.Value = val;
+                numericVolume.Value = Math.Max(numericVolume.Minimum, Math.Min(numericVolume.Maximum, val));
             }
         }
     }
