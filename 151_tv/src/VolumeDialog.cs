@@ -483,19 +483,18 @@ namespace tv
 			switch (listInputs.SelectedItem.ToString())
 			{
 				case "Bass":
-					// Controls are only ever enabled here, never disabled. After moving from a
-					// setting that supports a control to one that does not, the control stays
-					// enabled.
-					if (m_driver.DiscreteBass) numericSound.Enabled = btnGo.Enabled = true;
-					if (m_driver.BassUpDown) buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = true;
+					// Each control follows the capability flag of the chosen setting, so it is
+					// enabled or disabled on every change of selection.
+					numericSound.Enabled = btnGo.Enabled = m_driver.DiscreteBass;
+					buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = m_driver.BassUpDown;
 					break;
 				case "Treble":
-					if (m_driver.DiscreteTreble) numericSound.Enabled = btnGo.Enabled = true;
-					if (m_driver.TrebleUpDown) buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = true;
+					numericSound.Enabled = btnGo.Enabled = m_driver.DiscreteTreble;
+					buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = m_driver.TrebleUpDown;
 					break;
 				case "Balance":
-					if (m_driver.DiscreteBalance) numericSound.Enabled = btnGo.Enabled = true;
-					if (m_driver.BalanceUpDown) buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = true;
+					numericSound.Enabled = btnGo.Enabled = m_driver.DiscreteBalance;
+					buttonVolumeDown.Enabled = buttonVolumeUp.Enabled = m_driver.BalanceUpDown;
 					break;
 			}
 		}
