@@ -74,12 +74,13 @@ namespace obvevel
 			// neither writes back into the fields nor marks the scene unsaved.
 			m_updating = true;
 			comboBoxTimetype.SelectedIndex = this.TimeType;
+			this.setRate();
 			// The track bar and up-down reject values outside their range, so the stored level is
 			// clipped first: 150 becomes 100 and -5 becomes 0.
 			int ClippedRampLevel = ClipValue(this.ramplevel, c_MinimumRampLevel, c_MaximumRampLevel);
 			numUpDownRamplevel.Value = ClippedRampLevel;
-			// The rate is clipped against whatever limits the up-down holds at this moment, not
-			// against the limits of the selected unit.
+			// The rate is clipped against the limits of the selected unit, which setRate has just
+			// applied to the up-down.
 			numUpDownRamprate.Value = ClipValue(this.ramprate, (int)numUpDownRamprate.Minimum, (int)numUpDownRamprate.Maximum);
 			
 			trackBarLevel.Value = ClippedRampLevel;
@@ -439,7 +440,8 @@ namespace obvevel
 					{
 						// Integer text longer than Digits, or above Maximum, is replaced by
 						// Maximum. Otherwise the normal parse applies.
-						if((this.Text.Length > this.NumDigits) || ((decimal)int.Parse(this.Text) > this.Maximum))
+						int iVal;
+						if((this.Text.Length > this.NumDigits) || (int.TryParse(this.Text, out iVal) && ((decimal)iVal > this.Maximum)))
 						{
 							this.Text = this.Maximum.ToString();
 							Value = Maximum;
