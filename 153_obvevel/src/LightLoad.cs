@@ -90,7 +90,7 @@ namespace obvevel
       }
       if (m_device == null)
       {
-        return -1;
+        return other.m_device == null ? 0 : -1;
       }
       if (other.m_device == null)
       {
