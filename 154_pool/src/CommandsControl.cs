@@ -204,6 +204,9 @@ namespace pool
             if (Initializing == true)
                 return;
 
+            if (poolpumpmodeComboBox.SelectedItem == null)
+                return;
+
             DriverCommand command = m_driver.Commands["SET_POOL_PUMPMODE"];
 
             // A null lookup means the command is missing. The message replaces any earlier text,
@@ -227,6 +230,9 @@ namespace pool
         private void spapumpmodeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (Initializing == true)
+                return;
+
+            if (spapumpmodeComboBox.SelectedItem == null)
                 return;
 
             DriverCommand command = m_driver.Commands["SET_SPA_PUMPMODE"];
@@ -397,6 +403,10 @@ namespace pool
             if (auxbuttonvalueComboBox.Items.Count > 0)
             {
                 auxbuttonvalueComboBox.SelectedIndex = 0;
+            }
+            else
+            {
+                return;
             }
 
             AuxCommand();
