@@ -623,58 +623,76 @@ namespace pool
 		private void poolpumpmodeRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			poolpumpmodeComboBox.Enabled = poolpumpmodeRadioButton.Checked;
+			if (!poolpumpmodeRadioButton.Checked) return;
 			// The mode lists come from the driver and may be empty; setting index 0 on an empty
 			// list throws.
 			if (poolpumpmodeComboBox.Items.Count > 0)
+			{
 				poolpumpmodeComboBox.SelectedIndex = 0;
+				poolpumpmode_SelectedIndexChanged(sender, e);
+			}
 		}
 
 		private void spapumpmodeRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			spapumpmodeComboBox.Enabled = spapumpmodeRadioButton.Checked;
+			if (!spapumpmodeRadioButton.Checked) return;
 			if (spapumpmodeComboBox.Items.Count > 0)
+			{
 				spapumpmodeComboBox.SelectedIndex = 0;
+				spapumpmode_SelectedIndexChanged(sender, e);
+			}
 		}
 
 		private void poolsetpointRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
-			// This also runs for the button being unchecked, so that row is reset too. Setting the
+			// This also runs for the button being unchecked; that row is only disabled. Setting the
 			// index and value below raises the row's change handler only when they actually
-			// change.
+			// change, so the condition is sent once more afterwards.
 			poolsetpointconditionComboBox.Enabled = poolsetpointNumericUpDown.Enabled = poolsetpointRadioButton.Checked;
+			if (!poolsetpointRadioButton.Checked) return;
 			poolsetpointconditionComboBox.SelectedIndex = 0;
 			// Value must lie within this box's Minimum and Maximum or the setter throws; only the
-			// pool set point box takes its range from the driver. The sum is cast before halving,
-			// so 60 and 105 give 82.5 rather than 82.
-			poolsetpointNumericUpDown.Value = (decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2;
+			// pool set point box takes its range from the driver. The halved sum is rounded down,
+			// so 60 and 105 give 82 rather than 82.5.
+			poolsetpointNumericUpDown.Value = Math.Floor((decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2);
+			PoolSetPointChanges_ValueChanged(sender, e);
 		}
 
 		private void spasetpointRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			spasetpointconditionComboBox.Enabled = spasetpointNumericUpDown.Enabled = spasetpointRadioButton.Checked;
+			if (!spasetpointRadioButton.Checked) return;
 			spasetpointconditionComboBox.SelectedIndex = 0;
-			spasetpointNumericUpDown.Value = (decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2;
+			spasetpointNumericUpDown.Value = Math.Floor((decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2);
+			SpaSetPoint_ValueChanged(sender, e);
 		}
 
 		private void pooltemperatureRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			pooltemperatureconditionComboBox.Enabled = pooltemperatureNumericUpDown.Enabled = pooltemperatureRadioButton.Checked;
+			if (!pooltemperatureRadioButton.Checked) return;
 			pooltemperatureconditionComboBox.SelectedIndex = 0;
-			pooltemperatureNumericUpDown.Value = (decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2;
+			pooltemperatureNumericUpDown.Value = Math.Floor((decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2);
+			n_PoolTemp_ValueChanged(sender, e);
 		}
 
 		private void spatemperatureRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			spatemperatureconditionComboBox.Enabled = spatemperatureNumericUpDown.Enabled = spatemperatureRadioButton.Checked;
+			if (!spatemperatureRadioButton.Checked) return;
 			spatemperatureconditionComboBox.SelectedIndex = 0;
-			spatemperatureNumericUpDown.Value = (decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2;
+			spatemperatureNumericUpDown.Value = Math.Floor((decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2);
+			n_SpaTemp_ValueChanged(sender, e);
 		}
 
 		private void airtemperatureRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			airtemperatureconditionComboBox.Enabled = airtemperatureNumericUpDown.Enabled = airtemperatureRadioButton.Checked;
+			if (!airtemperatureRadioButton.Checked) return;
 			airtemperatureconditionComboBox.SelectedIndex = 0;
-			airtemperatureNumericUpDown.Value = (decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2;
+			airtemperatureNumericUpDown.Value = Math.Floor((decimal)(m_driver.MaxTemp + m_driver.MinTemp) / 2);
+			n_AirTemp_ValueChanged(sender, e);
 		}
         #endregion
     }
