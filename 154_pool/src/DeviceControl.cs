@@ -412,10 +412,10 @@ namespace pool
             else
             {
                 this.groupBox3.Text = "Spa Temperature: ";
-                this.watertemperatureLabel.Text = m_driver.CurrentPoolTemperature.ToString();
+                this.watertemperatureLabel.Text = m_driver.CurrentSpaTemperature.ToString();
                 this.setpointTemperatureControl.CurrentTemperature = m_driver.CurrentSpaSetPoint;
                 this.pumpmodeComboBox.Items.AddRange(m_driver.SpaPumpModes.ToArray());
-                this.pumpmodeComboBox.SelectedItem = m_driver.CurrentPoolMode;
+                this.pumpmodeComboBox.SelectedItem = m_driver.CurrentSpaMode;
                 this.pumpmodeTextLabel.Text = "";
                 this.pumpmodeTextLabel.Visible = false;
 
