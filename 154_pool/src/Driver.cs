@@ -27,6 +27,7 @@ namespace pool {
         private List<XElement> m_auxButtons = new List<XElement>();
         private List<XElement> m_availAuxButtons = new List<XElement>();
         private List<XElement> m_auxModes = new List<XElement>();
+        private readonly object m_dataLock = new object();
 
         public string Scale {
             get => m_scale.ToString();
@@ -295,7 +296,7 @@ namespace pool {
         // Processing event from driver.
 
         public override void OnDataFromDriver(string xml) {
-            var mylock = new object();
+            var mylock = m_dataLock;
             // Verify we have some data.
             if (string.IsNullOrEmpty(xml)) return;
             lock (mylock) {
