@@ -77,6 +77,7 @@ namespace pool
 			m_driver.HasAirChanged -= new HasAirChangedHandler(OnHasAirChanged);
 			m_driver.HasPoolChanged -= new HasPoolChangedHandler(OnHasPoolChanged);
 			m_driver.HasSpaChanged -= new HasSpaChangedHandler(OnHasSpaChanged);
+			m_driver.AuxiliariesChanged -= new AuxiliariesChangedHandler(m_driver_AuxiliariesChanged);
 		}
 		#endregion
 		public PropertiesControl(Driver driver)
@@ -359,6 +360,12 @@ namespace pool
 
 		void m_driver_AuxiliariesChanged()
 		{
+			if (this.InvokeRequired)
+			{
+				BeginInvoke(new AuxiliariesChangedHandler(m_driver_AuxiliariesChanged));
+				return;
+			}
+
 			LoadAuxillaryButtons();
 		}
 		private void LoadAuxillaryButtons()
@@ -437,9 +444,9 @@ namespace pool
 						{
 							// id is the slot number here, and aux_id is the driver's own id for
 							// the item.
-							XElement xn = XElement.Parse(String.Format(
-					"<item><id>{0}</id><aux_id>{1}</aux_id><item_text>{2}</item_text><type>{3}</type></item>",
-					firstAvailableIDNumber, xe.Element("id").Value, xe.Element("item_text").Value, xe.Element("type").Value));
+							XElement xn = new XElement("item",
+					new XElement("id", firstAvailableIDNumber), new XElement("aux_id", xe.Element("id").Value),
+					new XElement("item_text", xe.Element("item_text").Value), new XElement("type", xe.Element("type").Value));
 							auxbuttonsObjectListView.AddObject(xn);
 							auxbuttonsObjectListView.EnsureModelVisible(xn);
 
@@ -456,7 +463,7 @@ namespace pool
 							if(auxbuttonsObjectListView.Items.Count == m_driver.MaxAuxillaryButtons)
 								break;
 
-							firstAvailableIDNumber++;
+							firstAvailableIDNumber = GetFirstAvailableIDNumber();
 						}
 						UpdateProxy();
 						if (auxbuttonsObjectListView.Items.Count == m_driver.MaxAuxillaryButtons)
