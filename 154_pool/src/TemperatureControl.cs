@@ -196,7 +196,7 @@ namespace pool
         {
             // Stopped first so the timer acts as a one-shot for each burst of clicks.
             clickTimer.Stop();
-            OnTemperatureChanged(Convert.ToInt32(temperatureLabel.Text));
+            OnTemperatureChanged(CurrentTemperature);
         }
     }
 }
