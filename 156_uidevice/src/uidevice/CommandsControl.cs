@@ -856,6 +856,7 @@ namespace uidevice
                 if (m_InitializationComplete == false)
                 {
                     Size = new Size(Size.Width, Size.Height - gb_ScreenSaver.Size.Height);
+                    gb_Bookmarks.Location = new System.Drawing.Point(gb_Bookmarks.Location.X, gb_Bookmarks.Location.Y - gb_ScreenSaver.Size.Height);
                 }
             }
         }
@@ -878,7 +879,10 @@ namespace uidevice
                     cb_BookmarkList.Items.Add(b);
                 }
 
-                cb_BookmarkList.SelectedIndex = 0;
+                if (cb_BookmarkList.Items.Count > 0)
+                {
+                    cb_BookmarkList.SelectedIndex = 0;
+                }
             }
             else
             {
