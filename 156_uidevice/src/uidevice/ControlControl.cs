@@ -43,6 +43,10 @@ namespace uidevice
         private void UpdateControlControlDisplay()
         {
             // if we're doing the initial load and are called from the driverworld thread (c# driver) ignore this call.
+            if ((this.InvokeRequired) && (m_DoingInitialLoad == true))
+            {
+                return;
+            }
             if ((this.InvokeRequired) && (m_DoingInitialLoad == false))
             {
                 // Invoke blocks until the UI thread has run this method again. On that pass
