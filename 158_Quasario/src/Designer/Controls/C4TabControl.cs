@@ -14,6 +14,8 @@ namespace Quasario.Designer.Controls
   {
     private static readonly IConfiguredLogger _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
+    private bool _reselecting;
+
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public SystemItem SystemItem { get; set; }
 
@@ -56,12 +58,20 @@ namespace Quasario.Designer.Controls
           ErrorControl cont = new ErrorControl(SystemItem?.DisplayItem.Name) { Dock = DockStyle.Fill };
           panel.Controls.Add(cont);
         }
-        if (SelectedIndex > 0)
+        if (SelectedIndex > 0 && !_reselecting)
         {
-          int idx = SelectedIndex;
-          C4TabControl ctrl = (C4TabControl)SelectedTab.Parent;
-          ctrl.SelectedIndex = idx - 1;
-          ctrl.SelectedIndex = idx;
+          _reselecting = true;
+          try
+          {
+            int idx = SelectedIndex;
+            C4TabControl ctrl = (C4TabControl)SelectedTab.Parent;
+            ctrl.SelectedIndex = idx - 1;
+            ctrl.SelectedIndex = idx;
+          }
+          finally
+          {
+            _reselecting = false;
+          }
         }
       }
       finally
