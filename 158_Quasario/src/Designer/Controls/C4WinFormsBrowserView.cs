@@ -41,7 +41,7 @@ namespace Quasario.Designer.Controls
         {
             public override bool OnCertificateError (CertificateErrorParams errorParams)
             {
-             return false;      // ignore certificate errors in DotNetBrowse
+             return true;      // cancel loading on certificate errors in DotNetBrowse
             }
 
         }
