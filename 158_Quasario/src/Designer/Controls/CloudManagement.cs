@@ -44,6 +44,7 @@ namespace Quasario.Designer.Controls
         string selectedFolder = string.Empty;
         ProgressDialog m_progressDialog = new ProgressDialog();
         bool FileComplete;
+        bool FileFailed;
         bool showingHistory;
 
         /// <summary>
@@ -466,7 +467,7 @@ namespace Quasario.Designer.Controls
 
         private void bkWr_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            object[] objArr = e.Result as object[];
+            object[] objArr = (e.Error == null && !e.Cancelled) ? e.Result as object[] : null;
             if (objArr != null)
             {
                 List<DealersAccounts> accountLIST = objArr[0] as List<DealersAccounts>;
@@ -651,6 +652,7 @@ namespace Quasario.Designer.Controls
                 // FileComplete is shared by every transfer, so it must be cleared before each file
                 // starts. Otherwise the previous file's completion would end this wait at once.
                 FileComplete = false;
+                FileFailed = false;
                 m_progressDialog.LabelText = string.Format("Receiving '{0}'...", filename);
 
 
@@ -681,6 +683,7 @@ namespace Quasario.Designer.Controls
                             System.Threading.Thread.Sleep(10);
                             Application.DoEvents();
                         }
+                        if (FileFailed) continue;
 
                         m_progressDialog.ShowProgress(m_progressDialog.MaxValue);
                         try
@@ -729,6 +732,7 @@ namespace Quasario.Designer.Controls
 
         private void DealerAccountServices_FileDownloadComplete(AsyncCompletedEventArgs e)
         {
+            FileFailed = e.Cancelled || e.Error != null;
             FileComplete = true;
         }
 
@@ -1145,7 +1149,7 @@ namespace Quasario.Designer.Controls
                     // xml nodes: item(s).type = 7 and .c4i contains "camera"
                     foreach (XElement item in projectDocument.Descendants("item").Where(c => c.Element("type").Value == "7" && c.Element("c4i").Value.Contains("camera")))
                     {
-                        if (item.Element("state") != null)
+                        if (item.Element("state") != null && !string.IsNullOrEmpty(item.Element("state").Value))
                         {
                             // The state value is itself an XML string and is parsed a second time
                             // to reach properties.
