@@ -95,7 +95,7 @@ namespace Quasario.Designer.Controls {
             // 
             // _finishButton
             // 
-            _finishButton.DialogResult = DialogResult.Cancel;
+            _finishButton.DialogResult = DialogResult.None;
             _finishButton.Location = new Point(223, 320);
             _finishButton.Name = "_finishButton";
             _finishButton.Size = new Size(75, 22);
@@ -136,6 +136,7 @@ namespace Quasario.Designer.Controls {
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             CancelButton = _finishButton;
+            _finishButton.DialogResult = DialogResult.None;
             ClientSize = new Size(331, 359);
             ControlBox = false;
             Controls.Add(keypadPreview1);
