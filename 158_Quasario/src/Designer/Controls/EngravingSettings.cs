@@ -95,16 +95,28 @@ namespace Quasario.Designer.Controls
                 _styleLabel.Enabled = false;
                 EngravingStyle.Enabled = false;
 
-                ErrorProvider info = new ErrorProvider
+                if (_styleInfo == null)
                 {
-                    BlinkStyle = ErrorBlinkStyle.NeverBlink,
-                    Icon = CreateSmallIcon(SystemIcons.Information)
-                };
+                    ErrorProvider info = new ErrorProvider
+                    {
+                        BlinkStyle = ErrorBlinkStyle.NeverBlink,
+                        Icon = CreateSmallIcon(SystemIcons.Information)
+                    };
 
-                Disposed += (sender, args) => info.Dispose();
-                info.SetError(EngravingStyle, "Controller OS version does not support engraving style");
+                    Disposed += (sender, args) => info.Dispose();
+                    _styleInfo = info;
+                }
+                _styleInfo.SetError(EngravingStyle, "Controller OS version does not support engraving style");
+            }
+            else
+            {
+                _styleLabel.Enabled = true;
+                EngravingStyle.Enabled = true;
+                _styleInfo?.SetError(EngravingStyle, string.Empty);
             }
         }
+
+        private ErrorProvider _styleInfo;
 
         /// <summary>
         /// A null list falls back to "other buttons". The message is shown on the style combo.
@@ -190,7 +202,10 @@ namespace Quasario.Designer.Controls
             }
             else
             {
-                combo.SelectedIndex = 0;
+                if (combo.Items.Count > 0)
+                {
+                    combo.SelectedIndex = 0;
+                }
                 ErrorProvider.SetError(combo, string.Format("Unexpected value {0}", index));
             }
         }
