@@ -511,11 +511,7 @@ namespace Quasario.Designer.Controls
 
                 if (!string.IsNullOrWhiteSpace(result.ValidText))
                 {
-                    int selectionStart = textBox.SelectionStart;
-                    int selectedTextLength = textBox.SelectedText.Length;
-                    textBox.Text = textBox.Text.Remove(selectionStart, selectedTextLength);
-
-                    textBox.Text = textBox.Text.Insert(Math.Min(selectionStart, textBox.Text.Length), result.ValidText);
+                    textBox.SelectedText = result.ValidText;
                 }
 
                 if (!result.IsValid)
