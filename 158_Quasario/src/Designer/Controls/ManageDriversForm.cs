@@ -361,6 +361,15 @@ namespace Quasario.Designer.Controls
                 return;
             }
 
+            if (e.Error != null)
+            {
+                log.Error("Error loading driver list.", e.Error);
+                m_refreshButton.Enabled = true;
+                m_refreshButton.Text = "Refresh";
+                this.Cursor = Cursors.Default;
+                return;
+            }
+
             List<DriverInfo> dl = e.Result as List<DriverInfo>;
             if (dl == null)
             {
