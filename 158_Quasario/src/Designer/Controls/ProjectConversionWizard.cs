@@ -197,12 +197,13 @@ namespace Quasario.Designer.Controls
                 }
             }
 
-            // With nothing to tag, the wizard goes straight to the database step.
-            if (m_deviceList.Items.Count == 0 && m_offlineDeviceList.Items.Count == 0)
+            // With nothing to tag, the wizard goes straight to the database step, or to the finish
+            // page in tag-only mode.
+            if (sender != null && m_deviceList.Items.Count == 0 && m_offlineDeviceList.Items.Count == 0)
             {
                 MessageBox.Show(this, "No media storage devices were found. No tagging is required.", "No tagging required",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
-                m_wizard.SelectedPage = m_startDbConversionPage;
+                m_wizard.SelectedPage = m_tagOnly ? m_finishPage : m_startDbConversionPage;
             }
         }
 
@@ -365,8 +366,15 @@ namespace Quasario.Designer.Controls
                 }
             }
 
-            // RunWorkerAsync throws InvalidOperationException if the previous tagging run is still
-            // busy.
+            // If the previous tagging run is still stopping, the worker is busy, so the user is
+            // returned to the chooser to try again.
+            if (m_updatingWorker.IsBusy)
+            {
+                MessageBox.Show(this, "The previous tagging process is still stopping. Please try again in a moment.",
+                    "Please wait", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                m_wizard.SelectedPage = m_chooseDevicesPage;
+                return;
+            }
             m_updatingWorker.RunWorkerAsync(devices);
         }
 
