@@ -153,8 +153,9 @@ namespace Quasario.Designer.Controls
 						g.DrawLine( pen, 0, y, Width, y );
 					}
 			}
-			var image = ClipToEllipse( clippedImage );
-			graphics.DrawImage( image, 0, 0 );
+			using ( var image = ClipToEllipse( clippedImage ) )
+				graphics.DrawImage( image, 0, 0 );
+			clippedImage.Dispose();
 		}
 
 	    Image ClipToEllipse( Image srcImage )
