@@ -269,7 +269,8 @@ namespace Quasario.Designer.Controls
             }
            
             temperaturePicker1.Temperature = Temperature;
-            temperatureValues1.Temperature = Temperature;
+            _temperature = temperaturePicker1.Temperature;
+            temperatureValues1.Temperature = _temperature;
             brightnessSlider1.Brightness = _brightness;
             SetColorSwatch();
 
