@@ -609,8 +609,8 @@ namespace Quasario.Designer.Controls
         #endregion
 
         /// <summary>
-        /// Index 0 is the newest entry, so going back means raising the index. The setter of Url
-        /// then calls Add, which puts Current at the front again. Calling this does not walk
+        /// Index 0 is the newest entry, so going back means raising the index. The history and
+        /// position are kept as they were when the setter of Url runs, so repeated calls walk
         /// further back through the list.
         /// </summary>
         public void Previous()
@@ -619,7 +619,11 @@ namespace Quasario.Designer.Controls
             { 
                 currentPosition++;
             }
+            var savedHistory = history;
+            var savedPosition = currentPosition;
             this.Url = this.Current;
+            history = savedHistory;
+            currentPosition = savedPosition;
         }
         public void Next()
         {
@@ -627,7 +631,11 @@ namespace Quasario.Designer.Controls
             { 
                 currentPosition--;
             }
+            var savedHistory = history;
+            var savedPosition = currentPosition;
             this.Url = this.Current;
+            history = savedHistory;
+            currentPosition = savedPosition;
         }
 
         public void SaveWebPage(string fileName)
