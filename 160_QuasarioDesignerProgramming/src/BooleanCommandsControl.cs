@@ -211,6 +211,11 @@ namespace Quasario.Designer.Programming
         /// </summary>
         void UpdateCodeItem()
         {
+            if (m_CurrentSelectionType == SelectionTypes.Unknown)
+            {
+                return;
+            }
+
             string description = "";
             string xmlDefinition = "";
             StringWriter sw = new StringWriter();
