@@ -1995,6 +1995,7 @@ namespace Quasario.Designer.Programming
 								if (elseItem != null)
 								{
 									BeginUpdate();
+									elseItem.Parent.CodeItems.Remove(elseItem);
 									elseNode.Remove();
                                     TreeNodeCollection nodes = null;
 									if (parentID > 0)
@@ -2051,11 +2052,13 @@ namespace Quasario.Designer.Programming
 												// after the re-placed conditional, so the pair stays
 												// adjacent.
 												nodes.Insert(insertNode.Index, elseNode);
+												elseItem.Parent.CodeItems.Insert(insertNode.Index - 1, elseItem);
 											}
 										}
 										else
 										{
 											nodes.Add(elseNode);
+											elseItem.Parent.CodeItems.Add(elseItem);
 										}
 										ExpandAll();
 									}
@@ -2532,9 +2535,9 @@ namespace Quasario.Designer.Programming
 
 		/// <summary>
 		/// Writes items in a fixed child order: Proxy, Type, DeviceID, Creator, Description,
-		/// XmlData, expression, subitems. EnumeratePaste uses "//" queries that return the first
-		/// match in the document. These find the item's own elements only because they come before
-		/// the nested expression and subitems.
+		/// XmlData, expression, subitems. EnumeratePaste reads Creator and expression as the item's
+		/// own children; its other "//" queries return the first match in the document. These find
+		/// the item's own elements only because they come before the nested expression and subitems.
 		/// </summary>
 		private string EnumerateItems(CodeItem ci)
 		{
@@ -2782,7 +2785,7 @@ namespace Quasario.Designer.Programming
 						if( childnode != null ) 
 							device_id = int.Parse(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//Creator");
+						childnode = node2.SelectSingleNode("Creator");
 						if( childnode != null )
 							creatorId = int.Parse(childnode.InnerXml);
 
@@ -2849,7 +2852,7 @@ namespace Quasario.Designer.Programming
 						    }
 
 
-						    XmlNode expnode = node2.SelectSingleNode("//expression");
+						    XmlNode expnode = node2.SelectSingleNode("expression");
 						    if(expnode != null && itemId > -1)
 						    {
 							    EnumerateExpPaste(expnode.OuterXml, itemId);
