@@ -262,6 +262,8 @@ namespace Quasario.Designer.Programming
 
             if (start == null)
             {
+                if (m_parent.Nodes.Count == 0)
+                    return null;
                 start = m_parent.Nodes[0];
                 if (start != null)
                 {
@@ -417,7 +419,7 @@ namespace Quasario.Designer.Programming
 
             int replacecount = 0;
 
-            if ( do_replace(m, rep) )
+            if ( m.DeviceID.Equals(searchid) && do_replace(m, rep) )
                 replacecount++;
 
             if (m.IsConditional &&
@@ -466,8 +468,8 @@ namespace Quasario.Designer.Programming
 
             int replacecount = 0;
             // Starts at the first root and goes step by step with findNext. The first node is
-            // processed even when it does not use searchid, but do_replace still requires a
-            // matching ProxyType.
+            // checked like the others, so only a step that uses searchid is retargeted, and
+            // do_replace still requires a matching ProxyType.
             m_parent.SelectedNode = m_parent.Nodes[0];
 
             do
@@ -475,7 +477,7 @@ namespace Quasario.Designer.Programming
                 CodeItem m = m_parent.SelectedNode.Tag as CodeItem;
                 if (m != null)
                 {
-                    if (do_replace(m, rep))
+                    if (m.DeviceID.Equals(searchid) && do_replace(m, rep))
                         replacecount++;
 
                     if (m.IsConditional && m.ExpressionCodeItems.Count > 0)
