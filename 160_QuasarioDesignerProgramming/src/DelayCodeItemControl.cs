@@ -47,14 +47,16 @@ namespace Quasario.Designer.Programming
 
 		/// <summary>
 		/// Builds a new CodeItemData each time rather than editing the old one, so callers must
-		/// read CodeItemData again after a change. Empty text counts as 0. If no unit is selected,
-		/// the description is empty and the delay is 0 ms. Example: 5 seconds becomes "delay 5
-		/// seconds" with 5000 ms, and 1 minute becomes "delay 1 minute" with 60000 ms.
+		/// read CodeItemData again after a change. Empty or non-numeric text counts as 0. If no unit
+		/// is selected, the description is empty and the delay is 0 ms. Example: 5 seconds becomes
+		/// "delay 5 seconds" with 5000 ms, and 1 minute becomes "delay 1 minute" with 60000 ms.
 		/// </summary>
 		private void UpdateCodeItem()
 		{
 			string description = string.Empty;
-			int time = m_timeTextBox.Text == "" ? 0 : Convert.ToInt32(m_timeTextBox.Text);
+			int time;
+			if (!int.TryParse(m_timeTextBox.Text, out time))
+				time = 0;
 			int milliseconds = 0;
 
 			string delayCommand = "";
