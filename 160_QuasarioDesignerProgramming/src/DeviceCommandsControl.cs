@@ -239,8 +239,8 @@ namespace Quasario.Designer.Programming
             xmlWrite.WriteAttributeString("owneriditem", m_variable.VariableID.ToString());
 
             // Set combo box controls to their correct enabled values
-            m_valueBox.Enabled = (m_CurrentSelectionType == SelectionTypes.SetConst);
-            m_variableListComboBox.Enabled = (m_CurrentSelectionType == SelectionTypes.SetValue);
+            m_valueBox.Enabled = (m_CurrentSelectionType == SelectionTypes.SetConst) && !m_variable.ReadOnly;
+            m_variableListComboBox.Enabled = (m_CurrentSelectionType == SelectionTypes.SetValue) && !m_variable.ReadOnly;
 
             switch (m_CurrentSelectionType)
             {
