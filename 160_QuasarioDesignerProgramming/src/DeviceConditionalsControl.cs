@@ -267,6 +267,8 @@ namespace Quasario.Designer.Programming
 					ConstantBoxesEnabled = true;
 					NewCompareOp = m_operatorsCombo.SelectedItem as Quasario.Designer.Controls.CodeItemCommon.CompareOperation;
 					Device device = m_operandBox.SelectedValue as Device;
+					if (device == null)
+						return;
 
 					// Doubled braces come out as literal {VNAME} and {DEV} tokens. For example,
 					// with If, DeviceID 5, VariableID 2, operator description D and device 9, this
