@@ -382,7 +382,8 @@ namespace Quasario.Designer.Programming
             // events belong to.
             m_currentDevice = variable;
 
-            EventSourceChanged(null, 0, "");
+            if (EventSourceChanged != null)
+                EventSourceChanged(null, 0, "");
             if (variable != null)
             {
                 m_eventsHeader.Text = String.Format("{0} Events", variable.Name);
@@ -457,7 +458,8 @@ namespace Quasario.Designer.Programming
 
             // Clears the surrounding view's event choice first, so a stale item/event pair never
             // outlives the selection that produced it.
-            EventSourceChanged(null, 0, "");
+            if (EventSourceChanged != null)
+                EventSourceChanged(null, 0, "");
 
             if (item != null)
             {
