@@ -109,7 +109,7 @@ namespace Quasario.Designer.Programming
 
 			// Only the input for the current mode is enabled. Disabled controls keep their
 			// selections for when the mode is switched back.
-			m_valueBox.Enabled = m_CurrentSelectionType == SelectionTypes.SetConst;
+			m_valueBox.Enabled = !m_variable.ReadOnly && m_CurrentSelectionType == SelectionTypes.SetConst;
 			m_variableListComboBox.Enabled = m_CurrentSelectionType == SelectionTypes.SetValue;
 
 			switch( m_CurrentSelectionType )
