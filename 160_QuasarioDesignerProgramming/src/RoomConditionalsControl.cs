@@ -130,6 +130,8 @@ namespace Quasario.Designer.Programming
                         // the next lines dereference it without a check.
                         outputOperator = m_operatorsCombo.SelectedItem as CodeItemCommon.CompareOperation;
 						Room selRoom = m_operandBox.SelectedValue as Room;
+						if (selRoom == null)
+							return;
 						// The {{RNAME}} doubling writes a literal {RNAME} placeholder into the
 						// text. With a room whose ID is 12 the tail becomes RNAME="RNAME:12".
 						args = String.Format(@"#!""{0} NAME->{1} is {2} {{RNAME}}"";RNAME=""RNAME:{3}""", ConditionalString, m_variable.Name, outputOperator.DescriptionStr, selRoom.ID);
