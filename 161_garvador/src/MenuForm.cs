@@ -304,12 +304,12 @@ namespace garvador
 				}
 			}
 
-			// Both bitmaps are decoded from the same stream. Only the collapse copy is then
+			// The collapse bitmap is a copy of the expand bitmap. Only the collapse copy is then
 			// rotated 270 degrees, so the two arrows differ only in direction.
 			using (var myStream = this.GetType().Assembly.GetManifestResourceStream("garvador.res.details_16.png")) 
 			{
 				m_expandImage = new Bitmap(myStream);
-				m_collapseImage = new Bitmap(myStream);
+				m_collapseImage = new Bitmap(m_expandImage);
 			}
 			m_collapseImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
 
