@@ -218,14 +218,14 @@ namespace garvador
                     Update();
                     Cursor.Current = Cursors.WaitCursor;
 
-                    using ( ZipFile logZipFile = new ZipFile( saveFileDialog.FileName ) )
+                    using ( ZipFile logZipFile = new ZipFile() )
                     {
                         string logsDir = string.Format( @"\\{0}\log\upmanlogs", C4System.Instance.Controller.IPAddress );
 
                         // Only top-level files of the share are added. Any failure reaching the
                         // share is shown by the catch below.
                         logZipFile.AddFiles( Directory.GetFiles( logsDir ) );
-                        logZipFile.Save();
+                        logZipFile.Save( saveFileDialog.FileName );
                     }
                     Cursor.Current = Cursors.Default;
                 }
