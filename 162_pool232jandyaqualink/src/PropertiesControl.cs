@@ -197,6 +197,7 @@ namespace pool_232_jandy_aqualink {
     // ******************************************
     private void PropertiesControl_Load(object sender, System.EventArgs e)
     {
+      this.Disposed += new EventHandler(PropertiesControl_Disposed);
       // Subscribe before requesting properties so values reported in response are not missed.
       m_driver.OnEvent += new EventHandlerEvent(OnEvent); 
       m_driver.GetProperties();
@@ -215,6 +216,12 @@ namespace pool_232_jandy_aqualink {
         checkBox1.Checked = false;
       }
 
+    }
+
+    // ******************************************
+    private void PropertiesControl_Disposed(object sender, System.EventArgs e)
+    {
+      m_driver.OnEvent -= new EventHandlerEvent(OnEvent);
     }
 
     // ******************************************
