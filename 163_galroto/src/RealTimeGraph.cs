@@ -134,7 +134,7 @@ namespace galroto
 
 				for (int i = start; i < m_values.Count; i++)
 				{
-					newY = (this.ClientRectangle.Height - Convert.ToInt32((int) m_values[i] * ratio));
+					newY = (this.ClientRectangle.Height - Convert.ToInt32(((int) m_values[i] - Minimum) * ratio));
 					e.Graphics.DrawLine(Pens.Lime, x, oldY, x + 2, newY);
 					x += 2;
 					oldY = newY;
