@@ -117,7 +117,7 @@ namespace galroto
 			int rows = drawRect.Height / 3;
 			
 			// Number of rows to fill with the green
-			float realValue = (float) m_value / (float) (Maximum - Minimum);
+			float realValue = (float) (m_value - Minimum) / (float) (Maximum - Minimum);
 			int max = Convert.ToInt32(rows * realValue);
 
 			// Draw drak green rows
