@@ -95,10 +95,10 @@ namespace galroto
 					host = ((IPEndPoint) epFrom).Address.ToString();
 
 					Match m = Regex.Match(receiveString,
-						@"\<(?<Priority>.+?)\>(?<Header>.+?)\:*\s+(?<Message>.+?)\n", 
+						@"\<(?<Priority>.+?)\>(?<Header>.+?)\:*\s+(?<Message>.+?)(\n|$)", 
 						RegexOptions.Multiline);
 
-					if (m.Groups["Priority"] != null)
+					if (m.Success)
 					{
 						severity = (Severity) (Convert.ToInt32(m.Groups["Priority"].Value) % 8);
 						header = m.Groups["Header"] != null ? m.Groups["Header"].Value : "";
