@@ -467,7 +467,7 @@ namespace roomdevice
 																												// Rewind follows the same three-step pattern as
 																												// Forward. Pulse gives 2045, Start 2046 and Stop
 																												// 2047, all with the commandId set here.
-																												this.commandId = 117;
+																												this.commandId = 7;
 																												CommandButtonId c = type;
 																												if (c == CommandButtonId.Pulse)
 																												{
