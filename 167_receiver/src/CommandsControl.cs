@@ -1556,7 +1556,7 @@ namespace receiver
                     {
                         DriverCommand ctrlCommand = m_driver.Commands[DriverConstants.cInputSet];
                         String inputName = cmbInputs.SelectedItem as String;
-                        if (inputName != null)
+                        if (inputName != null && listOutputs.SelectedItem != null)
                         {
                             DriverConnection input = (DriverConnection) m_inputs[inputName];
                             // Requires a selected output, since the SortedList indexer rejects a
@@ -1587,9 +1587,9 @@ namespace receiver
                 case ButtonSelections.SURROUND_SOUND_SET:
                 {
                     CmdListItem surround = comboSurround.SelectedItem as CmdListItem;
-                    DriverConnection output = m_outputs[listOutputs.SelectedItem] as DriverConnection;
+                    DriverConnection output = listOutputs.SelectedItem != null ? m_outputs[listOutputs.SelectedItem] as DriverConnection : null;
 
-                    if (surround != null)
+                    if (surround != null && output != null)
                     {
                         DriverCommand ctrlCommand = m_driver.Commands[DriverConstants.cSurroundSet];
                         String cmdText = ctrlCommand.RawDescription.Replace("INTEGER", surround.Text);
