@@ -683,7 +683,7 @@ namespace receiver
 		/// </summary>
 		private void SurroundChange()
 		{
-			if( comboSurround.SelectedItem != null )
+			if( comboSurround.SelectedItem != null && listOutputs.SelectedItem != null )
 			{
 				DriverConnection output = m_outputs[listOutputs.SelectedItem] as DriverConnection;
 				DriverConditional conditional = new DriverConditional( 4, Conditional.CURRENT_SURROUND_MODE.ToString(),
@@ -883,6 +883,8 @@ namespace receiver
 
                 string strInput = comboInputs.SelectedItem as string;
 				DriverConnection input = (DriverConnection)m_inputs[strInput];
+				if( input == null )
+					return;
 				DriverConnection output = m_outputs[listOutputs.SelectedItem] as DriverConnection;
 				string strConditional = string.Format("the current {0} input on {1} {2} is {3} {4}",
 				                                      output.Type, "NAME", output.Name,
@@ -900,7 +902,10 @@ namespace receiver
 		private void comboInputs_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			ConditionalsTip.SetToolTip( this.comboInputs,comboInputs.SelectedItem.ToString());
-			OutputInputChange();
+			if( radioInput.Checked )
+			{
+				OutputInputChange();
+			}
 		}
 
 		private void numericOutput_ValueChanged(object sender, EventArgs e)
@@ -930,6 +935,7 @@ namespace receiver
 					comboInputs.Enabled = true;
 					radioInput.Checked = true;
 					condInput.Enabled = true;
+					OutputInputChange();
 				}
 				m_driver.GetOutputProperties( driver.ID );
 			}
