@@ -117,8 +117,14 @@ namespace blind_obdanex_zigbee
 		{
 			if ( disposing )
 			{
-				m_driver.PropertyChanged -= new EventHandlerProperty(OnPropertyChanged);
-				dateTimer.Stop();
+				if (m_driver != null)
+				{
+					m_driver.PropertyChanged -= new EventHandlerProperty(OnPropertyChanged);
+				}
+				if (dateTimer != null)
+				{
+					dateTimer.Stop();
+				}
 				
 				if (components != null) 
 				{
