@@ -203,11 +203,10 @@ namespace zalrilio
 
 			// Only Interval and Repeating carry over to the new timer. The dialog starts with the
 			// prefixed name, so "Porch" becomes "Copy of Porch".
-			selectedTimer.Id = -1;
-			selectedTimer.Name = string.Format("Copy of {0}", m_list.SelectedItems[0].Text);
+			string copyName = string.Format("Copy of {0}", m_list.SelectedItems[0].Text);
 
 			NewTimerForm form = new NewTimerForm();
-			form.TimerName = selectedTimer.Name;
+			form.TimerName = copyName;
 
 			//Add the used names to the dialog
 			foreach (ListViewItem item in m_list.Items)
