@@ -235,11 +235,12 @@ namespace bridelio{
 							}
 						}
 
-						// Only a single decimal point parses; two or more fall back to Minimum.
-						if (x == 1){
+						// Only a single decimal point parses; two or more, or text that is not a
+						// number, fall back to Minimum.
+						if (x == 1 && decimal.TryParse(this.Text.Trim(), out var parsed)){
 							// Rounds to a whole number, so 12.6 becomes 13 before the range
 							// checks.
-							var val = decimal.Round(decimal.Parse(this.Text.Trim()), 0);
+							var val = decimal.Round(parsed, 0);
 
 							// Digit-count check first, so overlong input goes to Maximum without
 							// being compared.
@@ -272,7 +273,7 @@ namespace bridelio{
 							this.Text = this.Maximum.ToString();
 							this.Value = this.Maximum;
 						}
-						else if ((decimal.Parse(this.Text)) > this.Maximum){
+						else if (decimal.TryParse(this.Text, out var entered) && entered > this.Maximum){
 							this.Text = this.Maximum.ToString();
 							this.Value = this.Maximum;
 						}
