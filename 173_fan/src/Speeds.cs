@@ -35,11 +35,11 @@ namespace fan
         void ValidateCountAndNames()
         {
             // Pads the list with generated names when fewer names than the count were given, e.g.
-            // count 3 with "Off,Low" becomes "Off,Low,Speed2".
+            // count 3 with "Off,Low" becomes "Off,Low,Speed2,Speed3".
             if (m_SpeedsCount >= ModeCount)
             {
                 string lComboSpeedsNames = SpeedsNameList;
-                for (uint i = ModeCount; i < m_SpeedsCount; ++i)
+                for (uint i = ModeCount; i <= m_SpeedsCount; ++i)
                     lComboSpeedsNames += ",Speed" + i.ToString();
                 SetupModeList(lComboSpeedsNames);
             }
