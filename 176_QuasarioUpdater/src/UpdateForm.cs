@@ -550,6 +550,7 @@ namespace Quasario.Updater
         {
             if(uuid == m_rebootingUUID)
             {
+                m_rebootingUUID = null;
                 if(m_kernelReboot)
                 {
                     KernelUpdateComplete();
