@@ -114,6 +114,7 @@ namespace av_gen
 					break;
 			}
 
+			m_HasChanged = false;
 			m_Initializing = false;
 		}
 
@@ -242,7 +243,7 @@ namespace av_gen
 		private void LoadCodeList()
 		{
 			// With an empty list the combo box stays empty and no code is selected.
-			// UpdateButtonStatus would then read a null m_CurrentSelectedCode in CODE state.
+			// UpdateButtonStatus then keeps the button's code in CODE state.
 			if (m_CodeList.Count > 0)
 			{
 				m_CurrentSelectedCode = null;
@@ -278,8 +279,8 @@ namespace av_gen
 
 		private void LoadMacroList()
 		{
-			// With an empty list no macro is selected. UpdateButtonStatus would then read a null
-			// m_CurrentSelectedMacro in MACRO state.
+			// With an empty list no macro is selected. UpdateButtonStatus then keeps the button's
+			// macro in MACRO state.
 			if (m_MacroList.Count > 0)
 			{
 				string currentMacroName = m_ButtonInfo.CurrentMacroName;
@@ -325,15 +326,21 @@ namespace av_gen
 					m_ButtonInfo.CurrentHelpString = "";
 					break;
 				case ProgrammableButton.ProgrammingStatus.CODE:
-					m_ButtonInfo.CurrentCodeNumber = m_CurrentSelectedCode.ID;
-					m_ButtonInfo.CurrentCodeString = m_CurrentSelectedCode.Name;
+					if (m_CurrentSelectedCode != null)
+					{
+						m_ButtonInfo.CurrentCodeNumber = m_CurrentSelectedCode.ID;
+						m_ButtonInfo.CurrentCodeString = m_CurrentSelectedCode.Name;
+					}
 					m_ButtonInfo.CurrentMacroName = "";
 					m_ButtonInfo.CurrentHelpString = m_HelpTextBox.Text;
 					break;
 				case ProgrammableButton.ProgrammingStatus.MACRO:
 					m_ButtonInfo.CurrentCodeNumber = -1;
 					m_ButtonInfo.CurrentCodeString = "";
-					m_ButtonInfo.CurrentMacroName = m_CurrentSelectedMacro.Name;
+					if (m_CurrentSelectedMacro != null)
+					{
+						m_ButtonInfo.CurrentMacroName = m_CurrentSelectedMacro.Name;
+					}
 					m_ButtonInfo.CurrentHelpString = m_HelpTextBox.Text;
 					break;
 			}
