@@ -79,6 +79,12 @@ namespace av_gen
                 CurrentCodeNumber = Int32.Parse(currentCode);
             }
 
+            XmlNode currentCodeStringNode = StatusNode.SelectSingleNode(c_CurrentCodeStringTagStr);
+            if (currentCodeStringNode != null)
+            {
+                CurrentCodeString = currentCodeStringNode.InnerXml;
+            }
+
             XmlNode currentMacroNode = StatusNode.SelectSingleNode(c_CurrentMacroNameTagStr);
             if (currentMacroNode != null)
             {
