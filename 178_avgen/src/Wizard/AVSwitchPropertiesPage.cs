@@ -19,6 +19,7 @@ namespace av_gen.Wizard
 		private System.Windows.Forms.CheckBox convertSignals;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.ComponentModel.IContainer components;
+		private bool signalsValidated;
 
 
 		public AVSwitchPropertiesPage() : this(null)
@@ -106,8 +107,12 @@ namespace av_gen.Wizard
             }
             else
             {
-                // With no stored capability, the box defaults to checked.
-                this.convertSignals.Checked = true;
+                // With no stored capability, the box defaults to checked until the page has validated;
+                // after that, the user's last choice is kept.
+                if (!signalsValidated)
+                {
+                    this.convertSignals.Checked = true;
+                }
             }
             base.OnBeforePageDisplayed();
         }
@@ -135,6 +140,7 @@ namespace av_gen.Wizard
                 Driver.RemoveCapability("can_downclass");
             }
 
+            signalsValidated = true;
             return true;
         }
 	}
