@@ -185,7 +185,7 @@ namespace av_gen.Wizard
 						AudioConnection.AddClass("RF_DIRECTV");
 					}
 				}
-				else
+				else if (!value)
 				{
 					// Turning RF off clears every class on any side currently seen as RF, not only
 					// the RF entry.
