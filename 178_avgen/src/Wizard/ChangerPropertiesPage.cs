@@ -350,6 +350,11 @@ namespace av_gen.Wizard
 					this.Driver.AddCommandMacro( macro, false );
 				}
 			}
+			// Disc macros above the current count, or all of them when the box is unchecked, are dropped.
+			for (int i = checkBox_DiscreteDiscButton.Checked ? this.Driver.MediaCount+1 : 1; i <= (int)m_mediaCountUpDown.Maximum; i++)
+			{
+				this.Driver.RemoveCommandMacro("SET_DISC_"+i);
+			}
 
 			if ( m_directTrackAccessCheckBox.Checked == true )
 			{
