@@ -197,7 +197,6 @@ namespace av_gen.Wizard
 						}
 						catch
 						{
-							Driver.CommandCodes.Clear();
 							item.ImageIndex = 1;
 						}
 					}
@@ -216,7 +215,6 @@ namespace av_gen.Wizard
 						}
 						catch
 						{
-							Driver.CommandCodes.Clear();
 							item.ImageIndex = 1;
 						}
 					}
