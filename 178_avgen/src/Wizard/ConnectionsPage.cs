@@ -270,12 +270,27 @@ namespace av_gen.Wizard
                     if (d.ShowDialog(this) == DialogResult.OK)
                     {
 
-                        // Only a name change keeps the same object and IDs. Any change of
+                        // Only a name or proxy change keeps the same object and IDs. Any change of
                         // direction or RF type rebuilds the connection.
                         if ( d.Output == connection.IsOutput() && d.RF == connection.IsRF() )
                         {
-                            // only changed the name of the connection, we can keep connection IDs & Implementation the same
+                            // only changed the name or proxy of the connection, we can keep connection IDs & Implementation the same
                             connection.Name = d.ConnectionName;
+                            if (m_driver.Proxies.Count > 1)
+                            {
+                                int nProxyBindingID = m_driver.GetProxyBindingIDFromProxy(d.Proxy);
+                                if (nProxyBindingID != -1)
+                                {
+                                    if (connection.IsAudio())
+                                    {
+                                        connection.AudioConnection.ProxyBindingID = nProxyBindingID;
+                                    }
+                                    if (connection.IsVideo())
+                                    {
+                                        connection.VideoConnection.ProxyBindingID = nProxyBindingID;
+                                    }
+                                }
+                            }
                             selectedItem.Text = connection.ToString();
                         }
                         else
