@@ -185,23 +185,23 @@ namespace av_gen.Wizard
 				i++;
 
 				// If there are more proxies, get the next page
-				if ( i < this.Driver.Proxies.Count )
+				while ( nextPage == null && i < this.Driver.Proxies.Count )
 				{
 					// Get the media type for the proxy.
 					nextPage = GetPropertiesPage( this.Driver.Proxies[ i ] );
-					// A proxy with no matching page ends the walk at Power Management, so proxies
-					// after it get no properties page.
+					// A proxy with no matching page is passed over, so proxies after it
+					// still get their properties page.
 					if ( nextPage != null )
 					{
 						nextPage.Tag = i;
 					}
 					else
 					{
-						// If there is no properties page, skip to the power management page
-						nextPage = new PowerManagementPage( this.Driver );
+						// If there is no properties page, try the next proxy
+						i++;
 					}
 				}
-				else
+				if ( nextPage == null )
 				{
 					// There are no more pages left, move on to defaults/power management page
 					nextPage = new PowerManagementPage( this.Driver );
