@@ -574,9 +574,9 @@ namespace av_gen.Wizard
 				    newitem.Text = digit.Length + " digit " + digit.Type + " delay " + digit.InterDelay;
 				    
 					newitem.ImageIndex = (int)eImage.NUMBER;
-					// The macro entry holds the same Digit instance as the listDigits row. Later
-					// spinner edits change entries already added, but their text is not rebuilt.
-					newitem.Tag = digit;
+					// The macro entry holds its own copy of the digit, so later spinner edits do not
+					// change entries already added.
+					newitem.Tag = new Digit(digit.Type, digit.Length, digit.InterDelay, digit.Separator, digit.Align);
 					listMacro.Items.Add(newitem);
 					listMacro.Invalidate();
 				}
@@ -907,8 +907,8 @@ namespace av_gen.Wizard
 				listMacro.Focus();
 
 				// Tags are compared by reference, so an entry never accepts itself as a target,
-				// and neither do two entries sharing one Digit. The effect then stays None and no
-				// drop happens.
+				// and neither do two entries sharing one tag, such as one code added twice. The
+				// effect then stays None and no drop happens.
 				if (hovering.Tag != item.Tag)	// Don't re-insert the same stuff
 				{
 					hovering.Selected = true;
@@ -939,13 +939,18 @@ namespace av_gen.Wizard
 			}
 			else if (null != item)	// Last item
 			{
+				int index = item.Index;
 				listMacro.Items.Remove(item);
 				// Dropped on empty space: the last remaining entry marks the end, and the item is
-				// appended only when the point is below its bottom edge.
-				hovering = listMacro.Items[listMacro.Items.Count-1];
-				if (point.Y > hovering.Bounds.Bottom)
+				// appended when the point is below its bottom edge; otherwise it returns to its place.
+				hovering = (listMacro.Items.Count > 0) ? listMacro.Items[listMacro.Items.Count-1] : null;
+				if (null == hovering || point.Y > hovering.Bounds.Bottom)
 				{
                 	listMacro.Items.Add(item);
+				}
+				else
+				{
+					listMacro.Items.Insert(index, item);
 				}
 			}
 
