@@ -903,7 +903,7 @@ namespace av_gen.Wizard
 					!Driver.Proxies.Contains("plasma") )
 				{
 					int hiddenId = m_connection.AudioConnection.ID % 1000 + 7000;
-					if ( m_connection.AudioConnection.Consumer &&
+					if ( !m_connection.AudioConnection.Consumer &&
 						Driver.Connections.Contains( hiddenId ) )
 					{
 						DriverConnection hidden = Driver.Connections[ hiddenId ];
