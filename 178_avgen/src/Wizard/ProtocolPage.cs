@@ -461,7 +461,7 @@ namespace av_gen.Wizard
                     this.Driver.Connections.Add(serialCon);
                 }
                 this.Driver.DriverControlMethod = ControlMethod.Serial;
-                this.Driver.Name += " 232";
+                SetNameSuffix(" 232");
             }
             else if (m_irButton.Checked)
             {
@@ -494,10 +494,18 @@ namespace av_gen.Wizard
                     this.Driver.Connections.Add(serialCon);
                 }
                 this.Driver.DriverControlMethod = ControlMethod.Local_IR;
-                this.Driver.Name += " IR";
+                SetNameSuffix(" IR");
             }
 
             return true;
+        }
+        private void SetNameSuffix(string suffix)
+        {
+            string name = this.Driver.Name;
+            if (m_nameSuffix != null && name != null && name.EndsWith(m_nameSuffix, StringComparison.Ordinal))
+                name = name.Substring(0, name.Length - m_nameSuffix.Length);
+            this.Driver.Name = name + suffix;
+            m_nameSuffix = suffix;
         }
         void UpdateControls(bool ir)
         {
@@ -551,5 +559,6 @@ namespace av_gen.Wizard
         private CheckBox m_noCarrierCheckBox;
         private CheckBox m_invertedCheckBox;
         private System.ComponentModel.IContainer components = null;
+        private string m_nameSuffix = null;
     }
 }
