@@ -37,7 +37,7 @@ namespace av_gen.Wizard
 
         /// <summary>
         /// Holds the Tag of the selected button. It stays empty until a stored class matches a
-        /// button or the user clicks one.
+        /// button, the user clicks one, or the page validates with the default still checked.
         /// </summary>
         private string rf = "";
 
@@ -45,7 +45,7 @@ namespace av_gen.Wizard
 		{
 			InitializeComponent();
             this.m_connection = connection;
-            this.Heading = string.Format("What is the RF/Antenna type on input {0}?", connection.Name);
+            this.Heading = string.Format("What is the RF/Antenna type on input {0}?", connection != null ? connection.Name : "");
         }
 		
 		/// <summary>
@@ -326,6 +326,8 @@ namespace av_gen.Wizard
         {
             if (this.m_connection != null)
             {
+                if (string.IsNullOrEmpty(rf) && radioAMFM.Checked)
+                    rf = (string)radioAMFM.Tag;
                 ConnectionType type = GetConnectionType(rf);
                 if ((type == ConnectionType.eConnectionType_RF_Video) || (type == ConnectionType.eConnectionType_RF_Any))
                 {
