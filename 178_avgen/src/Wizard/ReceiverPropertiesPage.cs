@@ -24,6 +24,7 @@ namespace av_gen.Wizard
 		private System.Windows.Forms.ListView m_surroundModeList;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.CheckBox convertSignals;
+		private bool signalsValidated;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -322,9 +323,12 @@ namespace av_gen.Wizard
 			}
 			else
 			{
-				// An absent flag leaves conversion on, the same as the designer default, while the
-				// two discrete flags default to off.
-				convertSignals.Checked = true;
+				// An absent flag leaves conversion on, the same as the designer default, until the
+				// page has validated; after that, the user's last choice is kept.
+				if (!signalsValidated)
+				{
+					convertSignals.Checked = true;
+				}
 			}
             base.OnBeforePageDisplayed();
         }
@@ -439,6 +443,7 @@ namespace av_gen.Wizard
 			Driver.AddCommandCode(new CommandCode(CommandCodeId.Number8, "Number 8"), false);
 			Driver.AddCommandCode(new CommandCode(CommandCodeId.Number9, "Number 9"), false);
         	
+			signalsValidated = true;
             return true; 
         }
 
