@@ -789,6 +789,8 @@ namespace din_rail_panel
 		{
 			if( disposing )
 			{
+				C4System.Instance.ItemChanged -= new ItemChangedEventHandler(OnItemChanged);
+				C4System.Instance.BindingChanged -= new BindingChangedEventHandler(OnBindingChanged);
 				if(components != null)
 					components.Dispose();
 			}
