@@ -534,6 +534,7 @@ namespace talvonor
 		{
 			if( disposing )
 			{
+				C4System.Instance.BindingChanged -= new BindingChangedEventHandler(OnBindingChanged);
 				// These controls are not in the components container and may be detached from
 				// Panel2, so they are disposed here by hand.
 				m_moduleControl?.Dispose();
