@@ -434,6 +434,39 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // A key picked from the CD's keypad list, then the keypad button pressed on its Commands page: the button picks
+        // that key again, once, instead of going back to 0.
+        [Fact]
+        public void TheCdsKeypadButtonPicksTheKeyChosenBefore()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1121).Driver);
+                OpenPage(driver, DriverControlType.Commands, page =>
+                {
+                    var picked = new System.Collections.Generic.List<string>();
+                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked.Add(data);
+                    ((ComboBox)page.Controls.Find("comboBoxKeypad", true).Single()).SelectedItem = "5";
+                    picked.Clear();
+                    Press(page.Controls.Find("radioKeypad", true).Single());
+                    Assert.Contains("<command>NUMBER_5</command>", Assert.Single(picked));
+                });
+            });
+        }
+
+        // The remote's Watch / Listen buttons set on its Properties page reach the Director as the number of the
+        // behaviour, as the INTEGER parameter asks.
+        [Fact]
+        public void TheRemotesButtonBehaviourReachesTheDirectorAsANumber()
+        {
+            WithDirector((director, system) =>
+            {
+                ShowProperties(system, 1117, "buttonBehaviorCB", control => ((ComboBox)control).SelectedIndex = 1);
+                var sent = new Regex("<command>SET_BUTTON_BEHAVIOR</command>.*<name>BEHAVIOR</name><value[^>]*><static>1</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1117")), 10000), "behaviour sent as 1");
+            });
+        }
+
         // Connects to a Director stand-in for the test, and disconnects after it.
         private static void WithDirector(Action<DirectorStandIn, C4System> test)
         {
