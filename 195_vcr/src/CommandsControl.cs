@@ -91,7 +91,6 @@ namespace vcr
 		private readonly Driver m_driver;
 		private SortedList m_inputs;
 		private System.Windows.Forms.Label label21;
-		private int iSelect;
 		private System.Windows.Forms.ComboBox comboBoxKeypad;
 		private Quasario.Common.Driver.C4Button radioKeypad;
 		private Quasario.Common.Driver.C4Button buttonTvVideo;
@@ -99,7 +98,6 @@ namespace vcr
 		private Quasario.Common.Driver.C4Button buttonMenu;
 		private Quasario.Common.Driver.C4Button buttonCancel;
 		private Quasario.Common.Driver.C4Button buttonRecall;
-		private int iSelected;
 
 		public event CodeItemChangedEventHandler CodeItemChanged;		
 		
@@ -1580,13 +1578,12 @@ namespace vcr
 		{
 			RefershAll();
 			comboSetInput.Enabled = true;
-			// Only the first click forces a selection. Later clicks resend whatever item is
-			// selected.
-			if (iSelect==0)
+			// While nothing is selected, selecting the first item raises SelectedIndexChanged,
+			// which sends it. Otherwise the selected item is resent.
+			if (comboSetInput.SelectedIndex < 0)
 				comboSetInput.SelectedIndex = 0;
-
-			this.comboSetInput_SelectedIndexChanged(sender, e);
-			iSelect++;
+			else
+				this.comboSetInput_SelectedIndexChanged(sender, e);
 		}			
 
 		/// <summary>
@@ -1768,19 +1765,18 @@ namespace vcr
 		}
 
 		/// <summary>
-		/// This follows the same pattern as radioSetInput_Click. The first click selects "0", and
-		/// later clicks resend the current key.
+		/// This follows the same pattern as radioSetInput_Click. While nothing is selected, the
+		/// click selects "0", which sends it; otherwise it resends the current key.
 		/// </summary>
 		private void radioKeypad_Click(object sender, System.EventArgs e)
 		{
 			RefershAll();
 			radioKeypad.Checked = true;
 			comboBoxKeypad.Enabled = true;
-			if (iSelected==0)
+			if (comboBoxKeypad.SelectedIndex < 0)
 				comboBoxKeypad.SelectedIndex = 0;
-
-			this.comboBoxKeypad_SelectedIndexChanged(sender, e);
-			iSelected++;
+			else
+				this.comboBoxKeypad_SelectedIndexChanged(sender, e);
 		}
 
 		#endregion
