@@ -618,11 +618,12 @@ namespace ProgrammingDetective
                             if (de != null)
                             {
                                 String descr;
-                                // Offsets 10 to 29 are the tracking events; 5021 has (5021 / 10) %
-                                // 100 = 2 and reports BTN_ID=5, while 5012 reports BTN_ID=6.
-                                if ((((eventid - 5000) / 10) == 1) || (((eventid - 5000) / 10) == 2))
+                                // A tens digit of 1 or 2 marks the tracking events; 5321 has
+                                // ((5321 - 5000) / 10) % 10 = 2 and reports BTN_ID=5, while 5312
+                                // reports BTN_ID=6.
+                                if (((((eventid - 5000) / 10) % 10) == 1) || ((((eventid - 5000) / 10) % 10) == 2))
                                 {
-                                    bool primary = (((eventid / 10) % 100) == 2);
+                                    bool primary = ((((eventid - 5000) / 10) % 10) == 2);
                                     descr = de.RawDescription.Replace("BTN_ID", "BTN_ID=" + (primary ? "5" : "6") + " (when tracking BTN_ID=" + BTN_ID + ")");
                                 }
                                 else
