@@ -1002,8 +1002,14 @@ namespace Quasario.Designer.DetectiveSuite
                 eventDSItem = new DSItem(ci.EventSource, ci.EventID);
                 eventDSItem.ItemType = DSItemType.Event;
 
+                // An event of another item, whose actions use the project, is named from its own
+                // source.
+                if (!ci.EventSource.Equals(1))
+                {
+                    eventDSItem.Name = GetDeviceEventDescription(ci);
+                }
                 // Project loaded.
-                if (ci.EventID.Equals(1))
+                else if (ci.EventID.Equals(1))
                 {
                     eventDSItem.Name = string.Format((projectEvents[ci.EventID] as string), C4System.Instance.SystemRoot.Name);
                 }
@@ -1437,8 +1443,11 @@ namespace Quasario.Designer.DetectiveSuite
 			if (si != null && si is SystemRoot) 
 			{
 				// Project events are formatted with the project name; only event 1 has a
-				// placeholder, and events 2 and 3 pass through unchanged.
-				return string.Format((projectEvents[ci.EventID] as string), C4System.Instance.SystemRoot.Name);
+				// placeholder, and events 2 and 3 pass through unchanged. Other IDs are unknown.
+				string projectTemplate = projectEvents[ci.EventID] as string;
+				if (projectTemplate == null)
+					return unknownMsg;
+				return string.Format(projectTemplate, C4System.Instance.SystemRoot.Name);
 			}
 
 			// if it's not the project, maybe it's a Room
@@ -1497,14 +1506,14 @@ namespace Quasario.Designer.DetectiveSuite
 							{
 								string eventDescription;
 								
-								// Only EventIDs 5010 to 5029 take this branch; their tens digit, 1
-								// or 2, chooses button 5 or 6 and the hundreds give the tracked
-								// button, which is 0 in this range.
-								if ((((ci.EventID - 5000) / 10) == 1) || (((ci.EventID - 5000) / 10) == 2))
+								// EventIDs whose tens digit is 1 or 2 take this branch; the tens
+								// digit chooses button 5 or 6 and the hundreds give the tracked
+								// button.
+								if (((((ci.EventID - 5000) / 10) % 10) == 1) || ((((ci.EventID - 5000) / 10) % 10) == 2))
 								{
-                                    // The tens digit is 2 for 5020 to 5029, so (5025 / 10) % 100 =
-                                    // 2 gives button 5, while 5010 to 5019 give button 6.
-                                    bool cond = (ci.EventID / 10) % 100 == 2;
+                                    // The tens digit is 2 for 5325, so ((5325 - 5000) / 10) % 10 =
+                                    // 2 gives button 5, while 5315 gives button 6.
+                                    bool cond = ((ci.EventID - 5000) / 10) % 10 == 2;
 									eventDescription = def.RawDescription.Replace("BTN_ID", "BTN_ID=" + (cond ? 5 : 6) + " (when tracking BTN_ID=" + buttonId + ")");
 								}
 								else
