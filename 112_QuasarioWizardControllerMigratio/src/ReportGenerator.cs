@@ -372,13 +372,13 @@ namespace Quasario.Wizard_ControllerMigration
 							if (driverEvent != null)
 							{
 								string text;
-								// (eventid-5000)/10 equal to 1 or 2 holds only for ids 5010 to
-								// 5029. Those are reported as BTN_ID 5 (while holding) or 6, with
-								// the tracked button noted.
-								if ((((eventid - 5000) / 10 == 1) || ((eventid - 5000) / 10 == 2)))
+								// A tens digit of (eventid-5000)/10 equal to 1 or 2 marks the
+								// tracking events. Those are reported as BTN_ID 5 (while holding)
+								// or 6, with the tracked button noted.
+								if (((((eventid - 5000) / 10) % 10 == 1) || (((eventid - 5000) / 10) % 10 == 2)))
 								{
 									// If Hold or Release event, handle variable swap for BTN_ID
-									bool isWhileHolding = (((eventid / 10) % 100) == 2);
+									bool isWhileHolding = ((((eventid - 5000) / 10) % 10) == 2);
 									text = driverEvent.RawDescription.Replace("BTN_ID", string.Concat(new object[] { "BTN_ID=", (isWhileHolding ? 5 : 6), " (when tracking BTN_ID=", button_id, ")" }));
 								}
 								else
