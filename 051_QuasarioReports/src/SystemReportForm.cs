@@ -666,12 +666,12 @@ namespace Quasario.Reports
 							{
 								string str;
 
-								// (EventID-5000)/10 equal to 1 or 2 means EventIDs 5010 to 5029.
-								// For these, BTN_ID is rewritten as 5 or 6 from the tens digit of
-								// EventID/10, and the tracked button index is appended.
-								if (((ci.EventID - 5000) / 10) == 1 || ((ci.EventID - 5000) / 10) == 2)
+								// A tens digit of (EventID-5000)/10 equal to 1 or 2 marks the
+								// tracking events. For these, BTN_ID is rewritten as 5 or 6 from
+								// that digit, and the tracked button index is appended.
+								if ((((ci.EventID - 5000) / 10) % 10) == 1 || (((ci.EventID - 5000) / 10) % 10) == 2)
 								{
-									bool top = (((ci.EventID / 10) % 100) == 2);
+									bool top = ((((ci.EventID - 5000) / 10) % 10) == 2);
 									// correct the description menioned above...
 									str = de.RawDescription.Replace("BTN_ID", "BTN_ID=" + (top ? "5" : "6") + " (when tracking BTN_ID=" + trackedTouchidx + ")");
 								}
