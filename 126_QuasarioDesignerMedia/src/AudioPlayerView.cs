@@ -510,9 +510,16 @@ namespace Quasario.Designer.Media
 						break;
 					}
 
-					this.BeginInvoke( new LoadAlbumImageInvoker(LoadAlbumImage),
-						new object[] { item }
-					);
+					try
+					{
+						this.BeginInvoke( new LoadAlbumImageInvoker(LoadAlbumImage),
+							new object[] { item }
+						);
+					}
+					catch ( InvalidOperationException )
+					{
+						break;
+					}
 				}
 			}
 		}//--------------------------------------------------------
