@@ -479,7 +479,14 @@ namespace Quasario.Designer.Media
 						// Invoke to main thread
 						if (this.IsHandleCreated && !this.Disposing && !this.IsDisposed)
 						{
-							this.BeginInvoke(new LoadImageInvoker(LoadImage), new object[] { item });
+							try
+							{
+								this.BeginInvoke(new LoadImageInvoker(LoadImage), new object[] { item });
+							}
+							catch (InvalidOperationException)
+							{
+								return;
+							}
 						}
 						else
 						{
