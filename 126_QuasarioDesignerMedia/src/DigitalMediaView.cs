@@ -441,7 +441,14 @@ namespace Quasario.Designer.Media
 						// items once the view is disposed or has no handle.
 						if( this.IsHandleCreated && !this.Disposing && !this.IsDisposed )
 						{
-							this.BeginInvoke( new LoadImageInvoker( LoadImage ), new object[] {item} );
+							try
+							{
+								this.BeginInvoke( new LoadImageInvoker( LoadImage ), new object[] {item} );
+							}
+							catch( InvalidOperationException )
+							{
+								return;
+							}
 						}
 						else
 						{
