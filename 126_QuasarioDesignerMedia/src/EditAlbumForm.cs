@@ -660,7 +660,9 @@ namespace Quasario.Designer.Media
 			{
 				int curlIndex = m_info.Description.IndexOf("{http");
 				string attribUrl = m_info.Description.Substring(curlIndex + 1);
-				attribUrl = attribUrl.Substring(0, attribUrl.IndexOf("}"));
+				int closeIndex = attribUrl.IndexOf("}");
+				if (closeIndex >= 0)
+					attribUrl = attribUrl.Substring(0, closeIndex);
 				m_notesBox.Text = m_info.Description.Substring(0, curlIndex);
 				m_logoBox.Image = null;
 				m_logoBox.ImageLocation = attribUrl;
