@@ -162,6 +162,46 @@ namespace Quasario.Tests.Views
             });
         }
 
+        // Cancel in the album editor's Modify dialog saves nothing: the page's album keeps its genre too.
+        [Fact]
+        public void CancellingTheModifyDialogSavesNoAlbumEdit()
+        {
+            WithMediaView((director, view, tree) =>
+            {
+                Device storage = C4System.Instance.ItemManager.DeviceFromID(MusicStorage);
+                var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
+                view.SelectObject(page);
+                ListView albums = All(page).OfType<ListView>().Single(l => l.Name == "m_list");
+                Assert.True(Pump(() => albums.Items.Count == 2, 5000), "the albums were not shown");
+                using (Answer(("EditAlbumForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_artistBox").Text = "John Coltrane";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                })))
+                {
+                    All(page).OfType<Button>().Single(b => b.Name == "m_newButton").PerformClick();
+                }
+                ListViewItem added = null;
+                Assert.True(Pump(() => (added = albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train")) != null, 5000),
+                    "the new album was not listed");
+                albums.Focus();
+                added.Selected = true;
+                Assert.True(Pump(() => ((AlbumInfo)Field(page, "m_album"))?.Title == "Blue Train", 5000), "the new album was not selected");
+
+                using (Answer(("EditAlbumForm", form =>
+                {
+                    All(form).OfType<TextBox>().Single(t => t.Name == "m_genreBox").Text = "Hard Bop";
+                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+                }), ("ModifyDeleteDialog", dialog => All(dialog).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick())))
+                {
+                    All(page).OfType<Button>().Single(b => b.Name == "m_editButton").PerformClick();
+                }
+                Assert.NotEqual("Hard Bop", ((AlbumInfo)Field(page, "m_album")).Genre);
+                Assert.DoesNotContain("<genre>Hard Bop</genre>", director.Send("GetMedia", "deviceid", MusicStorage.ToString(), "type", "ALBUM"));
+            });
+        }
+
         // Devices whose drivers hold movies (media storage), broadcasts (a tuner) or discs (changers) get the navigator's pages for them.
         [Fact]
         public void TheNavigatorListsAMovieAndARadioStation()
