@@ -51,10 +51,10 @@ namespace Quasario.Designer.Agents
          // If the resource name is not found, the stream is null and the Bitmap constructor
          // throws.
          Stream str = this.GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Agents.icon-agents.png");
-         this.LargeImage = new Bitmap(str);
+         using (Bitmap bmp = new Bitmap(str)) this.LargeImage = new Bitmap(bmp);
          str.Close();
          str = this.GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Agents.icon-agents.png");
-         this.SmallImage = new Bitmap(str);
+         using (Bitmap bmp = new Bitmap(str)) this.SmallImage = new Bitmap(bmp);
          str.Close();
          
       }
