@@ -140,14 +140,14 @@ namespace Quasario.Designer.Connections
 
 			System.IO.Stream iconStream = this.GetType().Assembly.
 				GetManifestResourceStream("Quasario.Designer.Connections.icon-connections.png");
-			LargeImage = new System.Drawing.Bitmap(iconStream);
+			using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(iconStream)) LargeImage = new System.Drawing.Bitmap(bmp);
 			iconStream.Close();
 
 			// The resource is opened a second time because the first stream was closed after
 			// building LargeImage.
 			iconStream = this.GetType().Assembly.
 				GetManifestResourceStream("Quasario.Designer.Connections.icon-connections.png");
-			SmallImage = new System.Drawing.Bitmap(iconStream);
+			using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(iconStream)) SmallImage = new System.Drawing.Bitmap(bmp);
 			iconStream.Close();
 		}
 
