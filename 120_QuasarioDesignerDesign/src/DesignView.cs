@@ -108,11 +108,11 @@ namespace Quasario.Designer.Design
             // Both images come from the same embedded resource. A missing resource yields a null
             // stream and new Bitmap throws.
             Stream stream = this.GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Design.icon-system-design.png");
-            this.LargeImage = new Bitmap(stream);
+            using (Bitmap bmp = new Bitmap(stream)) this.LargeImage = new Bitmap(bmp);
             stream.Close();
 
             stream = this.GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Design.icon-system-design.png");
-            this.SmallImage = new Bitmap(stream);
+            using (Bitmap bmp = new Bitmap(stream)) this.SmallImage = new Bitmap(bmp);
             stream.Close();
         }
 		
