@@ -50,10 +50,10 @@ namespace Quasario.Designer.Media
 			MenuItem = m_navigationPanel.Menu;
 
 			Stream str = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Media.audio.gif");
-			LargeImage = new Bitmap(str);
+			using (Bitmap bmp = new Bitmap(str)) LargeImage = new Bitmap(bmp);
 			str.Close();
 			str = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Media.audio.gif");
-			SmallImage = new Bitmap(str);
+			using (Bitmap bmp = new Bitmap(str)) SmallImage = new Bitmap(bmp);
 			str.Close();
 		}
 
