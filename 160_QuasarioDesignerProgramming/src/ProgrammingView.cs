@@ -61,11 +61,11 @@ namespace Quasario.Designer.Programming
             // stream; a missing resource gives a null stream and the Bitmap constructor throws.
             Stream resource = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Programming.icon-programming.png");
 
-            LargeImage = new Bitmap(resource);
+            using (Bitmap bmp = new Bitmap(resource)) LargeImage = new Bitmap(bmp);
             resource.Close();
 
             resource = GetType().Assembly.GetManifestResourceStream("Quasario.Designer.Programming.icon-programming.png");
-            SmallImage = new Bitmap(resource);
+            using (Bitmap bmp = new Bitmap(resource)) SmallImage = new Bitmap(bmp);
             resource.Close();
         }
 
