@@ -298,6 +298,67 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The light's Commands page, its ramp rate (2000 milliseconds as it opens) switched to seconds: the rate becomes 2
+        // seconds, not 2000 seconds.
+        [Fact]
+        public void TheLightsRampRateSwitchedToSecondsKeepsItsLength()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(9).Driver);
+                OpenPage(driver, DriverControlType.Commands, page =>
+                {
+                    var rate = (NumericUpDown)page.Controls.Find("numericUpDownRate", true).Single();
+                    Assert.Equal(2000m, rate.Value);
+                    ((ComboBox)page.Controls.Find("comboBoxTime", true).Single()).SelectedIndex = 1;
+                    Assert.Equal(2m, rate.Value);
+                });
+            });
+        }
+
+        // A light whose click ramp rate up is 65.5 seconds (65500 milliseconds): its Properties page shows it in seconds, and
+        // Set gives the light the same 65500 milliseconds back.
+        [Fact]
+        public void TheLightsClickRampRateShownInSecondsIsSetBackUnchanged()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(9).Driver);
+                string fromDirector = "";
+                driver.DataFromDevice += data => fromDirector += data;
+                director.Send("SendToDevice", "iddevice", "9", "data", "<properties><click_ramp_rate_up>65500</click_ramp_rate_up></properties>");
+                Assert.True(Ui.Pump(() => fromDirector.Contains("click_ramp_rate_up"), 10000), "rate reported");
+                OpenPage(driver, DriverControlType.Properties, page =>
+                {
+                    Assert.Equal(65.5m, ((NumericUpDown)page.Controls.Find("numericUpDownRampRateUp", true).Single()).Value);
+                    Press(page.Controls.Find("buttonSetClickRampRateUp", true).Single());
+                });
+                var sent = new Regex("<command>SET_CLICK_RAMP_RATE_UP</command>.*<name>RATE</name><value[^>]*><static>65500</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "9")), 10000), "rate set");
+            });
+        }
+
+        // The pool's Conditionals page: each row checked, even one checked before whose operator and value did not change,
+        // gives the program its own condition, not the condition of the row checked before it.
+        [Fact]
+        public void ThePoolsConditionIsTheRowCheckedLast()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1154).Driver);
+                OpenPage(driver, DriverControlType.Conditionals, page =>
+                {
+                    string picked = null;
+                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                    foreach (string row in new[] { "poolsetpoint", "spasetpoint", "poolsetpoint", "spasetpoint" })
+                    {
+                        Press(page.Controls.Find(row + "RadioButton", true).Single());
+                        Assert.Contains(row == "poolsetpoint" ? "IF_POOL_SETPOINT" : "IF_SPA_SETPOINT", picked);
+                    }
+                });
+            });
+        }
+
         // The blinds report their presets and that a level can be set; a level entered on the Control page goes to the
         // Director as that level only: the page, showing the preset the level gives, sends no preset command of its own.
         [Fact]
