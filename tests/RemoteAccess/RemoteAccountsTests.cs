@@ -2,6 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -10,6 +13,7 @@ using Quasario.ComposerHE;
 using Quasario.Designer;
 using Quasario.RemoteAccess;
 using Quasario.RemoteAccess.UIv2;
+using Quasario.RemoteAccessService;
 using Quasario.RemoteAccessService.Models;
 using Xunit;
 using static Quasario.Tests.Support.Ui;
@@ -137,6 +141,60 @@ namespace Quasario.Tests.RemoteAccess
                 Assert.False(C4System.Instance.Connected);
                 // Not connected, the main window offered its startup form.
                 form.OwnedForms.OfType<StartupForm>().Single().Close();
+            }
+        }
+
+        // Signed in to the account service with the dealer's password, a sign-in with another password goes to the service,
+        // which refuses it; it is not answered from the first sign-in.
+        [Fact]
+        public async Task ASignInWithAnotherPasswordIsNotAnsweredFromTheEarlierOne()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            // The locator names the sign-in service, which gives a token for the password "secret" only.
+            new Thread(() =>
+            {
+                try
+                {
+                    while (listener.IsListening)
+                    {
+                        var context = listener.GetContext();
+                        string request = new StreamReader(context.Request.InputStream).ReadToEnd();
+                        bool signIn = context.Request.HttpMethod == "POST", accepted = request.Contains("\"password\":\"secret\"");
+                        string body = !signIn ? "{\"c4ServerEndpoint\":[{\"serviceName\":\"AUTHENTICATION\",\"endPointURL\":\"" + url + "auth\"}]}"
+                            : accepted ? "{\"token\":\"t\",\"validSeconds\":600}" : "{\"code\":401,\"subCode\":0,\"message\":\"Wrong password\"}";
+                        context.Response.StatusCode = signIn && !accepted ? 401 : 200;
+                        byte[] bytes = Encoding.UTF8.GetBytes(body);
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (HttpListenerException) { }
+                catch (ObjectDisposedException) { }
+            }) { IsBackground = true }.Start();
+
+            var settings = Quasario.Client.Settings.Settings.Instance;
+            string locatorBefore = settings["DealerAccountLocatorUrl"], loginBefore = settings["DealerLogin"];
+            settings["DealerAccountLocatorUrl"] = url + "locator";
+            try
+            {
+                var cloud = new CloudServices();
+                Assert.NotNull((await cloud.AuthenticateAsync("dealer@example.com", "secret")).Data);
+                var again = await cloud.AuthenticateAsync("dealer@example.com", "wrong");
+                Assert.Null(again.Data);
+                Assert.Equal("Authentication failed", again.Error?.Message);
+            }
+            finally
+            {
+                settings["DealerAccountLocatorUrl"] = locatorBefore;
+                C4System.Instance.DealerLogin = loginBefore;
+                C4System.Instance.DealerAuthorizationToken = null;
+                listener.Close();
             }
         }
 
