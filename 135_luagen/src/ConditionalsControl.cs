@@ -224,14 +224,12 @@ namespace lua_gen
 
                 tabIndex = XMLSortedList.Count;
 
-                // Keyed by SortOrder. When two conditionals share a SortOrder, only the first one
-                // is shown.
-                Dictionary<int, DriverConditional> sortedList = new Dictionary<int, DriverConditional>();
+                // Paired with SortOrder. Conditionals that share a SortOrder are all shown.
+                List<KeyValuePair<int, DriverConditional>> sortedList = new List<KeyValuePair<int, DriverConditional>>();
 
                 foreach (DriverConditional conditional in XMLSortedList.Values)
                 {
-                    if (!sortedList.ContainsKey(conditional.SortOrder))
-                        sortedList.Add(conditional.SortOrder, conditional);
+                    sortedList.Add(new KeyValuePair<int, DriverConditional>(conditional.SortOrder, conditional));
                 }
 
                 // A Dock.Top control added later is laid out above earlier ones, so adding in
