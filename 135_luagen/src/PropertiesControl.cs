@@ -428,21 +428,18 @@ namespace lua_gen
                     int curTabIndex = this.m_driver.LuaActionsList.Count;
                     if (this.m_driver.SortActions)
                     {
-                        // Actions are keyed by sort order. When two actions share the same order,
-                        // only the first is kept and the rest get no button.
-                        var actionSortDictionary = new Dictionary<int, ActionLua>();
+                        // Actions are paired with their sort order. Actions that share an order
+                        // all get a button.
+                        var actionSortList = new List<KeyValuePair<int, ActionLua>>();
 
                         foreach (var curAction in this.m_driver.LuaActionsList)
                         {
-                            if (!actionSortDictionary.ContainsKey(curAction.ActionSortOrder))
-                            {
-                                actionSortDictionary.Add(curAction.ActionSortOrder, curAction);
-                            }
+                            actionSortList.Add(new KeyValuePair<int, ActionLua>(curAction.ActionSortOrder, curAction));
                         }
 
                         // Adding in descending order makes the lowest sort order appear at the top
                         // once the buttons are docked.
-                        foreach (var curAction in actionSortDictionary.OrderByDescending(entry => entry.Key))
+                        foreach (var curAction in actionSortList.OrderByDescending(entry => entry.Key))
                         {
                             actionsPanel.Controls.Add(this.CreateActionButton(curAction.Value, ref panelSize, actionButtonHeight, curTabIndex--));
                         }
