@@ -24,6 +24,7 @@ namespace lua_gen
       this.TrackPropertyValue_trackBar.Minimum = this.m_MyLuaTrackProperty.MinimumValue;
       // The slider only goes read-only after its range is in place.
       this.TrackPropertyValue_trackBar.Enabled = !this.m_MyLuaTrackProperty.IsReadOnly;
+      this.TrackPropertyValue_textBox.ReadOnly = this.m_MyLuaTrackProperty.IsReadOnly;
       this.DisplayPropertyValue();
     }
 
