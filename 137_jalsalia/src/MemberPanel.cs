@@ -79,7 +79,7 @@ namespace jalsalia
 		public void RefreshElements()
 		{
 			elementsPanel.SuspendLayout();
-			foreach (Control ctrl in elementsPanel.Controls)
+			foreach (Control ctrl in new System.Collections.ArrayList(elementsPanel.Controls))
 			{
 				ctrl.Dispose();
 			}
