@@ -66,7 +66,7 @@ namespace jalsalia
 			{
 				sceneMembers = value;
 				membersPanel.SuspendLayout();
-				foreach (Control ctrl in membersPanel.Controls)
+				foreach (Control ctrl in new ArrayList(membersPanel.Controls))
 				{
 					ctrl.Dispose();
 				}
