@@ -1004,7 +1004,7 @@ namespace calvilio
 			m_listDevs = m_agent.Devices;
 			m_intercomSettingList.Clear();
 			m_intercomDeviceOrder.Clear();
-			foreach (Control control in panel_devices.Controls)
+			foreach (Control control in new ArrayList(panel_devices.Controls))
 			{
 				control.Dispose();
 			}
@@ -1189,7 +1189,7 @@ namespace calvilio
 			Cursor.Current = Cursors.WaitCursor;
 			m_listDevs = deviceList;
 			m_intercomSettingList.Clear();
-			foreach (Control control in panel_devices.Controls)
+			foreach (Control control in new ArrayList(panel_devices.Controls))
 			{
 				control.Dispose();
 			}
