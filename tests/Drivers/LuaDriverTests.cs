@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Quasario.Client;
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
@@ -119,6 +120,48 @@ namespace Quasario.Tests.Drivers
                     }
                 }
             }
+        }
+
+        private static XmlElement Xml(string xml)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(xml);
+            return doc.DocumentElement;
+        }
+
+        [Fact]
+        public void CommandsThatShareASortOrderAreAllListed()
+        {
+            var driver = new lua_gen.Driver();
+            driver.LoadConfigData(Xml("<config><commands>"
+                + "<command><name>ON</name><description>Turn NAME on</description><sort_order>1</sort_order></command>"
+                + "<command><name>OFF</name><description>Turn NAME off</description><sort_order>1</sort_order></command>"
+                + "</commands></config>"));
+            using (var form = new Form())
+            {
+                form.Show();
+                Control page = driver.CreateControl(DriverControlType.Commands);
+                form.Controls.Add(page);
+                Application.DoEvents();
+                var list = (ComboBox)All(page).Single(c => c.Name == "CommandList_comboBox");
+                Assert.Equal(new[] { "ON", "OFF" }, list.Items.Cast<object>().Select(item => item.ToString()));
+            }
+        }
+
+        [Fact]
+        public void ACommandParameterKeepsItsValueWhenItsEditorOpens()
+        {
+            // A ranged integer set to 7 in 5..10, and a string bound to a variable.
+            var level = (lua_gen.ParameterRangedInteger)lua_gen.ParameterBase.CreateNewParameter(Xml("<param><name>Level</name><type>RANGED_INTEGER</type><minimum>5</minimum><maximum>10</maximum></param>"), 1);
+            level.ParamValue = "7";
+            var text = (lua_gen.ParameterString)lua_gen.ParameterBase.CreateNewParameter(Xml("<param><name>Text</name><type>STRING</type></param>"), 2);
+            text.CurValue = "Hello";
+            text.DevID = 10;
+            text.VarID = 12;
+            new lua_gen.ParameterRIntegerControl(level, null).Dispose();
+            new lua_gen.ParameterStringControl(text, null).Dispose();
+            Assert.Equal(7, level.CurValue);
+            Assert.Equal(new[] { 10, 12 }, new[] { text.DevID, text.VarID });
         }
     }
 }
