@@ -477,11 +477,14 @@ namespace valnelia
                 return;
             }
             // The capability is parsed with bool.Parse, which throws on any text other than "true"
-            // or "false". Setting autoOffNumeric.Value throws if the time is outside 30 to 65535.
+            // or "false". A time outside 30 to 65535 is not copied to autoOffNumeric.
             if (this.m_driver.HasCapability("has_load") && bool.Parse(this.m_driver.GetCapability("has_load")))
             {
                 this.autoOffEnableCheckbox.Checked = this.m_driver.AutoOffEnabled;
-                this.autoOffNumeric.Value = this.m_driver.AutoOffTime;
+                if (this.m_driver.AutoOffTime >= this.autoOffNumeric.Minimum && this.m_driver.AutoOffTime <= this.autoOffNumeric.Maximum)
+                {
+                    this.autoOffNumeric.Value = this.m_driver.AutoOffTime;
+                }
                 this.previousOnLevelEnableCheckbox.Checked = this.m_driver.PreviousOnLevelEnabled;
             }
             // The sensing text is replaced only by a non-empty value. Null or empty keeps the
