@@ -165,7 +165,7 @@ namespace Quasario.Designer
             {
                 // The file is overwritten from the start, so anything not in the table is lost; a
                 // failure part way leaves a partial file.
-                writer = new XmlTextWriter(m_path, System.Text.Encoding.Default);
+                writer = new XmlTextWriter(m_path, new System.Text.UTF8Encoding(false));
                 writer.Formatting = Formatting.Indented;
 
                 // Write the root element
