@@ -93,8 +93,11 @@ namespace selrarix
 			if ((properties == null) || (properties.Length == 0))
 				return;
 
-			fromDirector = true;
-			OnDataFromDriver(properties);
+			lock(this)
+			{
+				fromDirector = true;
+				OnDataFromDriver(properties);
+			}
 		}
 		#endregion
 
