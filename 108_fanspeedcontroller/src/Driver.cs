@@ -114,8 +114,11 @@ namespace fan_speed_controller
             // Null or empty input is ignored and leaves the flag untouched.
             if (properties != null && properties.Length > 0)
             {
-                fromDirector = true;
-                OnDataFromDriver(properties);
+                lock (this)
+                {
+                    fromDirector = true;
+                    OnDataFromDriver(properties);
+                }
             }
         }
 
