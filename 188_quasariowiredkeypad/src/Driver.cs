@@ -216,9 +216,12 @@ namespace quasario_wired_keypad
 			if ( properties == null || properties.Length == 0 )
 				return;
 
-			fromDirector = true;
+			lock (this)
+			{
+				fromDirector = true;
 
-			OnDataFromDriver ( properties );
+				OnDataFromDriver ( properties );
+			}
 		}
 
 		public override void OnDataFromDriver(string xml)
