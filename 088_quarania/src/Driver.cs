@@ -465,8 +465,11 @@ namespace quarania
                 return;
             // OnDataFromDriver flips this flag first. Setting it to true here makes that flip
             // leave it false, so the setters push the stored settings out to the driver.
-            fromDirector = true;
-            OnDataFromDriver(properties);
+            lock (this)
+            {
+                fromDirector = true;
+                OnDataFromDriver(properties);
+            }
         }
         
         public override void OnDataFromDriver(string xml)
