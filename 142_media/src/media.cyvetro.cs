@@ -176,8 +176,15 @@ namespace media {
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
+                if (m_driver != null)
+                {
+                    m_driver.OnPropertyChanged -= new EventHandlerProperty(PropertyChanged);
+                    m_driver.UpdateDisplay -= new UpdateDisplayHandler(UpdateCommandsControlDisplay);
+                }
                 if (components != null)
                     components.Dispose();
+            }
             base.Dispose(disposing);
         }
 
