@@ -57,6 +57,10 @@ namespace blind
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && m_driver != null)
+			{
+				m_driver.UpdateDisplay -= UpdatePropertiesControlDisplay;
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
