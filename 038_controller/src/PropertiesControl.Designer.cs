@@ -6,6 +6,10 @@ namespace controller
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (driver_ != null))
+            {
+                driver_.UpdateDisplay -= new Quasario.Common.Driver.UpdateDisplayHandler(this.UpdatePropertiesControlDisplay);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
