@@ -90,6 +90,7 @@ namespace fenbenex
                 C4System.Instance.ItemRemoved -= new ItemRemovedEventHandler(OnItemRemoved);
                 m_agent.SaveSceneNow -= new ViewSceneSaveHandler(SaveScene);
                 m_agent.OnFirstNavSelectionChanged -= new OnFistDefaultSelection(OnFirstNavSelectionChanged);
+                m_agent.OnUpdateDisplay -= new UpdateDisplay(OnUpdateDisplay);
 
 
                 if (components != null)
