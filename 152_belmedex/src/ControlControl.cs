@@ -35,6 +35,10 @@ namespace belmedex
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (m_driver != null))
+            {
+                m_driver.UpdateDisplay -= UpdateControlDisplay;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
