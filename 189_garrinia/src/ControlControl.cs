@@ -236,6 +236,8 @@ namespace garrinia
         {
             if (disposing)
             {
+                if (m_driver != null)
+                    m_driver.UpdateDisplay -= ShowCurrentButtonStatus;
                 if (components != null)
                     components.Dispose();
             }
