@@ -111,6 +111,10 @@ namespace garrinia
         {
             if (disposing)
             {
+                if (m_driver != null)
+                {
+                    m_driver.UpdateDisplay -= new MethodInvoker(ShowCurrentButtonStatus);
+                }
                 if (components != null)
                 {
                     components.Dispose();
