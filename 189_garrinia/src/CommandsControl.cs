@@ -205,6 +205,10 @@ namespace garrinia
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if(disposing && m_driver != null)
+			{
+				m_driver.UpdateDisplay -= new MethodInvoker(ShowCurrentButtonStatus);
+			}
 			if(disposing && components != null)
 			{
 				components.Dispose();
