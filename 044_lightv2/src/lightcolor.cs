@@ -305,8 +305,8 @@ namespace light_v2
 			// Only XY and CCT modes can be sent; any other mode is logged and nothing is sent.
 			if (color.Mode == C4ColorMode.COLOR_MODE_XY)
 			{
-				c.AddStaticParameter("LIGHT_COLOR_TARGET_X", color.X.ToString());
-				c.AddStaticParameter("LIGHT_COLOR_TARGET_Y", color.Y.ToString());
+				c.AddStaticParameter("LIGHT_COLOR_TARGET_X", color.X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+				c.AddStaticParameter("LIGHT_COLOR_TARGET_Y", color.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			else if (color.Mode == C4ColorMode.COLOR_MODE_CCT)
 			{
