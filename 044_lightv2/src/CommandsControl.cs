@@ -1012,13 +1012,13 @@ namespace light_v2
 
 			// XY colors send x and y, and any other mode is sent as a correlated temperature in
 			// kelvin. The description shows six decimals, for example "( 0.312700, 0.329000 )",
-			// while the parameters use default ToString.
+			// while the parameters use invariant-culture ToString.
 			if (m_selectedColor.Mode == C4ColorMode.XY)
 			{
 				description = description.Replace(@"COLOR", "( " + m_selectedColor.x.ToString("0.000000") + ", "
 					+ m_selectedColor.y.ToString("0.000000") + " )");
-				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_X", m_selectedColor.x.ToString());
-				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_Y", m_selectedColor.y.ToString());
+				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_X", m_selectedColor.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_Y", m_selectedColor.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			else
 			{
@@ -1111,8 +1111,8 @@ namespace light_v2
 			{
 				description = description.Replace(@"COLOR", "( " + m_selectedColor.x.ToString("0.000000") + ", "
 					+ m_selectedColor.y.ToString("0.000000") + " )");
-				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_X", m_selectedColor.x.ToString());
-				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_Y", m_selectedColor.y.ToString());
+				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_X", m_selectedColor.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+				cmd.AddStaticParameter("LIGHT_COLOR_TARGET_Y", m_selectedColor.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			else
 			{
