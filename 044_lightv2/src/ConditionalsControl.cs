@@ -900,14 +900,14 @@ namespace light_v2
             DriverConditional conditional = new DriverConditional(m_driver.Conditionals[Conditional.IS_COLOR_CURRENT.ToString()].Name, m_driver.Conditionals[Conditional.IS_COLOR_CURRENT.ToString()].RawDescription);
             string newText = Prepend(conditional);
             // In xyY mode, the text shows x and y with six decimals, while the parameters carry
-            // the default double.ToString form. Example: x 0.25 shows "0.250000" and is sent as
-            // "0.25". Any other mode is sent as a colour temperature in kelvin, e.g. 2700 shows
-            // "2700K".
+            // the invariant-culture double.ToString form. Example: x 0.25 shows "0.250000" and is
+            // sent as "0.25". Any other mode is sent as a colour temperature in kelvin, e.g. 2700
+            // shows "2700K".
             if (m_selectedCurrentColor.Mode == C4ColorMode.xyY)
             {
                 newText = newText.Replace("COLOR", "( " + m_selectedCurrentColor.x.ToString("0.000000") + ", " + m_selectedCurrentColor.y.ToString("0.000000") + " )");
-                conditional.AddStaticParameter("LIGHT_COLOR_CURRENT_X", "STRING", m_selectedCurrentColor.x.ToString());
-                conditional.AddStaticParameter("LIGHT_COLOR_CURRENT_Y", "STRING", m_selectedCurrentColor.y.ToString());
+                conditional.AddStaticParameter("LIGHT_COLOR_CURRENT_X", "STRING", m_selectedCurrentColor.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                conditional.AddStaticParameter("LIGHT_COLOR_CURRENT_Y", "STRING", m_selectedCurrentColor.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
@@ -1014,8 +1014,8 @@ namespace light_v2
             if (m_selectedTargetColor.Mode == C4ColorMode.xyY)
             {
                 newText = newText.Replace("COLOR", "( " + m_selectedTargetColor.x.ToString("0.000000") + ", " + m_selectedTargetColor.y.ToString("0.000000") + " )");
-                conditional.AddStaticParameter("LIGHT_COLOR_TARGET_X", "STRING", m_selectedTargetColor.x.ToString());
-                conditional.AddStaticParameter("LIGHT_COLOR_TARGET_Y", "STRING", m_selectedTargetColor.y.ToString());
+                conditional.AddStaticParameter("LIGHT_COLOR_TARGET_X", "STRING", m_selectedTargetColor.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                conditional.AddStaticParameter("LIGHT_COLOR_TARGET_Y", "STRING", m_selectedTargetColor.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
