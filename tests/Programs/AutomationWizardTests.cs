@@ -116,5 +116,24 @@ namespace Quasario.Tests.Programs
                 }
             }
         }
+
+        // A Director's address on the command line without a password ("ipaddress=host") is taken, with no password,
+        // as Main reads its arguments at the start.
+        [Fact]
+        public void TakesADirectorsAddressGivenWithoutAPassword()
+        {
+            Type program = typeof(AutomationWizardForm).Assembly.GetType("Quasario.AutomationWizard.Program");
+            try
+            {
+                program.GetMethod("ProcessCommandLine", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "ipaddress=127.0.0.1" } });
+                Assert.Equal("127.0.0.1", program.GetField("Host").GetValue(null));
+                Assert.Equal("", program.GetField("Password").GetValue(null));
+            }
+            finally
+            {
+                program.GetField("Host").SetValue(null, "");
+                program.GetField("Password").SetValue(null, "");
+            }
+        }
     }
 }
