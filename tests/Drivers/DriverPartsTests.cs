@@ -528,6 +528,20 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The media player tells its driver which transport it lacks (has_skip_fwd, as its capabilities name it): the
+        // driver takes it, so its pages offer no skip forward.
+        [Fact]
+        public void TheMediaPlayersDriverTakesTheTransportThePlayerReports()
+        {
+            WithDirector((director, system) =>
+            {
+                var player = Assert.IsType<media.Driver>(system.ItemManager.DeviceFromID(1142).Driver);
+                Assert.True(player.HasSkipFwd);
+                director.Send("SendToDevice", "iddevice", "1142", "data", "<has_skip_fwd>false</has_skip_fwd>");
+                Assert.True(Ui.Pump(() => !player.HasSkipFwd, 10000), "skip forward still offered");
+            });
+        }
+
         // Connects to a Director stand-in for the test, and disconnects after it.
         private static void WithDirector(Action<DirectorStandIn, C4System> test)
         {
