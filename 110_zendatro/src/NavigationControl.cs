@@ -333,7 +333,8 @@ namespace zendatro
                         }
                         // Selecting the first item raises the selection event so the view shows
                         // that template.
-                        lstEmailTemplates.Items[0].Selected = true;
+                        if (lstEmailTemplates.Items.Count > 0)
+                            lstEmailTemplates.Items[0].Selected = true;
                     }
                     if (lstEmailTemplates.Items.Count > 0)
                     {
