@@ -355,7 +355,8 @@ namespace selnevex_rhapsody
                         lstAccounts.Items.Add(item);
                     }
 
-                    lstAccounts.Items[0].Selected = true;
+                    if (lstAccounts.Items.Count > 0)
+                        lstAccounts.Items[0].Selected = true;
                 }
 
                 // Selecting the first row raises SelectedIndexChanged, which announces that
