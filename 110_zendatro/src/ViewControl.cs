@@ -395,8 +395,9 @@ namespace zendatro
 		{
 			// Save current item
 			NavigationControl.NavListItem i = item as NavigationControl.NavListItem;
-			// item is cast with "as", so a null item or one of another type throws here, before
-			// the later null check runs.
+			// item is cast with "as", so a null item or one of another type is ignored.
+			if (i == null)
+				return;
 			m_currentTemplateID = i.TemplateID;
 			m_currentName = i.TemplateName;
 			this.gradientPanel1.Text = m_currentName;		// Show Template name at top
