@@ -1123,7 +1123,7 @@ namespace tv
                 XmlNode channelNode = xmlDoc.SelectSingleNode("//channelstate");
 
                 XmlNode inputNode = xmlDoc.SelectSingleNode("//inputstate");
-                if (!inputNode.InnerText.Equals("-1"))
+                if (inputNode != null && !inputNode.InnerText.Equals("-1"))
                 {
                     // Convert.ToInt16 throws on text that is not a number or lies outside
                     // -32768..32767. The "-1" check above keeps the no-input value from being
