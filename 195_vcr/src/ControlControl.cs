@@ -101,7 +101,7 @@ namespace vcr
 				XmlNode xInput = xDocReturnEx.SelectSingleNode("//inputstate");
 
 				// "-1" means no input is reported, so the list selection is left unchanged.
-				if( !xInput.InnerText.Equals( "-1" ) )
+				if( xInput != null && !xInput.InnerText.Equals( "-1" ) )
 				{
 					int iInput = Convert.ToInt16( xInput.InnerText );
 					foreach( System.Collections.DictionaryEntry de in m_inputs )
