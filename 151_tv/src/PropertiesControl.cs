@@ -57,6 +57,12 @@ namespace tv
 		/// </summary>
 		private void LoadInputs()
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new AVConnectionsChangedHandler(LoadInputs));
+				return;
+			}
+
 			m_loading = true;
 			try
 			{
