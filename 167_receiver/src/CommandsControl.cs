@@ -1837,6 +1837,12 @@ namespace receiver
 
         private void OnInputListChanged()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new AVConnectionsChangedHandler(OnInputListChanged));
+                return;
+            }
+
             // LoadInputs clears and refills both the map and the combo, then selects index 0. The
             // input choice goes back to the first entry and the current command is sent again.
             LoadInputs();
