@@ -747,6 +747,12 @@ namespace receiver
 		
 		private void OnInputListChanged()
 		{
+			if( InvokeRequired )
+			{
+				Invoke( new AVConnectionsChangedHandler( OnInputListChanged ) );
+				return;
+			}
+
 			LoadInputs();
 		}
 
