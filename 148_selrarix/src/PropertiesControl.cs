@@ -427,9 +427,12 @@ namespace selrarix
 
         protected override void Dispose(bool disposing)
         {
-            // Only energyDataChanged is unsubscribed here. The properties, switch-leg and misc
-            // handlers stay attached to m_driver after disposal.
+            // All four driver handlers are removed, so m_driver neither keeps the disposed page
+            // alive nor calls into it.
             m_driver.energyDataChanged -= new EnergyDelegate(energyDataChanged);
+            m_driver.propertiesChanged -= new PropertiesDelegate(propertiesChanged);
+            m_driver.switchLegModeChanged -= new SwitchLegModeDelegate(switchLegModeChanged);
+            m_driver.miscChanged -= new MiscDelegate(miscChanged);
 
             if (disposing && (components != null))
             {
