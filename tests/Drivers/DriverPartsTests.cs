@@ -515,6 +515,25 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The switch's Commands page with Restart Auto Off Timer picked: a new time in the auto-off number box leaves the
+        // picked command as it is.
+        [Fact]
+        public void ANewAutoOffTimeKeepsTheRestartPickedOnTheSwitchsCommandsPage()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1148).Driver);
+                OpenPage(driver, DriverControlType.Commands, page =>
+                {
+                    string picked = null;
+                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                    Press(page.Controls.Find("resetAutoOffRB", true).Single());
+                    ((NumericUpDown)page.Controls.Find("autoOffNumeric", true).Single()).Value = 60;
+                    Assert.Contains("<command>RESTART_AUTO_OFF</command>", picked);
+                });
+            });
+        }
+
         // The remote's Watch / Listen buttons set on its Properties page reach the Director as the number of the
         // behaviour, as the INTEGER parameter asks.
         [Fact]
@@ -539,6 +558,22 @@ namespace Quasario.Tests.Drivers
                 Assert.True(player.HasSkipFwd);
                 director.Send("SendToDevice", "iddevice", "1142", "data", "<has_skip_fwd>false</has_skip_fwd>");
                 Assert.True(Ui.Pump(() => !player.HasSkipFwd, 10000), "skip forward still offered");
+            });
+        }
+
+        // A TV whose properties, as another client set them at the Director, report its power and channel but no input:
+        // its Commands and Control pages open all the same.
+        [Fact]
+        public void TheTvsPagesOpenWhenItsPropertiesReportNoInput()
+        {
+            WithDirector((director, system) =>
+            {
+                Assert.Contains("result=\"1\"", director.Send("SendToDevice", "iddevice", "7", "data",
+                    "<devicecommand><command>SET_PROPERTIES</command><params><param><name>properties</name><value type=\"XML\"><static>"
+                    + "<properties><powerstate>1</powerstate><channelstate>5</channelstate></properties></static></value></param></params></devicecommand>"));
+                var tv = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(7).Driver);
+                OpenPage(tv, DriverControlType.Commands, page => { });
+                OpenPage(tv, DriverControlType.Control, page => { });
             });
         }
 
