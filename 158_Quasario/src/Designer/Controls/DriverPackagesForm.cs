@@ -167,6 +167,7 @@ namespace Quasario.Designer.Controls
 	    /// Polled by DownloadAndInstall and cleared by the download-complete handler.
 	    /// </summary>
 	    private bool m_downloadingPackage;
+	    private bool m_downloadFailed;
 	    // Required designer variable.
 	    private System.ComponentModel.IContainer components = null;
 	    private System.Windows.Forms.Button m_addButton;
@@ -285,6 +286,7 @@ namespace Quasario.Designer.Controls
             this.splitContainer1.Panel2Collapsed = false;
             // Must be set before starting the download, since a fast completion clears it.
             m_downloadingPackage = true;
+            m_downloadFailed = false;
             // Handlers are added per download and removed on completion, so each download gets
             // exactly one pair.
             C4System.Instance.UpdateManager.DriverDownloadProgress += new WebFileDownloadProgressHandler(UpdateManager_DriverDownloadProgress);
@@ -297,6 +299,13 @@ namespace Quasario.Designer.Controls
             {
                 Application.DoEvents();
                 Thread.Sleep(250);
+            }
+
+            // A failed or cancelled download leaves no whole package to install.
+            if (m_downloadFailed)
+            {
+                this.splitContainer1.Panel2Collapsed = true;
+                return;
             }
 
             if (delayedInstall)
@@ -330,6 +339,7 @@ namespace Quasario.Designer.Controls
         void UpdateManager_DriverDownloadComplete(AsyncCompletedEventArgs e)
         {
             this.progressBar1.Visible = false;
+            m_downloadFailed = e.Cancelled || e.Error != null;
             m_downloadingPackage = false;
             C4System.Instance.UpdateManager.DriverDownloadProgress -= new WebFileDownloadProgressHandler(UpdateManager_DriverDownloadProgress);
             C4System.Instance.UpdateManager.DriverDownloadComplete -= new WebFileDownloadCompleteHandler(UpdateManager_DriverDownloadComplete);
