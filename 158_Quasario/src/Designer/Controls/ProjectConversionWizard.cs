@@ -627,6 +627,13 @@ namespace Quasario.Designer.Controls
                 // Take them back to being able to skip the wizard.
                 m_wizard.SelectedPage = m_startDbConversionPage;
             }
+            else if (m_convertingWorker.IsBusy)
+            {
+                // The previous conversion is still stopping, so the user is returned to try again.
+                MessageBox.Show(this, "The previous database conversion is still stopping. Please try again in a moment.",
+                    "Please wait", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                m_wizard.SelectedPage = m_startDbConversionPage;
+            }
             else
             {
                 m_convertingWorker.RunWorkerAsync(new object[] { mediaFile, imageDir});
