@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Controls;
 using Quasario.Tests.Support;
@@ -51,6 +52,23 @@ namespace Quasario.Tests.Controls
                 {
                     system.Disconnect();
                 }
+            }
+        }
+
+        // The colour dialog as a light opens it before it has reported a temperature (its range 500 K to 20000 K, no
+        // target): the temperature it reports is the one its picker shows, the picker's lowest.
+        [Fact]
+        public void TheColourDialogReportsTheTemperatureItsPickerShows()
+        {
+            using (var dialog = new CustomColorDialog { MinTemperature = 500, MaxTemperature = 20000 })
+            {
+                dialog.ColorModesAllowed = CustomColorDialog.AllowedColorModes.Temperature;
+                dialog.ColorModeSelected = CustomColorDialog.ColorMode.Temperature;
+                dialog.Show();
+                TemperaturePicker picker = Ui.All(dialog).OfType<TemperaturePicker>().Single();
+                Assert.Equal(1200, picker.Temperature);
+                Assert.Equal(1200, dialog.Temperature);
+                dialog.Close();
             }
         }
     }
