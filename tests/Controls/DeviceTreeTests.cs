@@ -71,5 +71,35 @@ namespace Quasario.Tests.Controls
                 dialog.Close();
             }
         }
+
+        // The project's engraving defaults: a finish chosen there and Finish close the dialog with OK once the
+        // keypads have been given the defaults.
+        [Fact]
+        public void TheProjectEngravingDialogClosesWithOkAfterApplyingTheDefaults()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    using (var form = new ConfirmProjectEngravingForm())
+                    using (Ui.Answer(("ConfirmProjectEngravingForm", f =>
+                    {
+                        ((ComboBox)f.Controls.Find("EngravingFinish", true).Single()).SelectedIndex = 1;
+                        ((Button)f.Controls.Find("_finishButton", true).Single()).PerformClick();
+                    })))
+                    {
+                        Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    }
+                    Assert.True(Ui.Pump(() => director.Send("GetDeviceState", "iddevice", "1027").Contains("SET_ENGRAVING_DEFAULTS"), 10000),
+                        "the keypad was not given the defaults");
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
     }
 }
