@@ -186,6 +186,27 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Timer: a copy whose name dialog is cancelled leaves the timer it was made from as it was, so
+        /// the view, which shows that timer still, starts it.
+        /// </summary>
+        [Fact]
+        public void ACancelledTimerCopyLeavesTheTimerAsItWas()
+        {
+            WithAgentPages("Timer", "zalrilio", (director, item, form, navigation, view) =>
+            {
+                ListView timers = All(navigation).OfType<ListView>().Single();
+                Func<ListViewItem> porch = () => timers.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "Porch Light");
+                Assert.True(Ui.Pump(() => porch() != null, 5000), "the timer was not listed");
+                porch().Selected = true;
+                using (Ui.Answer(("NewTimerForm", dialog => All(dialog).OfType<Button>().Single(b => b.DialogResult == DialogResult.Cancel).PerformClick())))
+                    All(navigation).OfType<Button>().Single(b => b.Name == "copyButton").PerformClick();
+                All(view).OfType<Button>().Single(b => b.Name == "m_startButton").PerformClick();
+                Control status = All(view).Single(c => c.Name == "m_statusLabel");
+                Assert.True(Ui.Pump(() => status.Text == "Running", 5000), "the timer was not started");
+            });
+        }
+
+        /// <summary>
         /// Advanced Lighting, the Evening scene's editor: Add Lights offers the light.c4i lights and
         /// adds two lights, the DIN Rail Dimmer is removed, the Ceiling Light ignores the scene's ramp,
         /// the Light gets a second action, loses its first and the one left is set to 60, the scene
