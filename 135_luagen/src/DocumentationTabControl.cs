@@ -443,7 +443,7 @@ namespace lua_gen
         {
             try
             {
-                if (!_dochtml.IsAtHead)
+                if (!_dochtml.IsAtTail)
                 {
                     _dochtml.Previous();
                 }
@@ -458,7 +458,7 @@ namespace lua_gen
         {
             try
             {
-                if (!_dochtml.IsAtTail)
+                if (!_dochtml.IsAtHead)
                 {
                     _dochtml.Next();
                 }
