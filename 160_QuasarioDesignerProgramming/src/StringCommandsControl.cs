@@ -190,6 +190,9 @@ namespace Quasario.Designer.Programming
 
 		private void UpdateCodeItem()
 		{
+			if (m_CurrentSelectionType == SelectionTypes.Unknown)
+				return;
+
 			string args = "";
 			string xml = "";
 
@@ -204,8 +207,8 @@ namespace Quasario.Designer.Programming
 			// out.
 			this.m_variableListComboBox.Enabled = (m_CurrentSelectionType == SelectionTypes.SetValue);
 
-			// In Unknown, EnableSNMPTrap or DisableSNMPTrap mode neither case matches, and the
-			// command is written with no name and no params.
+			// In EnableSNMPTrap or DisableSNMPTrap mode neither case matches, and the command is
+			// written with no name and no params.
 			switch (m_CurrentSelectionType)
 			{
 				case SelectionTypes.SetConst:
