@@ -80,7 +80,7 @@ namespace Quasario.Designer.Programming
 
             // For a read-only variable, every control except labels is disabled, and labels are
             // greyed instead. No radio is checked, so the selection stays Unknown. UpdateCodeItem
-            // then writes a devicecommand with only its owner attributes.
+            // then builds no command.
             if (variable.ReadOnly)
             {
                 foreach (Control ctrl in this.Controls)
@@ -366,6 +366,11 @@ namespace Quasario.Designer.Programming
 
         private void UpdateCodeItem()
         {
+            if (m_CurrentSelectionType == SelectionTypes.Unknown)
+            {
+                return;
+            }
+
             string description = "";
             string code = "";
 
