@@ -82,8 +82,7 @@ namespace Quasario.Designer.Programming
                 m_descTextBox.Text = m_variable.Description.Trim();
             }
             // Setting the index here raises OnOperatorChanged before a mode is chosen.
-            // m_CurrentSelectionType is still Unknown then, so the command has no name or
-            // parameters.
+            // m_CurrentSelectionType is still Unknown then, so no command is built.
             m_operatorsCombo.SelectedIndex = 0;
             // Remove all the setting controls if read-only
             if (variable.ReadOnly)
@@ -382,6 +381,11 @@ namespace Quasario.Designer.Programming
         /// </summary>
         void UpdateCodeItem()
         {
+            if (m_CurrentSelectionType == SelectionTypes.Unknown)
+            {
+                return;
+            }
+
             string newDisplayText = "";
             string newContent = "";
             StringWriter outStream = new StringWriter();
