@@ -12,6 +12,8 @@ namespace camera_ip_http
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                m_driver.OnEvent -= OnEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();
