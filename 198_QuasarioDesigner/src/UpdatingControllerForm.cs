@@ -79,7 +79,7 @@ namespace Quasario.Designer
                  GetManifestResourceStream("Quasario.Designer.res.details_16.png"))
             {
                 m_expandImage = new Bitmap(s);
-                m_collapseImage = new Bitmap(s);
+                m_collapseImage = new Bitmap(m_expandImage);
             }
 
             // Rotate the collapse image.
