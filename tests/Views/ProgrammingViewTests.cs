@@ -107,6 +107,70 @@ namespace Quasario.Tests.Views
             }
         }
 
+        /// <summary>
+        /// Find and Replace, Replace All: the DIN Rail Dimmer's step in the TV's event 1 moves to the
+        /// Panel Light; the Ceiling Light's step before it, a light too, keeps its device.
+        /// </summary>
+        [Fact]
+        public void ReplaceAllRetargetsOnlyTheStepsOfTheSearchedDevice()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    CodeItem root = system.CodeItemManager.GetCodeItems(system.ItemManager.ItemFromID(7), 1);
+                    system.CodeItemManager.AddCodeItem(root, null, CodeItemType.Command, 10340, 0, "DIN Rail Dimmer: Set level to 50", ((CodeItem)root.CodeItems[0]).XmlData);
+
+                    DesignerView view = LoadView("Quasario.Designer.Programming.dll", "Quasario.Designer.Programming.ProgrammingView");
+                    using (var form = new Form { Width = 1260, Height = 860 })
+                    {
+                        view.NavControl.Dock = DockStyle.Left;
+                        view.ClientControl.Dock = DockStyle.Fill;
+                        form.Controls.Add(view.ClientControl);
+                        form.Controls.Add(view.NavControl);
+                        form.Show();
+                        DeviceTree eventsTree = All(view.NavControl).OfType<DeviceTree>().Single();
+                        Assert.True(Pump(() => eventsTree.GetItemCount() > 0, 10000), "the device tree stayed empty");
+                        eventsTree.DTExpandAll();
+                        eventsTree.SelectedObject = system.ItemManager.ItemFromID(7);
+                        ListBox events = null;
+                        Assert.True(Pump(() => (events = All(view.NavControl).OfType<ListBox>().FirstOrDefault()) != null, 5000), "the TV showed no events");
+                        events.SelectedIndex = events.Items.Cast<object>().Select(e => e.ToString()).ToList().IndexOf("On");
+                        var script = (TreeView)All(view.ClientControl).Single(c => c.Name == "m_codeItemsControl");
+                        Assert.True(Pump(() => Texts(script).Count == 2, 5000), "the event's script was not shown");
+
+                        // The dialog as the Find and Replace menu opens it, with the lights for devices.
+                        var lights = new[] { 9, 10340, 11910 }.ToDictionary(id => id, id => (object)system.ItemManager.ItemFromID(id));
+                        var used = lights.Where(l => l.Key != 11910).ToDictionary(l => l.Key, l => l.Value);
+                        Func<Form, string, int, object> item = (dialog, box, id) => ((ComboBox)Field(dialog, box)).Items.Cast<SystemItem>().Single(i => i.ID == id);
+                        using (var replace = (Form)Activator.CreateInstance(script.GetType().Assembly.GetType("Quasario.Designer.Programming.CodeSearchReplace", true), script, used, lights))
+                        using (Answer(("CodeSearchReplace", dialog =>
+                            {
+                                ((ComboBox)Field(dialog, "cb_search")).SelectedItem = item(dialog, "cb_search", 10340);
+                                ((ComboBox)Field(dialog, "cb_replace")).SelectedItem = item(dialog, "cb_replace", 11910);
+                                ((Button)Field(dialog, "buttonReplaceAll")).PerformClick();
+                            }),
+                            ("MessageBoxForm", box => box.Close())))
+                        {
+                            replace.ShowDialog(form);
+                        }
+                    }
+                    view.Dispose();
+
+                    string code = "";
+                    Assert.True(Pump(() => (code = director.Send("GetCodeItems", "deviceid", "7", "eventid", "1")).Contains("<iddevice>11910</iddevice>"), 5000), code);
+                    Assert.Contains("<iddevice>9</iddevice>", code);
+                    Assert.DoesNotContain("<iddevice>10340</iddevice>", code);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         private static List<string> Texts(TreeView tree)
         {
             return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
