@@ -171,6 +171,29 @@ namespace Quasario.Tests.Views
             }
         }
 
+        /// <summary>
+        /// The Delay tile's time box: a time that is not a whole number counts as 0, and the next
+        /// whole number is taken.
+        /// </summary>
+        [Fact]
+        public void TheDelayTileTakesATimeThatIsNotAWholeNumber()
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+            Type type = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Programming.dll")).GetType("Quasario.Designer.Programming.DelayCodeItemControl", true);
+            using (var form = new Form())
+            {
+                var delay = (Control)Activator.CreateInstance(type);
+                type.GetProperty("delayInterval").SetValue(delay, 1);
+                form.Controls.Add(delay);
+                form.Show();
+                TextBox time = All(delay).OfType<TextBox>().Single();
+                time.Text = "1.5";
+                time.Text = "2";
+                object data = type.GetProperty("CodeItemData").GetValue(delay);
+                Assert.Equal("delay 2 seconds", data.GetType().GetField("Description").GetValue(data));
+            }
+        }
+
         private static List<string> Texts(TreeView tree)
         {
             return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
