@@ -101,29 +101,8 @@ namespace Quasario.Tests.Views
         {
             WithMediaView((director, view, tree) =>
             {
-                Device storage = C4System.Instance.ItemManager.DeviceFromID(MusicStorage);
-                var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
-                view.SelectObject(page);
-                ListView albums = All(page).OfType<ListView>().Single(l => l.Name == "m_list");
-                Assert.True(Pump(() => albums.Items.Count == 2, 5000), "the albums were not shown");
-
-                using (Answer(("EditAlbumForm", form =>
-                {
-                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
-                    All(form).OfType<TextBox>().Single(t => t.Name == "m_artistBox").Text = "John Coltrane";
-                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
-                })))
-                {
-                    All(page).OfType<Button>().Single(b => b.Name == "m_newButton").PerformClick();
-                }
-                Func<ListViewItem> added = () => albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train");
-                Assert.True(Pump(() => added() != null, 5000), "the new album was not listed");
-
-                // The page shows the album it holds as selected once the list's selection reaches it.
+                var (page, albums, added) = AddBlueTrain(view);
                 Func<bool> shown = () => ((AlbumInfo)Field(page, "m_album"))?.Title == "Blue Train";
-                albums.Focus();
-                added().Selected = true;
-                Assert.True(Pump(shown, 5000), "the new album was not selected");
                 using (Answer(("EditAlbumForm", form =>
                 {
                     All(form).OfType<TextBox>().Single(t => t.Name == "m_genreBox").Text = "Hard Bop";
@@ -168,27 +147,7 @@ namespace Quasario.Tests.Views
         {
             WithMediaView((director, view, tree) =>
             {
-                Device storage = C4System.Instance.ItemManager.DeviceFromID(MusicStorage);
-                var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
-                view.SelectObject(page);
-                ListView albums = All(page).OfType<ListView>().Single(l => l.Name == "m_list");
-                Assert.True(Pump(() => albums.Items.Count == 2, 5000), "the albums were not shown");
-                using (Answer(("EditAlbumForm", form =>
-                {
-                    All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
-                    All(form).OfType<TextBox>().Single(t => t.Name == "m_artistBox").Text = "John Coltrane";
-                    All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
-                })))
-                {
-                    All(page).OfType<Button>().Single(b => b.Name == "m_newButton").PerformClick();
-                }
-                ListViewItem added = null;
-                Assert.True(Pump(() => (added = albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train")) != null, 5000),
-                    "the new album was not listed");
-                albums.Focus();
-                added.Selected = true;
-                Assert.True(Pump(() => ((AlbumInfo)Field(page, "m_album"))?.Title == "Blue Train", 5000), "the new album was not selected");
-
+                var (page, _, _) = AddBlueTrain(view);
                 using (Answer(("EditAlbumForm", form =>
                 {
                     All(form).OfType<TextBox>().Single(t => t.Name == "m_genreBox").Text = "Hard Bop";
@@ -244,6 +203,32 @@ namespace Quasario.Tests.Views
                 Assert.True(Pump(() => playlists.Nodes.Cast<TreeNode>().Any(n => n.Text == "New"), 5000), "the new playlist was not listed");
                 Assert.Contains("<name>New</name>", director.Send("GetMedia", "type", "PLAYLIST"));
             });
+        }
+
+        // The music storage's albums page, to which the album editor (New...) adds "Blue Train", which the page then
+        // holds as selected (once the list's selection reaches it).
+        private static (Control page, ListView albums, Func<ListViewItem> added) AddBlueTrain(DesignerView view)
+        {
+            Device storage = C4System.Instance.ItemManager.DeviceFromID(MusicStorage);
+            var page = (Control)Activator.CreateInstance(view.GetType().Assembly.GetType("Quasario.Designer.Media.AudioPlayerView", true), storage);
+            view.SelectObject(page);
+            ListView albums = All(page).OfType<ListView>().Single(l => l.Name == "m_list");
+            Assert.True(Pump(() => albums.Items.Count == 2, 5000), "the albums were not shown");
+            using (Answer(("EditAlbumForm", form =>
+            {
+                All(form).OfType<TextBox>().Single(t => t.Name == "m_nameBox").Text = "Blue Train";
+                All(form).OfType<TextBox>().Single(t => t.Name == "m_artistBox").Text = "John Coltrane";
+                All(form).OfType<Button>().Single(b => b.Name == "m_okButton").PerformClick();
+            })))
+            {
+                All(page).OfType<Button>().Single(b => b.Name == "m_newButton").PerformClick();
+            }
+            Func<ListViewItem> added = () => albums.Items.Cast<ListViewItem>().FirstOrDefault(i => ((AlbumInfo)i.Tag).Title == "Blue Train");
+            Assert.True(Pump(() => added() != null, 5000), "the new album was not listed");
+            albums.Focus();
+            added().Selected = true;
+            Assert.True(Pump(() => ((AlbumInfo)Field(page, "m_album"))?.Title == "Blue Train", 5000), "the new album was not selected");
+            return (page, albums, added);
         }
 
         // The Media view in a window, connected to the stand-in, its navigator built.

@@ -43,12 +43,7 @@ namespace Quasario.Tests.Views
                         Assert.True(Pump(() => eventsTree.GetItemCount() > 0 && actionsTree.GetItemCount() > 0, 10000), "the device trees stayed empty");
 
                         // The TV's events page comes from its driver; choosing "On" (event 1) shows that event's script.
-                        eventsTree.DTExpandAll();
-                        eventsTree.SelectedObject = system.ItemManager.ItemFromID(7);
-                        ListBox events = null;
-                        Assert.True(Pump(() => (events = All(view.NavControl).OfType<ListBox>().FirstOrDefault()) != null, 5000), "the TV showed no events");
-                        events.SelectedIndex = events.Items.Cast<object>().Select(e => e.ToString()).ToList().IndexOf("On");
-                        var script = (TreeView)All(view.ClientControl).Single(c => c.Name == "m_codeItemsControl");
+                        TreeView script = ShowTheTVsOnEvent(system, view, eventsTree);
                         Assert.True(Pump(() => Texts(script).Contains("Ceiling Light: Set level to 50"), 5000), "the event's script was not shown");
 
                         // The thermostat's SETPOINT variable offers its commands; "Set to Value" 23 is the command the view holds.
@@ -133,15 +128,12 @@ namespace Quasario.Tests.Views
                         form.Show();
                         DeviceTree eventsTree = All(view.NavControl).OfType<DeviceTree>().Single();
                         Assert.True(Pump(() => eventsTree.GetItemCount() > 0, 10000), "the device tree stayed empty");
-                        eventsTree.DTExpandAll();
-                        eventsTree.SelectedObject = system.ItemManager.ItemFromID(7);
-                        ListBox events = null;
-                        Assert.True(Pump(() => (events = All(view.NavControl).OfType<ListBox>().FirstOrDefault()) != null, 5000), "the TV showed no events");
-                        events.SelectedIndex = events.Items.Cast<object>().Select(e => e.ToString()).ToList().IndexOf("On");
-                        var script = (TreeView)All(view.ClientControl).Single(c => c.Name == "m_codeItemsControl");
+                        TreeView script = ShowTheTVsOnEvent(system, view, eventsTree);
                         Assert.True(Pump(() => Texts(script).Count == 2, 5000), "the event's script was not shown");
 
-                        // The dialog as the Find and Replace menu opens it, with the lights for devices.
+                        // The dialog as the Find and Replace menu opens it, with the lights for devices; its message box
+                        // is owned by the window, as the designer's window owns it.
+                        system.OwnerWindow = form;
                         var lights = new[] { 9, 10340, 11910 }.ToDictionary(id => id, id => (object)system.ItemManager.ItemFromID(id));
                         var used = lights.Where(l => l.Key != 11910).ToDictionary(l => l.Key, l => l.Value);
                         Func<Form, string, int, object> item = (dialog, box, id) => ((ComboBox)Field(dialog, box)).Items.Cast<SystemItem>().Single(i => i.ID == id);
@@ -197,6 +189,17 @@ namespace Quasario.Tests.Views
         private static List<string> Texts(TreeView tree)
         {
             return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
+        }
+
+        // The TV (item 7) chosen in the events tree, and its event "On": the script shown is that event's.
+        private static TreeView ShowTheTVsOnEvent(C4System system, DesignerView view, DeviceTree eventsTree)
+        {
+            eventsTree.DTExpandAll();
+            eventsTree.SelectedObject = system.ItemManager.ItemFromID(7);
+            ListBox events = null;
+            Assert.True(Pump(() => (events = All(view.NavControl).OfType<ListBox>().FirstOrDefault()) != null, 5000), "the TV showed no events");
+            events.SelectedIndex = events.Items.Cast<object>().Select(e => e.ToString()).ToList().IndexOf("On");
+            return (TreeView)All(view.ClientControl).Single(c => c.Name == "m_codeItemsControl");
         }
     }
 }
