@@ -3045,9 +3045,10 @@ namespace Quasario.Designer.Programming
 				try
 				{
 					IDriver drv = d.Driver;
-					// Same driver-name rule as ProxyType. Devices with no driver throw
-					// NullReferenceException and are skipped.
-					string drvCtrlName = drv.ConfigDataFilePath.Substring(0, drv.ConfigDataFilePath.IndexOf("."));
+					// Same driver-name rule as ProxyType, on the name of the driver file. Devices
+					// with no driver throw NullReferenceException and are skipped.
+					string drvCtrlName = System.IO.Path.GetFileName(drv.ConfigDataFilePath);
+					drvCtrlName = drvCtrlName.Substring(0, drvCtrlName.IndexOf("."));
 					if (!driversContainingCodeItems.Contains(drvCtrlName))
                         continue;
 					

@@ -104,7 +104,8 @@ namespace Quasario.Tests.Views
 
         /// <summary>
         /// Find and Replace, Replace All: the DIN Rail Dimmer's step in the TV's event 1 moves to the
-        /// Panel Light; the Ceiling Light's step before it, a light too, keeps its device.
+        /// Panel Light, which the dialog offers as a light; the Ceiling Light's step before it, a light
+        /// too, keeps its device.
         /// </summary>
         [Fact]
         public void ReplaceAllRetargetsOnlyTheStepsOfTheSearchedDevice()
@@ -131,22 +132,25 @@ namespace Quasario.Tests.Views
                         TreeView script = ShowTheTVsOnEvent(system, view, eventsTree);
                         Assert.True(Pump(() => Texts(script).Count == 2, 5000), "the event's script was not shown");
 
-                        // The dialog as the Find and Replace menu opens it, with the lights for devices; its message box
-                        // is owned by the window, as the designer's window owns it.
+                        // Find and Replace from the script's menu; its message box is owned by the window, as the
+                        // designer's window owns it.
                         system.OwnerWindow = form;
-                        var lights = new[] { 9, 10340, 11910 }.ToDictionary(id => id, id => (object)system.ItemManager.ItemFromID(id));
-                        var used = lights.Where(l => l.Key != 11910).ToDictionary(l => l.Key, l => l.Value);
-                        Func<Form, string, int, object> item = (dialog, box, id) => ((ComboBox)Field(dialog, box)).Items.Cast<SystemItem>().Single(i => i.ID == id);
-                        using (var replace = (Form)Activator.CreateInstance(script.GetType().Assembly.GetType("Quasario.Designer.Programming.CodeSearchReplace", true), script, used, lights))
+                        Func<Form, string, int, object> item = (dialog, box, id) => ((ComboBox)Field(dialog, box)).Items.Cast<SystemItem>().FirstOrDefault(i => i.ID == id);
                         using (Answer(("CodeSearchReplace", dialog =>
                             {
                                 ((ComboBox)Field(dialog, "cb_search")).SelectedItem = item(dialog, "cb_search", 10340);
-                                ((ComboBox)Field(dialog, "cb_replace")).SelectedItem = item(dialog, "cb_replace", 11910);
+                                object panel = item(dialog, "cb_replace", 11910);
+                                if (panel == null)
+                                {
+                                    dialog.Close();
+                                    return;
+                                }
+                                ((ComboBox)Field(dialog, "cb_replace")).SelectedItem = panel;
                                 ((Button)Field(dialog, "buttonReplaceAll")).PerformClick();
                             }),
                             ("MessageBoxForm", box => box.Close())))
                         {
-                            replace.ShowDialog(form);
+                            ((MenuItem)Field(script, "m_searchReplaceMenu")).PerformClick();
                         }
                     }
                     view.Dispose();
