@@ -166,18 +166,11 @@ namespace lua_gen
 			{
 			    if (m_driver.SortCommands)
 			    {
-			        // Paired with SortOrder; the stable sort keeps every command, and equal orders keep their driver order.
+			        // The stable sort keeps every command, and equal orders keep their driver order.
 			        // Orders 2, 1, 2 show three entries, ordered 1, 2, 2.
-			        var priorityCommands = new List<KeyValuePair<int, CommandGeneric>>();
-			        foreach (CommandGeneric cmd in m_driver.GenericCommands)
+			        foreach (CommandGeneric cmd in m_driver.GenericCommands.OrderBy(cmd => cmd.SortOrder))
 			        {
-                        priorityCommands.Add(new KeyValuePair<int, CommandGeneric>(cmd.SortOrder, cmd));
-			        }
-
-			        var myList = priorityCommands.OrderBy(entry => entry.Key);
-			        foreach (KeyValuePair<int, CommandGeneric> cmd in myList)
-			        {
-			            CommandList_comboBox.Items.Add(cmd.Value);
+			            CommandList_comboBox.Items.Add(cmd);
 			        }
 			    }
 			    else

@@ -134,25 +134,10 @@ namespace lua_gen
 
 			if (sortable)
 			{
-				// if "sortable", then sort by sortOrder
-				// do this by putting it into a dictionary by sortOrder
-				// and then sorting the keys.
-
-				// Events sharing a @sortOrder are grouped under the same key, in their original order.
-				Dictionary<int, List<C4DriverEvent>> temp = new Dictionary<int, List<C4DriverEvent>>();
-				foreach (C4DriverEvent evt in toLoad)
-				{
-					// SortOrder is used as a dictionary key. Events with the same
-					// SortOrder are all kept in that key's list.
-					if (!temp.ContainsKey(evt.SortOrder))
-						temp.Add(evt.SortOrder, new List<C4DriverEvent>());
-					temp[evt.SortOrder].Add(evt);
-				}
-
-				// Now loop on our sorted dictionaries
-				foreach (var entry in temp.OrderBy(entry => entry.Key))
-					foreach (C4DriverEvent evt in entry.Value)
-						cboEvents.Items.Add(evt);
+				// if "sortable", then sort by sortOrder; the stable sort keeps events sharing a
+				// @sortOrder in their original order.
+				foreach (C4DriverEvent evt in toLoad.OrderBy(evt => evt.SortOrder))
+					cboEvents.Items.Add(evt);
 			}
 			else
 			{

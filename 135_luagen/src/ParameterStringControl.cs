@@ -26,12 +26,7 @@ namespace lua_gen
 
             this.m_MyParameterStringInfo = MyParameterStringInfo;
             this.m_ParentControl = ParentControl;
-            if (this.m_MyParameterStringInfo.IsPasswordString == true)
-            {
-                this.ParamStringValue_textBox.PasswordChar = '*';
-                this.ParamStringValue_textBox.Visible = true;
-                this.ParamStringValue_comboBox.Visible = false;
-            }
+            this.ShowPasswordBox();
             this.Initialize();
         }
 
@@ -40,14 +35,22 @@ namespace lua_gen
             this.InitializeComponent();
 
             this.m_MyParameterStringInfo = MyParameterStringInfo;
-            // The password mask is applied only to the text box, never to the combo box.
+            this.ShowPasswordBox();
+            this.Initialize();
+        }
+
+        /// <summary>
+        /// The password mask is applied only to the text box, never to the combo box, so a password
+        /// is typed in the text box and the combo box is hidden.
+        /// </summary>
+        private void ShowPasswordBox()
+        {
             if (this.m_MyParameterStringInfo.IsPasswordString == true)
             {
-               this.ParamStringValue_textBox.PasswordChar = '*';
-               this.ParamStringValue_textBox.Visible = true;
-               this.ParamStringValue_comboBox.Visible = false;
+                this.ParamStringValue_textBox.PasswordChar = '*';
+                this.ParamStringValue_textBox.Visible = true;
+                this.ParamStringValue_comboBox.Visible = false;
             }
-            this.Initialize();
         }
 
         public ParameterStringControl(ParameterString MyParameterStringInfo, bool useCombo) : base(MyParameterStringInfo)

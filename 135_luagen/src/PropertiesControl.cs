@@ -428,20 +428,12 @@ namespace lua_gen
                     int curTabIndex = this.m_driver.LuaActionsList.Count;
                     if (this.m_driver.SortActions)
                     {
-                        // Actions are paired with their sort order. Actions that share an order
-                        // all get a button.
-                        var actionSortList = new List<KeyValuePair<int, ActionLua>>();
-
-                        foreach (var curAction in this.m_driver.LuaActionsList)
+                        // Actions that share a sort order all get a button. Adding in descending
+                        // order makes the lowest sort order appear at the top once the buttons are
+                        // docked.
+                        foreach (var curAction in this.m_driver.LuaActionsList.OrderByDescending(action => action.ActionSortOrder))
                         {
-                            actionSortList.Add(new KeyValuePair<int, ActionLua>(curAction.ActionSortOrder, curAction));
-                        }
-
-                        // Adding in descending order makes the lowest sort order appear at the top
-                        // once the buttons are docked.
-                        foreach (var curAction in actionSortList.OrderByDescending(entry => entry.Key))
-                        {
-                            actionsPanel.Controls.Add(this.CreateActionButton(curAction.Value, ref panelSize, actionButtonHeight, curTabIndex--));
+                            actionsPanel.Controls.Add(this.CreateActionButton(curAction, ref panelSize, actionButtonHeight, curTabIndex--));
                         }
                     }
                     else
