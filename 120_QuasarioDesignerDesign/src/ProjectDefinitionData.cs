@@ -324,10 +324,7 @@ namespace Quasario.Designer.Design
                                 String path = "www/" + ConfigInfo.LargeImagePath;
                                 if (zip[path] != null)
                                 {
-                                    System.IO.MemoryStream s = new System.IO.MemoryStream();
-                                    zip[path].Extract(s);
-                                    s.Position = 0;
-                                    m_largeImage = new Bitmap(s);
+                                    m_largeImage = ImageFrom(zip[path]);
                                 }
                             }
                         }
@@ -341,10 +338,7 @@ namespace Quasario.Designer.Design
                                 String path = "www/" + ConfigInfo.SmallImagePath;
                                 if (zip[path] != null)
                                 {
-                                    System.IO.MemoryStream s = new System.IO.MemoryStream();
-                                    zip[path].Extract(s);
-                                    s.Position = 0;
-                                    m_smallImage = new Bitmap(s);
+                                    m_smallImage = ImageFrom(zip[path]);
                                 }
                             }
                         }
@@ -393,10 +387,7 @@ namespace Quasario.Designer.Design
                                     String path = "www/" + ConfigInfo.SmallImagePath;
                                     if (zip[path] != null)
                                     {
-                                        System.IO.MemoryStream s = new System.IO.MemoryStream();
-                                        zip[path].Extract(s);
-                                        s.Position = 0;
-                                        m_smallImage = new Bitmap(s);
+                                        m_smallImage = ImageFrom(zip[path]);
                                     }
                                 }
                             }
@@ -408,10 +399,7 @@ namespace Quasario.Designer.Design
                                     String path = "www/" + ConfigInfo.LargeImagePath;
                                     if (zip[path] != null)
                                     {
-                                        System.IO.MemoryStream s = new System.IO.MemoryStream();
-                                        zip[path].Extract(s);
-                                        s.Position = 0;
-                                        m_largeImage = new Bitmap(s);
+                                        m_largeImage = ImageFrom(zip[path]);
                                     }
                                 }
                             }
@@ -452,6 +440,18 @@ namespace Quasario.Designer.Design
                     Quasario.Telemetry.Collector.RecordEvent("crash_log", data);
                 }
             }
+		}
+
+		/// <summary>
+		/// The image of a package entry, read into memory so that it stays usable once the package
+		/// is closed.
+		/// </summary>
+		private static Bitmap ImageFrom(Ionic.Zip.ZipEntry entry)
+		{
+			System.IO.MemoryStream s = new System.IO.MemoryStream();
+			entry.Extract(s);
+			s.Position = 0;
+			return new Bitmap(s);
 		}
 	}
 	
