@@ -51,7 +51,8 @@ namespace av_gen.Wizard
 			InitializeComponent();
 
 			m_macro = macro;
-			Heading = String.Format( "Define the macro to: {0}?", macro.DisplayName );
+			if ( null != macro )
+				Heading = String.Format( "Define the macro to: {0}?", macro.DisplayName );
 		}
 
 		protected override void Dispose( bool disposing )
@@ -279,9 +280,6 @@ namespace av_gen.Wizard
 		{
 			if ( null != m_macro )
 			{
-				// The macro is emptied before parsing, so a parse failure leaves it without codes.
-				m_macro.Clear();
-
 				string test = textBox_MacroCodeData.Text;
 				SerialData newData = new SerialData();
 
@@ -308,6 +306,8 @@ namespace av_gen.Wizard
 					return false;
 				}
 
+				// The macro is emptied only after parsing succeeds, so a parse failure keeps its codes.
+				m_macro.Clear();
 				m_macro.Add( newData );
 			}
 
