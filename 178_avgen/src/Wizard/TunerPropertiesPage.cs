@@ -376,6 +376,28 @@ namespace av_gen.Wizard
 				// This is stored as plain integer text, for example "12", because the page reads
 				// it back with Int32.Parse.
 				m_driver.AddCapability("preset_count", numericPresets.Value.ToString());
+
+				// Preset macros outside the current count are removed
+				ArrayList staleKeys = new ArrayList();
+				foreach(string key in Driver.CommandCodeMacros.Keys)
+				{
+					if (key.StartsWith("SET_PRESET"))
+					{
+						bool keep = false;
+						for(int j = 0; j < numericPresets.Value; j++)
+						{
+							if (key == string.Format("SET_PRESET_{0}", j))
+								keep = true;
+						}
+						if (!keep)
+							staleKeys.Add(key);
+					}
+				}
+				foreach(string key in staleKeys)
+				{
+					Driver.RemoveCommandMacro(key);
+				}
+
 				// Macro names are zero-based, so a count of 3 adds SET_PRESET_0, SET_PRESET_1 and
 				// SET_PRESET_2, shown as "Preset 0" to "Preset 2". A count of 0 adds none.
 				for(int i = 0; i < numericPresets.Value; i++)
