@@ -79,6 +79,7 @@ namespace talvonor
 			/// </summary>
 			private void OnValidating(object sender, System.ComponentModel.CancelEventArgs e) 
 			{
+				decimal typedVal;
 				// Check the box if it is empty
 				if (Text.Equals(""))
 				{
@@ -132,7 +133,7 @@ namespace talvonor
 						Value = Minimum;
 					}
 				}
-				else if (Text.Length > NumDigits || Int32.Parse(Text) > Maximum)
+				else if (Text.Length > NumDigits || (Decimal.TryParse(Text, out typedVal) && typedVal > Maximum))
 				{
 					Text = Maximum.ToString();
 					Value = Maximum;
