@@ -321,7 +321,7 @@ namespace Quasario.Designer.AccessControl
 				// The pattern is unanchored, so a matching substring anywhere in the text is
 				// enough.
 				if ((email_text_box_.Text.Length > 0 &&
-					 System.Text.RegularExpressions.Regex.IsMatch(email_text_box_.Text, @"[0-9a-zA-Z._-]+@[a-zA-Z0-9_0-9]+(\.[a-zA-z]{2,3}){1,2}")) ||
+					 System.Text.RegularExpressions.Regex.IsMatch(email_text_box_.Text, @"[0-9a-zA-Z._-]+@[a-zA-Z0-9_0-9-]+(\.[a-zA-z]{2,3}){1,2}")) ||
 					email_text_box_.Text.Length == 0)
 				{
 					ok_button_.Enabled = true;
