@@ -163,13 +163,13 @@ namespace selnevex_rhapsody
 			doc.LoadXml(strTemplate);
 			if (strTemplate != null)
 			{
-				m_DisplayName = doc.SelectSingleNode("dispalyName").InnerText;
-				m_AccountName = doc.SelectSingleNode("accountName").InnerText;
-				m_AccountPassword = doc.SelectSingleNode("accountPassword").InnerText;
-				string strId = doc.SelectSingleNode("accountFlags").InnerText;
+				m_DisplayName = doc.SelectSingleNode("//displayName").InnerText;
+				m_AccountName = doc.SelectSingleNode("//accountName").InnerText;
+				m_AccountPassword = doc.SelectSingleNode("//accountPassword").InnerText;
+				string strId = doc.SelectSingleNode("//accountFlags").InnerText;
 				try
 				{
-					m_AccountFlags = int.Parse(doc.SelectSingleNode("accountFlags").InnerText);
+					m_AccountFlags = int.Parse(doc.SelectSingleNode("//accountFlags").InnerText);
 				}
 				catch (Exception)
 				{
