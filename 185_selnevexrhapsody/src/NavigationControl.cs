@@ -280,8 +280,8 @@ namespace selnevex_rhapsody
             // MultiSelect is false, so at most one account is announced.
             foreach (ListViewItem listItem in lstAccounts.SelectedItems)
             {
-                // Convert.ToInt16 throws OverflowException for ids above 32767.
-                NavListItem navItem = new NavListItem(listItem.Text, Convert.ToInt16(listItem.Tag));
+                // Tag holds the account id as a boxed int.
+                NavListItem navItem = new NavListItem(listItem.Text, Convert.ToInt32(listItem.Tag));
                 m_agent.FireAccountSelectionChanged(navItem); 
             }
         }
