@@ -132,7 +132,8 @@ namespace ipod
 
 		private void radioOnline_Click(object sender, System.EventArgs e)
 		{
-			DriverConditional conditional = m_driver.Conditionals[Conditional.ONLINE.ToString()];
+			// The driver adds Online under its id, so it is looked up by that id, not by its name.
+			DriverConditional conditional = m_driver.Conditionals[(int)Conditional.ONLINE];
 			Send(conditional, Prepend(conditional));
 		}
 
@@ -142,7 +143,7 @@ namespace ipod
 
 		private void ConditionalsControl_Load(object sender, System.EventArgs e)
 		{
-			Quasario.Common.Driver.DriverConditional cond = m_driver.Conditionals[Conditional.ONLINE.ToString()];
+			Quasario.Common.Driver.DriverConditional cond = m_driver.Conditionals[(int)Conditional.ONLINE];
 			string desc = cond.RawDescription;
 			// NAME is replaced with the driver's name only in the radio text. The code item
 			// description from Prepend keeps NAME.
