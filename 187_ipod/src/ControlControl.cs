@@ -250,6 +250,7 @@ namespace ipod
                     textBoxFirst.Text = m_first.ToString();
 
                     // "//item" searches the whole document, not only under the items node.
+                    if (listbox_node != null)
                     foreach (XmlNode item in listbox_node.SelectNodes("//item"))
                     {
                         XmlNode textNode = item.SelectSingleNode("text");
