@@ -92,8 +92,8 @@ namespace ipod
 						throw new ArgumentOutOfRangeException("m.Msg", m.Msg, "Only WM_HSCROLL and WM_VSCROLL are supported");
 					}
 
-				// The position comes from the control via nPos, not from wParam, whose high word
-				// holds only 16 bits.
+				// The position comes from the control via nPos (nTrackPos while the thumb is dragged),
+				// not from wParam, whose high word holds only 16 bits.
 				scrollInfo = GetScrollInfoStruct(m.HWnd, scrollBarType);
 	
 				// The low word of wParam holds the scroll request code.
@@ -112,8 +112,8 @@ namespace ipod
 						throw new ArgumentOutOfRangeException("LOWORD(m.WParam.ToInt32())", LOWORD(m.WParam.ToInt32()), "One of SB_ENDSCROLL, SB_THUMBTRACK, etc (between 0 and 8)");
 				}
 
-				percentOfMax = GetPercentOfMax(scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax);
-				newValue = scrollInfo.nPos;
+				newValue = (type == ScrollEventType.ThumbTrack) ? scrollInfo.nTrackPos : scrollInfo.nPos;
+				percentOfMax = GetPercentOfMax(newValue, scrollInfo.nMin, scrollInfo.nMax);
 
                 return new ScrollEventArgsExpanded(orientation, type, newValue, percentOfMax);
             }
@@ -143,7 +143,7 @@ namespace ipod
 				ScrollInfoStruct scrollInfo = GetScrollInfoStruct(handle, orientation);
 				// Example: nMin 0, nMax 200 and percent 0.25 gives 50. Math.Round rounds halves to
 				// even, so 2.5 gives 2. The result is then clamped into nMin..nMax.
-				scrollInfo.nPos = Convert.ToInt32(Math.Round(Convert.ToDouble(scrollInfo.nMax-scrollInfo.nMin) * percent));
+				scrollInfo.nPos = scrollInfo.nMin + Convert.ToInt32(Math.Round(Convert.ToDouble(scrollInfo.nMax-scrollInfo.nMin) * percent));
 				if (scrollInfo.nPos < scrollInfo.nMin) 
 				{
 					scrollInfo.nPos = scrollInfo.nMin ;
