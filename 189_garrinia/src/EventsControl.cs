@@ -176,7 +176,8 @@ namespace garrinia
         {
             // Unsubscribing stops the driver from calling into a disposed control and from keeping
             // it reachable.
-            m_driver.UpdateDisplay -= RegenerateDisplay;
+            if( m_driver != null )
+                m_driver.UpdateDisplay -= RegenerateDisplay;
 
             if( components != null )
                 components.Dispose();
