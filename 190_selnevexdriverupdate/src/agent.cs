@@ -107,12 +107,16 @@ namespace selnevex_driverupdate
                     return;
                 }
 
+                // A reply without both a "drivers" and an "agents" element is dropped.
+                if (driversElement.Element("drivers") == null || driversElement.Element("agents") == null)
+                {
+                    return;
+                }
+
                 // Parse the driver elements
                 try
                 {
-                    // A missing "drivers" or "agents" element makes Element return null, and the
-                    // call on it throws NullReferenceException, which the XmlException handler
-                    // does not catch. Drivers are listed before agents in the result.
+                    // Both sections are present here. Drivers are listed before agents in the result.
                     foreach (XElement d in from d in driversElement.Element("drivers").Elements("driver") select d)
                     {
                         try
