@@ -531,10 +531,9 @@ namespace panel_light
 					//  If enabled, send the stored value to the director
 					if (!fromDirector)
 					{
-						// This tests the old state. When turning on, it sends "0", and when
-						// turning off, it sends the stored time, which is the reverse of the
-						// comment above.
-						if(autoOffEnabled)
+						// This tests the new state. When turning on, it sends the stored time,
+						// and when turning off, it sends "0".
+						if(value)
 							SendCommandToDriver("SET_AUTO_OFF", "TIME", autoOffTime.ToString());
 						else
 							SendCommandToDriver("SET_AUTO_OFF", "TIME", "0");
