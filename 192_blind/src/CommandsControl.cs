@@ -338,7 +338,7 @@ namespace blind
             // Minimum is set before Maximum and both come from the driver's setup, so the range is
             // only known after GetBlindSetup has run.
             numericUpDownLevelTarget.Minimum = m_driver.level_closed;
-            numericUpDownLevelTarget.Maximum = m_driver.level_open + m_driver.level_closed_secondary;
+            numericUpDownLevelTarget.Maximum = m_driver.level_open + (m_driver.has_level_closed_secondary ? m_driver.level_closed_secondary : 0);
             radioLevelTarget.Enabled = m_driver.HasLevelDiscreteControl;
 
             try
