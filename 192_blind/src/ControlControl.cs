@@ -481,7 +481,7 @@ namespace blind
 		private void UpdateControlControlDisplay ()
 		{
 			//If it's from another thread, jump to correct thread and call function again
-			if(this.InvokeRequired && !m_DoingInitialLoad) 
+			if(this.InvokeRequired) 
 			{ 
 				// Invoke blocks until the UI thread runs this method, so the driver waits for the
 				// refresh to finish.
