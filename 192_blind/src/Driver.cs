@@ -410,10 +410,9 @@ namespace blind
         {
             get
             {
-                // A blind counts as closed at either closed level. m_level_closed_secondary keeps
-                // its last value (0 at first) even after the secondary level is dropped, so a
-                // level equal to it still reads as closed.
-                return (m_level == m_level_closed || m_level == m_level_closed_secondary);
+                // A blind counts as closed at either closed level. The secondary closed level
+                // counts only while the levels data defines one.
+                return (m_level == m_level_closed || (m_has_level_closed_secondary && m_level == m_level_closed_secondary));
             }
         }
 
