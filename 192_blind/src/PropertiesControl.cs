@@ -744,6 +744,10 @@ namespace blind
 
 		private void buttonPresetDelete_Click(object sender, EventArgs e)
 		{
+			if (presetComboBox.SelectedValue == null)
+			{
+				return;
+			}
 			m_driver.PresetRemove((uint)presetComboBox.SelectedValue);
 			// Jumps back to the first entry after removing the selected one.
 			presetComboBox.SelectedIndex = 0;
@@ -751,6 +755,10 @@ namespace blind
 
 		private void buttonLevelSet_Click(object sender, EventArgs e)
 		{
+			if (presetComboBox.SelectedValue == null)
+			{
+				return;
+			}
 			m_driver.PresetSetLevel((uint)presetComboBox.SelectedValue, (int)levelBox.Value);
 		}
 
@@ -771,7 +779,7 @@ namespace blind
 
 		private void activatePreset_Click(object sender, EventArgs e)
 		{
-			if (!m_DoingInitialLoad)
+			if (!m_DoingInitialLoad && presetComboBox.SelectedValue != null)
 			{
 				m_driver.PresetActivate((uint)presetComboBox.SelectedValue);
 			}
