@@ -94,6 +94,10 @@ namespace thermostatV2
 
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing)
+			{
+				m_driver.UpdateDisplay	-= new UpdateDisplayHandler(ConditionalsControl_Commands);
+			}
 			if (disposing && components != null) 
 			{
 				components.Dispose();
