@@ -110,6 +110,19 @@ namespace thermostatV2
             // Assign the instance of the driver to the m_driver variable
             this.m_driver = driver;
 
+            // Arrow keys raise no KeyPress and the mouse wheel raises no MouseUp, so watch KeyDown and MouseWheel too
+            // (the box passes its text field's KeyDown on, under Mono as well, but not its KeyUp)
+            this.numericUpDownHeat.KeyDown += (s, e) => HandleSetpointChange(numericUpDownHeat, timerHeatSet);
+            this.numericUpDownHeat.MouseWheel += (s, e) => HandleSetpointChange(numericUpDownHeat, timerHeatSet);
+            this.numericUpDownCool.KeyDown += (s, e) => HandleSetpointChange(numericUpDownCool, timerCoolSet);
+            this.numericUpDownCool.MouseWheel += (s, e) => HandleSetpointChange(numericUpDownCool, timerCoolSet);
+            this.numericUpDownSingle.KeyDown += (s, e) => HandleSetpointChange(numericUpDownSingle, timerSingleSet);
+            this.numericUpDownSingle.MouseWheel += (s, e) => HandleSetpointChange(numericUpDownSingle, timerSingleSet);
+            this.numericUpDownHumidify.KeyDown += (s, e) => HandleSetpointChange(numericUpDownHumidify, timerHumidifySet);
+            this.numericUpDownHumidify.MouseWheel += (s, e) => HandleSetpointChange(numericUpDownHumidify, timerHumidifySet);
+            this.numericUpDownDehumidify.KeyDown += (s, e) => HandleSetpointChange(numericUpDownDehumidify, timerDehumidifySet);
+            this.numericUpDownDehumidify.MouseWheel += (s, e) => HandleSetpointChange(numericUpDownDehumidify, timerDehumidifySet);
+
             // Don't process changes anymore.  We've done the deeds we need and we'll be good to go
             // when the user interacts
             this.m_DoingInitialLoad = false;
