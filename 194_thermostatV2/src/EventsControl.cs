@@ -412,111 +412,112 @@ namespace thermostatV2
             int newHeight = 10;      // That plus a 10 points on the bottom
             // The order of these blocks sets the on-screen order and overrides the designer
             // Locations. Each visible row takes a 22-pixel step: a 16-pixel button plus a 6-pixel
-            // gap. Temperature and Message visibility is not set here, so they keep whatever value
-            // they already have.
-            if (rb_TemperatureChanged.Visible)
+            // gap. Temperature and Message visibility is not set here; those two rows are always
+            // laid out. Rows are tested against the driver, since Visible reads false while the
+            // parent is hidden.
+            if (true)
             {
                 rb_TemperatureChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HeatSetpointChanged.Visible)
+            if (m_driver.CanHeat)
             {
                 rb_HeatSetpointChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_CoolSetpointChanged.Visible)
+            if (m_driver.CanCool)
             {
                 rb_CoolSetpointChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_Single_Setpoint_Changed.Visible)
+            if (m_driver.HasSingleSetpoint)
             {
                 rb_Single_Setpoint_Changed.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HVACModeChanged.Visible)
+            if (m_driver.HasHVACModes)
             {
                 rb_HVACModeChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_FanModeChanged.Visible)
+            if (m_driver.HasFanModes)
             {
                 rb_FanModeChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HoldModeChanged.Visible)
+            if (m_driver.HasHoldModes)
             {
                 rb_HoldModeChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HVAStateChanged.Visible)
+            if (m_driver.HasHVACStates)
             {
                 rb_HVAStateChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_FanStateChanged.Visible)
+            if (m_driver.HasFanStates)
             {
                 rb_FanStateChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_VacationModeChanged.Visible)
+            if (m_driver.HasVacationMode)
             {
                 rb_VacationModeChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HumidityChanged.Visible)
+            if (m_driver.HasHumidity)
             {
                 rb_HumidityChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HumidityModeChanged.Visible)
+            if (m_driver.CanHumidify || m_driver.CanDehumidify)
             {
                 rb_HumidityModeChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HumidityStateChanged.Visible)
+            if (m_driver.CanHumidify || m_driver.CanDehumidify)
             {
                 rb_HumidityStateChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_HumidifySetpointChanged.Visible)
+            if (m_driver.CanHumidify)
             {
                 rb_HumidifySetpointChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_DehumidifySetpointChanged.Visible)
+            if (m_driver.CanDehumidify)
             {
                 rb_DehumidifySetpointChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_OutdoorTemperatureChanged.Visible)
+            if (m_driver.HasOutdoorTemperature)
             {
                 rb_OutdoorTemperatureChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_MessageChanged.Visible)
+            if (true)
             {
                 rb_MessageChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
                 newHeight += 22;
             }
-            if (rb_PresetChanged.Visible)
+            if (m_driver.CanPresetSchedule)
             {
                 rb_PresetChanged.Location = new Point(10, topMargin);
                 topMargin += 22;
