@@ -453,7 +453,10 @@ namespace thermostatV2
                     try
                     {
                         // Clear Add Existing Controls and Labels
+                        var oldPresetControls = this.presetsTable.Controls.Cast<Control>().ToArray();
                         this.presetsTable.Controls.Clear();
+                        foreach (Control oldControl in oldPresetControls)
+                            oldControl.Dispose();
                         this.SuspendLayout();
 
                         // Row 0 is never filled, because i is incremented before use and the first
@@ -669,7 +672,10 @@ namespace thermostatV2
                     try
                     {
                         // Clear Add Existing Controls and Labels
+                        var oldEventControls = this.eventsTable.Controls.Cast<Control>().ToArray();
                         this.eventsTable.Controls.Clear();
+                        foreach (Control oldControl in oldEventControls)
+                            oldControl.Dispose();
                         this.SuspendLayout();
 
                         var mySelection = from b in eventXML.Elements() select b;
