@@ -293,8 +293,9 @@ namespace vcr
 			if (this.numericUpDown1.Text.Length == 0 && txtVal == 0)
 				return;
 
+			// The lone "0" left by Go or Cancel is replaced, so it takes no digit's place.
 			else if (this.numericUpDown1.Text.Length < 3)
-				this.numericUpDown1.Text += txtVal;
+				this.numericUpDown1.Text = (this.numericUpDown1.Text == "0" ? "" : this.numericUpDown1.Text) + txtVal;
 
 			else
 				this.numericUpDown1.Text = "0" + txtVal;
@@ -512,7 +513,8 @@ namespace vcr
 			for( int i = 0; i < m_driver.Inputs.Count; i++ )
 			{
 				string key = sl.GetKey( i )  as string;
-				m_inputs[ key ] = sl.GetByIndex( i ) as string;
+				// The driver keeps each input's index as text; the map holds a connection with that ID.
+				m_inputs[ key ] = new Quasario.Common.Driver.DriverConnection( Convert.ToInt32( sl.GetByIndex( i ) ), key, Quasario.Common.ConnectionType.AV, true );
 				listInputs.Items.Add( key );
 			}
 			this.Invalidate();
