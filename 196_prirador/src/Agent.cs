@@ -755,7 +755,7 @@ namespace prirador
             xdoc.AppendChild(roomElement);
 
             // create attributes
-            roomElement.SetAttribute("id", m_room.ID.ToString());
+            roomElement.SetAttribute("id", m_room != null ? m_room.ID.ToString() : "0");
             roomElement.SetAttribute("volume", m_volumeLevel.ToString());
 
             // return outer xml
