@@ -48,6 +48,7 @@ namespace prirador
 
 			// wire events
 			m_agent.AnnouncementListChanged += new AnnouncementListChangedHandler(m_agent_AnnouncementListChanged);			
+			m_list.SelectedIndexChanged -= new EventHandler(m_list_SelectedIndexChanged);
 			m_list.SelectedIndexChanged += new EventHandler(m_list_SelectedIndexChanged);
 			m_list.OwnerDraw = true;
 			m_list.DrawItem += new DrawListViewItemEventHandler(ListView_DrawItem);
