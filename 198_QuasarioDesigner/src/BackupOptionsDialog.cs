@@ -903,7 +903,7 @@ namespace Quasario.Designer {
                 // end-of-support and forbidden checks apply to them.
                 if (C4System.Instance.ControllerVersion.CompareTo(new ControllerVersion("2.10.0.0")) < 0) return;
 
-                if (projectversion.CompareTo(new Version("2.6.0.0")) < 0)
+                if (projectversion != null && projectversion.CompareTo(new Version("2.6.0.0")) < 0)
                 {
                     m_errors = string.Format("The project file to be restored was created with Composer {0}.\r\rTo properly restore this project file, use a Composer and Virtual Director version of 2.9.1 or older and create an updated version of the project file.", projectversion.ToString(3));
                     backgroundWorker1.CancelAsync();
@@ -1118,12 +1118,21 @@ namespace Quasario.Designer {
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null && m_brft == BackupRestoreFormType.Restore)
+            {
+                log.Error("failed to analyze project", e.Error);
+                C4System.Instance.ShowMessageBox(e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                Close();
+                return;
+            }
+
             // Build the error text and the log message from the end-of-support and forbidden lists
             if (eosList.Count > 0 || forbidden.Count > 0)
             {
                 var temp = new StringBuilder();
                 var sb = new StringBuilder(string.Format("The following drivers and/or agents are found in the project you are attempting to load.\r\rThese drivers and/or agents are either designated as End-of-support or forbidden and are not allowed to be loaded in the Quasario OS versions {0} or newer.\r\r", C4System.Instance.ApplicationVersion.ShortVersion));
-                sb.Append(string.Format("To properly restore this project file, use a Composer and Virtual Director version of {0}.{1}.{2} or older and remove the drivers / agents listed below from the project file.\r\r", projectversion.Major.ToString(), projectversion.Minor.ToString(), projectversion.Revision.ToString()));
+                if (projectversion != null)
+                    sb.Append(string.Format("To properly restore this project file, use a Composer and Virtual Director version of {0}.{1}.{2} or older and remove the drivers / agents listed below from the project file.\r\r", projectversion.Major.ToString(), projectversion.Minor.ToString(), projectversion.Revision.ToString()));
                 
                 if (eosList.Count > 0)
                 {
@@ -1190,7 +1199,7 @@ namespace Quasario.Designer {
                 {
                     var serrForm = new ProjectRestoreErrorForm();
                     {
-                        serrForm.ControllerVersion = string.Format("{0}.{1}.{2}", projectversion.Major.ToString(), projectversion.Minor.ToString(), projectversion.Revision.ToString());
+                        serrForm.ControllerVersion = projectversion != null ? string.Format("{0}.{1}.{2}", projectversion.Major.ToString(), projectversion.Minor.ToString(), projectversion.Revision.ToString()) : string.Empty;
                         serrForm.ApplicationVersion = C4System.Instance.ApplicationVersion.ShortVersion;
                         serrForm.BadText = m_errors;
                         serrForm.TopMost = true;
