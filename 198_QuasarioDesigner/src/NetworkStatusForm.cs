@@ -447,7 +447,7 @@ namespace Quasario.Designer
 					if (deviceName != "Director")
 					{
 						if ((connection.Device != null) &&
-							(connection.Device != null))
+							(connection.Device.Room != null))
 						{
 							deviceName = string.Format("{0} -> {1}",
 								connection.Device.Room.Name,
@@ -498,7 +498,7 @@ namespace Quasario.Designer
 					int stateImageIndex = (int)IListItemEx.StateImage.Warning;
 
 					if ((connection.Device != null) &&
-						(connection.Device != null))
+						(connection.Device.Room != null))
 					{
 						deviceName = string.Format("{0} -> {1}",
 							connection.Device.Room.Name,
@@ -542,7 +542,7 @@ namespace Quasario.Designer
 				if (deviceName != "Director")
 				{
 					if ((connection.Device != null) &&
-						(connection.Device != null))
+						(connection.Device.Room != null))
 					{
 						deviceName = string.Format("{0} -> {1}",
 							connection.Device.Room.Name,
