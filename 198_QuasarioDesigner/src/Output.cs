@@ -150,9 +150,10 @@ namespace Quasario.Designer
         {
             get { return m_Cancel; }
             // Setting true stops the controller and broker and disconnects the client. Setting
-            // false does nothing.
+            // false only clears the flag.
             set
             {
+                m_Cancel = value;
                 if (value == true)
                 {
                     StopController();
