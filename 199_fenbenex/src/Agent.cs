@@ -345,6 +345,8 @@ namespace fenbenex
                     break;
                 case DriverControlType.CONDITIONALS:
                 case DriverControlType.GROUP_CONDITIONALS:
+                    retval = true;
+                    break;
                 default:
                     retval = false;
                     break;
