@@ -193,7 +193,7 @@ namespace fenbenex
                 string STRcurrentCommand = "";
                 RoomSpecifier roomSpecifier = RoomList_comboBox.SelectedItem as RoomSpecifier;
                 
-                DriverCommand agentCommand = new DriverCommand( 0, m_CurrentCommand.ToString(), "" );
+                DriverCommand agentCommand = new DriverCommand( 0, ( m_CurrentCommand == SceneCommands.ACTIVATE_SCENE ) ? "ACTIVATE_SCENE" : m_CurrentCommand.ToString(), "" );
                 agentCommand.OwnerId = id;
                 agentCommand.OwnerType = "agent";
                 NavigationControl.NavListItem item = new NavigationControl.NavListItem( selectedItem.Text, id );
