@@ -251,7 +251,7 @@ namespace fenbenex
 				retry = false;
 
 				if (result == DialogResult.OK) {
-					string newSceneXML = "<scene><name>" + ns.SceneName + "</name></scene>";
+					string newSceneXML = "<scene><name>" + System.Security.SecurityElement.Escape(ns.SceneName) + "</name></scene>";
 
 					// A false result means the driver replied with scene ID 0, which is reported
 					// as a name that already exists.
@@ -308,7 +308,7 @@ namespace fenbenex
 									// If the XML lacks a sceneid or name element, SelectSingleNode
 									// returns null and the exception is shown by the catch below.
 									string oldSceneID = cDoc.SelectSingleNode("//sceneid").InnerText;
-									string oldSceneName = cDoc.SelectSingleNode("//name").InnerText;
+									string oldSceneName = cDoc.SelectSingleNode("//name").InnerXml;
 
 									string newSceneXML = oldSceneXML;
 									// The ID is zeroed so the copy does not carry the source
@@ -316,7 +316,7 @@ namespace fenbenex
 									newSceneXML = newSceneXML.Replace("<sceneid>" + oldSceneID + "</sceneid>", "<sceneid>0</sceneid>");
 									// Every identical name element is replaced, e.g. a nested
 									// <name>Den</name> in a scene named Den is renamed as well.
-									newSceneXML = newSceneXML.Replace("<name>" + oldSceneName + "</name>", "<name>" + ns.SceneName + "</name>"); 
+									newSceneXML = newSceneXML.Replace("<name>" + oldSceneName + "</name>", "<name>" + System.Security.SecurityElement.Escape(ns.SceneName) + "</name>"); 
 
 									if(AddScene(newSceneXML) == false) {
 										MessageBox.Show(this, "Lighting scene '" + ns.SceneName + "' already exists!", "Duplicate Scene", MessageBoxButtons.OK, MessageBoxIcon.Error);
