@@ -358,6 +358,9 @@ namespace fenbenex
 
 				// Redraws the current volume for the new active state.
 				CurrentVolume = CurrentVolume;
+
+				CurrentVolume_trackBar.Enabled = m_HasDiscreteVolume && value;
+				CurrentVolume_numericUpDown.Enabled = m_HasDiscreteVolume && value;
 			}
 		}
 		#endregion
