@@ -716,14 +716,14 @@ namespace fenbenex
         }
 
         /// <summary>
-        /// The XML is built by joining strings with no escaping, so a scene name containing "&lt;"
-        /// or "&amp;" gives XML that will not parse.
+        /// The XML is built by joining strings; the scene name is escaped so a name containing
+        /// "&lt;" or "&amp;" still gives XML that parses.
         /// </summary>
         public string CurrentSceneToXml()
         {
             string xmlScene = "<scene>";
 
-            xmlScene += "<name>" + m_CurrSceneName + "</name>";
+            xmlScene += "<name>" + System.Security.SecurityElement.Escape(m_CurrSceneName) + "</name>";
             xmlScene += "<sceneid>" + m_CurrSceneID + "</sceneid>";
 
             // rooms
