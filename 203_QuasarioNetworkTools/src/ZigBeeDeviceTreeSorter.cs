@@ -50,7 +50,7 @@ namespace Quasario.NetworkTools
                 case "Status":
                     // Orders by status text length only, so statuses of equal length compare
                     // equal.
-                    returnValue = zbny.StatusText.Length - zbnx.StatusText.Length;
+                    returnValue = zbnx.StatusText.Length - zbny.StatusText.Length;
                     break;
                 case "Signal":
                     if (zbnx.Signal > zbny.Signal) returnValue = 1;
@@ -59,9 +59,9 @@ namespace Quasario.NetworkTools
                     break;
             }
 
-            // The result is negated for Ascending, so Ascending yields the reverse of the plain
+            // The result is negated for Descending, so Descending yields the reverse of the plain
             // column comparison and any other order keeps it.
-            if (m_order == SortOrder.Ascending) return -returnValue;
+            if (m_order == SortOrder.Descending) return -returnValue;
             else return returnValue;
         }
 
