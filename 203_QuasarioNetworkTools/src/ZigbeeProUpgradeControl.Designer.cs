@@ -114,6 +114,7 @@ namespace Quasario.NetworkTools {
                     }
                 }
             } catch(Exception e) {
+                ListViewAPI.SetRedraw(m_ListViewZigBeePro, true);
                 throw e;
             }
 
