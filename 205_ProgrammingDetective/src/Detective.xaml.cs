@@ -203,7 +203,7 @@ namespace ProgrammingDetective
             ignoreTreeEvents = true;
             ignoreScrollChangedEvents = true;
 
-            if (al == null)
+            if (al == null && TreeViewProgramming.Items.Count > 0)
             {
                 // Needs at least one top-level item; FillOutTreeView always adds one, a
                 // placeholder when there is no programming.
