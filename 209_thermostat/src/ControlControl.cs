@@ -815,6 +815,8 @@ namespace thermostat
 		/// </summary>
 		private void ControlControl_HandleDestroyed(object sender, System.EventArgs e)
 		{
+			m_driver.ModeListChanged -= new ModeListChangedHandler(OnModeListChanged);
+			m_driver.FanListChanged -= new FanListChangedHandler(OnFanListChanged);
 			m_driver.HVACModeChanged -= new HVACModeChangedHandler(OnHVACModeChanged);
 			m_driver.FanModeChanged -= new FanModeChangedHandler(OnFanModeChanged);
 			m_driver.HoldModeChanged -= new HoldModeChangedHandler(OnHoldModeChanged);
