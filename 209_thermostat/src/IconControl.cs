@@ -246,6 +246,12 @@ namespace thermostat
 
 		private void OnNameChanged(string name)
 		{
+			if(InvokeRequired) 
+			{
+				BeginInvoke(new NameChangedEventHandler(OnNameChanged), name);
+				return;
+			}
+
 			labelName.Text = name;
 			Invalidate();
 		}
