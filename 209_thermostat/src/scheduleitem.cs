@@ -284,14 +284,25 @@ namespace thermostat
         }
 
         /// <summary>
-        /// Computed from the stored day value times 6 plus the slot. For example, 1 * 6 + 2 = 8.
+        /// Computed from the day's position (Monday 0 .. Sunday 6, taken from the stored day bit)
+        /// times 6 plus the slot. For example, TUESDAY_MASK with slot 2 gives 1 * 6 + 2 = 8.
         /// </summary>
         public byte SchedIndex
         {
             get
             {
-                return (byte)(m_day * 6 + m_DayIndex);
+                return (byte)(DayFromMask(m_day) * 6 + m_DayIndex);
             }
+        }
+
+        private static int DayFromMask(byte mask)
+        {
+            for (int b = 0; b < 7; b++)
+            {
+                if (mask == (1 << b))
+                    return (b + 6) % 7;
+            }
+            return mask;
         }
 
         public bool Enabled
