@@ -38,6 +38,7 @@ namespace thermostat_232_enviracom
 			get{ return m_propDebugText; }
 			set
 			{
+				m_propDebugText = value;
 				if( onEvent != null )
 					onEvent( Event.DebugText, m_propDebugText );
 			}
@@ -88,10 +89,6 @@ namespace thermostat_232_enviracom
 			{
 				//add debug text
 				DebugText = node.InnerXml;
-				m_propDebugText = node.InnerXml;
-
-				if( onEvent != null )
-					onEvent( Event.DebugText, m_propDebugText );
 			}
 			// <serialdebug>
 			node = detailsDoc.SelectSingleNode( "//serialdebug" );
