@@ -92,7 +92,7 @@ namespace media
 			switch (ScrollUtility.LOWORD (m.WParam.ToInt32()))
 			{
 				case SB_THUMBPOSITION: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.ThumbPosition, value = scrollInfo.nPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax));
-				case SB_THUMBTRACK: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.ThumbTrack, value = scrollInfo.nPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax));
+				case SB_THUMBTRACK: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.ThumbTrack, value = scrollInfo.nTrackPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nTrackPos, scrollInfo.nMin, scrollInfo.nMax));
 				case SB_ENDSCROLL: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.EndScroll, value = scrollInfo.nPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax));
 				case SB_TOP: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.First, value = scrollInfo.nPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax));
 				case SB_BOTTOM: return new ScrollEventArgsExpanded (orientation, type = ScrollEventType.Last, value = scrollInfo.nPos, percentOfMax = ScrollUtility.GetPercentOfMax (scrollInfo.nPos, scrollInfo.nMin, scrollInfo.nMax));
@@ -128,14 +128,14 @@ namespace media
 		}
 		
 		/// <summary>
-		/// The position is (nMax - nMin) * percent, rounded and then clamped into [nMin, nMax]. For
+		/// The position is nMin + (nMax - nMin) * percent, rounded and then clamped into [nMin, nMax]. For
 		/// example, a range of 0..200 with 0.25 gives 50. Only SIF_POS is set, so the range and
 		/// page are left as they are, and true asks Windows to redraw the bar.
 		/// </summary>
 		private static void SetScrollBarPercentOfMax (IntPtr handle, double percent, int orientation)
 		{
 			ScrollInfoStruct scrollInfo = ScrollUtility.GetScrollInfoStruct (handle, orientation);
-			scrollInfo.nPos = Convert.ToInt32 (Math.Round (Convert.ToDouble (scrollInfo.nMax - scrollInfo.nMin) * percent));
+			scrollInfo.nPos = scrollInfo.nMin + Convert.ToInt32 (Math.Round (Convert.ToDouble (scrollInfo.nMax - scrollInfo.nMin) * percent));
 			if (scrollInfo.nPos < scrollInfo.nMin) { scrollInfo.nPos = scrollInfo.nMin; }
 			else if (scrollInfo.nPos > scrollInfo.nMax) { scrollInfo.nPos = scrollInfo.nMax; }
 			scrollInfo.fMask = SIF_POS;
