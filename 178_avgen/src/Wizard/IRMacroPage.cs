@@ -63,7 +63,7 @@ namespace av_gen.Wizard
 			m_controllersCombo.DataSource = Controllers;
 			
             // Grab initial controller
-			if((null == m_media_controller) && (Controllers.Count > 0))
+			if((null == m_media_controller) && (null != Controllers) && (Controllers.Count > 0))
 			{
 				// The first controller is the default. If it is not a DriverBase, this is null and
 				// emitting stays disabled.
@@ -78,7 +78,8 @@ namespace av_gen.Wizard
 	        	emitButton.Enabled = false;
 			}
 			
-			Heading = string.Format("Define the macro to: {0}?", macro.DisplayName);
+			if (null != macro)
+				Heading = string.Format("Define the macro to: {0}?", macro.DisplayName);
 		}
 	    
 		/// <summary>
