@@ -649,5 +649,23 @@ namespace Quasario.Tests.Drivers
             else
                 ((RadioButton)control).PerformClick();
         }
+
+        // A pulse length typed on the relay's Properties page past what a 32-bit number holds is set back to the longest
+        // pulse when the box is left, as a shorter number past the limit is.
+        [Fact]
+        public void ARelayPulseLengthTypedPastWhatANumberHoldsIsSetToTheLongest()
+        {
+            WithDirector((director, system) =>
+            {
+                OpenPage(Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1179).Driver), DriverControlType.Properties, page =>
+                {
+                    var box = (NumericUpDown)page.Controls.Find("numUpDownPulseLen", true).Single();
+                    // Typed into the box's text field, as the user types.
+                    box.Controls.OfType<TextBox>().Single().Text = "9999999999";
+                    typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    Assert.Equal(1000m, box.Value);
+                });
+            });
+        }
     }
 }
