@@ -1043,5 +1043,18 @@ namespace Quasario.Tests.Agents
                 Assert.NotNull(shown.Icon);
             });
         }
+
+        /// <summary>
+        /// Rhapsody: the account its navigation page lists first, whose id is above 32767, is chosen as
+        /// the page opens, and the view shows it.
+        /// </summary>
+        [Fact]
+        public void RhapsodyShowsTheAccountChosenInItsList()
+        {
+            WithAgentPages("Rhapsody", "selnevex_rhapsody", (director, item, form, navigation, view) =>
+            {
+                Assert.True(Ui.Pump(() => All(view).Any(c => c.Name == "txtDisplayName" && c.Text == "Family"), 5000), "the view did not show the account");
+            });
+        }
     }
 }
