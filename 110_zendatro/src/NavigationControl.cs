@@ -259,9 +259,8 @@ namespace zendatro
 		{
 			foreach(ListViewItem item in lstEmailTemplates.SelectedItems)
 			{
-				// Convert.ToInt16 limits ids here to the short range; an id above 32767 throws,
-				// while add and delete read the same Tag as Int32.
-				NavListItem nli = new NavListItem(item.Text, Convert.ToInt16(item.Tag));
+				// Tag holds the template id as an int, as add and delete read it.
+				NavListItem nli = new NavListItem(item.Text, Convert.ToInt32(item.Tag));
 				// MultiSelect is off, so this fires at most once per change; clearing the
 				// selection fires nothing.
 				m_agent.FireTemplateSelectionChanged(nli);
