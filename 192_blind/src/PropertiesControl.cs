@@ -425,9 +425,8 @@ namespace blind
 
 		private void UpdatePropertiesControlDisplay()
 		{
-			// While the load flag is set the refresh runs synchronously even off the UI thread;
-			// otherwise it is marshalled with BeginInvoke and returns at once.
-			if (InvokeRequired && !m_DoingInitialLoad)
+			// Off the UI thread the refresh is marshalled with BeginInvoke and returns at once.
+			if (InvokeRequired)
 			{
 				this.BeginInvoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdatePropertiesControlDisplay));
 			}
