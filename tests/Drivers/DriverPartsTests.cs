@@ -667,5 +667,23 @@ namespace Quasario.Tests.Drivers
                 });
             });
         }
+
+        // A blind whose Director reports no levels: its Properties page has no preset selected, and Remove, Set and Activate,
+        // which it shows, take a press and send nothing.
+        [Fact]
+        public void TheBlindsPresetButtonsTakeAPressWithNoPresetSelected()
+        {
+            WithDirector((director, system) =>
+            {
+                var blinds = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1192).Driver);
+                OpenPage(blinds, DriverControlType.Properties, page =>
+                {
+                    Assert.Null(((ComboBox)page.Controls.Find("presetComboBox", true).Single()).SelectedValue);
+                    foreach (string button in new[] { "buttonPresetRemove", "buttonLevelSet", "activatePreset" })
+                        Press(page.Controls.Find(button, true).Single());
+                });
+                Assert.DoesNotContain("PRESET_", director.Send("GetDeviceState", "iddevice", "1192"));
+            });
+        }
     }
 }
