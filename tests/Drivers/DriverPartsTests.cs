@@ -685,5 +685,24 @@ namespace Quasario.Tests.Drivers
                 Assert.DoesNotContain("PRESET_", director.Send("GetDeviceState", "iddevice", "1192"));
             });
         }
+
+        // The VCR reports its inputs, then the input it is on: its Control page shows that input picked.
+        [Fact]
+        public void TheVcrsControlPageShowsTheInputItReports()
+        {
+            WithDirector((director, system) =>
+            {
+                var vcr = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1195).Driver);
+                OpenPage(vcr, DriverControlType.Control, page =>
+                {
+                    var inputs = (ComboBox)page.Controls.Find("listInputs", true).Single();
+                    director.Send("SendToDevice", "iddevice", "1195", "data",
+                        "<avinputs><input><name>Tape</name><index>3</index></input><input><name>Tuner</name><index>4</index></input></avinputs>");
+                    Assert.True(Ui.Pump(() => inputs.Items.Count == 2, 10000), "inputs listed");
+                    director.Send("SendToDevice", "iddevice", "1195", "data", "<current_input>4</current_input>");
+                    Assert.True(Ui.Pump(() => "Tuner".Equals(inputs.SelectedItem), 10000), "input shown: " + inputs.SelectedItem);
+                });
+            });
+        }
     }
 }
