@@ -704,5 +704,23 @@ namespace Quasario.Tests.Drivers
                 });
             });
         }
+
+        // The EnviraCOM thermostat's Properties page lists each line the thermostat sends once, with its own text.
+        [Fact]
+        public void TheEnviracomThermostatsPropertiesPageListsEachLineItSendsOnce()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1210).Driver);
+                OpenPage(driver, DriverControlType.Properties, page =>
+                {
+                    var events = (TextBox)page.Controls.Find("textBoxEvents", true).Single();
+                    director.Send("SendToDevice", "iddevice", "1210", "data", "<datain>H 7F 01</datain>");
+                    director.Send("SendToDevice", "iddevice", "1210", "data", "<datain>H 7F 02</datain>");
+                    Assert.True(Ui.Pump(() => events.Text.Contains("DebugText: H 7F 02"), 10000), "lines listed");
+                    Assert.Equal(new[] { "DebugText: H 7F 01", "DebugText: H 7F 02" }, events.Lines.Where(l => l.StartsWith("DebugText")));
+                });
+            });
+        }
     }
 }
