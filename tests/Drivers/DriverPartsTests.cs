@@ -722,5 +722,32 @@ namespace Quasario.Tests.Drivers
                 });
             });
         }
+
+        // A thermostat that can heat: its heat setpoint lowered with the arrow key on the Control page reaches the Director.
+        [Fact]
+        public void AHeatSetpointLoweredWithTheArrowKeyReachesTheDirector()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsAssignableFrom<DriverBase>(system.ItemManager.DeviceFromID(1194).Driver);
+                director.Send("SendToDevice", "iddevice", "1194", "data", "<can_heat>true</can_heat>");
+                OpenPage(driver, DriverControlType.Control, page =>
+                {
+                    var heat = (NumericUpDown)page.Controls.Find("numericUpDownHeat", true).Single();
+                    Assert.True(Ui.Pump(() => heat.Enabled, 10000), "heat setpoint offered");
+                    decimal lowered = heat.Value - heat.Increment;
+
+                    // The key reaches the box's text field, as a key pressed there does.
+                    Control field = heat.Controls.OfType<TextBox>().Single();
+                    var nonPublic = BindingFlags.Instance | BindingFlags.NonPublic;
+                    typeof(Control).GetMethod("OnKeyDown", nonPublic).Invoke(field, new object[] { new KeyEventArgs(Keys.Down) });
+                    typeof(Control).GetMethod("OnKeyUp", nonPublic).Invoke(field, new object[] { new KeyEventArgs(Keys.Down) });
+                    Assert.Equal(lowered, heat.Value);
+
+                    var sent = new Regex("<command>SET_SETPOINT_HEAT</command>.*<static>" + lowered + "</static>");
+                    Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1194")), 10000), "heat setpoint sent");
+                });
+            });
+        }
     }
 }
