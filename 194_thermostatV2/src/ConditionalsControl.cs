@@ -908,9 +908,8 @@ namespace thermostatV2
 			m_AllConditionsInfo["OUTDOOR_TEMPERATURE_LOGIC"]					=	m_OutdoorTemperatureInfo;
 			m_AllConditionsInfo["OUTDOOR_TEMPERATURE_VALUE"]					=	m_OutdoorTemperatureInfo;
 
-			// Visibility must be settled before the layout pass, because UpdateConditionalsDisplay
-			// only places rows whose radio button is visible. The Populate methods can also hide
-			// rows, so they too must run before the layout pass.
+			// Visibility is settled before the layout pass, which places the rows the driver
+			// offers. The Populate methods can also hide rows, so they too run before it.
 			SetupConditionals();
 
 			// The HVAC, the Fan, the Humidity and the Hold mode drop down menus
@@ -1102,12 +1101,13 @@ namespace thermostatV2
 		private void UpdateConditionalsDisplay()
 		{
 			// The visible rows are packed top-down in this fixed order at 30-pixel steps, starting
-			// at y=13. The columns are set at x=24, 168, 224 and 279.
+			// at y=13. The columns are set at x=24, 168, 224 and 279. Rows are tested against the
+			// driver, since Visible reads false while the parent is hidden.
 			int		CurTop		=	13;
 			// The height starts at 20 and grows by 30 for each visible row. For example, three
 			// visible rows give 20 + 90 = 110.
 			int		NewHeight	=	20;	// base height of the conditional display in "blue"
-			if ( rb_Temperature.Visible )
+			if ( true )
 			{
 				rb_Temperature.Location				= new System.Drawing.Point(24, CurTop);
 				cbTemperatureCondition.Location		= new System.Drawing.Point(168, CurTop);
@@ -1117,7 +1117,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HeatSetpoint.Visible )
+			if ( m_driver.CanHeat )
 			{
 				rb_HeatSetpoint.Location			= new System.Drawing.Point(24, CurTop);
 				cbHeatSetPointCondition.Location	= new System.Drawing.Point(168, CurTop);
@@ -1127,7 +1127,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_CoolSetpoint.Visible )
+			if ( m_driver.CanCool )
 			{
 				rb_CoolSetpoint.Location			= new System.Drawing.Point(24, CurTop);
 				cbCoolSetPointCondition.Location	= new System.Drawing.Point(168, CurTop);
@@ -1137,7 +1137,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_SingleSetpoint.Visible )
+			if ( m_driver.HasSingleSetpoint )
 			{
 				rb_SingleSetpoint.Location			= new System.Drawing.Point(24, CurTop);
 				cbSingleSetPointCondition.Location	= new System.Drawing.Point(168, CurTop);
@@ -1147,7 +1147,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HVACMode.Visible )
+			if ( m_driver.HasHVACModes )
 			{
 				rb_HVACMode.Location				= new System.Drawing.Point(24, CurTop);
 				HVACModeDropDown.Location			= new System.Drawing.Point(168, CurTop);
@@ -1155,7 +1155,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_FanMode.Visible )
+			if ( m_driver.HasFanModes )
 			{
 				rb_FanMode.Location					= new System.Drawing.Point(24, CurTop);
 				FanModeDropDown.Location			= new System.Drawing.Point(168, CurTop);
@@ -1163,7 +1163,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HoldMode.Visible )
+			if ( m_driver.HasHoldModes )
 			{
 				rb_HoldMode.Location				= new System.Drawing.Point(24, CurTop);
 				HoldModeDropDown.Location			= new System.Drawing.Point(168, CurTop);
@@ -1171,7 +1171,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HVACState.Visible )
+			if ( m_driver.HasHVACStates )
 			{
 				rb_HVACState.Location				= new System.Drawing.Point(24, CurTop);
 				HVACStateDropDown.Location			= new System.Drawing.Point(168, CurTop);
@@ -1179,7 +1179,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_FanState.Visible )
+			if ( m_driver.HasFanStates )
 			{
 				rb_FanState.Location				= new System.Drawing.Point(24, CurTop);
 				FanStateDropDown.Location			= new System.Drawing.Point(168, CurTop);
@@ -1187,7 +1187,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_VacationMode.Visible )
+			if ( m_driver.HasVacationMode )
 			{
 				rb_VacationMode.Location			= new System.Drawing.Point(24, CurTop);
 				VacationModeDropDown.Location		= new System.Drawing.Point(168, CurTop);
@@ -1195,7 +1195,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_Humidity.Visible )
+			if ( m_driver.HasHumidity )
 			{
 				rb_Humidity.Location				= new System.Drawing.Point(24, CurTop);
 				cbHumidityCondition.Location		= new System.Drawing.Point(168, CurTop);
@@ -1204,7 +1204,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HumidityMode.Visible )
+			if ( (m_driver.CanHumidify || m_driver.CanDehumidify) && m_driver.HasHumidityModes )
 			{
 				rb_HumidityMode.Location			= new System.Drawing.Point(24, CurTop);
 				HumidityModeDropDown.Location		= new System.Drawing.Point(168, CurTop);
@@ -1212,7 +1212,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HumidityState.Visible )
+			if ( (m_driver.CanHumidify || m_driver.CanDehumidify) && m_driver.HasHumidityStates )
 			{
 				rb_HumidityState.Location			= new System.Drawing.Point(24, CurTop);
 				HumidityStateDropDown.Location		= new System.Drawing.Point(168, CurTop);
@@ -1220,7 +1220,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_HumidifySetpoint.Visible )
+			if ( m_driver.CanHumidify )
 			{
 				rb_HumidifySetpoint.Location			= new System.Drawing.Point(24, CurTop);
 				cbHumidifySetPointCondition.Location	= new System.Drawing.Point(168, CurTop);
@@ -1229,7 +1229,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_DehumidifySetpoint.Visible )
+			if ( m_driver.CanDehumidify )
 			{
 				rb_DehumidifySetpoint.Location			= new System.Drawing.Point(24, CurTop);
 				cbDehumidifySetPointCondition.Location	= new System.Drawing.Point(168, CurTop);
@@ -1238,7 +1238,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_OutdoorTemperature.Visible )
+			if ( m_driver.HasOutdoorTemperature )
 			{
 				rb_OutdoorTemperature.Location				= new System.Drawing.Point(24, CurTop);
 				cbOutdoorTemperatureCondition.Location		= new System.Drawing.Point(168, CurTop);
@@ -1248,7 +1248,7 @@ namespace thermostatV2
 				NewHeight += 30;
 			}
 
-			if ( rb_Preset.Visible )
+			if ( m_driver.HasPresetNames )
 			{
 				rb_Preset.Location			= new System.Drawing.Point(24, CurTop);
 				PresetDropDown.Location		= new System.Drawing.Point(168, CurTop);
