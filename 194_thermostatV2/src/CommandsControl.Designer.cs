@@ -1055,7 +1055,7 @@ namespace thermostatV2
             panel_Scale.Location = new System.Drawing.Point(163, locy - 5);
             locy += 27; maxHeight += 27;
 
-            if (rb_HeatSetPoint.Visible)
+            if (!m_driver.HasSingleSetpoint && m_driver.CanHeat)
             {
                 rb_HeatSetPoint.Location = new System.Drawing.Point(8, locy - 3);
                 updown_heatpoint.Location = new System.Drawing.Point(171, locy - 5);
@@ -1063,7 +1063,7 @@ namespace thermostatV2
                 locy += 27; maxHeight += 27;
             }
 
-            if (rb_CoolSetPoint.Visible)
+            if (!m_driver.HasSingleSetpoint && m_driver.CanCool)
             {
                 rb_CoolSetPoint.Location = new System.Drawing.Point(8, locy - 3);
                 updown_coolpoint.Location = new System.Drawing.Point(171, locy - 5);
@@ -1071,7 +1071,7 @@ namespace thermostatV2
                 locy += 27; maxHeight += 27;
             }
 
-            if (rb_IncrementHeatSetpoint.Visible)
+            if (!m_driver.HasSingleSetpoint && m_driver.CanHeat)
             {
                 rb_IncrementHeatSetpoint.Location = new System.Drawing.Point(8, locy);
                 locy += 27; maxHeight += 27;
@@ -1080,7 +1080,7 @@ namespace thermostatV2
                 locy += 27; maxHeight += 27;
             }
 
-            if (rb_IncrementCoolSetpoint.Visible)
+            if (!m_driver.HasSingleSetpoint && m_driver.CanCool)
             {
                 rb_IncrementCoolSetpoint.Location = new System.Drawing.Point(8, locy);
                 locy += 27; maxHeight += 27;
@@ -1089,7 +1089,7 @@ namespace thermostatV2
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_SingleSetPoint.Visible )
+            if ( m_driver.HasSingleSetpoint )
             {
                 rb_SingleSetPoint.Location = new System.Drawing.Point( 8, locy );
                 updown_singlepoint.Location = new System.Drawing.Point( 171, locy );
@@ -1103,87 +1103,87 @@ namespace thermostatV2
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_HVACmode.Visible && HVACModeComboBox.Visible )
+            if ( m_driver.HasHVACModes )
             {
                 rb_HVACmode.Location = new System.Drawing.Point( 8, locy );
                 HVACModeComboBox.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_FanMode.Visible && FanModeCombobox.Visible )
+            if ( m_driver.HasFanModes )
             {
                 rb_FanMode.Location = new System.Drawing.Point( 8, locy );
                 FanModeCombobox.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_HoldMode.Visible && HoldModeComboBox.Visible )
+            if ( m_driver.HasHoldModes )
             {
                 rb_HoldMode.Location = new System.Drawing.Point( 8, locy );
                 HoldModeComboBox.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_ButtonLock.Visible )
+            if ( m_driver.CanLockButtons )
             {
                 rb_ButtonLock.Location = new System.Drawing.Point( 8, locy );
                 panel_ButtonsLock.Location = new System.Drawing.Point( 163, locy - 5 );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( VacationModeVisible )
+            if ( m_driver.HasVacationMode )
             {
                 rb_VacationMode.Location = new System.Drawing.Point( 8, locy );
                 panel_VacationMode.Location = new System.Drawing.Point( 163, locy - 5 );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_HumidityMode.Visible && HumidityModeComboBox.Visible )
+            if ( m_driver.HasHumidityModes )
             {
                 rb_HumidityMode.Location = new System.Drawing.Point( 8, locy );
                 HumidityModeComboBox.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_HumidifySetPoint.Visible )
+            if ( m_driver.CanHumidify )
             {
                 rb_HumidifySetPoint.Location = new System.Drawing.Point( 8, locy );
                 updown_humidifypoint.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_DehumidifySetPoint.Visible )
+            if ( m_driver.CanDehumidify )
             {
                 rb_DehumidifySetPoint.Location = new System.Drawing.Point( 8, locy );
                 updown_dehumidifypoint.Location = new System.Drawing.Point( 171, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_IncrementHumidifySetpoint.Visible )
+            if ( m_driver.CanHumidify )
             {
                 rb_IncrementHumidifySetpoint.Location = new System.Drawing.Point( 8, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_DecrementHumidifySetpoint.Visible )
+            if ( m_driver.CanHumidify )
             {
                 rb_DecrementHumidifySetpoint.Location = new System.Drawing.Point( 8, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_IncrementDehumidifySetpoint.Visible )
+            if ( m_driver.CanDehumidify )
             {
                 rb_IncrementDehumidifySetpoint.Location = new System.Drawing.Point( 8, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_DecrementDehumidifySetpoint.Visible )
+            if ( m_driver.CanDehumidify )
             {
                 rb_DecrementDehumidifySetpoint.Location = new System.Drawing.Point( 8, locy );
                 locy += 27; maxHeight += 27;
             }
 
-            if ( rb_Set_Preset.Visible && PresetsComboBox.Visible )
+            if ( m_driver.CanPresetSchedule && m_driver.HasPresetNames )
             {
                 rb_Set_Preset.Location = new System.Drawing.Point( 8, locy );
                 PresetsComboBox.Location = new System.Drawing.Point( 171, locy );
