@@ -219,8 +219,9 @@ namespace Quasario.Designer
             {
             }
 
-            // Reloading after the delete reads nothing if it succeeded, but the table still keeps
-            // its current values.
+            // Reloading after the delete reads nothing if it succeeded, and the table is emptied
+            // first.
+            m_settingsTable.Clear();
             ReLoadSettings();
         }
 
