@@ -54,7 +54,7 @@ namespace Quasario.Designer
         public DesignerForm DesignerForm = null;
 
         // Listen for upmand.
-        static StateObject m_udpListener = new StateObject();
+        StateObject m_udpListener = new StateObject();
         /// <summary>
         /// The listener binds this port and joins the group below on the address of this machine
         /// that the setting UpdateMessagesAddress names (127.0.0.1 unless set).
@@ -131,6 +131,10 @@ namespace Quasario.Designer
                 // Without this, the SSDP event keeps referencing the closed form and keeps calling
                 // into it.
                 SSDP.NewController -= new NewControllerEventHandler(OnNewControllerSSDP);
+                if (m_udpListener.Socket != null)
+                {
+                    m_udpListener.Socket.Close();
+                }
                 if (components != null) 
                 {
                     components.Dispose();
