@@ -26,7 +26,6 @@ namespace garrino
         {
             InitializeComponent();
             this.m_agent = agent;
-            m_listGroups.SelectedIndexChanged += new EventHandler(m_list_SelectedIndexChanged);
             // Agent events may be raised off the UI thread, so both handlers marshal back with
             // Invoke.
             this.m_agent.OnGroupChanged += OnGroupChanged;
