@@ -33,7 +33,6 @@ namespace calvilio
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			m_agent = agent;
-			m_listGroups.SelectedIndexChanged += new System.EventHandler(this.m_list_SelectedIndexChanged);
 			// Subscribed here and removed in Dispose so the agent does not keep calling a disposed
 			// control.
 			agent.OnGroupChanged += new GroupChanged(this.agent_OnGroupChanged);
