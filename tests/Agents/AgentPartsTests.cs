@@ -1056,5 +1056,27 @@ namespace Quasario.Tests.Agents
                 Assert.True(Ui.Pump(() => All(view).Any(c => c.Name == "txtDisplayName" && c.Text == "Family"), 5000), "the view did not show the account");
             });
         }
+
+        /// <summary>
+        /// Announcements: an announcement that still names a room the project no longer has (one
+        /// removed since) is saved when a setting of it is changed on the view.
+        /// </summary>
+        [Fact]
+        public void AnnouncementNamingARemovedRoomIsSavedWhenChanged()
+        {
+            WithAgentPages("Announcements", "prirador", (director, item, form, navigation, view) =>
+            {
+                director.Send("SendToDevice", "iddevice", item.ID.ToString(), "data",
+                    "<devicecommand><command>add_room</command><params><param><name>id</name><value><static>1</static></value></param>"
+                    + "<param><name>room</name><value><static><room id=\"999\" volume=\"-1\" /></static></value></param></params></devicecommand>");
+                (view, navigation) = ReopenPages(item, form);
+                var delay = All(view).OfType<NumericUpDown>().Single(n => n.Name == "numericAudioDelay");
+                Assert.True(Ui.Pump(() => delay.Value == 500, 5000), "the announcement was not shown");
+
+                delay.Value = 600;
+                Assert.True(Ui.Pump(() => System.Xml.Linq.XDocument.Load(director.ProjectPath).Descendants("audio").Any(a => (string)a.Attribute("delay") == "600"), 5000),
+                    "the change was not saved");
+            });
+        }
     }
 }
