@@ -63,13 +63,13 @@ namespace Quasario.NetworkTools
 				case "Status":
 					// Compares text lengths, so "Not Addressed" (13), "Offline" (7) and "Online"
 					// (6) sort as distinct groups without comparing the words themselves.
-					result = yConnection.StatusText.Length - xConnection.StatusText.Length;
+					result = xConnection.StatusText.Length - yConnection.StatusText.Length;
 					break;
 			}
 				
-			// Ascending negates the result, so it reverses the natural comparison as the code
-			// defines it, and descending keeps it.
-			if (m_order == SortOrder.Ascending)
+			// Descending negates the result, so it reverses the natural comparison as the code
+			// defines it, and ascending keeps it.
+			if (m_order == SortOrder.Descending)
 				return -result;
 			else
 				return result;
