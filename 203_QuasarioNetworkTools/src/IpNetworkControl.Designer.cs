@@ -80,7 +80,7 @@ namespace Quasario.NetworkTools
 				}
 				
 				TreeColumn column = m_ipTree.Columns[0];
-				column.SortOrder = SortOrder.Descending;
+				column.SortOrder = SortOrder.Ascending;
 				((SortedTreeModel)m_ipTree.Model).Comparer = new IpDeviceTreeSorter(column.Header, column.SortOrder); // force resort
 				
 				m_ipTree.EndUpdate();
