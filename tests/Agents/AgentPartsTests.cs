@@ -1078,5 +1078,30 @@ namespace Quasario.Tests.Agents
                     "the change was not saved");
             });
         }
+
+        /// <summary>
+        /// Media Scenes: the Programming view's Commands and Conditionals pages, opened on the first
+        /// scene with their first choices, give the program Activate and Is Activated by their own
+        /// names (ACTIVATE_SCENE, IS_ACTIVATED), not by the name DEFAULT they share with them.
+        /// </summary>
+        [Fact]
+        public void MediaScenesActivateCommandAndConditionKeepTheirNames()
+        {
+            WithAgent("Media Scenes", "fenbenex", (director, item, form) =>
+            {
+                var picked = new Dictionary<DriverControlType, string>();
+                foreach (DriverControlType type in new[] { DriverControlType.Commands, DriverControlType.Conditionals })
+                {
+                    Control page = item.CreateControl(type);
+                    ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked[type] = data;
+                    page.Dock = DockStyle.Fill;
+                    form.Controls.Add(page);
+                }
+                form.Show();
+                Assert.True(Ui.Pump(() => picked.Count == 2, 5000), "the pages picked nothing");
+                Assert.Contains("<command>ACTIVATE_SCENE</command>", picked[DriverControlType.Commands]);
+                Assert.Contains(">IS_ACTIVATED<", picked[DriverControlType.Conditionals]);
+            });
+        }
     }
 }
