@@ -1103,5 +1103,14 @@ namespace Quasario.Tests.Agents
                 Assert.Contains(">IS_ACTIVATED<", picked[DriverControlType.Conditionals]);
             });
         }
+
+        /// <summary>
+        /// Media Scenes: a new scene whose name holds an ampersand is added, listed and kept.
+        /// </summary>
+        [Fact]
+        public void MediaSceneNamedWithAnAmpersandIsKept()
+        {
+            AddsAnEntryThatItsListKeeps("Media Scenes", "fenbenex", "NewSceneForm", entry: "Rock & Roll");
+        }
     }
 }
