@@ -132,5 +132,49 @@ namespace Quasario.Tests.Tools
             if (failed != null) throw failed;
             Assert.Empty(Application.OpenForms.OfType<T>());
         }
+
+        /// <summary>
+        /// The ZigBee Network tab, viewed as a list: a first click on the Device Name column sorts
+        /// it ascending, as its header shows, A to Z.
+        /// </summary>
+        [Fact]
+        public void TheZigBeeListSortsAscendingOnAColumnsFirstClick()
+        {
+            using (var director = new DirectorStandIn())
+            using (var form = new MainForm())
+            {
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    form.Show();
+                    form.ExecuteCommand("Tools.NetworkTools");
+                    NetworkToolsForm tools = Application.OpenForms.OfType<NetworkToolsForm>().Single();
+                    try
+                    {
+                        TabControl tabs = All(tools).OfType<TabControl>().Single();
+                        TabPage zigbee = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "ZigBee Network");
+                        tabs.SelectedTab = zigbee;
+                        All(zigbee).OfType<RadioButton>().Single(r => r.Text == "List").Checked = true;
+                        TreeViewAdv tree = All(zigbee).OfType<TreeViewAdv>().First();
+                        Assert.True(Pump(() => tree.AllNodes.Count() > 2, 10000), "the ZigBee nodes are not listed");
+
+                        ListView rows = All(tree).OfType<ListView>().Single();
+                        typeof(ListView).GetMethod("OnColumnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(rows, new object[] { new ColumnClickEventArgs(0) });
+                        Assert.Equal(SortOrder.Ascending, tree.Columns[0].SortOrder);
+                        var names = tree.AllNodes.Select(n => (string)n.Tag.GetType().GetProperty("Name").GetValue(n.Tag, null)).ToList();
+                        Assert.Equal(names.OrderBy(n => n, System.StringComparer.CurrentCulture), names);
+                    }
+                    finally
+                    {
+                        tools.Close();
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
+        }
     }
 }
