@@ -449,8 +449,7 @@ namespace fenbenex
 					// Scene nodes without both a name and a sceneid are skipped.
 					if( nameNode != null && idNode != null )
 					{
-						// Convert.ToInt16 throws for IDs outside the short range.
-						NavigationControl.NavListItem item = new NavigationControl.NavListItem( nameNode.InnerText, Convert.ToInt16( idNode.InnerText ) );
+						NavigationControl.NavListItem item = new NavigationControl.NavListItem( nameNode.InnerText, Convert.ToInt32( idNode.InnerText ) );
 						// Tag the list item with the scene ID
 						ListViewItem listItem = new ListViewItem( item.Text );
 						listItem.Tag = item.SceneID;
