@@ -189,7 +189,7 @@ namespace fenbenex
             if ( m_list.SelectedItems.Count > 0 && m_AllInitialized )
             {
                 ListViewItem selectedItem = m_list.SelectedItems[ 0 ];
-                int id = Convert.ToInt16( selectedItem.Tag );
+                int id = Convert.ToInt32( selectedItem.Tag );
                 string STRcurrentCommand = "";
                 RoomSpecifier roomSpecifier = RoomList_comboBox.SelectedItem as RoomSpecifier;
                 
@@ -272,7 +272,7 @@ namespace fenbenex
             RoomList_comboBox.Items.Add( m_DefaultRoomSpecifier );
             if ( m_list.Items.Count > 0 && m_list.SelectedItems.Count > 0 )
             {
-                int id = Convert.ToInt16( m_list.SelectedItems[ 0 ].Tag );
+                int id = Convert.ToInt32( m_list.SelectedItems[ 0 ].Tag );
                 string xmlStr = m_agent.SceneListString;
                 if ( xmlStr != "" )
                 {
