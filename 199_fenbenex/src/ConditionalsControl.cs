@@ -126,7 +126,7 @@ namespace fenbenex
 			if ( m_list.SelectedItems.Count > 0 )
 			{
 				ListViewItem selectedItem = m_list.SelectedItems[0];
-				int id = Convert.ToInt16( selectedItem.Tag );
+				int id = Convert.ToInt32( selectedItem.Tag );
 				// The enum name, IS_ACTIVATED or IS_DEACTIVATED, is sent as the condition name.
 				string conditionString = ( m_CurrentActionChoice == ConditionChoices.IS_ACTIVATED ) ? "IS_ACTIVATED" : m_CurrentActionChoice.ToString();
 				string displayString = selectedItem.Text;
