@@ -200,8 +200,8 @@ namespace fenbenex {
 				// MultiSelect is off, so there is at most one selected row and only the first is
 				// taken.
 				foreach (ListViewItem selectedItem in m_list.SelectedItems) {
-					// The Tag holds the scene ID and must fit in Int16, or Convert.ToInt16 throws.
-					item = new NavigationControl.NavListItem(selectedItem.Text, Convert.ToInt16(selectedItem.Tag));
+					// The Tag holds the scene ID.
+					item = new NavigationControl.NavListItem(selectedItem.Text, Convert.ToInt32(selectedItem.Tag));
 					break;
 				}
 				if(item != null) {
