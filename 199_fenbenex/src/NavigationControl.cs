@@ -285,7 +285,7 @@ namespace fenbenex
 			m_agent.FireEnableSave();
 			if(m_list.Items.Count != 0) {
 				foreach (ListViewItem selectedItem in m_list.SelectedItems) {
-					NavListItem lItem = new NavListItem(selectedItem.Text, Convert.ToInt16(selectedItem.Tag));
+					NavListItem lItem = new NavListItem(selectedItem.Text, Convert.ToInt32(selectedItem.Tag));
 					if(selectedItem.Selected) {
 						
 						//Retrieve Scene information and set to oldSceneXML var
@@ -363,7 +363,7 @@ namespace fenbenex
 					foreach (ListViewItem lItem in m_list.Items)
 					{
 						//Create list item based on info 
-						NavListItem cItem = new NavListItem(lItem.Text, Convert.ToInt16(lItem.Tag));
+						NavListItem cItem = new NavListItem(lItem.Text, Convert.ToInt32(lItem.Tag));
 						//If the row is selected, then perform the delete
 						if(lItem.Selected)
 						{
@@ -485,7 +485,7 @@ namespace fenbenex
 		private void m_list_SelectedIndexChanged(object sender, System.EventArgs e) {
 			// Clearing the selection without selecting another row sends no notification.
 			foreach (ListViewItem selectedItem in m_list.SelectedItems) {
-				NavListItem lItem = new NavigationControl.NavListItem(selectedItem.Text, Convert.ToInt16(selectedItem.Tag));
+				NavListItem lItem = new NavigationControl.NavListItem(selectedItem.Text, Convert.ToInt32(selectedItem.Tag));
 				m_agent.FireSelectedItemChanged(lItem);				
 			}
 		}
@@ -495,7 +495,7 @@ namespace fenbenex
 			if (sTestName != null || sTestName != "")
 			{
 				foreach (ListViewItem selectedItem in m_list.Items) {
-					NavListItem lItem = new NavListItem(selectedItem.Text, Convert.ToInt16(selectedItem.Tag));
+					NavListItem lItem = new NavListItem(selectedItem.Text, Convert.ToInt32(selectedItem.Tag));
 					// The selected row is skipped, so keeping a scene's own name is not flagged;
 					// the comparison is case-sensitive.
 					if(!selectedItem.Selected && selectedItem.Text == sTestName)
