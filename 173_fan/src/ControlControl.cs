@@ -300,8 +300,8 @@ namespace fan
 		// Update the current speed and direction on the driver tab
 		private void UpdateControlControlDisplay()
 		{
-			// As long as the driver isn't doing an initial load, let's do the invoke
-			if (InvokeRequired && !m_DoingInitialLoad) 
+			// Off the UI thread, let's do the invoke
+			if (InvokeRequired) 
 			{
 				// We don't want to use BeginInvoke here because will can run into
 				// a race condition with the Display property of the ProxyBase class
