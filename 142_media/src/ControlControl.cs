@@ -1181,10 +1181,8 @@ namespace media
 
         private void UpdateControlControlDisplay()
         {
-            // Invoke blocks until the UI thread runs the update. During initial load the update
-            // runs directly on the calling thread instead, so the constructor can call it before
-            // the handle exists.
-            if (InvokeRequired && !m_DoingInitialLoad)
+            // Invoke blocks until the UI thread runs the update.
+            if (InvokeRequired)
             {
                 Invoke(new Quasario.Common.Driver.UpdateDisplayHandler(UpdateControlControlDisplay));
             }
