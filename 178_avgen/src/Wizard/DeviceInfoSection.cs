@@ -124,6 +124,40 @@ namespace av_gen.Wizard
 		}
 
 		/// <summary>
+		/// Returns the properties page of the first proxy from index i on that has one, or the
+		/// power management page when no proxy is left.
+		/// </summary>
+		private WizardPage GetProxyPropertiesPage( int i )
+		{
+			WizardPage nextPage = null;
+			// If there are more proxies, get the next page
+			while ( nextPage == null && i < this.Driver.Proxies.Count )
+			{
+				// Get the media type for the proxy.
+				nextPage = GetPropertiesPage( this.Driver.Proxies[ i ] );
+				// A proxy with no matching page is passed over, so proxies after it
+				// still get their properties page.
+				if ( nextPage != null )
+				{
+					// Tag holds the proxy index of this page. The PropertiesPage branch reads
+					// it to find the next proxy.
+					nextPage.Tag = i;
+				}
+				else
+				{
+					// If there is no properties page, try the next proxy
+					i++;
+				}
+			}
+			if ( nextPage == null )
+			{
+				// There are no more pages left, move on to defaults/power management page
+				nextPage = new PowerManagementPage( this.Driver );
+			}
+			return( nextPage );
+		}
+
+		/// <summary>
 		/// Returns the next page for the wizard.
 		/// </summary>
 		/// <param name="currentPage"></param>
@@ -148,64 +182,20 @@ namespace av_gen.Wizard
 				nextPage = GetVolumePropertiesPage(this.Driver);
 				if ( nextPage == null )
 				{
-					nextPage = GetPropertiesPage( this.Driver.Proxies[0] );
-					if ( nextPage != null )
-					{
-						// Tag holds the proxy index of this page. The PropertiesPage branch reads
-						// it to find the next proxy.
-						nextPage.Tag = 0;
-					}
-					else
-					{
-						// If there is no properties page, skip to the power management page
-						nextPage = new PowerManagementPage( this.Driver );
-					}
+					nextPage = GetProxyPropertiesPage( 0 );
 				}
 			}
 			else if ( currentPage is VolumePropertiesPage )
 			{
 				// Determine the media type of the first proxy in the list
-				nextPage = GetPropertiesPage( this.Driver.Proxies[0] );
-				if ( nextPage != null )
-				{
-					nextPage.Tag = 0;
-				}
-				else
-				{
-					// If there is no properties page, skip to the power management page
-					nextPage = new PowerManagementPage( this.Driver );
-				}
+				nextPage = GetProxyPropertiesPage( 0 );
 			}
 			else if ( currentPage is PropertiesPage )
 			{
 				// Get the index of next proxy in the list, if there is one left.
-				int i = (int) currentPage.Tag;
 				// Every properties page reaching here needs an int Tag, because the unboxing cast
 				// throws on null or on any other type.
-				i++;
-
-				// If there are more proxies, get the next page
-				while ( nextPage == null && i < this.Driver.Proxies.Count )
-				{
-					// Get the media type for the proxy.
-					nextPage = GetPropertiesPage( this.Driver.Proxies[ i ] );
-					// A proxy with no matching page is passed over, so proxies after it
-					// still get their properties page.
-					if ( nextPage != null )
-					{
-						nextPage.Tag = i;
-					}
-					else
-					{
-						// If there is no properties page, try the next proxy
-						i++;
-					}
-				}
-				if ( nextPage == null )
-				{
-					// There are no more pages left, move on to defaults/power management page
-					nextPage = new PowerManagementPage( this.Driver );
-				}
+				nextPage = GetProxyPropertiesPage( (int) currentPage.Tag + 1 );
 			}
 
 			// This is null for any page not matched above, including PowerManagementPage.
