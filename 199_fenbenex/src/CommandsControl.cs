@@ -26,7 +26,6 @@ namespace fenbenex
 			ACTIVATE_SCENE = 0,
 			DEACTIVATE_SCENE,
 			TOGGLE_SCENE,
-			DEFAULT = ACTIVATE_SCENE,
 		}
 
         private System.ComponentModel.Container components = null;
@@ -193,7 +192,7 @@ namespace fenbenex
                 string STRcurrentCommand = "";
                 RoomSpecifier roomSpecifier = RoomList_comboBox.SelectedItem as RoomSpecifier;
                 
-                DriverCommand agentCommand = new DriverCommand( 0, ( m_CurrentCommand == SceneCommands.ACTIVATE_SCENE ) ? "ACTIVATE_SCENE" : m_CurrentCommand.ToString(), "" );
+                DriverCommand agentCommand = new DriverCommand( 0, m_CurrentCommand.ToString(), "" );
                 agentCommand.OwnerId = id;
                 agentCommand.OwnerType = "agent";
                 NavigationControl.NavListItem item = new NavigationControl.NavListItem( selectedItem.Text, id );

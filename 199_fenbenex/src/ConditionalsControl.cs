@@ -21,7 +21,6 @@ namespace fenbenex
 		{
 			IS_ACTIVATED = 0,
 			IS_DEACTIVATED,
-			DEFAULT = IS_ACTIVATED
 		}
 		private System.Windows.Forms.RadioButton IsActivated_radioButton;
 		private System.Windows.Forms.RadioButton IsDeactivated_radioButton;
@@ -128,7 +127,7 @@ namespace fenbenex
 				ListViewItem selectedItem = m_list.SelectedItems[0];
 				int id = Convert.ToInt32( selectedItem.Tag );
 				// The enum name, IS_ACTIVATED or IS_DEACTIVATED, is sent as the condition name.
-				string conditionString = ( m_CurrentActionChoice == ConditionChoices.IS_ACTIVATED ) ? "IS_ACTIVATED" : m_CurrentActionChoice.ToString();
+				string conditionString = m_CurrentActionChoice.ToString();
 				string displayString = selectedItem.Text;
 				switch ( m_CurrentActionChoice )
 				{

@@ -1082,7 +1082,7 @@ namespace Quasario.Tests.Agents
         /// <summary>
         /// Media Scenes: the Programming view's Commands and Conditionals pages, opened on the first
         /// scene with their first choices, give the program Activate and Is Activated by their own
-        /// names (ACTIVATE_SCENE, IS_ACTIVATED), not by the name DEFAULT they share with them.
+        /// names (ACTIVATE_SCENE, IS_ACTIVATED), which no other name of their enums shares.
         /// </summary>
         [Fact]
         public void MediaScenesActivateCommandAndConditionKeepTheirNames()
