@@ -141,6 +141,9 @@ namespace Quasario.Tests.Support
             {
                 var thread = new Thread(() =>
                 {
+                    // Logging is configured before any window, as the program's start does; that also makes the
+                    // program's folder in the user's application data, where the views save their lists.
+                    Quasario.Client.Logger.LogManager.Configure();
                     // An exception a page throws in a message handler is written out, as a program's handler would;
                     // without a handler Mono's Windows Forms exits the application. A test still fails on what the
                     // exception left undone.
