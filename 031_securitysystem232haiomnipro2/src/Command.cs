@@ -7,7 +7,7 @@ using Quasario.Common.Driver;
 
 namespace securitysystem_232_hai_omnipro2
 {
-	// EventHandlerEvent is declared once, in Driver.2.cs.
+	// EventHandlerEvent is declared once, in DriverTypes.cs.
 
 	/// <summary>
 	/// Lets a programmer pick a panel macro button; each pick is reported through CodeItemChanged
