@@ -11,7 +11,7 @@ using Quasario.Common.Driver;
 
 namespace tuner
 {
-#if TUNER_SHORT_ENUM_REPEATS // Left out: shorter repeats of Command and Conditional in driver.2.cs, which are built.
+#if TUNER_SHORT_ENUM_REPEATS // Left out: shorter repeats of Command and Conditional in DriverTypes.cs, which are built.
 	public enum Command
 	{
 		SET_INPUT,
