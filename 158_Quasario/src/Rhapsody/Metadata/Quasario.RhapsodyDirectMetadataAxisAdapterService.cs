@@ -74,13 +74,13 @@ namespace Quasario.Rhapsody.Metadata {
         private void OngetAlbumsOperationCompleted(object arg) {
             // No event is raised while cn is null. The reply, including any Error it carries, is
             // then dropped and never reaches the caller.
-            if ((this.cn != null)) {
+            if ((this.getAlbumsCompleted != null)) {
                 // InvokeAsync always hands this callback an InvokeCompletedEventArgs, so this cast
                 // holds for every call started through getAlbumsAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are passed through unchanged. A handler must check them
                 // before it uses Results, whose first entry is the getAlbums return value.
-                this.cn(this, new getAlbumsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getAlbumsCompleted(this, new getAlbumsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -136,9 +136,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetArtistsOperationCompleted(object arg) {
             // When co is null, the artists reply and any error it carries are dropped.
-            if ((this.co != null)) {
+            if ((this.getArtistsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.co(this, new getArtistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getArtistsCompleted(this, new getArtistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -196,9 +196,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetPlaylistsOperationCompleted(object arg) {
             // When cp is null, the playlists reply and any error it carries are dropped.
-            if ((this.cp != null)) {
+            if ((this.getPlaylistsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cp(this, new getPlaylistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getPlaylistsCompleted(this, new getPlaylistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -252,9 +252,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetStationsOperationCompleted(object arg) {
             // When cq is null, the stations reply and any error it carries are dropped.
-            if ((this.cq != null)) {
+            if ((this.getStationsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cq(this, new getStationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getStationsCompleted(this, new getStationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -308,9 +308,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetTracksOperationCompleted(object arg) {
             // When cr is null, the tracks reply and any error it carries are dropped.
-            if ((this.cr != null)) {
+            if ((this.getTracksCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cr(this, new getTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getTracksCompleted(this, new getTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -364,9 +364,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetAlbumOperationCompleted(object arg) {
             // When cs is null, the album reply and any error it carries are dropped.
-            if ((this.cs != null)) {
+            if ((this.getAlbumCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cs(this, new getAlbumCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getAlbumCompleted(this, new getAlbumCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,9 +416,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetArtistOperationCompleted(object arg) {
             // When ct is null, the artist reply and any error it carries are dropped.
-            if ((this.ct != null)) {
+            if ((this.getArtistCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ct(this, new getArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getArtistCompleted(this, new getArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -470,9 +470,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetPlaylistOperationCompleted(object arg) {
             // When cu is null, the playlist reply and any error it carries are dropped.
-            if ((this.cu != null)) {
+            if ((this.getPlaylistCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cu(this, new getPlaylistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getPlaylistCompleted(this, new getPlaylistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -523,9 +523,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetTrackOperationCompleted(object arg) {
             // When cv is null, the track reply and any error it carries are dropped.
-            if ((this.cv != null)) {
+            if ((this.getTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cv(this, new getTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getTrackCompleted(this, new getTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -578,9 +578,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetAlbumReviewOperationCompleted(object arg) {
             // When cw is null, the review reply and any error it carries are dropped.
-            if ((this.cw != null)) {
+            if ((this.getAlbumReviewCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cw(this, new getAlbumReviewCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getAlbumReviewCompleted(this, new getAlbumReviewCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -638,9 +638,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetNewReleasesOperationCompleted(object arg) {
             // When cz is null, the new releases reply and any error it carries are dropped.
-            if ((this.cz != null)) {
+            if ((this.getNewReleasesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cz(this, new getNewReleasesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getNewReleasesCompleted(this, new getNewReleasesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -698,9 +698,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetNewReleasesForArtistOperationCompleted(object arg) {
             // When da is null, the artist new releases reply and any error it carries are dropped.
-            if ((this.da != null)) {
+            if ((this.getNewReleasesForArtistCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new getNewReleasesForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getNewReleasesForArtistCompleted(this, new getNewReleasesForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -759,9 +759,9 @@ namespace Quasario.Rhapsody.Metadata {
 
         private void OngetStaffPicksForArtistOperationCompleted(object arg) {
             // When db is null, the staff picks reply and any error it carries are dropped.
-            if ((this.db != null)) {
+            if ((this.getStaffPicksForArtistCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new getStaffPicksForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getStaffPicksForArtistCompleted(this, new getStaffPicksForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -818,9 +818,9 @@ namespace Quasario.Rhapsody.Metadata {
 
         private void OngetProgrammedStationsOperationCompleted(object arg) {
             // When dc is null, the programmed stations reply and any error it carries are dropped.
-            if ((this.dc != null)) {
+            if ((this.getProgrammedStationsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new getProgrammedStationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getProgrammedStationsCompleted(this, new getProgrammedStationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -30,13 +30,13 @@ namespace Quasario.Rhapsody.Metadata {
         private void OngetLiteTracksOperationCompleted(object arg) {
             // When dd is null, no handler runs and the completion is dropped, together with any
             // Error or Cancelled state it carries.
-            if ((this.dd != null)) {
+            if ((this.getLiteTracksCompleted != null)) {
                 // The runtime passes an InvokeCompletedEventArgs as the state of this
                 // SendOrPostCallback. Its Results array holds the return value at index 0.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are handed on unchanged to the typed
                 // event arguments.
-                this.dd(this, new getLiteTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getLiteTracksCompleted(this, new getLiteTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -96,9 +96,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetGalleryForArtistOperationCompleted(object arg) {
             // With de null the gallery result is discarded, as in every completion handler here.
-            if ((this.de != null)) {
+            if ((this.getGalleryForArtistCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.de(this, new getGalleryForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getGalleryForArtistCompleted(this, new getGalleryForArtistCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -146,9 +146,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetImagesForStationOperationCompleted(object arg) {
-            if ((this.df != null)) {
+            if ((this.getImagesForStationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.df(this, new getImagesForStationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getImagesForStationCompleted(this, new getImagesForStationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -202,9 +202,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetLiteTrackOperationCompleted(object arg) {
             // With dg null the track result and any error are dropped.
-            if ((this.dg != null)) {
+            if ((this.getLiteTrackCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dg(this, new getLiteTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getLiteTrackCompleted(this, new getLiteTrackCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -251,9 +251,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetRightsDescriptionOperationCompleted(object arg) {
-            if ((this.dh != null)) {
+            if ((this.getRightsDescriptionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dh(this, new getRightsDescriptionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getRightsDescriptionCompleted(this, new getRightsDescriptionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -295,9 +295,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetRightsFlagsKeyOperationCompleted(object arg) {
-            if ((this.dj != null)) {
+            if ((this.getRightsFlagsKeyCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dj(this, new getRightsFlagsKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getRightsFlagsKeyCompleted(this, new getRightsFlagsKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -339,9 +339,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetImageCategoriesOperationCompleted(object arg) {
-            if ((this.dk != null)) {
+            if ((this.getImageCategoriesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dk(this, new getImageCategoriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getImageCategoriesCompleted(this, new getImageCategoriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -383,9 +383,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetVersionStringOperationCompleted(object arg) {
-            if ((this.dl != null)) {
+            if ((this.getVersionStringCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dl(this, new getVersionStringCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getVersionStringCompleted(this, new getVersionStringCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -438,9 +438,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetGenreOperationCompleted(object arg) {
-            if ((this.dm != null)) {
+            if ((this.getGenreCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dm(this, new getGenreCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getGenreCompleted(this, new getGenreCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -488,9 +488,9 @@ namespace Quasario.Rhapsody.Metadata {
         }
         
         private void OngetRootGenreOperationCompleted(object arg) {
-            if ((this.dn != null)) {
+            if ((this.getRootGenreCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dn(this, new getRootGenreCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getRootGenreCompleted(this, new getRootGenreCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -554,9 +554,9 @@ namespace Quasario.Rhapsody.Metadata {
         private void OngetInstantPlaylistBasedOnTracksOperationCompleted(object arg) {
             // With dp null the six-argument track playlist result is dropped, even when the call
             // failed.
-            if ((this.dp != null)) {
+            if ((this.getInstantPlaylistBasedOnTracksCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dp(this, new getInstantPlaylistBasedOnTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getInstantPlaylistBasedOnTracksCompleted(this, new getInstantPlaylistBasedOnTracksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -619,9 +619,9 @@ namespace Quasario.Rhapsody.Metadata {
         private void OngetInstantPlaylistBasedOnTracks1OperationCompleted(object arg) {
             // dq serves only the four-argument overload. A handler attached for the six-argument
             // form never sees these completions.
-            if ((this.dq != null)) {
+            if ((this.getInstantPlaylistBasedOnTracks1Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dq(this, new getInstantPlaylistBasedOnTracks1CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getInstantPlaylistBasedOnTracks1Completed(this, new getInstantPlaylistBasedOnTracks1CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -680,9 +680,9 @@ namespace Quasario.Rhapsody.Metadata {
         
         private void OngetInstantPlaylistBasedOnArtistsOperationCompleted(object arg) {
             // With dr null the artist playlist result and any error are discarded.
-            if ((this.dr != null)) {
+            if ((this.getInstantPlaylistBasedOnArtistsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dr(this, new getInstantPlaylistBasedOnArtistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getInstantPlaylistBasedOnArtistsCompleted(this, new getInstantPlaylistBasedOnArtistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -737,9 +737,9 @@ namespace Quasario.Rhapsody.Metadata {
         private void OngetInstantPlaylistBasedOnArtists1OperationCompleted(object arg) {
             // ds serves only the four-argument artist overload, kept apart from dr in the same
             // way.
-            if ((this.ds != null)) {
+            if ((this.getInstantPlaylistBasedOnArtists1Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ds(this, new getInstantPlaylistBasedOnArtists1CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getInstantPlaylistBasedOnArtists1Completed(this, new getInstantPlaylistBasedOnArtists1CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
