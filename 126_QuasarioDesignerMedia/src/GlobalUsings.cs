@@ -1,8 +1,7 @@
 // Build glue: the client's media item and the shared controls' media pick both carry the name
 // MediaInfo; the media views mean the client's one (Quasario.Client.MediaInfo) everywhere.
 global using MediaInfo = Quasario.Client.MediaInfo;
-// The names the media views ask the device's media kinds (Quasario.Designer.Interfaces.MediaTypes) by.
-global using CodecType = Quasario.Designer.Interfaces.MediaTypes;
+// The name the disc changer view asks the device's media kinds (Quasario.Designer.Interfaces.MediaTypes) by.
 global using MediaType = Quasario.Designer.Interfaces.MediaTypes;
 // System.Windows.Forms and TagLib carry these names too; the media views mean these.
 global using ItemChangedEventHandler = Quasario.Client.ItemChangedEventHandler;

@@ -328,8 +328,8 @@ namespace Quasario.Designer.Media
 				{
 					// Disc devices only get a node when they hold at least one media item. With
 					// MediaCount of 0 the device falls through to the other branches.
-					if(((device.MediaTypes & CodecType.CD) == CodecType.CD
-						|| (device.MediaTypes & CodecType.DVD) == CodecType.DVD)
+					if(((device.MediaTypes & MediaTypes.CD) == MediaTypes.CD
+						|| (device.MediaTypes & MediaTypes.DVD) == MediaTypes.DVD)
 						&& device.MediaCount > 0 )
 					{
 						info = new NodeInfo();
@@ -337,7 +337,7 @@ namespace Quasario.Designer.Media
 						info.Control = new DiscChangerView(device);
 						parentNode = m_storedNode;
 					}
-					else if((device.MediaTypes & CodecType.DigitalMedia) == CodecType.DigitalMedia)
+					else if((device.MediaTypes & MediaTypes.DigitalMedia) == MediaTypes.DigitalMedia)
 					{
 						//Add the digitalmedia driver to the main tree
 						info = new NodeInfo();
@@ -357,7 +357,7 @@ namespace Quasario.Designer.Media
 						parentNode = m_storedNode;
 					}
 
-					else if((device.MediaTypes & CodecType.JukeBox) == CodecType.JukeBox)
+					else if((device.MediaTypes & MediaTypes.JukeBox) == MediaTypes.JukeBox)
 					{
 						if (!device.HideInMedia)
 						{
@@ -367,7 +367,7 @@ namespace Quasario.Designer.Media
 							parentNode = m_storedNode;
 						}
 					}
-					else if((device.MediaTypes & CodecType.Azio) == CodecType.Azio)
+					else if((device.MediaTypes & MediaTypes.Azio) == MediaTypes.Azio)
 					{
 						info = new NodeInfo();
 						info.Device = device;
