@@ -18,9 +18,9 @@ namespace pool
     internal delegate string GetPropertiesEventHandler();
 
     /// <summary>
-    /// Reports whether air is present, though its parameter is named underShoot.
+    /// Reports whether air is present.
     /// </summary>
-    public delegate void HasAirChangedHandler(bool underShoot);
+    public delegate void HasAirChangedHandler(bool hasAir);
 
     public delegate void HasPoolChangedHandler(bool hasPool);
 
