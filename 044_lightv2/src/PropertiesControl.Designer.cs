@@ -219,7 +219,7 @@ namespace light_v2
             this.coldStartLvl.Name = "coldStartLvl";
             this.coldStartLvl.Size = new System.Drawing.Size(105, 26);
             this.coldStartLvl.TabIndex = 5;
-            this.coldStartLvl.ValueChanged += new System.EventHandler(this.coldStartLevelSetBtn_Click);
+            this.coldStartLvl.ValueChanged += new System.EventHandler(this.coldStartLevel_ValueChanged);
             // 
             // label2
             // 
@@ -250,7 +250,7 @@ namespace light_v2
             this.coldStartTime.Name = "coldStartTime";
             this.coldStartTime.Size = new System.Drawing.Size(105, 26);
             this.coldStartTime.TabIndex = 1;
-            this.coldStartTime.ValueChanged += new System.EventHandler(this.coldStartTimeSetBtn_Click);
+            this.coldStartTime.ValueChanged += new System.EventHandler(this.coldStartTime_ValueChanged);
             // 
             // rangeGroupBox
             // 
@@ -301,7 +301,7 @@ namespace light_v2
             this.maxOnLvl.Size = new System.Drawing.Size(105, 26);
             this.maxOnLvl.TabIndex = 5;
             this.maxOnLvl.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.maxOnLvl.ValueChanged += new System.EventHandler(this.maxOnLvlSetBtn_Click);
+            this.maxOnLvl.ValueChanged += new System.EventHandler(this.maxOnLvl_ValueChanged);
             this.maxOnLvl.Validating += new System.ComponentModel.CancelEventHandler(this.maxOnLvl_Validating);
             // 
             // label6
@@ -334,7 +334,7 @@ namespace light_v2
             this.minOnLvl.Size = new System.Drawing.Size(105, 26);
             this.minOnLvl.TabIndex = 1;
             this.minOnLvl.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.minOnLvl.ValueChanged += new System.EventHandler(this.minOnLvlSetBtn_Click);
+            this.minOnLvl.ValueChanged += new System.EventHandler(this.minOnLvl_ValueChanged);
             this.minOnLvl.Validating += new System.ComponentModel.CancelEventHandler(this.minOnLvl_Validating);
             // 
             // holdRatesGroupBox
@@ -396,7 +396,7 @@ namespace light_v2
             this.brightnessHoldDownRate.Size = new System.Drawing.Size(105, 26);
             this.brightnessHoldDownRate.TabIndex = 5;
             this.brightnessHoldDownRate.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.brightnessHoldDownRate.ValueChanged += new System.EventHandler(this.holdRateDownSetBtn_Click);
+            this.brightnessHoldDownRate.ValueChanged += new System.EventHandler(this.holdRateDown_ValueChanged);
             // 
             // brightnessHoldUpRate
             // 
@@ -409,7 +409,7 @@ namespace light_v2
             this.brightnessHoldUpRate.Size = new System.Drawing.Size(106, 26);
             this.brightnessHoldUpRate.TabIndex = 1;
             this.brightnessHoldUpRate.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.brightnessHoldUpRate.ValueChanged += new System.EventHandler(this.holdRateUpSetBtn_Click);
+            this.brightnessHoldUpRate.ValueChanged += new System.EventHandler(this.holdRateUp_ValueChanged);
             // 
             // labelBrightnessPresetHoldDownRate
             // 

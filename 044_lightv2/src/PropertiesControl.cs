@@ -1103,7 +1103,7 @@ namespace light_v2
             int maxOn = (int)maxOnLvl.Value;
 
             // Validating runs when focus leaves the box. A minimum above the maximum is pulled
-            // down to the maximum. Setting Value then fires minOnLvlSetBtn_Click, which sends the
+            // down to the maximum. Setting Value then fires minOnLvl_ValueChanged, which sends the
             // corrected level.
             if (minOn > maxOn)
                 minOnLvl.Value = maxOn;
@@ -1120,10 +1120,9 @@ namespace light_v2
         }
 
         /// <summary>
-        /// Despite the name, the designer wires this to coldStartTime.ValueChanged. Each change is
-        /// sent unless a driver callback is filling the control.
+        /// Each change of coldStartTime is sent unless a driver callback is filling the control.
         /// </summary>
-        private void coldStartTimeSetBtn_Click(object sender, EventArgs e)
+        private void coldStartTime_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets)
             {
@@ -1131,7 +1130,7 @@ namespace light_v2
             }
         }
 
-        private void coldStartLevelSetBtn_Click(object sender, EventArgs e)
+        private void coldStartLevel_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets)
             {
@@ -1139,7 +1138,7 @@ namespace light_v2
             }
         }
 
-        private void minOnLvlSetBtn_Click(object sender, EventArgs e)
+        private void minOnLvl_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets)
             {
@@ -1147,7 +1146,7 @@ namespace light_v2
             }
         }
 
-        private void maxOnLvlSetBtn_Click(object sender, EventArgs e)
+        private void maxOnLvl_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets)
             {
@@ -1155,7 +1154,7 @@ namespace light_v2
             }
         }
 
-        private void holdRateUpSetBtn_Click(object sender, EventArgs e)
+        private void holdRateUp_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets && !m_DoingInitialLoad)
             {
@@ -1166,7 +1165,7 @@ namespace light_v2
             }
         }
 
-        private void holdRateDownSetBtn_Click(object sender, EventArgs e)
+        private void holdRateDown_ValueChanged(object sender, EventArgs e)
         {
             if (!m_disableSets && !m_DoingInitialLoad)
             {
