@@ -330,10 +330,9 @@ namespace DriverEditor
 
             var result = -1;
 
-            // Despite the name, this holds the start of the current selection (0 if none), which
-            // is the search anchor. The call also removes the grey highlight from the previous
-            // match.
-            var totalHits = ClearSeletectedText();
+            // The search anchor is the start of the current selection (0 if none). The call also
+            // removes the grey highlight from the previous match.
+            var anchor = ClearSeletectedText();
 
             switch (sType)
             {
@@ -342,13 +341,13 @@ namespace DriverEditor
                     {
                         // Searching 0..anchor in reverse finds the nearest match before the
                         // current selection.
-                        result = rtb.Find(searchtext, 0, totalHits, searchOptions | RichTextBoxFinds.Reverse);
+                        result = rtb.Find(searchtext, 0, anchor, searchOptions | RichTextBoxFinds.Reverse);
                     }
                     else
                     {
                         // Starts after the current selection so the same match is not found again.
                         // For a selection at 10 of length 4, the search starts at 14.
-                        result = rtb.Find(searchtext, totalHits + rtb.SelectionLength, rtb.TextLength, searchOptions);
+                        result = rtb.Find(searchtext, anchor + rtb.SelectionLength, rtb.TextLength, searchOptions);
                     }
 
                     if (result > -1)
@@ -390,15 +389,15 @@ namespace DriverEditor
                     if (rtb.SelectionLength > 0)
                     {
                         rtb.SelectedText = replacetext;
-                        if (sDirection != SearchDirectionHint.Up) totalHits += replacetext.Length;
+                        if (sDirection != SearchDirectionHint.Up) anchor += replacetext.Length;
                     }
                     if (sDirection == SearchDirectionHint.Up)
                     {
-                        result = rtb.Find(searchtext, 0, totalHits, searchOptions | RichTextBoxFinds.Reverse);
+                        result = rtb.Find(searchtext, 0, anchor, searchOptions | RichTextBoxFinds.Reverse);
                     }
                     else
                     {
-                        result = rtb.Find(searchtext, totalHits + rtb.SelectionLength, rtb.TextLength, searchOptions);
+                        result = rtb.Find(searchtext, anchor + rtb.SelectionLength, rtb.TextLength, searchOptions);
                     }
 
                     if (result > -1)
@@ -443,13 +442,13 @@ namespace DriverEditor
 
         private int ClearSeletectedText()
         {
-            int hits = 0;
+            int selectionStart = 0;
             if (rtb.SelectionLength > 0)
             {
                 rtb.SelectionBackColor = rtb.BackColor;
-                hits = rtb.SelectionStart;
+                selectionStart = rtb.SelectionStart;
             }
-            return hits;
+            return selectionStart;
         }
 
         /// <summary>
