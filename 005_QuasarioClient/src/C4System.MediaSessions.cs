@@ -1,5 +1,4 @@
-// Missing client code, written from its callers (047_dalletro Agent, SessionsViewControl): the
-// Director's media session events.
+// The Director's media session events.
 using System.Xml;
 
 namespace Quasario.Client

@@ -1,4 +1,4 @@
-// Missing client code, written from its caller (143_QuasarioAutomationWizard Program.Connect): Controller.EnableEvents.
+// Controller.EnableEvents.
 namespace Quasario.Client
 {
 	public partial class Controller

@@ -1,5 +1,5 @@
-// Missing ItemManager member, written from its caller (161 garvador's ViewLogForm, which sorts the
-// controller's update log by device): the project's devices by the identities the log names them with.
+// The project's devices by the identities the controller's update log names them with (161 garvador's
+// ViewLogForm sorts the log by device).
 using System.Collections;
 
 namespace Quasario.Client

@@ -1,5 +1,5 @@
-// Missing from the repository: the devices of one category in one room, which the designer
-// wizard's device pages (006_QuasarioDesignerWizard AddDevicesPage, RoomInfoPage) list.
+// The devices of one category in one room, which the designer wizard's device pages
+// (006_QuasarioDesignerWizard AddDevicesPage, RoomInfoPage) list.
 namespace Quasario.Client
 {
 	public partial class ItemManager

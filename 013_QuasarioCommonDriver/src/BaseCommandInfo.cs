@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: BaseCommandInfo and BaseCommandInfoDropdown, one choosable command of a commands page.
+// BaseCommandInfo and BaseCommandInfoDropdown, one choosable command of a commands page.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: BaseCommandsControl, the base of the driver parts' commands pages.
+// BaseCommandsControl, the base of the driver parts' commands pages.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

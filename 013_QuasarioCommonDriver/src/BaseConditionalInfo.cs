@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: BaseConditionalInfo, StandardConditionalInfo and DropDownConditionalInfo, one choosable conditional of a conditionals page.
+// BaseConditionalInfo, StandardConditionalInfo and DropDownConditionalInfo, one choosable conditional of a conditionals page.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver

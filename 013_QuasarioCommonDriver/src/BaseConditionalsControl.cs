@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: BaseConditionalsControl, the base of the driver parts' conditionals and loops pages.
+// BaseConditionalsControl, the base of the driver parts' conditionals and loops pages.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

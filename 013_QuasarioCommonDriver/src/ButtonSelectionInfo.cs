@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ButtonSelectionInfo, a device button with the events raised when it is pressed and released.
+// ButtonSelectionInfo, a device button with the events raised when it is pressed and released.
 namespace Quasario.Common.Driver
 {
 	/// <summary>

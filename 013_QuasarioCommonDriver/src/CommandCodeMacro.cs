@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: CommandCodeList, CommandCodeMacro, CommandCodeMacroList, Digit and MacroNames, the IR/serial codes and macros of a protocol driver.
+// CommandCodeList, CommandCodeMacro, CommandCodeMacroList, Digit and MacroNames, the IR/serial codes and macros of a protocol driver.
 using System;
 using System.Collections;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: a driver declares a connection with
+// A driver declares a connection with
 // new DriverConnection(id, description, eConnectionOwnership.X, consumer, name)
 // (avswitch232extronMAV: ePrivate for its proxy binding, eDriverOwned for its RS-232 input).
 namespace Quasario.Common.Driver

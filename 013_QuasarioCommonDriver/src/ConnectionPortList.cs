@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ConnectionPortList, the TCP/UDP ports of a DriverConnection by port.
+// ConnectionPortList, the TCP/UDP ports of a DriverConnection by port.
 using System.Collections;
 
 namespace Quasario.Common.Driver

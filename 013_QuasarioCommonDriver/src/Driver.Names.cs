@@ -1,5 +1,5 @@
-// Missing framework code, written from its callers: the names the driver parts give the
-// connection type and command kind arguments of DriverConnection and DriverCommand.
+// The names the driver parts give the connection type and command kind arguments of
+// DriverConnection and DriverCommand.
 using Quasario.Common;
 
 namespace Quasario.Common.Driver

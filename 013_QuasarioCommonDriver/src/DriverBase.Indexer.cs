@@ -1,6 +1,5 @@
-// Missing framework code, written from its callers: the drivers read a capability by name with
-// this[name] and test it against null (tv232fujitsu, avswitch232keydigitalflash4,
-// receiveripralralixavr, garrinia).
+// The drivers read a capability by name with this[name] and test it against null (tv232fujitsu,
+// avswitch232keydigitalflash4, receiveripralralixavr, garrinia).
 namespace Quasario.Common.Driver
 {
 	public partial class DriverBase

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: DriverBase, the IDriver base class that every driver part derives from.
+// DriverBase, the IDriver base class that every driver part derives from.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Missing framework code, written from its callers: the DriverCommand constructor that takes the
-// command's id as an unsigned number (the pool proxy's control page, 154 pool).
+// The DriverCommand constructor that takes the command's id as an unsigned number (the pool proxy's
+// control page, 154 pool).
 namespace Quasario.Common.Driver
 {
 	public partial class DriverCommand

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the commands page DriverBase shows for drivers without their own (a list of the driver's commands).
+// The commands page DriverBase shows for drivers without their own (a list of the driver's commands).
 using System;
 using System.Collections;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing framework code, written from its callers: the kind a driver part gives a command it
-// builds (DriverCommandTypes), and the DriverCommand constructors that take it.
+// The kind a driver part gives a command it builds (DriverCommandTypes), and the DriverCommand
+// constructors that take it.
 namespace Quasario.Common.Driver
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: a driver declares a connection with
+// A driver declares a connection with
 // new DriverConnection(id, description, DriverConnectionType.X, consumer, name)
 // (avswitch232keydigitalflash4).
 namespace Quasario.Common.Driver

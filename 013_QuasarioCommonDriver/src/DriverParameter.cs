@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: DriverParameter and DriverParameterList, the parameters of a DriverCommand or DriverConditional.
+// DriverParameter and DriverParameterList, the parameters of a DriverCommand or DriverConditional.
 using System.Collections.Specialized;
 using System.Security;
 using System.Xml;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: DriverState and DriverStateList, the display states of a driver (ON, OFF, OPENED ...).
+// DriverState and DriverStateList, the display states of a driver (ON, OFF, OPENED ...).
 using System.Collections;
 using System.Drawing;
 

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ExternalStorageBase, the base of external media storage drivers (USB storage ...).
+// ExternalStorageBase, the base of external media storage drivers (USB storage ...).
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: FlexMode, a set of named modes given as a comma separated list, with the current one.
+// FlexMode, a set of named modes given as a comma separated list, with the current one.
 using System;
 
 namespace Quasario.Common.Driver

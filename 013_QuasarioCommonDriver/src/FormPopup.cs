@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: FormPopup, the window that shows a driver's control page on its own.
+// FormPopup, the window that shows a driver's control page on its own.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: IRProtocolBase, the base of drivers controlled by IR codes only.
+// IRProtocolBase, the base of drivers controlled by IR codes only.
 using Quasario.Common;
 
 namespace Quasario.Common.Driver

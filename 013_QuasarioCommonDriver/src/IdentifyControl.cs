@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: IdentifyControl, the page shown while the installer identifies a device (an image and what to do).
+// IdentifyControl, the page shown while the installer identifies a device (an image and what to do).
 using System.Drawing;
 using System.Windows.Forms;
 

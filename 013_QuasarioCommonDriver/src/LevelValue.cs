@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: LevelValue and IntervalValue, a device value kept raw and shown through an ILevelScale (TemperatureValue, TemperatureInterval).
+// LevelValue and IntervalValue, a device value kept raw and shown through an ILevelScale (TemperatureValue, TemperatureInterval).
 using System;
 
 namespace Quasario.Common.Driver

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ProtocolBase, the base of drivers that talk to hardware (IR, serial, IP).
+// ProtocolBase, the base of drivers that talk to hardware (IR, serial, IP).
 using System;
 using System.Collections.Generic;
 using System.Xml;

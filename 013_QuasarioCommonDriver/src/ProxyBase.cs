@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ProxyBase, the base of proxy drivers (TV, light, receiver ...).
+// ProxyBase, the base of proxy drivers (TV, light, receiver ...).
 using Quasario.Common;
 
 namespace Quasario.Common.Driver

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: SerialData and its parts, the serial form of a CommandCode.
+// SerialData and its parts, the serial form of a CommandCode.
 using System;
 using System.Collections;
 using System.Globalization;

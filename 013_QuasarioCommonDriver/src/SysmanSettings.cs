@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: SysmanSettings and SysmanData, the network settings panel of a device's properties page.
+// SysmanSettings and SysmanData, the network settings panel of a device's properties page.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver

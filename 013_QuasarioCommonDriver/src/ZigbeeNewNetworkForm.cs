@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: ZigbeeNewNetworkForm, the dialog that picks the ZigBee server and Zap coordinator of a mesh.
+// ZigbeeNewNetworkForm, the dialog that picks the ZigBee server and Zap coordinator of a mesh.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

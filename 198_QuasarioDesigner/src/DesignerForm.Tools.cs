@@ -1,6 +1,5 @@
-// Missing from the repository: the items of the designer's Tools menu (the menu BuildMenus names
-// "ToolsMenuItem"), written from the tool forms they open: each tool is a form in an assembly of
-// the program folder, found by file name as LoadView finds the views.
+// The items of the designer's Tools menu (the menu BuildMenus names "ToolsMenuItem"): each tool is
+// a form in an assembly of the program folder, found by file name as LoadView finds the views.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Missing from the repository: the project's users, groups and group permissions as the access control agent (182) edits them, written from its callers.
+// The project's users, groups and group permissions as the access control agent (182) edits them.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Missing from the repository: the users and groups of the project, kept on the Director (stubs/director/PROTOCOL.md, "Access control"), written from the access control agent's (182) calls.
+// The users and groups of the project, kept on the Director (stubs/director/PROTOCOL.md, "Access control").
 using System;
 using System.Collections;
 using System.Globalization;

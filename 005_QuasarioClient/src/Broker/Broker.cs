@@ -1,8 +1,7 @@
-// The controller's broker (its driver store and API session), written from its callers: 158
-// ManageDriversForm and WebBrowserControl, 019 DiagnosticsForm, 051 UpgradeReportForm, 135 luagen,
-// 143 Program. The drivers it keeps are the files of the controller's "drivers" folder, read and
-// written through the Director's file requests (GetFiles, GetFile, PutFile, DeleteFile in
-// stubs/director/PROTOCOL.md); its session is the client's present connection to the Director.
+// The controller's broker (its driver store and API session). The drivers it keeps are the files of
+// the controller's "drivers" folder, read and written through the Director's file requests
+// (GetFiles, GetFile, PutFile, DeleteFile in stubs/director/PROTOCOL.md); its session is the
+// client's present connection to the Director.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
-// Missing client code, written from its caller (158's EngravingSettings binds the size list's Enabled to it):
-// whether the engraving offers a size to change to.
+// Whether the engraving offers a size to change to (158's EngravingSettings binds the size list's
+// Enabled to it).
 namespace Quasario.Client
 {
 	public partial class EngravingModel

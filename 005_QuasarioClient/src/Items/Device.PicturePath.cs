@@ -1,5 +1,4 @@
-// Missing client code, written from its callers (139 talvavio, the screen saver agent): the
-// folder of a storage device's pictures.
+// The folder of a storage device's pictures (the screen saver agent, 139 talvavio, shows them).
 using Quasario.Designer.Interfaces;
 
 namespace Quasario.Client

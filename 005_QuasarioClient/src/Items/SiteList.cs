@@ -1,4 +1,4 @@
-// Missing client code, written from its callers (112 ReportGenerator, 205 Detective): SiteList, the project's sites as those callers keep them.
+// SiteList, the project's sites as the report generator (112) and the Detective (205) keep them.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
-// Missing from the repository: the Director's figures on the space of the media's cover images,
-// which the media view's scan options show (ScanOptionsControl in 126_QuasarioDesignerMedia).
+// The Director's figures on the space of the media's cover images, which the media view's scan
+// options show (ScanOptionsControl in 126_QuasarioDesignerMedia).
 using System.Xml;
 
 namespace Quasario.Client

@@ -1,5 +1,5 @@
-// Missing from the repository: the change of one broadcast channel, which the media view's
-// channel editor (EditBroadcastForm in 126_QuasarioDesignerMedia) stores.
+// The change of one broadcast channel, which the media view's channel editor (EditBroadcastForm in
+// 126_QuasarioDesignerMedia) stores.
 namespace Quasario.Client
 {
 	public partial class MediaManager

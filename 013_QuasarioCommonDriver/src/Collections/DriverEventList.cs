@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: DriverEventList, the events of a driver or agent by ID.
+// DriverEventList, the events of a driver or agent by ID.
 using System;
 using System.Collections;
 

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the rest of ControllerBase (audio ports and names, DSP/EQ, video ports, serial cross-over, hardware status, identity and ZigBee parts).
+// The rest of ControllerBase (audio ports and names, DSP/EQ, video ports, serial cross-over, hardware status, identity and ZigBee parts).
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the controller's events page (Quasario.Common.Driver.Controller.EventsControl).
+// The controller's events page (Quasario.Common.Driver.Controller.EventsControl).
 using System;
 using System.Collections;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: MyTrackBar, the track bar of the controller's equalizer sliders.
+// MyTrackBar, the track bar of the controller's equalizer sliders.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver.Controller

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the field declarations of the controller properties page that its InitializeComponent creates.
+// The field declarations of the controller properties page that its InitializeComponent creates.
 namespace Quasario.Common.Driver.Controller
 {
 	partial class PropertiesControl

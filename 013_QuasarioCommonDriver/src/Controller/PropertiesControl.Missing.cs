@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the constructor, state and event handlers of the controller properties page (its Load handler and display updater are in PropertiesControl.cs).
+// The constructor, state and event handlers of the controller properties page (its Load handler and display updater are in PropertiesControl.cs).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

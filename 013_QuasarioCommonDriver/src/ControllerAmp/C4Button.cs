@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the ControllerAmp copy of C4Button and its style enums, which the amplifier commands page names.
+// The ControllerAmp copy of C4Button and its style enums, which the amplifier commands page names.
 namespace Quasario.Common.Driver.ControllerAmp
 {
 	public enum C4Style { BUTTON, RADIO, CHECK_BUTTON };

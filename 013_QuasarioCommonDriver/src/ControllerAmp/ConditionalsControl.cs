@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the conditionals (and loops) page of amplifier controllers (Quasario.Common.Driver.ControllerAmp.ConditionalsControl).
+// The conditionals (and loops) page of amplifier controllers (Quasario.Common.Driver.ControllerAmp.ConditionalsControl).
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Interfaces;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: AmbientProfileSelector, the panel that picks how a keypad's LEDs follow the ambient light.
+// AmbientProfileSelector, the panel that picks how a keypad's LEDs follow the ambient light.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

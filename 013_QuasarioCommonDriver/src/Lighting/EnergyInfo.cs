@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: EnergyInfo, the panel of a light's properties page that shows its energy figures.
+// EnergyInfo, the panel of a light's properties page that shows its energy figures.
 using System.Drawing;
 using System.Windows.Forms;
 

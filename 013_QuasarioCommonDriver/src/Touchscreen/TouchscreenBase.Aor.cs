@@ -1,5 +1,5 @@
-// Missing framework code, written from its caller (the door station driver, 011 jalnorix, overrides it):
-// the intercom address (AOR) of the panel's n-th intercom device.
+// The intercom address (AOR) of the panel's n-th intercom device (the door station driver, 011
+// jalnorix, overrides it).
 namespace Quasario.Common.Driver.Touchscreen
 {
 	public partial class TouchscreenBase

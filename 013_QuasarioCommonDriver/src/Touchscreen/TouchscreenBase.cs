@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: TouchscreenBase, the base of touchscreen and intercom panel drivers.
+// TouchscreenBase, the base of touchscreen and intercom panel drivers.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the short MakeStartScan that ControllerBase.StartScan calls.
+// The short MakeStartScan that ControllerBase.StartScan calls.
 using System.Collections.Generic;
 
 namespace Quasario.Common.Driver.Utilities

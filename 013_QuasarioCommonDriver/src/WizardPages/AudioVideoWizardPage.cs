@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: AudioVideoWizardPage, the wizard page that defines a driver's audio/video input or output connections.
+// AudioVideoWizardPage, the wizard page that defines a driver's audio/video input or output connections.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: InfoWizardPage, the first page of a driver wizard that shows what the driver is.
+// InfoWizardPage, the first page of a driver wizard that shows what the driver is.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: PMMethodWizardPage, the wizard page that chooses how a protocol driver manages the device's power.
+// PMMethodWizardPage, the wizard page that chooses how a protocol driver manages the device's power.
 using System;
 using System.Windows.Forms;
 

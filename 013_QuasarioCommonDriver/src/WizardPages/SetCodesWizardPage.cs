@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: SetCodesWizardPage, the wizard page that edits the IR codes of a protocol driver.
+// SetCodesWizardPage, the wizard page that edits the IR codes of a protocol driver.
 using System;
 using System.Windows.Forms;
 

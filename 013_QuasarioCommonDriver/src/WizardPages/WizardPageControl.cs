@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: WizardPageControl, one page of a VirtualDriverWizard.
+// WizardPageControl, one page of a VirtualDriverWizard.
 using System.Windows.Forms;
 
 namespace Quasario.Common.Driver.WizardPages

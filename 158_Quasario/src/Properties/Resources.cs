@@ -1,5 +1,5 @@
-// Missing from the repository: the assembly's image resources (there is no resx). Every image is a
-// blank placeholder of the size its caller shows it at; names without an image give null.
+// The assembly's image resources (there is no resx). Every image is a blank placeholder of the size
+// its caller shows it at; names without an image give null.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

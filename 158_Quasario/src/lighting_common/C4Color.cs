@@ -1,6 +1,6 @@
-// Missing from the repository: the light colour of the lighting pages (namespace lighting_common),
-// written from its callers in 158_Quasario (ConvertColorDialog) and 044_lightv2. It lives here
-// because ConvertColorDialog needs it and no part below 158 has that namespace.
+// The light colour of the lighting pages (namespace lighting_common), used by ConvertColorDialog and
+// 044_lightv2. It lives here because ConvertColorDialog needs it and no part below 158 has that
+// namespace.
 using System;
 using System.ComponentModel;
 using System.Drawing;

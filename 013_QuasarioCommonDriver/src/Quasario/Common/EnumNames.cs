@@ -1,5 +1,5 @@
-// Missing framework code: the name an enum value is written with, for the driver enums that
-// carry extra names for the same values (the names the driver parts use).
+// The name an enum value is written with, for the driver enums that carry extra names for the same
+// values (the names the driver parts use).
 using System;
 using System.Reflection;
 

@@ -1,4 +1,4 @@
-// Missing framework code, written from its callers: the TemperatureScale enum that TScale and TemperaturePoint (GlobalClasses.cs) convert between.
+// The TemperatureScale enum that TScale and TemperaturePoint (GlobalClasses.cs) convert between.
 namespace Quasario.Common
 {
 	/// <summary>

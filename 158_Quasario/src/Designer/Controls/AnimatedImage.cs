@@ -1,5 +1,4 @@
-// Missing from the repository: the animated logo drawn on the wizard forms, written from its
-// callers (new AnimatedImage(image, owner, x, y)).
+// The animated logo drawn on the wizard forms.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

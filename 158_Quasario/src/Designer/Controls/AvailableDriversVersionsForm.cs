@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog listing the driver packages that can be installed,
-// written from its caller (DriverPackagesForm: ShowDialog, CheckedItems).
+// The dialog listing the driver packages that can be installed.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

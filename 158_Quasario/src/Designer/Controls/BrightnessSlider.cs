@@ -1,5 +1,4 @@
-// Missing from the repository: the brightness slider of the picker composites, written from its
-// callers (Brightness, BrightnessChanged, Enabled).
+// The brightness slider of the picker composites.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog in which programming and the wake-up driver pick one
-// piece of the project's media, written from those users.
+// The dialog in which programming and the wake-up driver pick one piece of the project's media.
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog in which a driver's page picks rooms, devices or
-// variables of the project, written from the driver pages and views that open it.
+// The dialog in which a driver's page picks rooms, devices or variables of the project.
 using System;
 using System.Collections;
 using System.ComponentModel;

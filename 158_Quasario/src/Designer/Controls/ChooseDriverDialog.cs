@@ -1,7 +1,4 @@
-// Missing from the repository: the dialog that picks an installed driver file, written from its
-// callers (120_QuasarioDesignerDesign DesignView, ItemDataTree and ItemDriversTree,
-// 006_QuasarioDesignerWizard AddDevicesPage: new ChooseDriverDialog(proxy or null), ShowDialog,
-// ConfigInfo).
+// The dialog that picks an installed driver file.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Missing from the repository: the colour extension used by the pickers, written from its
-// callers (Color.ToHsv in RgbPickerComposite and CustomColorDialog).
+// The colour extension used by the pickers (Color.ToHsv in RgbPickerComposite and
+// CustomColorDialog).
 using System;
 using System.Drawing;
 

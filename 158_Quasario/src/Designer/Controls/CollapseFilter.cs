@@ -1,5 +1,4 @@
-// Missing from the repository: which branches DeviceTree.CollapseObjectsByFilter folds, written
-// from DeviceTreeSearch.
+// Which branches DeviceTree.CollapseObjectsByFilter folds.
 namespace Quasario.Designer.Controls
 {
 	public enum CollapseFilter

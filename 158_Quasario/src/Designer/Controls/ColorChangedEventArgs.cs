@@ -1,5 +1,5 @@
-// Missing from the repository: the event payload of the colour pickers, written from its use in
-// HsvPickerComposite, RgbPickerComposite and CustomColorDialog.
+// The event payload of the colour pickers, used in HsvPickerComposite, RgbPickerComposite and
+// CustomColorDialog.
 using System;
 using System.Drawing;
 

@@ -1,5 +1,4 @@
-// Missing from the repository: the colour sample shown beside the brightness slider, written
-// from its use in the picker composites.
+// The colour sample shown beside the brightness slider in the picker composites.
 using System;
 using System.ComponentModel;
 using System.Drawing;

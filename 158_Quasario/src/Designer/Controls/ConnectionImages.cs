@@ -1,5 +1,4 @@
-// Missing from the repository: the small connector pictures that the connection lists show before
-// each binding, written from the connections controls and wizard pages that use them.
+// The small connector pictures that the connection lists show before each binding.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

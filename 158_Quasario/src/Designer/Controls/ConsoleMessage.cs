@@ -1,5 +1,4 @@
-// Missing from the repository: a page's console message as WebBrowserControl reports it, written
-// from WebBrowserControl and 198_QuasarioDesigner FeedbackForm.
+// A page's console message as WebBrowserControl reports it.
 namespace Quasario.Designer.Controls
 {
     public class ConsoleMessage

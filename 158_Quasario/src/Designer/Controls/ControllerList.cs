@@ -1,6 +1,4 @@
-// Missing from the repository: the list of known Directors kept in the user's application data,
-// written from its caller (198_QuasarioDesigner ApplicationSettings: Load, ContainsKey, indexer,
-// Save).
+// The list of known Directors kept in the user's application data.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,4 @@
-// Missing from the repository: a Director the user has connected to, as kept in ControllerList,
-// written from its caller (198_QuasarioDesigner ApplicationSettings).
+// A Director the user has connected to, as kept in ControllerList.
 namespace Quasario.Designer.Controls
 {
 	public class ControllerLocation

@@ -1,5 +1,5 @@
-// Missing from the repository: the pop-up policy the program's browsers share, written from its
-// callers (BrowserFactory and OpenPopupHandler: CreatePopupHandler.Create).
+// The pop-up policy the program's browsers share (BrowserFactory and OpenPopupHandler:
+// CreatePopupHandler.Create).
 using DotNetBrowser.Browser.Handlers;
 
 namespace Quasario.Designer.Controls

@@ -1,5 +1,5 @@
-// Missing from the repository: the list of the detective suite and the design view's detail tab
-// that shows connections or programming as a tree of DSItems, written from those users.
+// The list of the detective suite and the design view's detail tab that shows connections or
+// programming as a tree of DSItems.
 using System;
 using System.Collections;
 using System.Collections.Generic;

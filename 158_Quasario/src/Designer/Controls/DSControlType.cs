@@ -1,6 +1,4 @@
-// Missing from the repository: the mode of the programming/connections item control, written
-// from SetSystemItemHandler and the users in 029_QuasarioDesignerDetectiveSuite and
-// 120_QuasarioDesignerDesign.
+// The mode of the programming/connections item control.
 namespace Quasario.Designer.Controls
 {
 	public enum DSControlType

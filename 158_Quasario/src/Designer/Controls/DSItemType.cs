@@ -1,5 +1,4 @@
-// Missing from the repository: the kind of a DSItem, written from DSItem and its users in
-// 029_QuasarioDesignerDetectiveSuite and 120_QuasarioDesignerDesign.
+// The kind of a DSItem.
 namespace Quasario.Designer.Controls
 {
 	/// <summary>

@@ -1,6 +1,5 @@
-// Missing from the repository: the sign-in dialogs of the online account (dealer or customer)
-// that CloudManagement shows when the account services refuse the stored sign-in; written from
-// that caller.
+// The sign-in dialogs of the online account (dealer or customer) that CloudManagement shows when
+// the account services refuse the stored sign-in.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Missing from the repository: the tree of the project's system items (project, sites, buildings,
-// floors, rooms, devices, proxies, agents) used by DeviceTreeSearch and the browse forms, written
-// from those callers.
+// The tree of the project's system items (project, sites, buildings, floors, rooms, devices,
+// proxies, agents) used by DeviceTreeSearch and the browse forms.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Missing from the repository: the delegates of the system item trees, written from
-// DeviceTreeSearch and the browse forms that pass callbacks to DeviceTree.Initialize.
+// The delegates of the system item trees, which DeviceTreeSearch and the browse forms pass as
+// callbacks to DeviceTree.Initialize.
 using System.Collections;
 using Quasario.Client;
 

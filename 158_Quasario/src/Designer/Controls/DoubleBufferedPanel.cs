@@ -1,5 +1,4 @@
-// Missing from the repository: the flicker-free panel that the media and programming views use as
-// their layout panels, written from those users.
+// The flicker-free panel that the media and programming views use as their layout panels.
 using System.Windows.Forms;
 
 namespace Quasario.Designer.Controls

@@ -1,5 +1,4 @@
-// Missing from the repository: the progress dialog that downloads drivers, written from its
-// callers (ManageDriversForm, 120_QuasarioDesignerDesign).
+// The progress dialog that downloads drivers.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

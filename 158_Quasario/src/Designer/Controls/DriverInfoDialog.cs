@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog that shows the details of one driver, written from its
-// callers (ManageDriversForm, 120_QuasarioDesignerDesign ItemDriversTree).
+// The dialog that shows the details of one driver.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing from the repository: the message box that reports a caught exception with its details
-// and the log it was written to, written from its callers (MediaViewBase in 126_QuasarioDesignerMedia).
+// The message box that reports a caught exception with its details and the log it was written
+// to.
 using System;
 using System.Diagnostics;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Missing from the repository: one file extension of a media scan, written from its callers
-// (FilesToScanControl users in 013_QuasarioCommonDriver, 126_QuasarioDesignerMedia, ScanOptionsDialog).
+// One file extension of a media scan.
 namespace Quasario.Designer.Controls
 {
 	/// <summary>

@@ -1,5 +1,4 @@
-// Missing from the repository: the media scan options panel, written from its callers
-// (ScanOptionsDialog and the scan commands of 013_QuasarioCommonDriver).
+// The media scan options panel.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

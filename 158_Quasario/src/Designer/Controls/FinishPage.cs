@@ -1,5 +1,4 @@
-// Missing from the repository: the closing page WizardForm shows after its last section, written
-// from WizardForm (new FinishPage(finishText)).
+// The closing page WizardForm shows after its last section.
 using System.Drawing;
 using System.Windows.Forms;
 

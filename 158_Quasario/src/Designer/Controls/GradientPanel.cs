@@ -1,5 +1,4 @@
-// Missing from the repository: the shaded header and background panel of the designer's views,
-// written from its users (the views, driver pages and dialogs that place one in their designer code).
+// The shaded header and background panel of the designer's views.
 using System;
 using System.ComponentModel;
 using System.Drawing;

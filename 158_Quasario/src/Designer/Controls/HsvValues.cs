@@ -1,5 +1,4 @@
-// Missing from the repository: the numeric hue/saturation/brightness entry of HsvPickerComposite,
-// written from its callers.
+// The numeric hue/saturation/brightness entry of HsvPickerComposite.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

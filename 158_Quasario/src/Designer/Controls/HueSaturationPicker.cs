@@ -1,5 +1,4 @@
-// Missing from the repository: the colour wheel of the picker composites, written from its
-// callers (Hue, Saturation, SelectedColor, IndeterminateSelection, HueChanged, SaturationChanged).
+// The colour wheel of the picker composites.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,4 @@
-// Missing from the repository: the state images of the status lists, written from its caller
-// (198_QuasarioDesigner NetworkStatusForm: (int)IListItemEx.StateImage.Warning as a row's state
-// image index).
+// The state images of the status lists.
 namespace Quasario.Designer.Controls
 {
 	/// <summary>

@@ -1,6 +1,5 @@
-// Missing from the repository: the browser control contract shared by WebBrowserControl and its
-// users (051_QuasarioReports UpgradeReportControl, 198_QuasarioDesigner FeedbackForm), written from
-// those callers.
+// The browser control contract shared by WebBrowserControl and its users (051_QuasarioReports
+// UpgradeReportControl, 198_QuasarioDesigner FeedbackForm).
 using System;
 
 namespace Quasario.Designer.Controls

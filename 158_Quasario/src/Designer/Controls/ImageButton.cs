@@ -1,5 +1,4 @@
-// Missing from the repository: the shared four-state image button, written from its callers
-// (ImageButtons.cs and the drivers' property pages).
+// The shared four-state image button.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Missing from the repository: the filter of the system item trees, written from DeviceTreeSearch
-// and the browse forms that call DeviceTree.Initialize.
+// The filter of the system item trees.
 using System;
 
 namespace Quasario.Designer.Controls

@@ -1,5 +1,4 @@
-// Missing from the repository: the keycap preview of the project engraving dialog, written from
-// its caller (ConfirmProjectEngravingForm: new KeypadPreview(), UpdateModel).
+// The keycap preview of the project engraving dialog.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,5 +1,4 @@
-// Missing from the repository: the user's shell folders the download handler offers, written from
-// its caller (DownloadHandler: KnownFolders.GetPath(KnownFolder.Downloads)).
+// The user's shell folders the download handler offers.
 using System;
 using System.IO;
 

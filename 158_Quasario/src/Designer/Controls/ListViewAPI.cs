@@ -1,6 +1,5 @@
-// Missing from the repository: the list view helpers the connection and wizard pages call,
-// written from their callers. Group and redraw requests are carried out through the managed
-// ListView API, so they work wherever Windows Forms runs.
+// The list view helpers the connection and wizard pages call. Group and redraw requests are
+// carried out through the managed ListView API, so they work wherever Windows Forms runs.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

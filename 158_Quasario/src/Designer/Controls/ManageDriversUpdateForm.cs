@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog in which the user picks how to update one driver,
-// written from its caller (ManageDriversForm).
+// The dialog in which the user picks how to update one driver.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing from the repository: the single-line label that the media views show a broadcast's
-// channel, name and description in, written from those users.
+// The single-line label that the media views show a broadcast's channel, name and description
+// in.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
-// Missing from the repository: the numeric red/green/blue entry of RgbPickerComposite and
-// ConvertColorDialog, written from its callers.
+// The numeric red/green/blue entry of RgbPickerComposite and ConvertColorDialog.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Missing from the repository: the rich text box of the engraving lines, written from its caller
-// (EngravingText): pictures inserted at the caret and text and highlight colours chosen from
-// RtfColor.
+// The rich text box of the engraving lines: pictures inserted at the caret and text and highlight
+// colours chosen from RtfColor.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,4 @@
-// Missing from the repository: the views' own tab strip (TabPageList and TabPage are in
-// TabPageList.cs), written from the views that use it (connections, monitoring, programming,
-// scenes, agents' view controls).
+// The views' own tab strip (TabPageList and TabPage are in TabPageList.cs).
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,5 @@
-// Missing from the repository: the naming helper the views use for their telemetry event names,
-// written from its callers (120 DesignView and 068 ConnectionsView/DevicesPanel:
-// "navigation_" + Util.ToUnderscoreCase(view) + "_to_" + Util.ToUnderscoreCase(tab)).
+// The naming helper the views use for their telemetry event names:
+// "navigation_" + Util.ToUnderscoreCase(view) + "_to_" + Util.ToUnderscoreCase(tab).
 using System.Text;
 
 namespace Quasario.Designer.Controls

@@ -1,4 +1,4 @@
-// Missing shared control, written from its callers (068 ZigBeeBindingPanel's search box): a text box that shows a grey cue text while it is empty and has no focus.
+// Shared control: a text box that shows a grey cue text while it is empty and has no focus.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

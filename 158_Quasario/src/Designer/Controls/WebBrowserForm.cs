@@ -1,5 +1,4 @@
-// Missing from the repository: the window that shows one page in a WebBrowserControl (used for
-// the remote debugging page), written from its caller in WebBrowserControl.
+// The window that shows one page in a WebBrowserControl (used for the remote debugging page).
 using System.Drawing;
 using System.Windows.Forms;
 

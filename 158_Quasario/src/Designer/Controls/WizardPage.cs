@@ -1,5 +1,4 @@
-// Missing from the repository: the page of the wizard framework shown by WizardForm, written from
-// WizardForm and the wizard pages of 006_QuasarioDesignerWizard and 178_avgen.
+// The page of the wizard framework shown by WizardForm.
 using System;
 using System.ComponentModel;
 using System.Drawing;

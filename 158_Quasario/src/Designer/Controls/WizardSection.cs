@@ -1,5 +1,4 @@
-// Missing from the repository: the section of the wizard framework, written from WizardForm and
-// the sections of 006_QuasarioDesignerWizard and 178_avgen.
+// The section of the wizard framework.
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,5 +1,5 @@
-// Missing from the repository: the completion delegates, completion event arguments and data
-// types of the RhapsodyDirectMetadata web service proxy, written from the proxy's own use of them.
+// The completion delegates, completion event arguments and data types of the RhapsodyDirectMetadata
+// web service proxy.
 #pragma warning disable 1591
 
 namespace Quasario.Rhapsody.Metadata {

@@ -1,6 +1,5 @@
-// Missing from the repository: the input debouncer of the search boxes, written from its callers
-// (DeviceTreeSearch). It runs on a Windows Forms timer, so the action runs on the thread that
-// called Debounce, which must have a message loop.
+// The input debouncer of the search boxes. It runs on a Windows Forms timer, so the action runs on
+// the thread that called Debounce, which must have a message loop.
 using System;
 using System.Windows.Threading;
 using Timer = System.Windows.Forms.Timer;

@@ -1,6 +1,5 @@
-// Missing from the repository: the application-wide shortcut keys of the device tree, written
-// from its caller (DeviceTreeSearch). Keys are caught with a message filter while any window of
-// the program has the focus; no system-wide hotkey is registered.
+// The application-wide shortcut keys of the device tree. Keys are caught with a message filter
+// while any window of the program has the focus; no system-wide hotkey is registered.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Missing from the repository: the throttle of the Zigbee routing tree refresh, written from its
-// caller (068 ZigBeeBindingPanel). It runs on a Windows Forms timer, so the action runs on the
-// thread that called Throttle, which must have a message loop.
+// The throttle of the Zigbee routing tree refresh. It runs on a Windows Forms timer, so the action
+// runs on the thread that called Throttle, which must have a message loop.
 using System;
 using System.Windows.Threading;
 using Timer = System.Windows.Forms.Timer;

@@ -1,4 +1,4 @@
-// Missing shared form, written from its callers (068 ZigBeeBindingPanel): a tool window showing the properties of the selected network node.
+// Shared form: a tool window showing the properties of the selected network node.
 using System.Windows.Forms;
 
 namespace Quasario.Designer.Controls.Zigbee
