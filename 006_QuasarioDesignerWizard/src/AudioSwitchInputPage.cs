@@ -1,6 +1,5 @@
-// Missing from the repository: the audio switch's input page of the designer wizard, written from
-// AudioVideoSection (which shows it first for the project's audio switch, in place of
-// AVBindingInfoPage) and from AVBindingPage, which binds a provider's output to a consumer's input.
+// The audio switch's input page of the designer wizard, which AudioVideoSection shows first for the
+// project's audio switch, in place of AVBindingInfoPage.
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;

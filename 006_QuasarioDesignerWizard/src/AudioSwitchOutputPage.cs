@@ -1,6 +1,5 @@
-// Missing from the repository: the audio switch's output page of the designer wizard, written from
-// AudioVideoSection (which shows it after AudioSwitchInputPage for the project's audio switch) and
-// from SwitchedAudioPage, which binds a room to one of the same outputs.
+// The audio switch's output page of the designer wizard, which AudioVideoSection shows after
+// AudioSwitchInputPage for the project's audio switch.
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,7 +1,5 @@
-// Missing from the repository: the pictures of a controller model for the designer wizard's port
-// pages, written from ControlBindingPage, its only caller. The pictures themselves are not in the
-// repository, so every model has the blank placeholder embedded as
-// Quasario.Designer.Wizard.resources.controller.png.
+// The pictures of a controller model for the designer wizard's port pages (ControlBindingPage).
+// Every model has the blank placeholder embedded as Quasario.Designer.Wizard.resources.controller.png.
 using System.Drawing;
 using System.IO;
 

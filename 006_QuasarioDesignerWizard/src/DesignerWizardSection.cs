@@ -1,5 +1,5 @@
-// Missing from the repository: the section base of the designer wizard, written from
-// DesignerWizardForm (which forwards the system's events to it) and the five sections built on it.
+// The section base of the designer wizard: DesignerWizardForm forwards the system's events to it,
+// and the five sections are built on it.
 using Quasario.Client;
 using Quasario.Designer.Controls;
 

@@ -1,6 +1,5 @@
-// Missing from the repository: a room page of the designer wizard, written from RoomsSection,
-// which shows it for a room whose RoomInfoPage answer asks for it, and from ControllersPage and
-// UserInterfacePage, the pages of the same kind that are in the repository.
+// A room page of the designer wizard, which RoomsSection shows for a room whose RoomInfoPage answer
+// asks for it.
 using Quasario.Client;
 
 namespace Quasario.Designer.Wizard

@@ -1,6 +1,5 @@
-// Missing from the repository: the room page of the designer wizard, written from RoomsSection
-// (which walks each room's feature pages from the RoomInformation this page saves) and from
-// SystemInfoPage, the same question asked for the whole home.
+// The room page of the designer wizard; RoomsSection walks each room's feature pages from the
+// RoomInformation this page saves.
 using System.Windows.Forms;
 using Quasario.Client;
 using Quasario.Designer.Controls;

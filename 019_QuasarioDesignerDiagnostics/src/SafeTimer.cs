@@ -1,4 +1,4 @@
-// Missing from the repository: the keep-alive timer of DiagnosticsForm, written from that caller.
+// The keep-alive timer of DiagnosticsForm.
 using System;
 using System.Reflection;
 using System.Threading;

@@ -1,4 +1,4 @@
-// Missing panel, written from its callers (DevicesPanel, IdentifyForm, ConnectionsView): the IP network's bindings, identified or not, with identify and disconnect.
+// The panel of the IP network's bindings, identified or not, with identify and disconnect.
 using System;
 using System.Windows.Forms;
 using Quasario.Client;

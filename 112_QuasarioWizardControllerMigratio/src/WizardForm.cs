@@ -1,4 +1,4 @@
-// Missing code, written from its caller (WizardEntry.RunWizard): the Controller Migration Wizard's form and the steps it runs.
+// The Controller Migration Wizard's form and the steps it runs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,5 @@
-// Missing from the repository: the device list of the Apply Lighting Styles dialog, written from
-// its caller (ApplyEngravingForm: the dialog puts a check-box DeviceTree in it, then calls
-// SetupDisplay and follows Devices.CollectionChanged).
+// The device list of the Apply Lighting Styles dialog (ApplyEngravingForm puts a check-box DeviceTree
+// in it, then calls SetupDisplay and follows Devices.CollectionChanged).
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;

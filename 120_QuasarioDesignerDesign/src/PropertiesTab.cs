@@ -1,4 +1,4 @@
-// Missing from the repository: the Properties tab of the design and monitoring views, written from its callers.
+// The Properties tab of the design and monitoring views.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

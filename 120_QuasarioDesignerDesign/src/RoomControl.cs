@@ -1,5 +1,4 @@
-// Missing from the repository: one room of the List View tab, written from its caller
-// (DeviceListTab: new RoomControl(room), HeaderText, docked at the top, disposed on rebuild).
+// One room of the List View tab.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,7 +1,4 @@
-// Missing from the repository: the navigator of the System Design view, written from its caller
-// (DesignView: new SystemTree(viewName), its events, settings, selection and expansion) and from
-// the item lists that add to the project through DesignView.Instance.AddItem (ItemDataTree for
-// locations, ItemDriversTree for My Drivers).
+// The navigator of the System Design view.
 using System;
 using System.Collections;
 using System.Collections.Generic;

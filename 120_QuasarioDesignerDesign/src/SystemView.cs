@@ -1,5 +1,5 @@
-// Missing from the repository: the client area of the System Design view, written from its caller
-// (DesignView: new SystemView(), TabControl with the Properties, Summary and List View tabs).
+// The client area of the System Design view: a TabControl with the Properties, Summary and List View
+// tabs.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

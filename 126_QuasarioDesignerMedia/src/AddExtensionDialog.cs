@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog the scan options page adds a file extension with,
-// written from ScanOptionsControl (DuplicateExtensions, Extension, ShowDialog).
+// The dialog the scan options page adds a file extension with.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

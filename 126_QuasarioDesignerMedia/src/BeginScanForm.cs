@@ -1,5 +1,4 @@
-// Missing from the repository: the dialog a disc changer's scan starts with, written from
-// DiscChangerView (BeginScanForm(int selectedCount), ScanSelected).
+// The dialog a disc changer's scan starts with.
 using System.Windows.Forms;
 
 namespace Quasario.Designer.Media

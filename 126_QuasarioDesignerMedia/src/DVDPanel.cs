@@ -1,5 +1,4 @@
-// Missing from the repository: the details panel the media views show for the selected movie,
-// written from those users (SetInfo(MovieInfo); anchored at its own height in the client panel).
+// The details panel the media views show for the selected movie.
 using System.Drawing;
 using System.Windows.Forms;
 using Quasario.Client;

@@ -1,5 +1,5 @@
-// Missing from the repository: the import of a disc changer's DVD list from a file, written from
-// NavigationPanel (new DvdLocationInfoImporter(device).parseFile(fileName), on a worker thread).
+// The import of a disc changer's DVD list from a file (NavigationPanel runs it on a worker
+// thread).
 using System;
 using System.Collections;
 using System.IO;

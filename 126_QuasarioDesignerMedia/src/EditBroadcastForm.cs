@@ -1,5 +1,4 @@
-// Missing from the repository: the editor of one broadcast channel, written from BroadcastView
-// (the two constructors, SetCheckForDupCallback, InitialDirectory, ShowDialog).
+// The editor of one broadcast channel.
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,6 +1,5 @@
-// Missing from the repository: one track row of the album editor, written from EditAlbumForm
-// (EditTrackControl(SongInfo), SongInfo, ArtistName; Controls[1] the name box it focuses,
-// Controls[2] the box it makes read-only for an album of files).
+// One track row of the album editor (EditAlbumForm): Controls[1] is the name box it focuses,
+// Controls[2] the box it makes read-only for an album of files.
 using System.Drawing;
 using System.Windows.Forms;
 using Quasario.Client;

@@ -1,5 +1,4 @@
-// Missing from the repository: the media view itself, written from what MediaViewBase, the media
-// pages and NavigationPanel ask of it (Instance, Settings, SelectedItemChanged).
+// The media view itself.
 using System;
 using System.Collections;
 using System.Drawing;

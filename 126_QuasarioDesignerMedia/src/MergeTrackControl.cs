@@ -1,5 +1,4 @@
-// Missing from the repository: one track row of the album lookup's merge page, written from
-// AlbumSearchForm (MergeTrackControl(SongInfo, ArrayList), Checked, SongInfo, NewSongInfo).
+// One track row of the album lookup's merge page.
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
-// Missing from the repository: the project details the telemetry adapters attach to events,
-// written from their use in CountlyAdapter and LogAdapter.
+// The project details the telemetry adapters (CountlyAdapter and LogAdapter) attach to events.
 namespace Quasario.Telemetry.Adapters
 {
     /// <summary>

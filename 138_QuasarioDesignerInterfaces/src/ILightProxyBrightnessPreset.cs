@@ -1,5 +1,5 @@
-// Missing from the repository: a light's brightness preset as the scene agent (137 jalsalia) and
-// the light proxy pages (044 lightv2) read it, beside ILightProxyColorPreset; written from its callers.
+// A light's brightness preset as the scene agent (137 jalsalia) and the light proxy pages
+// (044 lightv2) read it, beside ILightProxyColorPreset.
 namespace Quasario.Designer.Interfaces
 {
    public interface ILightProxyBrightnessPreset

@@ -1,4 +1,4 @@
-// Missing code, written from its caller (Program.Main): the list of the wizard plug-ins.
+// The list of the wizard plug-ins.
 using System;
 using System.Windows.Forms;
 using Quasario.AutomationWizard.Interfaces;

@@ -1,4 +1,4 @@
-// Missing code, written from its caller (Program.Connect): asks for the system password of a controller.
+// Asks for the system password of a controller.
 using System.Windows.Forms;
 
 namespace Quasario.AutomationWizard

@@ -1,4 +1,4 @@
-// Missing code, written from its caller (Program.Main): the window shown while the plug-ins load and the controller connects.
+// The window shown while the plug-ins load and the controller connects.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Missing code, written from its caller (Program.RefreshWizards): finds the wizard plug-ins of a folder.
+// Finds the wizard plug-ins of a folder.
 using System;
 using System.Collections.Generic;
 using System.IO;

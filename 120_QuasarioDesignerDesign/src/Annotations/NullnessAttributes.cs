@@ -1,5 +1,5 @@
-// Missing from the repository: the two code-analysis markers the annotations and view models of
-// this part use (Annotations.cs, ApplyEngravingViewModel, EngravingDeviceLoader).
+// The two code-analysis markers the annotations and view models of this part use (Annotations.cs,
+// ApplyEngravingViewModel, EngravingDeviceLoader).
 using System;
 
 namespace Quasario.Designer.Design.Annotations

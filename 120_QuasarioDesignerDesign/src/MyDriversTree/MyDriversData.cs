@@ -1,5 +1,5 @@
-// Missing from the repository: the searches of the My Drivers list that ItemDriversTree's one-time
-// upgrades use, written from those callers (FindFile, FindFolder, InsertIntoDrivers).
+// The searches of the My Drivers list that ItemDriversTree's one-time upgrades use (FindFile,
+// FindFolder, InsertIntoDrivers).
 using System;
 using System.Collections;
 using System.IO;

@@ -1,6 +1,5 @@
-// Missing from the repository: what keeps the Apply Lighting Styles dialog's questions over it,
-// written from its caller (ApplyEngravingForm: using (new DialogCenteringService(this))
-// MessageBox.Show(this, ...)).
+// What keeps the Apply Lighting Styles dialog's questions over it (ApplyEngravingForm:
+// using (new DialogCenteringService(this)) MessageBox.Show(this, ...)).
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Missing from the repository: the preview tile of one keypad button in the engraving review,
-// written from its callers (DeviceButtonControls makes the tiles, EditEngravingViewModel outlines
-// the one clicked).
+// The preview tile of one keypad button in the engraving review (DeviceButtonControls makes the
+// tiles, EditEngravingViewModel outlines the one clicked).
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

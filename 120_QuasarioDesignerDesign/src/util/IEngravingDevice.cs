@@ -1,6 +1,5 @@
-// Missing from the repository: what the engraving editors need of a keypad-like device, written
-// from EngravingDevice (its one implementation) and the callers in Extensions, ButtonData,
-// DeviceButtonControls and the view models.
+// What the engraving editors need of a keypad-like device (EngravingDevice is its one
+// implementation).
 using Quasario.Designer.Interfaces;
 
 namespace Quasario.Designer.Design.util

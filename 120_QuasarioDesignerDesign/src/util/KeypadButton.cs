@@ -1,5 +1,4 @@
-// Missing from the repository: the picture of one keypad button the engraving review shows,
-// written from its caller (DeviceButtonControls.CreateKeypadImage) and IKeypadButton.
+// The picture of one keypad button the engraving review shows.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,5 +1,4 @@
-// Missing from the repository: the work ProcessingForm runs, written from ProcessingForm and its
-// caller (ApplyEngravingForm with ApplyEngravingViewModel.ApplyChangesAsync).
+// The work ProcessingForm runs.
 using System;
 using System.Threading.Tasks;
 

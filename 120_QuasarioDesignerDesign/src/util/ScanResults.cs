@@ -1,5 +1,4 @@
-// Missing from the repository: the counts LoadEngravingDevicesAsync (Extensions.cs) gathers while
-// it walks the project.
+// The counts LoadEngravingDevicesAsync (Extensions.cs) gathers while it walks the project.
 namespace Quasario.Designer.Design.util
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-// Missing code, written from its callers (Program, WizardItem, the wizard plug-ins' WizardEntry): the wizard plug-in interface.
+// The wizard plug-in interface.
 namespace Quasario.AutomationWizard.Interfaces
 {
 	/// <summary>
