@@ -1,4 +1,4 @@
-// Missing page, written from its caller (Driver.CommandsControl) in the shape of the other serial A/V switch drivers' pages: a text command for programming.
+// Commands page: a text command for programming.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

@@ -1,4 +1,4 @@
-// Missing page, written from its caller (Driver.PropertiesControl) in the shape of the other serial A/V switch drivers' pages: sends a text command straight to the switch.
+// Properties page: sends a text command straight to the switch.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

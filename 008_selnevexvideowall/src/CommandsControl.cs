@@ -1,5 +1,5 @@
-// The video wall agent's Commands page, written from its caller (Agent.CreateControl): picks one
-// of the agent's scenes and makes the code item that activates it (ACTIVATE_SCENE, SCENE_ID).
+// The video wall agent's Commands page: picks one of the agent's scenes and makes the code item that
+// activates it (ACTIVATE_SCENE, SCENE_ID).
 namespace selnevex_videowall
 {
     using System;

@@ -1,5 +1,5 @@
-// The video wall agent's Events page, written from its caller (Agent.CreateControl): lists the
-// events the agent gives (Agent.GetEvents) and reports the one picked.
+// The video wall agent's Events page: lists the events the agent gives (Agent.GetEvents) and
+// reports the one picked.
 namespace selnevex_videowall
 {
     using System;

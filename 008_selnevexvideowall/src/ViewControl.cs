@@ -1,5 +1,5 @@
-// The video wall agent's view page, written from its caller (Agent.CreateControl) and the scene
-// members of Agent: shows the scene picked in the navigation page, clears it and saves it.
+// The video wall agent's view page: shows the scene picked in the navigation page, clears it and
+// saves it.
 namespace selnevex_videowall
 {
     using System;

@@ -1,5 +1,4 @@
-// Missing part code, written from its callers (Driver.BuildGroupList, the Commands and Properties
-// pages): one intercom group as the intercom agent lists it (name, groupId, its devices' ids).
+// One intercom group as the intercom agent lists it (name, groupId, its devices' ids).
 using System.Collections;
 
 namespace jalnorix

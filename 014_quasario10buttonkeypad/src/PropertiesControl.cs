@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (Driver.PropertiesControl, Driver.OnPropertyChanged,
-// Driver.OnGetProperties): the keypad's properties page. It shows the settings the device reports
-// and hands the edited ones back, under the tags Driver.SetProperties reads.
+// The keypad's properties page. It shows the settings the device reports and hands the edited ones
+// back, under the tags Driver.SetProperties reads.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

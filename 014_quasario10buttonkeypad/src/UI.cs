@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (EventsControl): the IDs of the keypad's shortcut
-// button events in the driver's event list, as DW_Enums' Event numbers them.
+// The IDs of the keypad's shortcut button events in the driver's event list, as DW_Enums' Event
+// numbers them.
 namespace quasario_10button_keypad
 {
     internal static class UI

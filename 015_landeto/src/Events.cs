@@ -1,4 +1,4 @@
-// Missing part code, written from its callers (Driver): the handlers of the driver's change events.
+// The handlers of the driver's change events.
 namespace landeto
 {
     public delegate void EventDeviceFirmware();

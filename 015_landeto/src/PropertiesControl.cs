@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (Driver.PropertiesControl and the driver's change
-// events): the Contact Relay Extender's properties page. It shows the firmware versions the
-// device reports and the four debounce values, and writes edited debounce values to the driver.
+// The Contact Relay Extender's properties page. It shows the firmware versions the device reports
+// and the four debounce values, and writes edited debounce values to the driver.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
-// Missing part code, written from its callers (PropertiesControl): the IP light driver. It asks
-// the device for its properties and hands each value the device reports to the properties page,
-// typed as the page reads it (colours as red, green, blue bytes, flags as bool, numbers as int).
+// The IP light driver. It asks the device for its properties and hands each value the device
+// reports to the properties page, typed as the page reads it (colours as red, green, blue bytes,
+// flags as bool, numbers as int).
 using System;
 using System.Globalization;
 using System.Windows.Forms;

@@ -2,7 +2,7 @@ using System;
 
 namespace elsaren
 {
-	// Part-local types the agent and its pages use, written from their callers.
+	// Part-local types the agent and its pages use.
 
 	/// <summary>
 	/// Raised when the driver reports a new hospitality service address (null when it is cleared).

@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (Driver.ControlControl, IconControl's popup): the
-// tuner's control page. It shows what the driver last heard from the tuner (power, channel, song,
-// signal) and sends power and channel commands straight to it.
+// The tuner's control page. It shows what the driver last heard from the tuner (power, channel,
+// song, signal) and sends power and channel commands straight to it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

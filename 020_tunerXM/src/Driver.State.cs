@@ -1,5 +1,4 @@
-// Missing part code, written from its callers (Driver's constructor and PowerState): the tuner's
-// power states, numbered from 1 as the constructor's comment says ("passing id of 1").
+// The tuner's power states, numbered from 1 as the constructor's comment says ("passing id of 1").
 namespace tunerXM
 {
 	public partial class Driver

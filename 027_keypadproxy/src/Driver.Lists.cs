@@ -1,7 +1,6 @@
-// Missing part code, written from its callers: the keypad proxy's commands, conditionals and
-// events, which CommandsControl and ConditionalsControl look up by their enum names and
-// EventsControl by the ButtonEvents number. BTN_ID and COLOR in the descriptions are filled in
-// by those pages; NAME names the keypad.
+// The keypad proxy's commands, conditionals and events, which CommandsControl and
+// ConditionalsControl look up by their enum names and EventsControl by the ButtonEvents number.
+// BTN_ID and COLOR in the descriptions are filled in by those pages; NAME names the keypad.
 using Quasario.Common.Driver;
 
 namespace keypad_proxy

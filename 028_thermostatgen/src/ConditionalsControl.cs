@@ -1,5 +1,5 @@
-// The part's missing ConditionalsControl, written from its caller (the driver's Conditionals/Loops
-// page): an empty page of the shared base control (the part ships no conditions of its own).
+// The driver's Conditionals/Loops page: an empty page of the shared base control (the part ships
+// no conditions of its own).
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;
 

@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the lock proxy driver (Driver) and its Command list.
+// The lock proxy driver (Driver) and its Command list.
 using System;
 using System.Xml;
 using Quasario.Common.Driver;

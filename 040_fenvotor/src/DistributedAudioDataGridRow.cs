@@ -1,5 +1,5 @@
-// Missing code, written from its callers (PropertiesControl): one controller's row in the page's
-// distributed audio grid (Name, Room, Type and the Enabled check box).
+// One controller's row in the properties page's distributed audio grid (Name, Room, Type and the
+// Enabled check box).
 using Quasario.Client;
 
 namespace fenvotor

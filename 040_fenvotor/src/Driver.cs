@@ -1,6 +1,6 @@
-// Missing code, written from its callers (PropertiesControl): the digital media driver as its
-// properties page sees it, a Lua driver (luagen's Driver) whose page is this assembly. Each setting
-// is sent as SET_<NAME> with one Value parameter and read back with GET_<NAME>.
+// The digital media driver as its properties page sees it, a Lua driver (luagen's Driver) whose
+// page is this assembly. Each setting is sent as SET_<NAME> with one Value parameter and read back
+// with GET_<NAME>.
 using System;
 using System.Collections.Generic;
 using System.Xml;

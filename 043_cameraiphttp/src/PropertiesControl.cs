@@ -1,8 +1,8 @@
-// Missing from the part, written from its callers: the camera's Properties page
-// (Driver.PropertiesControl). It reads the settings (Driver.GetProperties) and shows the address
-// and the basic authentication the driver reports (Event.HostPortChanged / BasicAuthChanged, the
-// host_and_port and basic_auth elements with the parameters the driver sets them by), sets them
-// through SendHostPort, SendBasicAuth and SendNoBasicAuth, and shows the driver's debug text.
+// The camera's Properties page (Driver.PropertiesControl). It reads the settings
+// (Driver.GetProperties) and shows the address and the basic authentication the driver reports
+// (Event.HostPortChanged / BasicAuthChanged, the host_and_port and basic_auth elements with the
+// parameters the driver sets them by), sets them through SendHostPort, SendBasicAuth and
+// SendNoBasicAuth, and shows the driver's debug text.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

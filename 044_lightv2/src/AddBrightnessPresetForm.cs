@@ -1,5 +1,5 @@
-// Missing from the part, written from its caller (the properties page's Add preset button): the
-// dialog that asks for the name of a new brightness preset.
+// The dialog that asks for the name of a new brightness preset (the properties page's Add preset
+// button opens it).
 using System.Windows.Forms;
 
 namespace light_v2

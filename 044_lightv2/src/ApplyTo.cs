@@ -1,5 +1,4 @@
-// Missing from the part, written from its callers (Driver's IDriverProperties): the light's
-// settings that the designer can copy to other lights, as XML.
+// The light's settings that the designer can copy to other lights, as XML.
 using System.Xml;
 
 namespace light_v2

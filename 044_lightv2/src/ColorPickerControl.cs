@@ -1,5 +1,5 @@
-// Missing from the part, written from its callers (the commands, conditionals and properties
-// pages): a small colour field that shows a light colour and lets the user pick another one.
+// A small colour field that shows a light colour and lets the user pick another one (on the
+// commands, conditionals and properties pages).
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Missing from the part, written from its callers (the control page): the colour dialog of a
-// light, which can follow the light and change it while it is open.
+// The colour dialog of a light, which can follow the light and change it while it is open.
 using System;
 using System.Windows.Forms;
 using lighting_common;

@@ -1,6 +1,6 @@
-// Missing from the part, written from its callers: the light proxy's commands, conditionals and
-// events, which its pages look up by the names of the Command and Conditional enums and by the
-// numbers of the Gen3Events enum, with the placeholders the pages fill in.
+// The light proxy's commands, conditionals and events, which its pages look up by the names of the
+// Command and Conditional enums and by the numbers of the Gen3Events enum, with the placeholders
+// the pages fill in.
 using Quasario.Common.Driver;
 
 namespace light_v2

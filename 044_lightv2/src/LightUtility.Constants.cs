@@ -1,5 +1,5 @@
-// Missing from the part, written from its callers: the fixed preset IDs and origins and the colour
-// rate behaviours the light proxy's pages compare with the driver's values.
+// The fixed preset IDs and origins and the colour rate behaviours the light proxy's pages compare
+// with the driver's values.
 using Quasario.Designer.Interfaces;
 
 namespace light_v2

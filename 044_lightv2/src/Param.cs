@@ -1,5 +1,5 @@
-// Missing from the part, written from its callers: the parameter and reply element names the
-// light proxy's commands and requests use (LightBrightness, the pages), by their enum names.
+// The parameter and reply element names the light proxy's commands and requests use
+// (LightBrightness, the pages), by their enum names.
 namespace light_v2
 {
     /// <summary>

@@ -1,5 +1,5 @@
-// The media sessions agent's debug page, written from its callers (AgentViewControl): a read-only
-// log of the XML and events the view passes it (LogXml, LogEvent).
+// The media sessions agent's debug page: a read-only log of the XML and events AgentViewControl
+// passes it (LogXml, LogEvent).
 namespace dalletro
 {
     using System;

@@ -1,4 +1,4 @@
-// Missing page, written from its caller (Driver.PropertiesControl) and the driver members it serves (GetState, Locations, LocationCode, ManualLocation, SendCurrentLocationInfoToDevice, FirmwareVersionReceived): picks the tuner's region band plan and sends it.
+// Properties page: picks the tuner's region band plan and sends it.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

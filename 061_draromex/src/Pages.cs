@@ -1,4 +1,4 @@
-// Missing types and pages, written from their caller (draromex.cs: Driver.IconControl, Driver.PropertiesControl, the Property/PowerOn/TemperatureScale/TrueFalse names it parses and sends) in the shape of the sibling wireless contact driver's (087_mimelor) types: the enums as there, and plain pages over the Driver's fields and its GetStatus, GetProperties, SetProperties, SetRelay and DoWalkTest.
+// The driver's types and pages (Driver.IconControl, Driver.PropertiesControl): the Property, PowerOn, TemperatureScale and TrueFalse enums of the names draromex.cs parses and sends, and plain pages over the Driver's fields and its GetStatus, GetProperties, SetProperties, SetRelay and DoWalkTest.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Replacement for the intercom agent's missing dialogs (NewGroupForm, DeviceOrderForm, EditRouteForm,
-// EditDomainForm, EditAclForm, EditServiceForm), written from their callers in NavigationControl
-// and ViewControl.
+// The intercom agent's dialogs (NewGroupForm, DeviceOrderForm, EditRouteForm, EditDomainForm,
+// EditAclForm, EditServiceForm), opened from NavigationControl and ViewControl.
 using System;
 using System.Collections;
 using System.Drawing;

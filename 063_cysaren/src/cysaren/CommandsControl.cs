@@ -1,5 +1,5 @@
-// The history agent's Commands page, written from its caller (Agent.CreateControl): the agent
-// offers no commands to programming, so the page only says so and never makes a code item.
+// The history agent's Commands page: the agent offers no commands to programming, so the page only
+// says so and never makes a code item.
 namespace cysaren
 {
     using System.Windows.Forms;

@@ -1,5 +1,4 @@
-// The history agent's filter dialog for one device row, written from its caller
-// (ViewControl.historyFiltersListView_MouseDoubleClick): picks the level (device, device type or
+// The history agent's filter dialog for one device row: picks the level (device, device type or
 // experience), the event and whether to notify, and returns the filters document the agent sends
 // (OK with changes: SET_FILTERS; Delete, unchanged: DELETE_FILTERS).
 namespace cysaren
