@@ -1,5 +1,4 @@
-// Missing class of this part, written from its caller (Driver.OnDriverData_Zones / ZoneInfoList): one
-// zone of this partition as the driver reports it, the security panel's zone (091_securitypanel).
+// One zone of this partition as the driver reports it (Driver.OnDriverData_Zones, ZoneInfoList).
 using securitypanel;
 
 namespace security

@@ -1,6 +1,5 @@
-// Missing class of this part, written from its callers (ControlControl's keypad, arm and disarm
-// buttons, Driver.AskForUserCode and Driver's request_additional_info handler): the partition's
-// keypad, which collects a user code (or other keyed text) into the caller's StringWrapper.
+// The partition's keypad, which collects a user code (or other keyed text) into the caller's
+// StringWrapper.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,6 @@
-// Missing class of this part, written from its caller (ControlControl.CCDisplayZones, which the
-// Zones button and the driver's arm_failed "BYPASS" reply raise): the partition's zones, with
-// bypass and control, and after a failed arm the choice to arm with the open zones bypassed.
+// The partition's zones, with bypass and control, and after a failed arm the choice to arm with the
+// open zones bypassed (ControlControl.CCDisplayZones shows it, from the Zones button or the driver's
+// arm_failed "BYPASS" reply).
 using System;
 using System.ComponentModel;
 using System.Drawing;

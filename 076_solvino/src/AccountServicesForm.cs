@@ -1,8 +1,8 @@
-// Missing from the part, written from its callers: the agent's menu form (Agent.MenuForm). Shows the
-// controller's account (AccountServiceModel.CurrentAccount, the agent's GetState replies and the web
-// check's status lines) and the dealer's customer accounts, with the picked account's details
-// (SelectedAccount) and its Register/Unregister button (AccountServiceManager). The web check
-// restarts on a timer after each run (Agent.TimerStart).
+// The agent's menu form (Agent.MenuForm). Shows the controller's account
+// (AccountServiceModel.CurrentAccount, the agent's GetState replies and the web check's status
+// lines) and the dealer's customer accounts, with the picked account's details (SelectedAccount)
+// and its Register/Unregister button (AccountServiceManager). The web check restarts on a timer
+// after each run (Agent.TimerStart).
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (Driver, the pages): the command, conditional and
-// event numbers the driver registers its lists under, and the delegates of its events and of the
-// control page's setting entries.
+// The command, conditional and event numbers the driver registers its lists under, and the
+// delegates of its events and of the control page's setting entries.
 namespace blindV2
 {
     enum Command

@@ -1,5 +1,4 @@
-// Missing part code, written from its caller (Driver.IconControl), in the shape of the TV's icon
-// page (151_tv): the blinds' name and their level as the driver last heard it.
+// The icon page: the blinds' name and their level as the driver last heard it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing code, written from its caller (Driver's constructor): the connection type its two
-// serial connections are made with, the proxy binding and the RS-232 control connection.
+// The connection type the Driver's constructor makes its two serial connections with, the proxy
+// binding and the RS-232 control connection.
 using Quasario.Common;
 
 namespace tv_232_fujitsu

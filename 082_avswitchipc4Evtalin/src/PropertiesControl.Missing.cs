@@ -1,6 +1,6 @@
-// Missing code, written from its callers and the part's data classes (PropertiesControl.cs, Output.cs): the audio matrix
-// switch's properties page, which luagen's PropertiesControl makes with the Lua driver. It shows the settings of each audio
-// output as the driver reports them (OutputData, with its EQ presets and custom EQs) and sends a changed setting back.
+// The audio matrix switch's properties page, which luagen's PropertiesControl makes with the Lua driver. It shows the
+// settings of each audio output as the driver reports them (OutputData, with its EQ presets and custom EQs) and sends a
+// changed setting back.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,5 @@
-// The navigation agent's view page (its Install page), written from its caller
-// (Agent.CreateControl): names what the agent offers, the Jump to Camera command in Programming.
+// The navigation agent's view page (its Install page): names what the agent offers, the Jump to
+// Camera command in Programming.
 using System.Windows.Forms;
 using Quasario.Designer.Controls;
 

@@ -1,5 +1,5 @@
-// Missing part code, written from its caller (Driver.PropertiesControl): the properties page of the
-// dual-load keypad dimmer, showing the driver's settings and sending the ones the installer changes.
+// The properties page of the dual-load keypad dimmer, showing the driver's settings and sending the
+// ones the installer changes.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

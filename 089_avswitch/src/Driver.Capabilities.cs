@@ -1,5 +1,5 @@
-// Missing part code, written from its callers: the driver's capability getters read an absent
-// capability as null (and fall back to their defaults), while the common driver base answers "".
+// The driver's capability getters read an absent capability as null (and fall back to their
+// defaults), while the common driver base answers "".
 namespace avswitch
 {
 	public partial class Driver

@@ -1,5 +1,5 @@
-// Missing code of this part, written from its callers (Driver's additional panel info request,
-// PropertiesControl's Save): the dialog that asks the user for a code or other panel text.
+// The dialog that asks the user for a code or other panel text (for the Driver's additional panel
+// info request and PropertiesControl's Save).
 namespace securitypanel
 {
     using System;

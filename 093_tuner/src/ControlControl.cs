@@ -1,5 +1,4 @@
-// Missing part code, written from its callers (Driver.ControlControl, IconControl's popup): the
-// tuner's control page. It shows what the driver last heard from the tuner (power, channel)
+// The tuner's control page. It shows what the driver last heard from the tuner (power, channel)
 // and sends ON and OFF straight to it.
 using System;
 using System.Drawing;

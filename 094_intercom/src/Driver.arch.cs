@@ -1,6 +1,5 @@
-// Missing part code, written from its caller (CommandsControl's group call, used when the
-// device's own architecture is not known): the architecture of a plain IP intercom, which has
-// none of the known hardware kinds of Arch_Type.
+// The architecture of a plain IP intercom, which has none of the known hardware kinds of Arch_Type
+// (CommandsControl's group call uses it when the device's own architecture is not known).
 namespace intercom
 {
 	public partial class Driver

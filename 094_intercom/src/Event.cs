@@ -1,5 +1,4 @@
-// Missing part code, written from its callers (the Driver's event list, EventsControl that looks
-// the events up by IntercomEvent number): the driver's events, numbered as IntercomEvent.
+// The driver's events, numbered as IntercomEvent (EventsControl looks them up by that number).
 namespace intercom
 {
 	internal enum Event

@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (Driver.build_group_list, ControlControl's group
-// tab, the broadcast call command): one intercom group as GET_GROUP_LIST lists it. The group
-// with id 0 is the "All" group, as in the intercom agent's own group (128 garrino).
+// One intercom group as GET_GROUP_LIST lists it. The group with id 0 is the "All" group, as in the
+// intercom agent's own group (128 garrino).
 using System.Xml;
 
 namespace intercom

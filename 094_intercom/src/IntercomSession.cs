@@ -1,7 +1,5 @@
-// Missing part code, written from its callers (ControlControl's session list, the end call
-// command, the in-a-call conditional): one call session as GET_SESSION and GET_SESSION_LIST
-// give it, in the driver's device_session form (Driver.handle_get_session) plus the id of the
-// device that owns it (deviceId).
+// One call session as GET_SESSION and GET_SESSION_LIST give it, in the driver's device_session form
+// (Driver.handle_get_session) plus the id of the device that owns it (deviceId).
 using System.Xml;
 
 namespace intercom

@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (ControlControl's New... and Rename... group
-// buttons): asks for a group name; OK is enabled once a name is typed.
+// Asks for a group name (for ControlControl's New... and Rename... group buttons); OK is enabled
+// once a name is typed.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the disc changer proxy driver that ConditionalsControl pages belong to.
+// The disc changer proxy driver that ConditionalsControl pages belong to.
 using System.Windows.Forms;
 using Quasario.Common.Driver;
 using Quasario.Designer.Interfaces;

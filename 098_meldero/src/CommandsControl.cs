@@ -1,8 +1,7 @@
-// Missing part code, written from its caller (Driver.CommandsControl): the Commands page of the
-// wall keypad. It picks the commands of the part's Command list with the names and parameters the
-// properties page sends them with (SET_BACKLIGHT and SET_BACKLIGHT_PRESET with LEVEL as two hex
-// digits of 0..255, SET_CLICK_STATE with STATE "on"/"off") and the driver's popup and status
-// commands with MESSAGE.
+// The Commands page of the wall keypad. It picks the commands of the part's Command list with the
+// names and parameters the properties page sends them with (SET_BACKLIGHT and SET_BACKLIGHT_PRESET
+// with LEVEL as two hex digits of 0..255, SET_CLICK_STATE with STATE "on"/"off") and the driver's
+// popup and status commands with MESSAGE.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

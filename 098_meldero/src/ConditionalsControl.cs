@@ -1,6 +1,6 @@
-// Missing part code, written from its callers (Driver.ConditionalsControl and LoopsControl): the
-// Conditionals page of the wall keypad, one choice per member of the part's Conditional list. The
-// level conditions carry the comparison (ConditionLogic) and the level as their SETTING parameter.
+// The Conditionals and Loops page of the wall keypad, one choice per member of the part's
+// Conditional list. The level conditions carry the comparison (ConditionLogic) and the level as
+// their SETTING parameter.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

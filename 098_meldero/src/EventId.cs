@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (Driver, EventsControl): the IDs of the shortcut
-// button's events, the same numbers as Event.SHORTCUT_PRESSED and Event.SHORTCUT_RELEASED.
+// The IDs of the shortcut button's events, the same numbers as Event.SHORTCUT_PRESSED and
+// Event.SHORTCUT_RELEASED.
 namespace meldero
 {
 	enum EventId

@@ -1,5 +1,4 @@
-// Missing code, written from its callers (Agent.CreateControl, the agent's scene calls and events):
-// the wakeup agent's navigation page, listing the wakeup scenes and telling the agent which one is
+// The wakeup agent's navigation page, listing the wakeup scenes and telling the agent which one is
 // selected, with buttons to add and delete a scene; a scene is renamed by editing its label in the list.
 using System;
 using System.Windows.Forms;

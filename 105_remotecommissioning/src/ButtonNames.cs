@@ -1,6 +1,5 @@
-// Missing part code, written from its callers (ControlControl's button list, the driver's
-// AvailableButtons read from its config by name): the remote's button names, numbered as the
-// other remote driver's list (117 brivedex, ButtonNames.cs).
+// The remote's button names, numbered as the other remote driver's list (117 brivedex,
+// ButtonNames.cs).
 namespace remote_commissioning
 {
 	internal enum ButtonNames

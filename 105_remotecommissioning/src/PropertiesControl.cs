@@ -1,5 +1,5 @@
-// Missing part code, written from its caller (Driver.PropertiesControl): the properties page of the
-// remote, showing the properties the driver reports (OnPropertyChanged) and setting wake on motion.
+// The properties page of the remote, showing the properties the driver reports (OnPropertyChanged)
+// and setting wake on motion.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing code, written from its callers: the names CommandsControl and EventsControl give the
-// kind of the command they build and the event they report.
+// The names CommandsControl and EventsControl give the kind of the command they build and the event
+// they report.
 using Quasario.Common.Driver;
 
 namespace zendatro

@@ -1,7 +1,5 @@
-// Missing driver code, written from its callers (PropertiesControl, ApplyToDialog,
-// BassTrebControl, EQSettingsControl) and beside the 16-channel amplifier's driver
-// (035_amp16ipquasario): the IP 3-zone amplifier's driver, which keeps each output's settings and
-// sends them to the amplifier.
+// The IP 3-zone amplifier's driver, which keeps each output's settings and sends them to the
+// amplifier.
 using System;
 using System.Collections;
 using System.Xml;

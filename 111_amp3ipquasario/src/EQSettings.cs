@@ -1,5 +1,4 @@
-// Missing driver code, written from its callers (BassTreb, BassTrebControl, EQSettingsControl,
-// OutputSettings): one parametric EQ band of an output.
+// One parametric EQ band of an output.
 namespace amp3_ip_quasario
 {
 	/// <summary>

@@ -1,5 +1,4 @@
-// Missing driver code, written from its callers (PropertiesControl) and beside BassTrebControl:
-// the drop-downs of one parametric EQ band.
+// The drop-downs of one parametric EQ band.
 using System.Windows.Forms;
 
 namespace amp3_ip_quasario

@@ -1,5 +1,4 @@
-// Missing driver code, written from its callers (PropertiesControl, ApplyToDialog,
-// BassTrebControl, EQSettingsControl): the settings the amplifier keeps for one output.
+// The settings the amplifier keeps for one output.
 namespace amp3_ip_quasario
 {
 	public class OutputSettings

@@ -1,6 +1,5 @@
-// Missing from the part, written from its callers: the agent's Conditionals page (Agent.CreateControl
-// (Conditionals)): whether all wakeups, or the wakeup of one room's scene, are enabled or disabled,
-// built by Agent.BuildConditionalForState.
+// The agent's Conditionals page (Agent.CreateControl(Conditionals)): whether all wakeups, or the
+// wakeup of one room's scene, are enabled or disabled, built by Agent.BuildConditionalForState.
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Interfaces;

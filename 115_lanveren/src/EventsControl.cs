@@ -1,6 +1,6 @@
-// Missing from the part, written from its callers: the agent's Events page (Agent.CreateControl
-// (Events)): when the wakeup or the goodnight of a room's scene runs. Event ids: the scene's id for
-// its wakeup, plus 10000 for its goodnight (as the guest services agent offsets its second event).
+// The agent's Events page (Agent.CreateControl(Events)): when the wakeup or the goodnight of a
+// room's scene runs. Event ids: the scene's id for its wakeup, plus 10000 for its goodnight (as the
+// guest services agent offsets its second event).
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Interfaces;

@@ -1,7 +1,7 @@
-// Missing from the part, written from its callers: the agent's navigation page (Agent.CreateControl
-// (Navigation)). Lists the wakeup/goodnight scenes (GetScenes) by room and makes the picked one the
-// agent's CurrentScene, which ViewControl edits; adds a scene for a room that has none (AddScene)
-// and deletes the picked one (DeleteScene). The list follows the driver's scene notifications.
+// The agent's navigation page (Agent.CreateControl(Navigation)). Lists the wakeup/goodnight scenes
+// (GetScenes) by room and makes the picked one the agent's CurrentScene, which ViewControl edits;
+// adds a scene for a room that has none (AddScene) and deletes the picked one (DeleteScene). The
+// list follows the driver's scene notifications.
 using System;
 using System.Windows.Forms;
 using Quasario.Client;

@@ -1,5 +1,5 @@
-// Missing from the part, written from its callers (Scene.FromXml, ToXml, Modify): the four sections
-// of a wakeup/goodnight scene and their defaults.
+// The four sections of a wakeup/goodnight scene and their defaults (Scene.FromXml, ToXml and Modify
+// use them).
 namespace lanveren
 {
     public class Lights

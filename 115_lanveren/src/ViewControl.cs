@@ -1,8 +1,8 @@
-// Missing from the part, written from its callers: the agent's view page (Agent.CreateControl(View)).
-// Edits the agent's CurrentScene (picked in NavigationControl): the wakeup time and days, the
-// goodnight delay, and the room's lights, blinds, media and comfort (temperature) defaults, offered
-// from the room's devices (GetVisibleLightsForScene, GetVisibleBlindsForScene, GetAllMediaSources,
-// GetItemsForMediaSource, GetThermostatModes). Each change is sent with ModifyScene.
+// The agent's view page (Agent.CreateControl(View)). Edits the agent's CurrentScene (picked in
+// NavigationControl): the wakeup time and days, the goodnight delay, and the room's lights, blinds,
+// media and comfort (temperature) defaults, offered from the room's devices
+// (GetVisibleLightsForScene, GetVisibleBlindsForScene, GetAllMediaSources, GetItemsForMediaSource,
+// GetThermostatModes). Each change is sent with ModifyScene.
 using System;
 using System.Collections;
 using System.Drawing;

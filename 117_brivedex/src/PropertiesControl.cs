@@ -1,6 +1,6 @@
-// Missing page, written from its callers: Driver.PropertiesControl and the driver members that only
-// a properties page uses (GetPropertiesFromDriver, OnPropertyChanged, the Can... capabilities, the
-// Set... commands and WatchListenButtonBehavior).
+// Properties page, over the driver members that only a properties page uses
+// (GetPropertiesFromDriver, OnPropertyChanged, the Can... capabilities, the Set... commands and
+// WatchListenButtonBehavior).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

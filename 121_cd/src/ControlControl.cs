@@ -1,6 +1,5 @@
-// Missing from the part, written from its callers: the CD proxy's Control page
-// (Driver.ControlControl, also shown in the icon's popup): the player's power state and buttons
-// that send its transport commands to the device at once.
+// The CD proxy's Control page (Driver.ControlControl, also shown in the icon's popup): the player's
+// power state and buttons that send its transport commands to the device at once.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

@@ -1,6 +1,5 @@
-// Missing from the part, written from its callers: the CD proxy's commands, conditionals and
-// events, which its pages look up by the names of the Command and Conditional enums and by the
-// numbers of the Event enum.
+// The CD proxy's commands, conditionals and events, which its pages look up by the names of the
+// Command and Conditional enums and by the numbers of the Event enum.
 using Quasario.Common.Driver;
 
 namespace cd

@@ -1,8 +1,8 @@
-// Missing from the part, written from its callers: the agent's navigation page (Agent.CreateControl
-// (Navigation)). Lists the driver's services (GetAllServices) and makes the picked one the agent's
-// SelectedService, which ViewControl edits; adds a guest service by name, removes the picked one and
-// moves it up or down (AddService, RemoveGuestService, ReorderList); follows the driver's
-// service_added/removed/changed notifications.
+// The agent's navigation page (Agent.CreateControl(Navigation)). Lists the driver's services
+// (GetAllServices) and makes the picked one the agent's SelectedService, which ViewControl edits;
+// adds a guest service by name, removes the picked one and moves it up or down (AddService,
+// RemoveGuestService, ReorderList); follows the driver's service_added/removed/changed
+// notifications.
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Controls;

@@ -1,6 +1,5 @@
-// Missing from the part, written from its callers: the agent's event delegates, the service icons
-// (in the order ViewControl lists them: its combo index is cast to ServiceIcon) and their names and
-// images (blank placeholders).
+// The agent's event delegates, the service icons (in the order ViewControl lists them: its combo
+// index is cast to ServiceIcon) and their names and images (blank placeholders).
 using System.Drawing;
 
 namespace evberia
