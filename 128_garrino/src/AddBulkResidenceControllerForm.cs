@@ -1,6 +1,5 @@
-// Missing piece of the communication agent, written from its caller (BecomeACommServerControl):
-// the dialog that adds many residence controllers at once, one "name, address, extension, group"
-// line each.
+// The communication agent's dialog that adds many residence controllers at once, one "name,
+// address, extension, group" line each.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

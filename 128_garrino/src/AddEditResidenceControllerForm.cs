@@ -1,5 +1,5 @@
-// Missing piece of the communication agent, written from its caller (BecomeACommServerControl):
-// the dialog that adds one residence controller to the communication server or edits one.
+// The communication agent's dialog that adds one residence controller to the communication server
+// or edits one.
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

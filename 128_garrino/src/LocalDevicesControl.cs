@@ -1,5 +1,5 @@
-// Missing piece of the communication agent, written from its caller (ViewControl's Local Devices tab):
-// the list of the controller's own intercom stations with their room and call state.
+// The communication agent's Local Devices tab: the list of the controller's own intercom stations
+// with their room and call state.
 using System;
 using System.Windows.Forms;
 

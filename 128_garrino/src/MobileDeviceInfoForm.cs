@@ -1,5 +1,5 @@
-// Missing piece of the communication agent, written from its caller (ExternalDevicesControl):
-// the dialog that enters a mobile user (caller id, email and the phone's device id) for AddMobileUser.
+// The communication agent's dialog that enters a mobile user (caller id, email and the phone's
+// device id) for AddMobileUser.
 using System;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
-// Missing part code, written from its caller (CommandsControl): the names the commands page
-// gives the driver's commands, each the index of that command in Driver.Commands (Command's
-// value; DVR is the PVR command, the one the driver adds).
+// The names the commands page gives the driver's commands, each the index of that command in
+// Driver.Commands (Command's value; DVR is the PVR command, the one the driver adds).
 namespace satellite
 {
     enum Commands

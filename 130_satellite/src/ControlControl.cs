@@ -1,6 +1,5 @@
-// Missing part code, written from its caller (Driver.ControlControl), in the shape of the tuner's
-// (093_tuner): the satellite receiver's control page. It shows what the driver last heard from
-// the receiver (power, last channel) and sends ON and OFF straight to it.
+// The satellite receiver's control page. It shows what the driver last heard from the receiver
+// (power, last channel) and sends ON and OFF straight to it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

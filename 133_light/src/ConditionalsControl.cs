@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the light's conditionals and loops page (Driver.ConditionalsControl, Driver.LoopsControl).
+// The light's conditionals and loops page (Driver.ConditionalsControl, Driver.LoopsControl).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Missing code, written from its callers: the Lua driver's reading of the XML replies of its
-// synchronous requests (GET_IS_INITED, GET_PROPERTIES_SYNC, GET_STATUS).
+// The Lua driver's reading of the XML replies of its synchronous requests (GET_IS_INITED,
+// GET_PROPERTIES_SYNC, GET_STATUS).
 using System.Xml.Linq;
 
 namespace lua_gen

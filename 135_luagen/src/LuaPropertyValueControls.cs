@@ -1,5 +1,4 @@
-// Missing code, written from their callers (PropertiesControl): the property rows for ranged
-// integer, string, link, list and label properties, in the shape of LuaPropertyRFloatControl.
+// The Properties page's rows for ranged integer, string, link, list and label properties.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

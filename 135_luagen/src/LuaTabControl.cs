@@ -1,6 +1,6 @@
-// Missing code, written from its callers: the Properties page's "Lua" tab, the driver's Lua output
-// (LUA_OUTPUT) and a box whose Lua commands Execute sends to the driver (LUA_COMMANDS); Execute
-// is enabled only while the driver allows it and its script is not encrypted.
+// The Properties page's "Lua" tab, the driver's Lua output (LUA_OUTPUT) and a box whose Lua
+// commands Execute sends to the driver (LUA_COMMANDS); Execute is enabled only while the driver
+// allows it and its script is not encrypted.
 using System;
 using System.Windows.Forms;
 

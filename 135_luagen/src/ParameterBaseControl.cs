@@ -1,5 +1,5 @@
-// Missing code, written from its callers: the base row of a command or action parameter editor
-// (the parameter's name on the left of a splitter, the editor the subclass adds on the right).
+// The base row of a command or action parameter editor (the parameter's name on the left of a
+// splitter, the editor the subclass adds on the right).
 using System;
 using System.Windows.Forms;
 

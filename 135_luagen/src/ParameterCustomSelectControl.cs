@@ -1,6 +1,5 @@
-// Missing code, written from its callers: the editor of a CUSTOM_SELECT parameter, the chosen
-// value's text and a button that opens ParameterCustomSelectControlDlg, which asks the driver for
-// the choices.
+// The editor of a CUSTOM_SELECT parameter, the chosen value's text and a button that opens
+// ParameterCustomSelectControlDlg, which asks the driver for the choices.
 using System;
 using System.Windows.Forms;
 

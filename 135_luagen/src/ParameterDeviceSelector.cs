@@ -1,6 +1,5 @@
-// Missing code, written from its callers: a command or action parameter that names devices
-// (DEVICE_SELECTOR, a comma-separated list of ids) or a variable (VARIABLE_SELECTOR and
-// VARIABLE_SELECTOR_VALUE, "DeviceID,VariableID").
+// A command or action parameter that names devices (DEVICE_SELECTOR, a comma-separated list of ids)
+// or a variable (VARIABLE_SELECTOR and VARIABLE_SELECTOR_VALUE, "DeviceID,VariableID").
 using System.Collections.Generic;
 using System.Xml;
 

@@ -1,5 +1,4 @@
-// Missing code, written from its callers: the editor of a list parameter (ParameterList), a
-// drop-down of its possible values.
+// The editor of a list parameter (ParameterList), a drop-down of its possible values.
 using System;
 using System.Windows.Forms;
 

@@ -1,6 +1,6 @@
-// The advanced lighting scene editor (missing from the part), written from its callers:
-// SceneViewControl shows the selected scene's members in it and hands it the driver's member and
-// element notifications; ElementPanel's owner (MemberPanel) lives in it.
+// The advanced lighting scene editor: SceneViewControl shows the selected scene's members in it and
+// hands it the driver's member and element notifications; ElementPanel's owner (MemberPanel) lives
+// in it.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-// Missing declarations of the advanced lighting agent, written from their callers: the agent's
-// event delegates (Agent, SceneViewControl, SceneListControl, ...) and the scene and member
-// tracking enums (AdvLightingScene, SceneMember, SceneViewControl).
+// Declarations of the advanced lighting agent: the agent's event delegates (Agent, SceneViewControl,
+// SceneListControl, ...) and the scene and member tracking enums (AdvLightingScene, SceneMember,
+// SceneViewControl).
 using System.Xml;
 
 namespace jalsalia

@@ -1,5 +1,5 @@
-// Missing code, written from its callers (MediaControl): one screen saver photo on the
-// controller, found by name under the picture path, with its thumbnail and full-size image.
+// One screen saver photo on the controller, found by name under the picture path, with its
+// thumbnail and full-size image.
 using System.Drawing;
 using System.IO;
 

@@ -1,7 +1,7 @@
-// Missing from the part, written from its callers: the door station's Commands page
-// (Driver.CommandsControl). It picks the settings commands the driver itself builds: camera,
-// button backlight and door bell ring on or off (SET_CAMERA_ENABLED cameraEnabled,
-// SET_BUTTON_BACKLIGHT buttonLightEnabled, SET_DOOR_BELL_RING doorBellRing, "1" or "0").
+// The door station's Commands page (Driver.CommandsControl). It picks the settings commands the
+// driver itself builds: camera, button backlight and door bell ring on or off (SET_CAMERA_ENABLED
+// cameraEnabled, SET_BUTTON_BACKLIGHT buttonLightEnabled, SET_DOOR_BELL_RING doorBellRing, "1" or
+// "0").
 using System;
 using System.Drawing;
 using System.Windows.Forms;

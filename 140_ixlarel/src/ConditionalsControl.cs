@@ -1,6 +1,5 @@
-// Missing from the part, written from its callers: the door station's Conditionals and Loops page
-// (Driver.ConditionalsControl / LoopsControl): the door bell and identify buttons pressed or
-// released (Driver.Conditional).
+// The door station's Conditionals and Loops page (Driver.ConditionalsControl / LoopsControl): the
+// door bell and identify buttons pressed or released (Driver.Conditional).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
-// Missing from the part, written from its callers: the intercom groups and devices the door
-// station driver reads from the video intercom agent (Driver.BuildGroupList / BuildDeviceList) and
-// the Properties page lists and sends (Name, Group_ID).
+// The intercom groups and devices the door station driver reads from the video intercom agent
+// (Driver.BuildGroupList / BuildDeviceList) and the Properties page lists and sends (Name,
+// Group_ID).
 using System.Xml;
 
 namespace ixlarel

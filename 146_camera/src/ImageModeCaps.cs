@@ -1,5 +1,5 @@
-// Missing type of this part, written from its caller (CameraViewportControl, camera.cyvetro.cs): the
-// capability bits of ICamera.ImageModes, the same bits as the ImageMode values the driver ORs in.
+// The capability bits of ICamera.ImageModes, the same bits as the ImageMode values the driver ORs
+// in.
 namespace camera
 {
 	/// <summary>

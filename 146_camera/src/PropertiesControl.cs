@@ -1,6 +1,6 @@
-// Missing class of this part, written from its callers (Driver.PropertiesControl and the driver
-// members only this page uses: the camera's address, ports, HTTPS, authentication, public access,
-// aspect ratio, defaults, the *Changed events and the DiagnosticsHandler tests).
+// The camera's properties page (Driver.PropertiesControl): the camera's address, ports, HTTPS,
+// authentication, public access, aspect ratio, defaults, the *Changed events and the
+// DiagnosticsHandler tests.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Missing piece of the push notification agent, written from its callers (NavigationControl's
-// ADD_TEMPLATE and DELETE_TEMPLATE): the id its template commands carry.
+// The id the push notification agent's template commands carry (NavigationControl's ADD_TEMPLATE
+// and DELETE_TEMPLATE).
 namespace galberex
 {
     internal static class Commands

@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the TV's conditionals and loops page (Driver.ConditionalsControl, Driver.LoopsControl).
+// The TV's conditionals and loops page (Driver.ConditionalsControl, Driver.LoopsControl).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the TV's events page (Driver.EventsControl).
+// The TV's events page (Driver.EventsControl).
 using System;
 using System.Collections;
 using System.Drawing;

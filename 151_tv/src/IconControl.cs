@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the TV's icon page (Driver.IconControl), its name and power state.
+// The TV's icon page (Driver.IconControl), its name and power state.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the TV's properties page (Driver.PropertiesControl), its default input.
+// The TV's properties page (Driver.PropertiesControl), its default input.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

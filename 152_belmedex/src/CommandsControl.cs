@@ -1,7 +1,7 @@
-// Missing from the part, written from its callers: the media controller's Commands page
-// (Driver.CommandsControl). It picks the commands the driver names (Driver.BacklightLevelString ...
-// Driver.ClearStatusMessageString) with the parameters its other pages send them with (LEVEL,
-// STATE "on"/"off") and those of the shared touch screen commands page (MODE, TIME, MESSAGE).
+// The media controller's Commands page (Driver.CommandsControl). It picks the commands the driver
+// names (Driver.BacklightLevelString ... Driver.ClearStatusMessageString) with the parameters its
+// other pages send them with (LEVEL, STATE "on"/"off") and those of the shared touch screen
+// commands page (MODE, TIME, MESSAGE).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

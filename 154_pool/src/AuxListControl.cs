@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (ControlControl): one auxiliary control of the
-// LIST kind on the Auxiliary Controls tab, its name, its on/off status and the list of its modes.
+// One auxiliary control of the LIST kind on the Auxiliary Controls tab, its name, its on/off status
+// and the list of its modes.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

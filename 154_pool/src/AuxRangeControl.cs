@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (ControlControl): one auxiliary control of the
-// RANGE kind on the Auxiliary Controls tab, its name and a track bar holding its level.
+// One auxiliary control of the RANGE kind on the Auxiliary Controls tab, its name and a track bar
+// holding its level.
 using System;
 using System.Windows.Forms;
 

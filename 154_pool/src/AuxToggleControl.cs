@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (ControlControl): one auxiliary control of the
-// TOGGLE kind on the Auxiliary Controls tab, its name and a button showing its on/off status.
+// One auxiliary control of the TOGGLE kind on the Auxiliary Controls tab, its name and a button
+// showing its on/off status.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

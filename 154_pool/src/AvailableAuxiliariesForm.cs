@@ -1,5 +1,5 @@
-// Missing part code, written from its callers (PropertiesControl): the dialog that picks, from
-// the auxiliaries the pool controller offers, those to add as auxiliary buttons.
+// The dialog that picks, from the auxiliaries the pool controller offers, those to add as auxiliary
+// buttons.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

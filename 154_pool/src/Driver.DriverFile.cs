@@ -1,7 +1,6 @@
-// Missing part code, written from its callers: the pool proxy's pages look its commands
-// (Commands["SET_POOL_PUMPMODE"]), conditionals (Conditionals["IF_PUMPMODE"]) and events
-// (Events[1]) up in the driver, which takes them from its driver file (drivers/pool.c4i); the
-// events DriverBase reads, as for every driver.
+// The pool proxy's pages look its commands (Commands["SET_POOL_PUMPMODE"]), conditionals
+// (Conditionals["IF_PUMPMODE"]) and events (Events[1]) up in the driver, which takes them from its
+// driver file (drivers/pool.c4i); the events DriverBase reads, as for every driver.
 using System.Xml;
 using Quasario.Common.Driver;
 

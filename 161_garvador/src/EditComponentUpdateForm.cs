@@ -1,5 +1,5 @@
-// Missing form of this part, written from its caller (MenuForm's component options button): the
-// location the controller's components are updated from, and whether to update them now.
+// Form for the location the controller's components are updated from, and whether to update them
+// now (MenuForm's component options button opens it).
 using System.Windows.Forms;
 
 namespace garvador

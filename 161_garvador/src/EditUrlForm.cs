@@ -1,5 +1,4 @@
-// Missing form of this part, written from its caller (UpdateForm's edit button): edits the update
-// location; OK keeps the edited URL.
+// Form that edits the update location (UpdateForm's edit button opens it); OK keeps the edited URL.
 using System.Windows.Forms;
 
 namespace garvador

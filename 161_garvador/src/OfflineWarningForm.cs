@@ -1,5 +1,5 @@
-// Missing form of this part, written from its caller (MenuForm's update button when a listed device
-// is off-line): OK goes on with the update, Cancel stops it.
+// Form shown by MenuForm's update button when a listed device is off-line: OK goes on with the
+// update, Cancel stops it.
 using System.Windows.Forms;
 
 namespace garvador

@@ -1,5 +1,4 @@
-// Missing types of this part, written from their callers (Agent, MenuForm, DeviceItems, Version):
-// the update manager's enums and the events the agent raises to its forms.
+// Types of this part: the update manager's enums and the events the agent raises to its forms.
 using System.Collections;
 using System.Collections.Generic;
 

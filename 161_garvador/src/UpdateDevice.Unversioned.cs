@@ -1,5 +1,5 @@
-// Missing constructor of UpdateDevice, written from its caller (MenuForm.OnDeviceStatusChanged with no
-// version chosen): a device listed before any update version is known.
+// The UpdateDevice constructor for a device listed before any update version is known
+// (MenuForm.OnDeviceStatusChanged with no version chosen).
 using System.Collections.Generic;
 
 namespace garvador

@@ -1,5 +1,5 @@
-// Missing class of this part, written from its caller (MenuForm: the device list layout, e-mail
-// options, update locations and window placement it keeps between runs).
+// The settings MenuForm keeps between runs: the device list layout, e-mail options, update
+// locations and window placement.
 using System;
 using System.Collections;
 using System.Collections.Specialized;

@@ -1,5 +1,5 @@
-// Missing class of this part, written from its caller (Agent.GetVersions sorts each category's
-// versions with it; MenuForm takes the first of a category as the latest).
+// Agent.GetVersions sorts each category's versions with it; MenuForm takes the first of a category
+// as the latest.
 using System.Collections;
 using Quasario.Client;
 

@@ -1,6 +1,5 @@
-// Missing page, written from its caller (Driver.ConnectionsControl) in the shape of the other
-// DIN-rail modules' connection pages (125_dinrailpanel): the module's name as header, and the
-// module asked for its properties when the page loads.
+// Connections page: the module's name as header, and the module asked for its properties when the
+// page loads.
 using System;
 using System.Windows.Forms;
 using Quasario.Designer.Connections;

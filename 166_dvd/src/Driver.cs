@@ -1,6 +1,6 @@
-// Missing from the part, written from its callers: the DVD proxy driver. Its conditionals page
-// (ConditionalsControl) looks its conditionals up by the names of the Conditional enum; the
-// commands and events are those the Command and Event enums number.
+// The DVD proxy driver. Its conditionals page (ConditionalsControl) looks its conditionals up by
+// the names of the Conditional enum; the commands and events are those the Command and Event enums
+// number.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

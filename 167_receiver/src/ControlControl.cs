@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the receiver's control page (Driver.ControlControl).
+// The receiver's control page (Driver.ControlControl).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

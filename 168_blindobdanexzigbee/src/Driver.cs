@@ -1,5 +1,5 @@
-// Missing driver class, written from its callers (CommandsControl, PropertiesControl): the two-port
-// ZigBee shade motor controller. What the device reports it sends as plain elements:
+// The driver of the two-port ZigBee shade motor controller. What the device reports it sends as
+// plain elements:
 //   <status><online>True</online><last_checkin>text</last_checkin><motor_state>0,1</motor_state>
 //           <position_abs>0,1200</position_abs><position_pct>0,45</position_pct></status>
 //   <parameters><motor_type>1,2</motor_type><signal_mode>2,4</signal_mode>

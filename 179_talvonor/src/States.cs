@@ -1,5 +1,5 @@
-// Missing code of this part, written from its callers: the state and event numbers the pages
-// index the driver's States and Events with (the same numbers as RelayState and Event).
+// The state and event numbers the pages index the driver's States and Events with (the same
+// numbers as RelayState and Event).
 namespace talvonor
 {
     enum State

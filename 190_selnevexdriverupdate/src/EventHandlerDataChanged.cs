@@ -1,5 +1,4 @@
-// The driver update agent's list event, written from its callers (Agent.OnDatachanged,
-// ManageDriversControl): the drivers and agents the driver reported.
+// The driver update agent's list event: the drivers and agents the driver reported.
 using System.Collections.Generic;
 
 namespace selnevex_driverupdate

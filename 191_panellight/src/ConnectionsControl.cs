@@ -1,6 +1,5 @@
-// Missing page, written from its caller (Driver.ConnectionsControl) in the shape of the other
-// DIN-rail parts' connection pages (165_buspowersupply): the load's name as header. The driver
-// asks for the load's properties itself before it builds the page.
+// Connections page: the load's name as header. The driver asks for the load's properties itself
+// before it builds the page.
 using System.Windows.Forms;
 using Quasario.Designer.Connections;
 using Quasario.Designer.Controls;

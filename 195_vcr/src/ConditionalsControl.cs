@@ -1,5 +1,5 @@
-// Missing from the part, written from its callers: the VCR proxy's Conditionals and Loops page
-// (Driver.ConditionalsControl / LoopsControl): whether the VCR is on or off.
+// The VCR proxy's Conditionals and Loops page (Driver.ConditionalsControl / LoopsControl): whether
+// the VCR is on or off.
 using System;
 using System.Windows.Forms;
 using Quasario.Common.Driver;

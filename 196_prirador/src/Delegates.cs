@@ -1,5 +1,4 @@
-// Missing piece of the announcements agent, written from its callers (Agent's events, RoomControl's
-// events): the delegates the agent and the room tiles raise their changes through.
+// The delegates the announcements agent and its room tiles raise their changes through.
 namespace prirador
 {
     public delegate void AnnouncementSelectionChangedHandler(Announcement announcement);

@@ -1,5 +1,4 @@
-// Missing piece of the announcements agent, written from its caller (NavigationControl's Add
-// button): the dialog that asks the name of a new announcement.
+// The announcements agent's dialog that asks the name of a new announcement.
 using System;
 using System.Windows.Forms;
 

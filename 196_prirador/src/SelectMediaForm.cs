@@ -1,5 +1,5 @@
-// Missing piece of the announcements agent, written from its callers (AudioForm's and
-// NavigatorForm's Delete buttons): the dialog that ticks the controller's announcement files to act on.
+// The announcements agent's dialog that ticks the controller's announcement files to act on (for
+// AudioForm's and NavigatorForm's Delete buttons).
 using System;
 using System.Collections;
 using System.Collections.Generic;

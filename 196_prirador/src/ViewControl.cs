@@ -1,6 +1,4 @@
-// Missing piece of the announcements agent, written from its callers (Agent.CreateControl's View
-// page, RoomControl, AudioForm, NavigatorForm and the agent's announcement, room and navigator
-// commands): the page that edits the announcement picked in the navigation list.
+// The announcements agent's page that edits the announcement picked in the navigation list.
 using System;
 using System.Collections;
 using System.Drawing;

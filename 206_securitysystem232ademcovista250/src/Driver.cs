@@ -1,6 +1,6 @@
-// Missing code, written from its callers (PropertiesControl): the security panel's driver as its
-// properties page sees it, a Lua driver (luagen's Driver) whose page is this assembly. What the
-// device reports for the page arrives as a command named after the Event, with a Value parameter.
+// The security panel's driver as its properties page sees it, a Lua driver (luagen's Driver) whose
+// page is this assembly. What the device reports for the page arrives as a command named after the
+// Event, with a Value parameter.
 using System;
 using Quasario.Common.Driver;
 

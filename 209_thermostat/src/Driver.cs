@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the thermostat proxy driver (Driver), its state, the commands it sends and its pages.
+// The thermostat proxy driver (Driver), its state, the commands it sends and its pages.
 using System;
 using System.Xml;
 using Quasario.Common.Driver;

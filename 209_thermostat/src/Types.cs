@@ -1,4 +1,4 @@
-// Missing part code, written from its callers: the thermostat driver's commands, conditionals, hold modes, properties and change delegates.
+// The thermostat driver's commands, conditionals, hold modes, properties and change delegates.
 namespace thermostat
 {
 	/// <summary>

@@ -1,6 +1,6 @@
-// Missing code, written from its callers: the driver's Properties page (Driver.PropertiesControl).
-// It asks the thermostat for its settings (Driver.GetProperties) and lists what the driver reports
-// through its OnEvent event: receive errors, the serial debug state and the debug text.
+// The driver's Properties page (Driver.PropertiesControl). It asks the thermostat for its settings
+// (Driver.GetProperties) and lists what the driver reports through its OnEvent event: receive
+// errors, the serial debug state and the debug text.
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
-// Missing from the repository: the properties page of a DVD or CD player, written from its caller
-// DeviceInfoSection and the disc changer's page (ChangerPropertiesPage) beside it.
+// The properties page of a DVD or CD player.
 using System;
 using System.ComponentModel;
 using System.Drawing;

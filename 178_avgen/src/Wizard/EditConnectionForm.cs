@@ -1,5 +1,5 @@
-// Missing from the repository: the dialog that adds or edits one audio/video connection of the
-// driver, written from its caller ConnectionsPage (name, input or output, RF or line level, proxy).
+// The dialog that adds or edits one audio/video connection of the driver (name, input or output, RF
+// or line level, proxy).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
-// Missing from the repository: the dialog that names one surround mode of a receiver, written from
-// its caller ReceiverPropertiesPage (a new name, or an existing one to edit, read from nameTextBox).
+// The dialog that names one surround mode of a receiver (a new name, or an existing one to edit,
+// read from nameTextBox).
 using System;
 using System.ComponentModel;
 using System.Drawing;

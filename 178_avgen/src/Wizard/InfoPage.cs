@@ -1,6 +1,5 @@
-// Missing from the repository: the first page of the add wizard, written from its callers
-// (DeviceInfoSection starts a new driver with it; ProtocolPage then adds " IR" or " 232" to the
-// name it sets).
+// The first page of the add wizard (DeviceInfoSection starts a new driver with it; ProtocolPage then
+// adds " IR" or " 232" to the name it sets).
 using System;
 using System.ComponentModel;
 using System.Drawing;
