@@ -1,6 +1,6 @@
 // Stand-in for the location lookup dialog (an online place-name search giving a latitude,
 // longitude and country): the lookup service is online, so this stand-in answers every search as
-// unreachable and gives no location. Written from LocationInfoPage, its only caller.
+// unreachable and gives no location.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Replacement for the agents view's missing navigator (AgentsPanel), written from AgentsView and
-// AgentItem: it lists the project's agents, loads the one selected and shows its pages.
+// The agents view's navigator: it lists the project's agents, loads the one selected and shows its
+// pages.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

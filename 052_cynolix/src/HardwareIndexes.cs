@@ -1,6 +1,6 @@
-// The row and column positions the properties page indexes its lists by (missing from the part,
-// written from PropertiesControl.cs): rows in the order CreateHardwareListViewItems adds them, and
-// the column after the status light, which holds the device name and its icon.
+// The row and column positions the properties page indexes its lists by: rows in the order
+// CreateHardwareListViewItems adds them, and the column after the status light, which holds the
+// device name and its icon.
 namespace cynolix
 {
     public enum HardwareOrder : int

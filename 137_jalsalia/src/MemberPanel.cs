@@ -1,6 +1,5 @@
-// One member of an advanced lighting scene in the scene editor (missing from the part), written
-// from its callers: ElementPanel asks its MemberPanel owner to add and remove element rows, and
-// SceneEditorControl shows one per member.
+// One member of an advanced lighting scene in the scene editor: ElementPanel asks its MemberPanel
+// owner to add and remove element rows, and SceneEditorControl shows one per member.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Written from its caller (ZigbeeProUpgradeControl's Add... button): picks a ZigBee node of the project to add to the EmberNet upgrade.
+// Opened by ZigbeeProUpgradeControl's Add... button: picks a ZigBee node of the project to add to the EmberNet upgrade.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

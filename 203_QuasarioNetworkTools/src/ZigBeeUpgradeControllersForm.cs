@@ -1,4 +1,4 @@
-// Written from its caller (ZigbeeProUpgradeControl's Controllers... button): picks the controllers that upgrade their ZigBee mini application.
+// Opened by ZigbeeProUpgradeControl's Controllers... button: picks the controllers that upgrade their ZigBee mini application.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

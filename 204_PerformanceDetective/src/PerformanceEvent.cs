@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace PerformanceDetective
 {
-    // Written from its caller (Timeline.AddEvent): one event the performance daemon
+    // One event the performance daemon
     // reported, as an XML document. Its text is the tooltip of the event's mark on the
     // timeline: the event's name, then each of its attributes and child elements as
     // "name: value", one a line

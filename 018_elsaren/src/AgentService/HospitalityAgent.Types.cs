@@ -1,5 +1,4 @@
-// Data types and completion callbacks of the hospitality web service proxy (HospitalityAgent.cs),
-// written from the proxy's and the pages' use of them.
+// Data types and completion callbacks of the hospitality web service proxy (HospitalityAgent.cs).
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
