@@ -103,8 +103,7 @@ namespace puck_light
  // Detaching here stops the driver from calling into a disposed control.
  if (this.m_driver != null)
  this.m_driver.buttonNameChanged -= new Driver.ButtonNameDelegate(this.buttonNameChangedEvent);
- bool flag = disposing && this.components != null;
- if (flag)
+ if (disposing && this.components != null)
  {
  this.components.Dispose();
  }
@@ -323,11 +322,9 @@ namespace puck_light
  string full = curColor.IsNamedColor ? curColor.Name : curColor.ToString();
  string bqlColor = this.m_driver.colorToString(curColor);
  int curButton = cbButtonSelect.SelectedIndex;
- bool flag = curButton < 0;
- if (!flag)
+ if (curButton >= 0)
  {
- bool flag2 = curButton >= this.m_driver.NUM_CONTACTS;
- if (flag2)
+ if (curButton >= this.m_driver.NUM_CONTACTS)
  {
  switch (cmd)
  {
@@ -399,8 +396,7 @@ namespace puck_light
  break;
  }
  }
- bool flag3 = directorCmd != null && this.CodeItemChanged != null;
- if (flag3)
+ if (directorCmd != null && this.CodeItemChanged != null)
  {
  // The number sent is the combo index, contacts included. With two contact entries, the first
  // button is sent as 2.
@@ -418,8 +414,7 @@ namespace puck_light
  Color curColor = this.LEDColorPickButton.BackColor;
  Color newColor = Utility.getNewColor(curColor);
  // An unchanged colour raises nothing.
- bool flag = newColor != curColor;
- if (flag)
+ if (newColor != curColor)
  {
  this.LEDColorPickButton.BackColor = newColor;
  PuckCommands cmd = this.getSelectedCommand();
@@ -436,72 +431,62 @@ namespace puck_light
  /// </summary>
  private PuckCommands getSelectedCommand()
  {
- bool flag = this.pressRB.Checked;
  PuckCommands result;
- if (flag)
+ if (this.pressRB.Checked)
  {
  result = PuckCommands.PRESS_BTN;
  }
  else
  {
- bool flag2 = this.releaseRB.Checked;
- if (flag2)
+ if (this.releaseRB.Checked)
  {
  result = PuckCommands.RELEASE_BTN;
  }
  else
  {
- bool flag3 = this.clickRB.Checked;
- if (flag3)
+ if (this.clickRB.Checked)
  {
  result = PuckCommands.CLICK_BTN;
  }
  else
  {
- bool flag4 = this.ledOnRB.Checked;
- if (flag4)
+ if (this.ledOnRB.Checked)
  {
  result = PuckCommands.TURN_LED_ON;
  }
  else
  {
- bool flag5 = this.ledOffRB.Checked;
- if (flag5)
+ if (this.ledOffRB.Checked)
  {
  result = PuckCommands.TURN_LED_OFF;
  }
  else
  {
- bool flag6 = this.curColorRB.Checked;
- if (flag6)
+ if (this.curColorRB.Checked)
  {
  result = PuckCommands.SET_CUR_COLOR;
  }
  else
  {
- bool flag7 = this.offColorRB.Checked;
- if (flag7)
+ if (this.offColorRB.Checked)
  {
  result = PuckCommands.SET_OFF_COLOR;
  }
  else
  {
- bool flag8 = this.onColorRB.Checked;
- if (flag8)
+ if (this.onColorRB.Checked)
  {
  result = PuckCommands.SET_ON_COLOR;
  }
  else
  {
- bool flag9 = this.allCurColorRB.Checked;
- if (flag9)
+ if (this.allCurColorRB.Checked)
  {
  result = PuckCommands.SET_ALL_CUR_COLOR;
  }
  else
  {
- bool flag10 = this.allOffColorRB.Checked;
- if (flag10)
+ if (this.allOffColorRB.Checked)
  {
  result = PuckCommands.SET_ALL_OFF_COLOR;
  }
@@ -536,8 +521,7 @@ namespace puck_light
  private void cbButtonSelect_SelectedIndexChanged(object sender, EventArgs e)
  {
  // Indices 0 and 1 are the two Aux entries added on load.
- bool flag = this.cbButtonSelect.SelectedIndex > 1;
- if (flag)
+ if (this.cbButtonSelect.SelectedIndex > 1)
  {
  this.enableNonContactOptions();
  PuckCommands cmd = this.getSelectedCommand();
@@ -549,8 +533,7 @@ namespace puck_light
  this.disableNonContactOptions();
  // Any choice besides press, release or click, including the LED on/off options, is reset to Press
  // for a contact.
- bool flag2 = !this.pressRB.Checked && !this.releaseRB.Checked && !this.clickRB.Checked;
- if (flag2)
+ if (!this.pressRB.Checked && !this.releaseRB.Checked && !this.clickRB.Checked)
  {
  this.pressRB.Checked = true;
  }
@@ -573,13 +556,11 @@ namespace puck_light
  this.LEDColorPickButton.Enabled = false;
  // A latched contact only offers Click, so press and release are disabled and the selection moves
  // off them.
- bool flag = this.m_driver.ContactIsLatched(this.cbButtonSelect.SelectedIndex);
- if (flag)
+ if (this.m_driver.ContactIsLatched(this.cbButtonSelect.SelectedIndex))
  {
  this.pressRB.Enabled = false;
  this.releaseRB.Enabled = false;
- bool flag2 = this.pressRB.Checked || this.releaseRB.Checked;
- if (flag2)
+ if (this.pressRB.Checked || this.releaseRB.Checked)
  {
  this.clickRB.Checked = true;
  }

@@ -399,27 +399,27 @@ namespace puck_light
 		private void parseContactStatus(XmlNode cntNode)
 		{
 			System.Xml.XmlNodeList list = cntNode.ChildNodes;
-			int num = 0;
+			int contactNumber = 0;
 			foreach (XmlNode cnode in list )
 			{
 				// CONTACT_NUMBER must come before AUX_BEHAVIOR and AUX_LEDS in the element,
-				// because num stays 0 until it is read and earlier fields land on contact 0.
+				// because contactNumber stays 0 until it is read and earlier fields land on contact 0.
 				switch( (ContactProperties)System.Enum.Parse(typeof(ContactProperties), cnode.Name) )
 				{
 					case ContactProperties.CONTACT_NUMBER:
-						num = int.Parse(cnode.InnerText);
+						contactNumber = int.Parse(cnode.InnerText);
 					break;
 					case ContactProperties.AUX_BEHAVIOR:
-						contacts[num].behavior = (ButtonBehavior)System.Enum.Parse(typeof(ButtonBehavior),cnode.InnerText);
+						contacts[contactNumber].behavior = (ButtonBehavior)System.Enum.Parse(typeof(ButtonBehavior),cnode.InnerText);
 					break;
 					case ContactProperties.AUX_LEDS:
-						contacts[num].led = (LEDBehavior)System.Enum.Parse(typeof(LEDBehavior),cnode.InnerText);
+						contacts[contactNumber].led = (LEDBehavior)System.Enum.Parse(typeof(LEDBehavior),cnode.InnerText);
 					break;
 				}
 			}
 			// Listeners get the last contact number read, or contact 0 if none was given.
 			if( contactChanged != null )
-				contactChanged(num,contacts[num]);
+				contactChanged(contactNumber,contacts[contactNumber]);
 		}
 
 		private void parseButtonStatus(XmlNode btnNode)

@@ -281,17 +281,17 @@ namespace puck_light
 			// Button events are 5000 + 10 × combo index + event value, and the two Aux entries
 			// move to the 6000 range. For example, Aux 2 is 6010 + event value. A level change is
 			// always 100, whatever is selected.
-			int num = KEYPAD_BASE_EVENT_NUM + (NS * 10) + (int)radioButton;
+			int eventId = KEYPAD_BASE_EVENT_NUM + (NS * 10) + (int)radioButton;
 			if( radioButton == PuckEvents.LEVEL_CHANGED )
 			{
-				num = 100;
+				eventId = 100;
 			}
 			else 
 			{
 				// Button events need a selection; level changes skip this check.
 				if( cbButtonSelect.SelectedIndex == -1 ) return;
 				if( cbButtonSelect.SelectedIndex < 2 )
-					num = CONTACT_BASE_EVENT_NUM + (NS * 10) + (int)radioButton;
+					eventId = CONTACT_BASE_EVENT_NUM + (NS * 10) + (int)radioButton;
 			}
 			string eventName = "When NAME " + cbButtonSelect.Items[NS] + " is ";
 			switch (radioButton)
@@ -318,7 +318,7 @@ namespace puck_light
 
 			if (EventItemChanged != null)
 			{
-				EventItemChanged(num, eventName);
+				EventItemChanged(eventId, eventName);
 			}
 		}
 	}
