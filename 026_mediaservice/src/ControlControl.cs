@@ -892,7 +892,7 @@ namespace media_service
         /// </summary>
         static string readEscapedString(string str, int start, out int next)
         {
-            StringBuilder str2 = new StringBuilder();
+            StringBuilder unescaped = new StringBuilder();
             bool escape = false;
             for (int i = start; i < str.Length; ++i)
             {
@@ -907,13 +907,13 @@ namespace media_service
                     else if (ch == '"')
                     {
                         next = i + 1;
-                        return str2.ToString();
+                        return unescaped.ToString();
                     }
                 }
                 else
                     escape = false;
 
-                str2.Append(ch);
+                unescaped.Append(ch);
             }
             next = -1;
             return null;

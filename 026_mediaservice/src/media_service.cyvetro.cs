@@ -31,31 +31,31 @@ namespace media_service
             {
                 propertyValue = this[filter.Property][0].InnerText;
             }
-            bool flag = true;
+            bool passes = true;
             if (filter.ValidValues.Count > 0)
             {
-                flag = false;
-                foreach (string str2 in filter.ValidValues)
+                passes = false;
+                foreach (string validValue in filter.ValidValues)
                 {
-                    if (propertyValue == str2)
+                    if (propertyValue == validValue)
                     {
-                        flag = true;
+                        passes = true;
                         break;
                     }
                 }
             }
-            if (flag && (filter.InvalidValues.Count > 0))
+            if (passes && (filter.InvalidValues.Count > 0))
             {
-                foreach (string str3 in filter.InvalidValues)
+                foreach (string invalidValue in filter.InvalidValues)
                 {
-                    if (propertyValue == str3)
+                    if (propertyValue == invalidValue)
                     {
-                        flag = false;
+                        passes = false;
                         break;
                     }
                 }
             }
-            return flag;
+            return passes;
         }
 
         /// <summary>
@@ -82,15 +82,15 @@ namespace media_service
         {
             if (node != null)
             {
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode child in node.ChildNodes)
                 {
                     List<XmlNode> list;
-                    if (!base.TryGetValue(node2.Name, out list))
+                    if (!base.TryGetValue(child.Name, out list))
                     {
                         list = new List<XmlNode>();
-                        base.Add(node2.Name, list);
+                        base.Add(child.Name, list);
                     }
-                    list.Add(node2);
+                    list.Add(child);
                 }
             }
         }
@@ -102,15 +102,15 @@ namespace media_service
         {
             if (node != null)
             {
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode child in node.ChildNodes)
                 {
                     List<XmlNode> list;
-                    if (!base.TryGetValue(node2.Name, out list))
+                    if (!base.TryGetValue(child.Name, out list))
                     {
                         list = new List<XmlNode>();
-                        base.Add(node2.Name, list);
+                        base.Add(child.Name, list);
                     }
-                    list.Add(node2);
+                    list.Add(child);
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace media_service
             string type = param.Type;
             if (type != null)
             {
-                if (!(type == "SYSTEM"))
+                if (type != "SYSTEM")
                 {
                     if (type != "MENU")
                     {
@@ -193,7 +193,7 @@ namespace media_service
             string type = param.Type;
             if (type != null)
             {
-                if (!(type == "FIRST_SELECTED"))
+                if (type != "FIRST_SELECTED")
                 {
                     return base.HandleParam(param, out value);
                 }
@@ -227,7 +227,7 @@ namespace media_service
             string type = param.Type;
             if (type != null)
             {
-                if (!(type == "FIRST_SELECTED"))
+                if (type != "FIRST_SELECTED")
                 {
                     return base.HandleParam(param, out value);
                 }
@@ -345,7 +345,7 @@ namespace media_service
                 string type = param.Type;
                 if (type != null)
                 {
-                    if (!(type == "DATA_OFFSET"))
+                    if (type != "DATA_OFFSET")
                     {
                         if (type == "DATA_PAGE")
                         {
@@ -394,7 +394,7 @@ namespace media_service
             string type = param.Type;
             if (type != null)
             {
-                if (!(type == "SEARCH"))
+                if (type != "SEARCH")
                 {
                     if (type != "SEARCH_FILTER")
                     {
@@ -487,11 +487,11 @@ namespace media_service
         /// </summary>
         private string getPropertyValue(string propertyName)
         {
-            foreach (SettingsItemWithPropertyNameBase base2 in this.m_settingsItemValues.Keys)
+            foreach (SettingsItemWithPropertyNameBase settingsItem in this.m_settingsItemValues.Keys)
             {
-                if (base2.PropertyName == propertyName)
+                if (settingsItem.PropertyName == propertyName)
                 {
-                    return this.m_settingsItemValues[base2];
+                    return this.m_settingsItemValues[settingsItem];
                 }
             }
             return string.Empty;
@@ -506,7 +506,7 @@ namespace media_service
             string type = param.Type;
             if (type != null)
             {
-                if (!(type == "FIRST_SELECTED"))
+                if (type != "FIRST_SELECTED")
                 {
                     return base.HandleParam(param, out value);
                 }
@@ -538,7 +538,7 @@ namespace media_service
         /// </summary>
         public static DeviceCmd Build(Command cmd, CommandParamSource source)
         {
-            DeviceCmd cmd2 = new DeviceCmd(cmd.Name);
+            DeviceCmd deviceCmd = new DeviceCmd(cmd.Name);
             if (cmd.Type == CommandType.Protocol)
             {
                 foreach (CommandParam param in cmd.Params.Values)
@@ -547,7 +547,7 @@ namespace media_service
                     {
                         if (!string.IsNullOrEmpty(param.Value))
                         {
-                            cmd2.Add(param.Name, param.Value);
+                            deviceCmd.Add(param.Name, param.Value);
                         }
                     }
                     else if (source != null)
@@ -556,7 +556,7 @@ namespace media_service
                         switch (source.HandleParam(param, out str))
                         {
                             case CommandParamSource.HandleParamReturn.Handled:
-                                cmd2.Add(param.Name, str);
+                                deviceCmd.Add(param.Name, str);
                                 break;
 
                             case CommandParamSource.HandleParamReturn.Fail:
@@ -565,7 +565,7 @@ namespace media_service
                     }
                 }
             }
-            return cmd2;
+            return deviceCmd;
         }
 
         /// <summary>
@@ -705,34 +705,34 @@ namespace media_service
                 XmlNode node = document.SelectSingleNode("/RESPONSE");
                 if (node != null)
                 {
-                    XmlNode node2 = node.SelectSingleNode("NAVID");
+                    XmlNode child = node.SelectSingleNode("NAVID");
                     // Replies whose NAVID differs from this process's id belong to another client
                     // and are ignored.
-                    if ((node2 != null) && (node2.InnerText == m_navid))
+                    if ((child != null) && (child.InnerText == m_navid))
                     {
                         int key = -1;
-                        node2 = node.SelectSingleNode("SEQ");
+                        child = node.SelectSingleNode("SEQ");
                         // A missing or unparsable SEQ becomes -1. No request ever gets that
                         // number, because sequence numbers start at 1, so such replies go to
                         // DataReceived.
-                        if ((node2 != null) && !int.TryParse(node2.InnerText, out key))
+                        if ((child != null) && !int.TryParse(child.InnerText, out key))
                         {
                             key = -1;
                         }
-                        XmlNode node3 = node.SelectSingleNode("DATA");
-                        XmlDocument document2 = new XmlDocument();
-                        if (node3 != null)
+                        XmlNode dataNode = node.SelectSingleNode("DATA");
+                        XmlDocument dataDocument = new XmlDocument();
+                        if (dataNode != null)
                         {
                             // DATA carries escaped XML text rather than child elements, so it is
                             // wrapped in a DATA root to be parsed as one document. The resolver is
                             // null so external references are not fetched.
-                            using (XmlTextReader reader = new XmlTextReader(new StringReader("<DATA>" + node3.InnerText + "</DATA>"))
+                            using (XmlTextReader reader = new XmlTextReader(new StringReader("<DATA>" + dataNode.InnerText + "</DATA>"))
                             {
                                 Namespaces = false,
                                 XmlResolver = null
                             })
                             {
-                                document2.Load(reader);
+                                dataDocument.Load(reader);
                             }
                         }
                         // The handler is removed before it is called, so each one runs at most
@@ -741,61 +741,61 @@ namespace media_service
                         {
                             DeviceCmdCompletionHandler handler = m_completionHandlers[key];
                             this.m_completionHandlers.Remove(key);
-                            handler(document2.FirstChild);
+                            handler(dataDocument.FirstChild);
                         }
                         else if (this.DataReceived != null)
                         {
-                            this.DataReceived(key, document2.FirstChild);
+                            this.DataReceived(key, dataDocument.FirstChild);
                         }
                     }
                 }
                 else
                 {
-                    XmlNode node4 = document.SelectSingleNode("/EVENT");
-                    if (node4 != null)
+                    XmlNode eventNode = document.SelectSingleNode("/EVENT");
+                    if (eventNode != null)
                     {
-                        bool flag = false;
+                        bool accepted = false;
                         int[] rooms = null;
-                        XmlNode node2 = node4.SelectSingleNode("NAVID");
+                        XmlNode child = eventNode.SelectSingleNode("NAVID");
                         // An event without a NAVID is a broadcast. It is accepted, and its
                         // optional ROOMS list, e.g. "3,,7,x" giving {3, 7}, is passed on with
                         // empty and non-numeric entries dropped. Without ROOMS, rooms stays null.
-                        if ((node2 == null) || string.IsNullOrEmpty(node2.InnerText))
+                        if ((child == null) || string.IsNullOrEmpty(child.InnerText))
                         {
-                            node2 = node4.SelectSingleNode("ROOMS");
-                            if ((node2 != null) && !string.IsNullOrEmpty(node2.InnerText))
+                            child = eventNode.SelectSingleNode("ROOMS");
+                            if ((child != null) && !string.IsNullOrEmpty(child.InnerText))
                             {
                                 List<int> list = new List<int>();
-                                foreach (string str3 in node2.InnerText.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                                foreach (string roomText in child.InnerText.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                                 {
                                     int item;
-                                    if (int.TryParse(str3, out item))
+                                    if (int.TryParse(roomText, out item))
                                     {
                                         list.Add(item);
                                     }
                                 }
                                 rooms = list.ToArray();
                             }
-                            flag = true;
+                            accepted = true;
                         }
-                        else if (node2.InnerText == m_navid)
+                        else if (child.InnerText == m_navid)
                         {
-                            flag = true;
+                            accepted = true;
                         }
-                        if (flag)
+                        if (accepted)
                         {
-                            node2 = node4.SelectSingleNode("NAME");
-                            string name = (node2 != null) ? node2.InnerText : "";
-                            XmlNode node5 = node4.SelectSingleNode("ARGS");
-                            XmlDocument document3 = new XmlDocument();
-                            if (node5 != null)
+                            child = eventNode.SelectSingleNode("NAME");
+                            string name = (child != null) ? child.InnerText : "";
+                            XmlNode argsNode = eventNode.SelectSingleNode("ARGS");
+                            XmlDocument argsDocument = new XmlDocument();
+                            if (argsNode != null)
                             {
-                                document3.LoadXml("<ARGS>" + node5.InnerText + "</ARGS>");
+                                argsDocument.LoadXml("<ARGS>" + argsNode.InnerText + "</ARGS>");
                             }
                             // Events without a NAME are never raised.
                             if (!string.IsNullOrEmpty(name) && (this.NavigatorEvent != null))
                             {
-                                this.NavigatorEvent(rooms, name, document3.FirstChild);
+                                this.NavigatorEvent(rooms, name, argsDocument.FirstChild);
                             }
                         }
                     }
@@ -859,14 +859,14 @@ namespace media_service
             }
             else if (notification is ButtonsNotification)
             {
-                foreach (NotificationButtonBase base2 in (notification as ButtonsNotification).Buttons)
+                foreach (NotificationButtonBase buttonInfo in (notification as ButtonsNotification).Buttons)
                 {
                     Button button = new Button
                     {
                         AutoSize = true,
                         AutoSizeMode = AutoSizeMode.GrowAndShrink,
-                        Text = this.m_browser.GetText(base2.Name),
-                        Tag = base2,
+                        Text = this.m_browser.GetText(buttonInfo.Name),
+                        Tag = buttonInfo,
                         UseMnemonic = false
                     };
                     button.Click += new EventHandler(this.btn_Click);
@@ -1069,10 +1069,10 @@ namespace media_service
         /// </summary>
         public static bool GetBool(XmlNode node, string path, bool defValue)
         {
-            XmlNode node2 = node.SelectSingleNode(path);
-            if (node2 != null)
+            XmlNode pathNode = node.SelectSingleNode(path);
+            if (pathNode != null)
             {
-                return bool.Parse(node2.InnerText);
+                return bool.Parse(pathNode.InnerText);
             }
             return defValue;
         }
@@ -1087,16 +1087,16 @@ namespace media_service
         /// </summary>
         public static string GetOptionalString(XmlNode node, string path, string defValue)
         {
-            XmlNode node2 = node.SelectSingleNode(path);
-            if (node2 == null)
+            XmlNode pathNode = node.SelectSingleNode(path);
+            if (pathNode == null)
             {
                 return defValue;
             }
-            if (string.IsNullOrEmpty(node2.InnerText))
+            if (string.IsNullOrEmpty(pathNode.InnerText))
             {
                 return defValue;
             }
-            return node2.InnerText;
+            return pathNode.InnerText;
         }
 
         public static string GetOptionalStringAttribute(XmlNode node, string path, string attribute)
@@ -1106,17 +1106,17 @@ namespace media_service
 
         public static string GetOptionalStringAttribute(XmlNode node, string path, string attribute, string defValue)
         {
-            XmlNode node2 = node.SelectSingleNode(path);
-            if (node2 == null)
+            XmlNode pathNode = node.SelectSingleNode(path);
+            if (pathNode == null)
             {
                 return defValue;
             }
-            XmlAttribute attribute2 = node2.Attributes[attribute];
-            if ((attribute2 == null) || string.IsNullOrEmpty(attribute2.Value))
+            XmlAttribute pathAttribute = pathNode.Attributes[attribute];
+            if ((pathAttribute == null) || string.IsNullOrEmpty(pathAttribute.Value))
             {
                 return defValue;
             }
-            return attribute2.Value;
+            return pathAttribute.Value;
         }
 
         /// <summary>
@@ -1125,17 +1125,17 @@ namespace media_service
         /// </summary>
         public static string GetStringAttribute(XmlNode node, string attribute, string defValue)
         {
-            XmlAttribute attribute2 = node.Attributes[attribute];
-            if (attribute2 != null)
+            XmlAttribute exactMatch = node.Attributes[attribute];
+            if (exactMatch != null)
             {
-                return attribute2.Value;
+                return exactMatch.Value;
             }
-            foreach (XmlAttribute attribute3 in node.Attributes)
+            foreach (XmlAttribute candidate in node.Attributes)
             {
-                int index = attribute3.Name.LastIndexOf(':');
-                if ((index >= 0) && (attribute3.Name.Substring(index + 1) == attribute))
+                int index = candidate.Name.LastIndexOf(':');
+                if ((index >= 0) && (candidate.Name.Substring(index + 1) == attribute))
                 {
-                    return attribute3.Value;
+                    return candidate.Value;
                 }
             }
             return defValue;
@@ -1166,9 +1166,9 @@ namespace media_service
         public IconGroup(XmlNode node) : base(node.Attributes["id"].Value)
         {
             this.Icons = new List<Icon>();
-            foreach (XmlNode node2 in node.SelectNodes("Icon"))
+            foreach (XmlNode iconNode in node.SelectNodes("Icon"))
             {
-                this.Icons.Add(new Icon(node2));
+                this.Icons.Add(new Icon(iconNode));
             }
         }
 
@@ -1184,19 +1184,19 @@ namespace media_service
         public Tab(UI ui, XmlNode node)
         {
             this.Name = node.SelectSingleNode("Name").InnerText;
-            XmlNode node2 = node.SelectSingleNode("ScreenId");
-            if (node2 != null)
+            XmlNode screenIdNode = node.SelectSingleNode("ScreenId");
+            if (screenIdNode != null)
             {
-                this.Screen = ui.FindScreen(node2.InnerText);
+                this.Screen = ui.FindScreen(screenIdNode.InnerText);
             }
             else
             {
-                XmlNode node3 = node.SelectSingleNode("ScreenCommand");
-                if (node3 == null)
+                XmlNode screenCommandNode = node.SelectSingleNode("ScreenCommand");
+                if (screenCommandNode == null)
                 {
                     throw new UIException("Neither ScreenId nor ScreenCommand was defined for tab");
                 }
-                this.ScreenCommand = new Command(node3);
+                this.ScreenCommand = new Command(screenCommandNode);
             }
             this.Icon = ui.FindIcon(node.SelectSingleNode("IconId").InnerText);
         }
