@@ -45,15 +45,15 @@ namespace roomdevice
         /// </summary>
         public void FromXml(System.Xml.XmlNode node, Room room)
         {
-            string text = XmlConvert.ToText(node["devId"]);
+            string devIdText = XmlConvert.ToText(node["devId"]);
             // Parsed as unsigned then cast, so values above int.MaxValue become negative.
-            this.devId = (int)Convert.ToUInt32(text);
+            this.devId = (int)Convert.ToUInt32(devIdText);
 
             this.Name = XmlConvert.ToText(node["name"]);
-            this.roomId = (int)XmlConvert.ToInt32(node["roomId"]);
-            string text2 = XmlConvert.ToText(node["order"]);
+            this.roomId = XmlConvert.ToInt32(node["roomId"]);
+            string orderText = XmlConvert.ToText(node["order"]);
             this.IsHidden = XmlConvert.ToBoolean(node["hidden"]);
-            this.order = (int)Convert.ToUInt32(text2);
+            this.order = (int)Convert.ToUInt32(orderText);
             // The given room is kept only when no system room has a matching roomId.
             this.Room = room;
             foreach (Room r in C4System.Instance.ItemManager.GetRoomsInItem(C4System.Instance.SystemRoot))

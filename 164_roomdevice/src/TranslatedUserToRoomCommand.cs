@@ -14,143 +14,142 @@ namespace roomdevice
 		/// </summary>
 		public TranslatedUserToRoomCommand(CommandButtonId type, string userCommand)
 		{
-			string text = userCommand;
 			// A null label falls into the same -1/""/-1 result as an unrecognised one rather than
 			// throwing.
-			if (text != null)
+			if (userCommand != null)
 			{
 				// Each test compares the whole label once. Because all accepted labels are
 				// distinct, the order of the tests affects only how many comparisons run, never
 				// which result is chosen.
-				if (!(text == "PIP"))
+				if (userCommand != "PIP")
 				{
-					if (!(text == "Menu"))
+					if (userCommand != "Menu")
 					{
-						if (!(text == "Mute toggle"))
+						if (userCommand != "Mute toggle")
 						{
-							if (!(text == "Mute on"))
+							if (userCommand != "Mute on")
 							{
-								if (!(text == "Mute off"))
+								if (userCommand != "Mute off")
 								{
-									if (!(text == "Volume up"))
+									if (userCommand != "Volume up")
 									{
-										if (!(text == "Volume down"))
+										if (userCommand != "Volume down")
 										{
-											if (!(text == "Page up"))
+											if (userCommand != "Page up")
 											{
-												if (!(text == "Page down"))
+												if (userCommand != "Page down")
 												{
-													if (!(text == "Channel up"))
+													if (userCommand != "Channel up")
 													{
-														if (!(text == "Channel down"))
+														if (userCommand != "Channel down")
 														{
-															if (!(text == "Guide"))
+															if (userCommand != "Guide")
 															{
-																if (!(text == "Select"))
+																if (userCommand != "Select")
 																{
-																	if (!(text == "Navigate up"))
+																	if (userCommand != "Navigate up")
 																	{
-																		if (!(text == "Navigate down"))
+																		if (userCommand != "Navigate down")
 																		{
-																			if (!(text == "Navigate right"))
+																			if (userCommand != "Navigate right")
 																			{
-																				if (!(text == "Navigate left"))
+																				if (userCommand != "Navigate left")
 																				{
-																					if (!(text == "Recall"))
+																					if (userCommand != "Recall")
 																					{
-																						if (!(text == "Info"))
+																						if (userCommand != "Info")
 																						{
 																							// Both labels here yield CANCEL, 121, 2040. The
 																							// separate "Back" label yields BACK, 154, 2041, so
 																							// the two commands stay distinct even though one
 																							// Cancel label mentions Back.
-																							if (text == "Cancel" || text == "Cancel (Back on SR260 post 10/19)")
+																							if (userCommand == "Cancel" || userCommand == "Cancel (Back on SR260 post 10/19)")
 																							{
 																								this.commandId = 121;
 																								this.commandString = "CANCEL";
 																								this.eventId = 2040;
 																							}
-																							else if (!(text == "Back"))
+																							else if (userCommand != "Back")
 																							{
-																								if (!(text == "DVR"))
+																								if (userCommand != "DVR")
 																								{
-																									if (!(text == "Skip back"))
+																									if (userCommand != "Skip back")
 																									{
-																										if (!(text == "Skip forward"))
+																										if (userCommand != "Skip forward")
 																										{
-																											if (!(text == "Rewind"))
+																											if (userCommand != "Rewind")
 																											{
-																												if (!(text == "Forward"))
+																												if (userCommand != "Forward")
 																												{
-																													if (!(text == "Pause"))
+																													if (userCommand != "Pause")
 																													{
-																														if (!(text == "Stop"))
+																														if (userCommand != "Stop")
 																														{
-																															if (!(text == "Record"))
+																															if (userCommand != "Record")
 																															{
-																																if (!(text == "Play"))
+																																if (userCommand != "Play")
 																																{
-																																	if (!(text == "Open Close"))
+																																	if (userCommand != "Open Close")
 																																	{
-																																		if (!(text == "Eject"))
+																																		if (userCommand != "Eject")
 																																		{
-																																			if (!(text == "1"))
+																																			if (userCommand != "1")
 																																			{
-																																				if (!(text == "2"))
+																																				if (userCommand != "2")
 																																				{
-																																					if (!(text == "3"))
+																																					if (userCommand != "3")
 																																					{
-																																						if (!(text == "4"))
+																																						if (userCommand != "4")
 																																						{
-																																							if (!(text == "5"))
+																																							if (userCommand != "5")
 																																							{
-																																								if (!(text == "6"))
+																																								if (userCommand != "6")
 																																								{
-																																									if (!(text == "7"))
+																																									if (userCommand != "7")
 																																									{
-																																										if (!(text == "8"))
+																																										if (userCommand != "8")
 																																										{
-																																											if (!(text == "9"))
+																																											if (userCommand != "9")
 																																											{
-																																												if (!(text == "0"))
+																																												if (userCommand != "0")
 																																												{
-																																													if (!(text == "-"))
+																																													if (userCommand != "-")
 																																													{
-																																														if (!(text == "*"))
+																																														if (userCommand != "*")
 																																														{
-																																															if (!(text == "#"))
+																																															if (userCommand != "#")
 																																															{
-																																																if (!(text == "QUASARIO"))
+																																																if (userCommand != "QUASARIO")
 																																																{
-																																																	if (!(text == "Red Button"))
+																																																	if (userCommand != "Red Button")
 																																																	{
-																																																		if (!(text == "Green Button"))
+																																																		if (userCommand != "Green Button")
 																																																		{
-																																																			if (!(text == "Yellow Button"))
+																																																			if (userCommand != "Yellow Button")
 																																																			{
-																																																				if (!(text == "Blue Button"))
+																																																				if (userCommand != "Blue Button")
 																																																				{
-																																																					if (!(text == "Listen Button"))
+																																																					if (userCommand != "Listen Button")
 																																																					{
-																																																						if (!(text == "Watch Button"))
+																																																						if (userCommand != "Watch Button")
 																																																						{
-																																																							if (!(text == "TV Off"))
+																																																							if (userCommand != "TV Off")
 																																																							{
-																																																								if (!(text == "Order"))
+																																																								if (userCommand != "Order")
 																																																								{
-																																																									if (!(text == "Closed Captioned"))
+																																																									if (userCommand != "Closed Captioned")
 																																																									{
-																																																										if (!(text == "Exit"))
+																																																										if (userCommand != "Exit")
 																																																										{
-																																																											if (!(text == "Function"))
+																																																											if (userCommand != "Function")
 																																																											{
-																																																												if (!(text == "Power"))
+																																																												if (userCommand != "Power")
 																																																												{
-																																																													if (!(text == "Custom 1"))
+																																																													if (userCommand != "Custom 1")
 																																																													{
-																																																														if (!(text == "Custom 2"))
+																																																														if (userCommand != "Custom 2")
 																																																														{
-																																																															if (text == "Custom 3")
+																																																															if (userCommand == "Custom 3")
 																																																															{
 																																																																// commandId 0 is shared by the colour buttons,
 																																																																// Listen, Watch, TV Off, Order, Closed Captioned,
