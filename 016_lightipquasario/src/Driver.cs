@@ -59,7 +59,7 @@ namespace light_ip_quasario
         private static object ReadValue(Property prop, string text)
         {
             int number;
-            bool flag;
+            bool boolValue;
             switch (prop)
             {
                 case Property.top_led_on:
@@ -81,7 +81,7 @@ namespace light_ip_quasario
                 case Property.start_rate:
                     return int.TryParse(text, out number) ? (object)number : null;
                 default:
-                    return bool.TryParse(text, out flag) ? (object)flag : null;
+                    return bool.TryParse(text, out boolValue) ? (object)boolValue : null;
             }
         }
 
