@@ -235,14 +235,10 @@ namespace keypad_proxy
 				{
 					this.customOnColorCB.Hide();
 					this.customOffColorCB.Hide();
-					int height = this.customOnColorCB.Height;
-					Padding margin = this.customOnColorCB.Margin;
-					int item = height + margin.Vertical;
-					int height2 = this.customOffColorCB.Height;
-					margin = this.customOffColorCB.Margin;
-					int num = height2 + margin.Vertical;
-					this.ledPanel.Height -= num + item;
-					this.buttonSettingsGrp.Height -= num + item;
+					int onColorHeight = this.customOnColorCB.Height + this.customOnColorCB.Margin.Vertical;
+					int offColorHeight = this.customOffColorCB.Height + this.customOffColorCB.Margin.Vertical;
+					this.ledPanel.Height -= offColorHeight + onColorHeight;
+					this.buttonSettingsGrp.Height -= offColorHeight + onColorHeight;
 				}
 				else
 				{
@@ -306,8 +302,8 @@ namespace keypad_proxy
 				this.assembleKeypadLbl.Hide();
 				this.assemblePanel.Hide();
 				this.reconfigBtn.Hide();
-				int num2 = this.m_driver.NumRows();
-				int num3 = this.m_driver.NumColumns();
+				int rowCount = this.m_driver.NumRows();
+				int columnCount = this.m_driver.NumColumns();
 				// Starts at 2 x 2 for the panel border. Each column adds 88 pixels of width, and
 				// height is the tallest column at 23 pixels per slot. For example, 2 columns of
 				// three 1-slot buttons give 178 x 71.
@@ -316,26 +312,26 @@ namespace keypad_proxy
 				{
 					this.gridBtnPanel.FlowDirection = FlowDirection.TopDown;
 				}
-				for (int i = 0; i < num3; i++)
+				for (int i = 0; i < columnCount; i++)
 				{
-					int num4 = 0;
-					layoutSize.Width += 88;
-					for (int j = 0; j < num2; j++)
+					int columnHeight = 0;
+					layoutSize.Width += KeypadButton.PANEL_WIDTH;
+					for (int j = 0; j < rowCount; j++)
 					{
 						// Button indices run column by column: with 3 rows, column 1 row 0 is
 						// index 3.
-						ButtonInfo buttonInfo = this.m_driver.GetButtonInfo(i * num2 + j);
+						ButtonInfo buttonInfo = this.m_driver.GetButtonInfo(i * rowCount + j);
 						if (buttonInfo != null)
 						{
 							KeypadButton keypadButton = new KeypadButton(buttonInfo, i);
 							keypadButton.Click += new EventHandler(this.keypadBtn_Click);
 							this.gridBtnPanel.Controls.Add(keypadButton);
-							num4 += (int)buttonInfo.Slots * 23;
+							columnHeight += (int)buttonInfo.Slots * KeypadButton.SLOT_HEIGHT;
 						}
 					}
-					if (num4 + 2 > layoutSize.Height)
+					if (columnHeight + 2 > layoutSize.Height)
 					{
-						layoutSize.Height = num4 + 2;
+						layoutSize.Height = columnHeight + 2;
 					}
 				}
 				this.gridBtnPanel.Size = layoutSize;
@@ -425,70 +421,70 @@ namespace keypad_proxy
 			button.DoDragDrop(button, DragDropEffects.All);
 			if (e.Clicks == 2)
 			{
-				int num = -1;
+				int newButtonIndex = -1;
 				// The down/up pair always goes in slot 5, with its second half at index 6.
 				if (button == this.upDownBtn)
 				{
 					if (this.m_driver.IsSlotAvailable(5))
 					{
 						this.m_driver.CreateUpDownBtn();
-						num = 5;
+						newButtonIndex = 5;
 					}
 				}
 				else
 				{
-					int num2 = 1;
+					int partSlots = 1;
 					if (button == this.twoHighBtn)
 					{
-						num2 = 2;
+						partSlots = 2;
 					}
 					else if (button == this.threeHighBtn)
 					{
-						num2 = 3;
+						partSlots = 3;
 					}
 					else if (button == this.rockerBtn)
 					{
 						// A rocker spans all 6 slots, so it fits only on an empty keypad and is
 						// always created from slot 0.
-						num2 = 6;
+						partSlots = 6;
 					}
 					for (int i = 0; i <= 5; i++)
 					{
-						bool flag = true;
-						// Every slot from i to i+num2-1 must be free and no higher than 5. For
+						bool fits = true;
+						// Every slot from i to i+partSlots-1 must be free and no higher than 5. For
 						// example, a 3-high part cannot start at slot 4.
-						for (int j = 0; j < num2 && flag; j++)
+						for (int j = 0; j < partSlots && fits; j++)
 						{
 							if (!this.m_driver.IsSlotAvailable(i + j))
 							{
-								flag = false;
+								fits = false;
 							}
 							else if (i + j > 5)
 							{
-								flag = false;
+								fits = false;
 							}
 						}
-						if (flag)
+						if (fits)
 						{
 							if (button == this.rockerBtn)
 							{
 								this.m_driver.CreateRockerBtns();
-								num = 0;
+								newButtonIndex = 0;
 							}
 							else
 							{
-								this.m_driver.CreateButtonAt(i, num2, "Button " + (i + 1).ToString());
-								num = i;
+								this.m_driver.CreateButtonAt(i, partSlots, "Button " + (i + 1).ToString());
+								newButtonIndex = i;
 							}
 							break;
 						}
 					}
 				}
-				if (num != -1)
+				if (newButtonIndex != -1)
 				{
 					this.rebuildKeypad();
-					KeypadButton sender2 = new KeypadButton(this.m_driver.GetButtonInfo(num), num);
-					this.keypadBtn_Click(sender2, null);
+					KeypadButton keypadButton = new KeypadButton(this.m_driver.GetButtonInfo(newButtonIndex), newButtonIndex);
+					this.keypadBtn_Click(keypadButton, null);
 				}
 			}
 		}
@@ -505,24 +501,24 @@ namespace keypad_proxy
 			Button button = data.GetData("System.Windows.Forms.Button") as Button;
 			if (button != null)
 			{
-				int num = 0;
+				int partSlots = 0;
 				if (button == this.oneHighBtn || button == this.upDownBtn)
 				{
-					num = 1;
+					partSlots = 1;
 				}
 				else if (button == this.twoHighBtn)
 				{
-					num = 2;
+					partSlots = 2;
 				}
 				else if (button == this.threeHighBtn)
 				{
-					num = 3;
+					partSlots = 3;
 				}
 				else
 				{
 					if (button == this.rockerBtn)
 					{
-						num = 6;
+						partSlots = 6;
 					}
 					else
 					{
@@ -530,7 +526,7 @@ namespace keypad_proxy
 					}
 				}
 				e.Effect = DragDropEffects.Copy;
-				if (this.m_driver.FreeSlots() < num)
+				if (this.m_driver.FreeSlots() < partSlots)
 				{
 					e.Effect = DragDropEffects.None;
 				}
@@ -546,13 +542,13 @@ namespace keypad_proxy
 					Point point = this.assemblePanel.PointToClient(Control.MousePosition);
 					// Every slot the part would cover is tested, so a 2-high part dropped on slot
 					// 5 is refused because slot 6 is past the six full slots.
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < partSlots; i++)
 					{
-						if (!this.m_driver.IsSlotAvailable(point.Y / 23 + i))
+						if (!this.m_driver.IsSlotAvailable(point.Y / KeypadButton.SLOT_HEIGHT + i))
 						{
 							e.Effect = DragDropEffects.None;
 						}
-						else if (point.Y / 23 + i >= 6)
+						else if (point.Y / KeypadButton.SLOT_HEIGHT + i >= 6)
 						{
 							e.Effect = DragDropEffects.None;
 						}
@@ -571,18 +567,18 @@ namespace keypad_proxy
 			{
 				return;
 			}
-			int num = 1;
+			int partSlots = 1;
 			if (button == this.twoHighBtn)
 			{
-				num = 2;
+				partSlots = 2;
 			}
 			else if (button == this.threeHighBtn)
 			{
-				num = 3;
+				partSlots = 3;
 			}
 			else if (button == this.rockerBtn)
 			{
-				num = 6;
+				partSlots = 6;
 			}
 			Point point = this.assemblePanel.PointToClient(Control.MousePosition);
 			if (button == this.upDownBtn)
@@ -596,11 +592,11 @@ namespace keypad_proxy
 			else
 			{
 				// The default name is 1-based, so a drop at slot 0 gets "Button 1".
-				this.m_driver.CreateButtonAt(point.Y / 23, num, "Button " + (1 + point.Y / 23).ToString());
+				this.m_driver.CreateButtonAt(point.Y / KeypadButton.SLOT_HEIGHT, partSlots, "Button " + (1 + point.Y / KeypadButton.SLOT_HEIGHT).ToString());
 			}
 			this.rebuildKeypad();
-			KeypadButton sender2 = new KeypadButton(this.m_driver.GetButtonInfo(this.m_driver.selectedButton), this.m_driver.selectedButton);
-			this.keypadBtn_Click(sender2, null);
+			KeypadButton keypadButton = new KeypadButton(this.m_driver.GetButtonInfo(this.m_driver.selectedButton), this.m_driver.selectedButton);
+			this.keypadBtn_Click(keypadButton, null);
 		}
 		private void assemblePanel_Paint(object sender, PaintEventArgs e)
 		{
@@ -616,7 +612,7 @@ namespace keypad_proxy
 			// 140-pixel panel.
 			for (int i = 1; i < 6; i++)
 			{
-				graphics.DrawLine(pen, 0, i * 23, 88, i * 23);
+				graphics.DrawLine(pen, 0, i * KeypadButton.SLOT_HEIGHT, KeypadButton.PANEL_WIDTH, i * KeypadButton.SLOT_HEIGHT);
 			}
 			graphics.Dispose();
 			pen.Dispose();
@@ -860,8 +856,8 @@ namespace keypad_proxy
 					buttonInfo = this.m_driver.GetButtonInfo(this.m_driver.selectedButton);
 					if (buttonInfo != null)
 					{
-						KeypadButton sender2 = new KeypadButton(buttonInfo, this.m_driver.selectedButton);
-						this.keypadBtn_Click(sender2, null);
+						KeypadButton selectedKeypadButton = new KeypadButton(buttonInfo, this.m_driver.selectedButton);
+						this.keypadBtn_Click(selectedKeypadButton, null);
 					}
 				}
 			}
@@ -916,8 +912,7 @@ namespace keypad_proxy
 			{
 				return;
 			}
-			string text = this.btnBehaviorCB.SelectedItem.ToString();
-			buttonInfo.Behavior = this.m_driver.GetBtnBehaviorID(text);
+			buttonInfo.Behavior = this.m_driver.GetBtnBehaviorID(this.btnBehaviorCB.SelectedItem.ToString());
 			if (this.m_loadingButton)
 			{
 				return;
