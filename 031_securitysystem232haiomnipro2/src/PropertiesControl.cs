@@ -774,8 +774,8 @@ All security panels now display the trouble text in the same panel as system mes
 		{
 			if (DialogResult.Yes == MessageBox.Show(this, "This will remove any existing Zone definitions, and any existing connections to them.\n\nAre you certain that you want to do this?", "Set Zones", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 			{
-				bool flag;
-				flag = true;
+				bool valid;
+				valid = true;
 				decimal d;
 				d = 0;
 				try
@@ -787,7 +787,7 @@ All security panels now display the trouble text in the same panel as system mes
 					MessageBox.Show("Number of Monitored Zones should be a number", "Number of Monitored Zones Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					// A bad entry reverts to the count the driver holds.
 					textNumZones.Text = m_driver.NumZones.ToString();
-					flag = false;
+					valid = false;
 				}
 				int max = 0;
 				// The model match is exact. An unknown or empty model falls back to 24 zones.
@@ -801,18 +801,18 @@ All security panels now display the trouble text in the same panel as system mes
 					max = 127;
 				else
 					max = 24;
-				// The flag stops the range check from running after a parse failure, when d is
+				// Testing valid stops the range check from running after a parse failure, when d is
 				// still 0.
-				if (flag)
+				if (valid)
 				{
 					if (d < 0 || d > max)
 					{
 						MessageBox.Show("Number of Monitored Zones should be between 0-" + max.ToString(), "Number of Monitored Zones Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						textNumZones.Text = m_driver.NumZones.ToString();
-						flag = false;
+						valid = false;
 					}
 				}
-				if (flag)
+				if (valid)
 				{
 					DriverCommand d2 = new DriverCommand(0, "SETNUMZONES", "!!DCO_DEFAULT_COMMAND!!", false);
 					d2.AddStaticParameter("NUMZONES", "INTEGER", textNumZones.Text);
@@ -988,8 +988,8 @@ All security panels now display the trouble text in the same panel as system mes
 		{
 			if (DialogResult.Yes == MessageBox.Show(this, "This will remove any existing Thermostat definitions, and any existing connections to them.\n\nAre you certain that you want to do this?", "Set Thermostats", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 			{
-				bool flag;
-				flag = true;
+				bool valid;
+				valid = true;
 				decimal d;
 				decimal max;
 				d = 0;
@@ -1012,18 +1012,18 @@ All security panels now display the trouble text in the same panel as system mes
 				{
 					MessageBox.Show("Number of Thermostats should be a number", "Number of Thermostats ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					textBox6.Text = m_driver.NumStats.ToString();
-					flag = false;
+					valid = false;
 				}
-				if (flag)
+				if (valid)
 				{
 					if (d < 0 || d > max)
 					{
 						MessageBox.Show("Number of Thermostats should be between 0-" + max.ToString(), "Number of Thermostats Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						textBox6.Text = m_driver.NumStats.ToString();
-						flag = false;
+						valid = false;
 					}
 				}
-				if (flag)
+				if (valid)
 				{
 					DriverCommand d2 = new DriverCommand(0, "SETNUMSTATS", "!!DCO_DEFAULT_COMMAND!!", false);
 					d2.AddStaticParameter("NUMSTATS", "INTEGER", textBox6.Text);
@@ -1119,8 +1119,8 @@ All security panels now display the trouble text in the same panel as system mes
 		{
 			if (DialogResult.Yes == MessageBox.Show(this, "This will remove any existing Temperature Sensors definitions, and any existing connections to them.\n\nAre you certain that you want to do this?", "Set Temp Sensors", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 			{
-				bool flag;
-				flag = true;
+				bool valid;
+				valid = true;
 				decimal d;
 				decimal max;
 				d = 0;
@@ -1141,19 +1141,19 @@ All security panels now display the trouble text in the same panel as system mes
 				catch
 				{
 					MessageBox.Show("Number of Temperature Sensors should be a number", "Number of Temp Sensors ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					flag = false;
+					valid = false;
 				}
-				if (flag)
+				if (valid)
 				{
 					// An out-of-range count empties the box instead of restoring a saved value.
 					if (d < 0 || d > max)
 					{
 						MessageBox.Show("Number of Temperature Sensors should be between 0-" + max.ToString(), "Number of Temp Sensors Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						TempSensors.Text = "";
-						flag = false;
+						valid = false;
 					}
 				}
-				if (flag)
+				if (valid)
 				{
 					DriverCommand d2 = new DriverCommand(0, "SETNUMSENSORS", "!!DCO_DEFAULT_COMMAND!!", false);
 					d2.AddStaticParameter("NUMSENSORS", "INTEGER", TempSensors.Text);
