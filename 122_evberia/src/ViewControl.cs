@@ -143,7 +143,7 @@ namespace evberia
 			{
 				return;
 			}
-			bool flag = false;
+			bool changed = false;
 			GuestService guestService = m_agent.SelectedService as GuestService;
 			if (guestService == null)
 			{
@@ -154,38 +154,38 @@ namespace evberia
 			if (guestService.Icon != icon)
 			{
 				guestService.Icon = icon;
-				flag = true;
+				changed = true;
 			}
 			if (guestService.Description != m_descriptionBox.Text)
 			{
 				guestService.Description = m_descriptionBox.Text;
-				flag = true;
+				changed = true;
 			}
 			// The three delay checks cover turning the delay on, changing its minutes, and turning
 			// it off; -1 is stored when disabled.
 			if (guestService.ResetDelay == -1 && m_delayEnabled.Checked)
 			{
 				guestService.ResetDelay = (int)m_delayMinutes.Value;
-				flag = true;
+				changed = true;
 			}
 			if (guestService.ResetDelay != -1 && m_delayEnabled.Checked && guestService.ResetDelay != (int)m_delayMinutes.Value)
 			{
 				guestService.ResetDelay = (int)m_delayMinutes.Value;
-				flag = true;
+				changed = true;
 			}
 			if (guestService.ResetDelay != -1 && !m_delayEnabled.Checked)
 			{
 				guestService.ResetDelay = -1;
-				flag = true;
+				changed = true;
 			}
 			if (guestService.OperaRequest != m_operaIdTextbox.Text)
 			{
 				guestService.OperaRequest = m_operaIdTextbox.Text;
-				flag = true;
+				changed = true;
 			}
 			// ModifyService is called only when some field actually differs, so repeated
 			// Leave/Validating events stay quiet.
-			if (flag)
+			if (changed)
 			{
 				m_agent.ModifyService(guestService);
 			}
