@@ -691,16 +691,16 @@ namespace talvavio
 		{
 			// Returns false for a null agent without a message, and warns only when the path is
 			// empty.
-			bool flag = false;
+			bool pathSet = false;
 
 			if ( agent != null )
 			{
 				if ( agent.GetPicturePath() == "" )
 					System.Windows.Forms.MessageBox.Show( this, "The Photo Screensaver location is either undefined or the location is not reachable on the network.\nCheck to see if the file storage device is connected properly and try again.", System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 				else
-					flag = true;
+					pathSet = true;
 			}
-            return flag;
+            return pathSet;
 		}
 
 		private void SavePicture( Image image, string path, string filename )
