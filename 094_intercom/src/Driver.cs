@@ -1052,7 +1052,7 @@ namespace intercom
 		{
 			get
 			{
-				DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.GET_AGENT_EXIST.ToString(), "");
+				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_AGENT_EXIST.ToString(), "");
 				string response = DataToDriverEx(cmd.Data);
 				return agent_exists(response);
 			}
@@ -1126,7 +1126,7 @@ namespace intercom
 			// cached user name is kept.
 			if (force || !_initialized)
 			{
-				DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.GET_SIP_USERNAME.ToString(), "");
+				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_SIP_USERNAME.ToString(), "");
 				string response = DataToDriverEx(cmd.Data);
 				handle_get_username(response);
 			}
@@ -1372,7 +1372,7 @@ namespace intercom
 
 		public void custom_button_pressed(int button_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.CUSTOM_BUTTON_PRESSED.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.CUSTOM_BUTTON_PRESSED.ToString(), "");
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, DeviceId);
 			cmd.AddStaticParameter("buttonId", button_id);
 
@@ -1382,7 +1382,7 @@ namespace intercom
 
 		public void custom_button_released(int button_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.CUSTOM_BUTTON_RELEASED.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.CUSTOM_BUTTON_RELEASED.ToString(), "");
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, DeviceId);
 			cmd.AddStaticParameter("buttonId", button_id);
 
@@ -1392,7 +1392,7 @@ namespace intercom
 		public void remote_custom_button_pressed(int device_id, int button_id)
 		{
 
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.CUSTOM_BUTTON_PRESSED.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.CUSTOM_BUTTON_PRESSED.ToString(), "");
 			// Unlike custom_button_pressed, this targets another device by its id instead of this
 			// driver's own DeviceId.
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, device_id);
@@ -1403,7 +1403,7 @@ namespace intercom
 
 		public void remote_custom_button_released(int device_id, int button_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.CUSTOM_BUTTON_RELEASED.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.CUSTOM_BUTTON_RELEASED.ToString(), "");
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, device_id);
 			cmd.AddStaticParameter("buttonId", button_id);
 
@@ -1412,7 +1412,7 @@ namespace intercom
 
 		public void set_custom_button_enabled(int button_id, bool enabled)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.SET_USE_CUSTOM_BUTTON.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.SET_USE_CUSTOM_BUTTON.ToString(), "");
 			// Buttons are addressed by number; only 1 and 2 are mapped to properties in this
 			// class.
 			cmd.AddStaticParameter("buttonId", "INT", button_id.ToString());
@@ -1423,7 +1423,7 @@ namespace intercom
 
 		public void set_custom_button_label(int button_id, string label)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.SET_CUSTOM_BUTTON_LABEL.ToString(), "");
+			DriverCommand cmd = new DriverCommand(0, IntercomCommand.SET_CUSTOM_BUTTON_LABEL.ToString(), "");
 			cmd.AddStaticParameter("buttonId", "INT", button_id.ToString());
 			cmd.AddStaticParameter(IntercomProperty.customButtonLabel.ToString(), "STRING", label);
 
@@ -1535,7 +1535,7 @@ namespace intercom
 			// properties, group state or call state depending on its root content.
 			if (force || !_initialized)
 			{
-				DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.GET_DEVICE_STATE.ToString(), "");
+				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_DEVICE_STATE.ToString(), "");
 				string response = DataToDriverEx(cmd.Data);
 				OnDataFromDriver(response);
 			}
@@ -1558,7 +1558,7 @@ namespace intercom
 
 		public string get_device_list()
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_DEVICE_LIST_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_DEVICE_LIST_CMD, "");
 			return DataToDriverEx(cmd.Data);
 		}
 
@@ -1568,7 +1568,7 @@ namespace intercom
 		//		 </get_custom_buttons>
 		public string get_custom_buttons(int device_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_CUSTBUTTONS_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_CUSTBUTTONS_CMD, "");
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, "INT", device_id.ToString());
 
 			return DataToDriverEx(cmd.Data);
@@ -1576,7 +1576,7 @@ namespace intercom
 
 		public bool add_device_to_group(string group_name, int device_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, ADD_DEVICE_TO_GROUP_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, ADD_DEVICE_TO_GROUP_CMD, "");
 			cmd.AddStaticParameter("name", "STRING", group_name);
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, "INT", device_id.ToString());
 
@@ -1588,7 +1588,7 @@ namespace intercom
 
 		public bool delete_device_from_group(string group_name, int device_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, DELETE_DEVICE_FROM_GROUP_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, DELETE_DEVICE_FROM_GROUP_CMD, "");
 			cmd.AddStaticParameter("name", "STRING", group_name);
 			cmd.AddStaticParameter(DEVICE_ID_XTAG, "INT", device_id.ToString());
 			string response;
@@ -1597,7 +1597,7 @@ namespace intercom
 
 		public bool create_group(string group_name)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, CREATE_GROUP_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, CREATE_GROUP_CMD, "");
 			cmd.AddStaticParameter("name", "STRING", group_name);
 			string response;
 			return DataToDriverEx(cmd.Data, out response);
@@ -1605,7 +1605,7 @@ namespace intercom
 
 		public bool rename_group(int group_id, string new_group_name)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, RENAME_GROUP_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, RENAME_GROUP_CMD, "");
 			cmd.AddStaticParameter("groupId", "INT", group_id.ToString());
 			cmd.AddStaticParameter("name", "STRING", new_group_name);
 			string response;
@@ -1614,7 +1614,7 @@ namespace intercom
 
 		public bool delete_group(int group_id)
 		{
-			DriverCommand cmd = new DriverCommand((int)0, DELETE_GROUP_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, DELETE_GROUP_CMD, "");
 			cmd.AddStaticParameter("groupId", "INT", group_id.ToString());
 			string response;
 			return DataToDriverEx(cmd.Data, out response);
@@ -1757,7 +1757,7 @@ namespace intercom
 			// Same rule as the other getters: query only when forced or not yet initialized.
 			if (force || !_initialized)
 			{
-				DriverCommand cmd = new DriverCommand((int)0, IntercomCommand.GET_SESSION.ToString(), "");
+				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_SESSION.ToString(), "");
 				string response = DataToDriverEx(cmd.Data);
 				handle_get_session(response);
 			}
@@ -1766,14 +1766,14 @@ namespace intercom
 		// to get a series of calls
 		public string get_session_list()
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_SESSION_LIST_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_SESSION_LIST_CMD, "");
 			return DataToDriverEx(cmd.Data);
 		}
 
 		// to get a specific call
 		public string get_session()
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_SESSION_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_SESSION_CMD, "");
 			return DataToDriverEx(cmd.Data);
 		}
 
@@ -1782,7 +1782,7 @@ namespace intercom
 		#region External Devices
 		private string get_exdevice_list()
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_EXDEVICE_LIST_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_EXDEVICE_LIST_CMD, "");
 			return DataToDriverEx(cmd.Data);
 		}
 
@@ -1867,7 +1867,7 @@ namespace intercom
 		//              <mobile>
 		private string get_group_list()
 		{
-			DriverCommand cmd = new DriverCommand((int)0, GET_GROUPS_LIST_CMD, "");
+			DriverCommand cmd = new DriverCommand(0, GET_GROUPS_LIST_CMD, "");
 			return DataToDriverEx(cmd.Data);
 		}
 

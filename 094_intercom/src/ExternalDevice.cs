@@ -49,40 +49,40 @@ namespace intercom
      /// </summary>
      public ExternalDevice(XmlNode node)
     {
-        XmlNode node2 = node.SelectSingleNode("deviceId");
-        device_id_ = node2 != null ? int.Parse(node2.InnerText) : 0;
-        node2 = node.SelectSingleNode("callerId");
-        caller_id_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("sipAOR");
-        sip_aor_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("password");
-        password_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("email");
-        email_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("useAltCamera");
-        use_alt_cam_ = node2 != null ? bool.Parse(node2.InnerText) : false;
-        node2 = node.SelectSingleNode("altCameraName");
-        alt_cam_name_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("altCameraDevId");
-        alt_cam_dev_id_ = node2 != null ? int.Parse(node2.InnerText) : 0;
-        node2 = node.SelectSingleNode("altCameraProxyId");
-        alt_cam_proxy_id_ = node2 != null ? int.Parse(node2.InnerText) : 0;
-        node2 = node.SelectSingleNode("isDoorStation");
-        is_doorstation_ = node2 != null ? bool.Parse(node2.InnerText) : false;
-        node2 = node.SelectSingleNode("isMobileUser");
-        is_mobileuser_ = node2 != null ? bool.Parse(node2.InnerText) : false;
-        node2 = node.SelectSingleNode("currentState");
-        current_state_ = node2 != null ? int.Parse(node2.InnerText) : 0;
-        node2 = node.SelectSingleNode("useCustomButton1");
-        use_cust_btn1_ = node2 != null ? bool.Parse(node2.InnerText) : false;
-        node2 = node.SelectSingleNode("customButton1Label");
-        cust_btn1_label_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("useCustomButton2");
-        use_cust_btn2_ = node2 != null ? bool.Parse(node2.InnerText) : false;
-        node2 = node.SelectSingleNode("customButton2Label");
-        cust_btn2_label_ = node2 != null ? node2.InnerText : "";
-        node2 = node.SelectSingleNode("excludeFromNav");
-        exclude_from_nav_ = node2 != null ? bool.Parse(node2.InnerText) : false;
+        XmlNode child = node.SelectSingleNode("deviceId");
+        device_id_ = child != null ? int.Parse(child.InnerText) : 0;
+        child = node.SelectSingleNode("callerId");
+        caller_id_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("sipAOR");
+        sip_aor_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("password");
+        password_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("email");
+        email_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("useAltCamera");
+        use_alt_cam_ = child != null ? bool.Parse(child.InnerText) : false;
+        child = node.SelectSingleNode("altCameraName");
+        alt_cam_name_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("altCameraDevId");
+        alt_cam_dev_id_ = child != null ? int.Parse(child.InnerText) : 0;
+        child = node.SelectSingleNode("altCameraProxyId");
+        alt_cam_proxy_id_ = child != null ? int.Parse(child.InnerText) : 0;
+        child = node.SelectSingleNode("isDoorStation");
+        is_doorstation_ = child != null ? bool.Parse(child.InnerText) : false;
+        child = node.SelectSingleNode("isMobileUser");
+        is_mobileuser_ = child != null ? bool.Parse(child.InnerText) : false;
+        child = node.SelectSingleNode("currentState");
+        current_state_ = child != null ? int.Parse(child.InnerText) : 0;
+        child = node.SelectSingleNode("useCustomButton1");
+        use_cust_btn1_ = child != null ? bool.Parse(child.InnerText) : false;
+        child = node.SelectSingleNode("customButton1Label");
+        cust_btn1_label_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("useCustomButton2");
+        use_cust_btn2_ = child != null ? bool.Parse(child.InnerText) : false;
+        child = node.SelectSingleNode("customButton2Label");
+        cust_btn2_label_ = child != null ? child.InnerText : "";
+        child = node.SelectSingleNode("excludeFromNav");
+        exclude_from_nav_ = child != null ? bool.Parse(child.InnerText) : false;
 
         // Room, name and display name are never read from the XML; they are built from
         // isMobileUser and callerId, so a caller "101" that is a mobile user shows as "Mobile -

@@ -247,7 +247,7 @@ namespace intercom
                     }
                 }
                 else
-                    ItemFilter = (ItemFilter)4369;
+                    ItemFilter = ItemFilter.Items;
             }
         }
 
@@ -617,7 +617,7 @@ namespace intercom
         /// <summary>
         /// Default filter used until DeviceTypes is set.
         /// </summary>
-        private ItemFilter m_itemFilter = (ItemFilter)17;
+        private ItemFilter m_itemFilter = ItemFilter.Devices;
         private OLVListItem m_selectedOLVItem;
         private ComboBox cmbIntercomSetting;
         private Label lblSetting;
