@@ -382,7 +382,7 @@ The keypad in the Navigators and Composer will behave exactly as a keypad would 
 
 			if(isValid)
 			{
-				DriverCommand command = new DriverCommand((int)0, "SETNUMZONES", "", false);
+				DriverCommand command = new DriverCommand(0, "SETNUMZONES", "", false);
 				command.AddStaticParameter("NUMZONES", "INTEGER", textNumZones.Text);
 				this.Send(command.Data);
 			}
@@ -416,7 +416,7 @@ The keypad in the Navigators and Composer will behave exactly as a keypad would 
 		{
 			// Checked already holds the state after the click, so 1 means debugging was just
 			// turned on.
-			DriverCommand command = new DriverCommand((int)0, "DebugToggle", "", false);
+			DriverCommand command = new DriverCommand(0, "DebugToggle", "", false);
 			if (checkBox1.Checked)
 			{	
 				command.AddStaticParameter("Debug", "INTEGER", "1");
@@ -430,7 +430,7 @@ The keypad in the Navigators and Composer will behave exactly as a keypad would 
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			DriverCommand command = new DriverCommand((int)0, "LocationRead", "", false);
+			DriverCommand command = new DriverCommand(0, "LocationRead", "", false);
 			this.Send(command.Data);
 
 		}
@@ -438,7 +438,7 @@ The keypad in the Navigators and Composer will behave exactly as a keypad would 
  
 		private void button1_Click_1(object sender, System.EventArgs e)
 		{
-			DriverCommand command = new DriverCommand((int)0, "TEST2", "", false);
+			DriverCommand command = new DriverCommand(0, "TEST2", "", false);
 			command.AddStaticParameter("Text", "STRING", TestText.Text);
 			this.Send(command.Data);
 		}
