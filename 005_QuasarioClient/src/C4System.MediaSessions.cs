@@ -41,7 +41,7 @@ namespace Quasario.Client
 			XmlElement valueElement = message["value"];
 			string xml = valueElement == null ? "" : valueElement.InnerXml;
 			string text = valueElement == null ? "" : valueElement.InnerText.Trim();
-			bool flag = text == "1" || text.ToLowerInvariant() == "true";
+			bool boolValue = text == "1" || text.ToLowerInvariant() == "true";
 			int level;
 			int.TryParse(text, out level);
 			switch (message.GetAttribute("name"))
@@ -59,13 +59,13 @@ namespace Quasario.Client
 					Raise(delegate() { if (MediaSessionVolumeLevelChanged != null) MediaSessionVolumeLevelChanged(id, level); });
 					break;
 				case "MediaSessionDiscreteMuteChanged":
-					Raise(delegate() { if (MediaSessionDiscreteMuteChanged != null) MediaSessionDiscreteMuteChanged(id, flag); });
+					Raise(delegate() { if (MediaSessionDiscreteMuteChanged != null) MediaSessionDiscreteMuteChanged(id, boolValue); });
 					break;
 				case "MediaSessionMuteStateChanged":
-					Raise(delegate() { if (MediaSessionMuteStateChanged != null) MediaSessionMuteStateChanged(id, flag); });
+					Raise(delegate() { if (MediaSessionMuteStateChanged != null) MediaSessionMuteStateChanged(id, boolValue); });
 					break;
 				case "MediaSessionDiscreteVolumeChanged":
-					Raise(delegate() { if (MediaSessionDiscreteVolumeChanged != null) MediaSessionDiscreteVolumeChanged(id, flag); });
+					Raise(delegate() { if (MediaSessionDiscreteVolumeChanged != null) MediaSessionDiscreteVolumeChanged(id, boolValue); });
 					break;
 				case "MediaSessionVolumeSliderStateChanged":
 					Raise(delegate() { if (MediaSessionVolumeSliderStateChanged != null) MediaSessionVolumeSliderStateChanged(id, text); });
