@@ -518,14 +518,14 @@ namespace draromex
 		public void SetProperties()
 		{
 			String strXml = "<properties>";
-			strXml += String.Format("<checkin_interval>{0}</checkin_interval>", (object)m_checkin_interval);
+			strXml += String.Format("<checkin_interval>{0}</checkin_interval>", m_checkin_interval);
 			// PIR units send motion and light settings instead of contact settings. The relay and
 			// temperature blocks below are decided separately.
 			if (m_isPir)
 			{
 				strXml += "<pir_0>";
-				strXml += String.Format("<hold>{0}</hold>", (object)m_pir[0].hold);
-				strXml += String.Format("<sensitivity>{0}</sensitivity>", (object)m_pir[0].sensitivity);
+				strXml += String.Format("<hold>{0}</hold>", m_pir[0].hold);
+				strXml += String.Format("<sensitivity>{0}</sensitivity>", m_pir[0].sensitivity);
 				strXml += "<enabled_night>";
 				// bool.ToString gives "True" or "False", the same names OnDataFromDriver parses
 				// back with Enum.Parse into TrueFalse.
@@ -536,11 +536,11 @@ namespace draromex
 				strXml += "</enabled_day>";
 				strXml += "</pir_0>";
 				strXml += "<light_0>";
-				strXml += String.Format("<hold_night>{0}</hold_night>", (object)m_light[0].hold_night);
-				strXml += String.Format("<threshold_night>{0}</threshold_night>", (object)m_light[0].threshold_night);
-				strXml += String.Format("<hold_day>{0}</hold_day>", (object)m_light[0].hold_day);
-				strXml += String.Format("<threshold_day>{0}</threshold_day>", (object)m_light[0].threshold_day);
-				strXml += String.Format("<delta>{0}</delta>", (object)m_light[0].delta);
+				strXml += String.Format("<hold_night>{0}</hold_night>", m_light[0].hold_night);
+				strXml += String.Format("<threshold_night>{0}</threshold_night>", m_light[0].threshold_night);
+				strXml += String.Format("<hold_day>{0}</hold_day>", m_light[0].hold_day);
+				strXml += String.Format("<threshold_day>{0}</threshold_day>", m_light[0].threshold_day);
+				strXml += String.Format("<delta>{0}</delta>", m_light[0].delta);
 				strXml += "<enabled>";
 				strXml += m_light[0].enabled.ToString();
 				strXml += "</enabled>";
@@ -549,29 +549,29 @@ namespace draromex
 			else
 			{
 				strXml += "<contact_0>";
-				strXml += String.Format("<hold>{0}</hold>", (object)m_contact[0].hold);
-				strXml += String.Format("<polarity>{0}</polarity>", (object)m_contact[0].polarity);
+				strXml += String.Format("<hold>{0}</hold>", m_contact[0].hold);
+				strXml += String.Format("<polarity>{0}</polarity>", m_contact[0].polarity);
 				strXml += "</contact_0>";
 				strXml += "<contact_1>";
-				strXml += String.Format("<hold>{0}</hold>", (object)m_contact[1].hold);
-				strXml += String.Format("<polarity>{0}</polarity>", (object)m_contact[1].polarity);
+				strXml += String.Format("<hold>{0}</hold>", m_contact[1].hold);
+				strXml += String.Format("<polarity>{0}</polarity>", m_contact[1].polarity);
 				strXml += "</contact_1>";
 				strXml += "<contact_2>";
-				strXml += String.Format("<hold>{0}</hold>", (object)m_contact[2].hold);
-				strXml += String.Format("<polarity>{0}</polarity>", (object)m_contact[2].polarity);
+				strXml += String.Format("<hold>{0}</hold>", m_contact[2].hold);
+				strXml += String.Format("<polarity>{0}</polarity>", m_contact[2].polarity);
 				strXml += "</contact_2>";
 			}
 
 			if (m_isRelay)
 			{
 				strXml += "<relay_0>";
-				strXml += String.Format("<linked>{0}</linked>", (object)m_linkRelays);
+				strXml += String.Format("<linked>{0}</linked>", m_linkRelays);
 				// The enum is sent by member name and read back with Enum.Parse, so renaming a
 				// PowerOn member changes the wire value.
-				strXml += String.Format("<poweron>{0}</poweron>", (object)m_relay_poweron[0].ToString());
+				strXml += String.Format("<poweron>{0}</poweron>", m_relay_poweron[0].ToString());
 				strXml += "</relay_0>";
 				strXml += "<relay_1>";
-				strXml += String.Format("<poweron>{0}</poweron>", (object)m_relay_poweron[1].ToString());
+				strXml += String.Format("<poweron>{0}</poweron>", m_relay_poweron[1].ToString());
 				strXml += "</relay_1>";
 			}
 			// Temperature scale and both temperature entries are sent only for non-PIR units.
@@ -581,14 +581,14 @@ namespace draromex
 				strXml += m_temperature_scale.ToString();
 				strXml += "</temperature_scale>";
 				strXml += "<temperature_0>";
-				strXml += String.Format("<offset>{0}</offset>", (object)m_temperature[0].offset);
-				strXml += String.Format("<delta>{0}</delta>", (object)m_temperature[0].delta);
+				strXml += String.Format("<offset>{0}</offset>", m_temperature[0].offset);
+				strXml += String.Format("<delta>{0}</delta>", m_temperature[0].delta);
 				strXml += "<enabled>";
 				strXml += m_temperature[0].enabled.ToString();
 				strXml += "</enabled></temperature_0>";
 				strXml += "<temperature_1>";
-				strXml += String.Format("<offset>{0}</offset>", (object)m_temperature[1].offset);
-				strXml += String.Format("<delta>{0}</delta>", (object)m_temperature[1].delta);
+				strXml += String.Format("<offset>{0}</offset>", m_temperature[1].offset);
+				strXml += String.Format("<delta>{0}</delta>", m_temperature[1].delta);
 				strXml += "<enabled>";
 				strXml += m_temperature[1].enabled.ToString();
 				strXml += "</enabled></temperature_1>";
