@@ -1079,16 +1079,16 @@ namespace media
                     case Property.shuffle_mode:
                         // The mode text from the driver is matched ignoring case. An unknown mode
                         // leaves the current selection unchanged.
-                        object obj1 = FindInList(ShuffleModeComboBox.Items, (string)val);
-                        if (obj1 != null)
-                            ShuffleModeComboBox.SelectedItem = obj1;
+                        object shuffleModeItem = FindInList(ShuffleModeComboBox.Items, (string)val);
+                        if (shuffleModeItem != null)
+                            ShuffleModeComboBox.SelectedItem = shuffleModeItem;
                         ShuffleModeComboBox.Invalidate();
                         break;
 
                     case Property.repeat_mode:
-                        object obj2 = FindInList(RepeatModeComboBox.Items, (string)val);
-                        if (obj2 != null)
-                            RepeatModeComboBox.SelectedItem = obj2;
+                        object repeatModeItem = FindInList(RepeatModeComboBox.Items, (string)val);
+                        if (repeatModeItem != null)
+                            RepeatModeComboBox.SelectedItem = repeatModeItem;
                         RepeatModeComboBox.Invalidate();
                         break;
 
@@ -1390,11 +1390,11 @@ namespace media
             {
                 Quasario.Common.Driver.DriverCommand driverCommand = new Quasario.Common.Driver.DriverCommand(Command.LIST_SELECT.ToString());
 
-                MediaListItem obj = (MediaListItem)listBoxNavigation.SelectedItem;
+                MediaListItem selectedItem = (MediaListItem)listBoxNavigation.SelectedItem;
                 // With no selection, LIST_SELECT is sent without an ITEM parameter. Enter is also
                 // wired to this handler, so focusing the list sends a select as well.
-                if (obj != null)
-                    driverCommand.AddStaticParameter("ITEM", "NUMBER", obj.ID);
+                if (selectedItem != null)
+                    driverCommand.AddStaticParameter("ITEM", "NUMBER", selectedItem.ID);
 
                 m_driver.DataToDriver(driverCommand.Data);
             }
@@ -1420,12 +1420,12 @@ namespace media
                 // This asks for the remaining items, but halves the request when more than 100
                 // remain. For example, total 500 with 100 received gives 400 remaining, so 200 are
                 // requested. Total 180 with 100 received gives 80, which is sent unchanged.
-                int num = m_totalItems - m_numTotal;
-                if (num > 100)
+                int requestCount = m_totalItems - m_numTotal;
+                if (requestCount > 100)
                 {
-                    num /= 2;
+                    requestCount /= 2;
                 }
-                driverCommand.AddStaticParameter("NUM", "NUMBER", num.ToString());
+                driverCommand.AddStaticParameter("NUM", "NUMBER", requestCount.ToString());
                 
                 m_driver.DataToDriver(driverCommand.Data);
             }
@@ -1445,15 +1445,15 @@ namespace media
             try
             {
 
-                MediaListItem obj = (MediaListItem)listBoxNavigation.SelectedItem;
-                if (obj != null)
+                MediaListItem selectedItem = (MediaListItem)listBoxNavigation.SelectedItem;
+                if (selectedItem != null)
                 {
                     // IDs -1, -2 and -3 are never sent as play targets. With no selection at all,
                     // INDEX -1 is sent.
-                    if ((obj.ID != "-1") && (obj.ID != "-2") && (obj.ID != "-3"))
+                    if ((selectedItem.ID != "-1") && (selectedItem.ID != "-2") && (selectedItem.ID != "-3"))
                     {
                         Quasario.Common.Driver.DriverCommand driverCommand = new Quasario.Common.Driver.DriverCommand(Command.SELECT_PLAY.ToString());
-                        driverCommand.AddStaticParameter("INDEX", "NUMBER", obj.ID);
+                        driverCommand.AddStaticParameter("INDEX", "NUMBER", selectedItem.ID);
                         m_driver.DataToDriver(driverCommand.Data);
                     }
                 }
@@ -1534,9 +1534,9 @@ namespace media
             try
             {
                 Quasario.Common.Driver.DriverCommand driverCommand = new Quasario.Common.Driver.DriverCommand(Command.MENU_SELECT.ToString());
-                MediaListItem obj = (MediaListItem)menuListBox.SelectedItem;
-                if (obj != null)
-                    driverCommand.AddStaticParameter("ITEM", "NUMBER", obj.ID);
+                MediaListItem selectedItem = (MediaListItem)menuListBox.SelectedItem;
+                if (selectedItem != null)
+                    driverCommand.AddStaticParameter("ITEM", "NUMBER", selectedItem.ID);
 
                 m_driver.DataToDriver(driverCommand.Data);
             }

@@ -223,7 +223,7 @@ namespace media
 			if (OnPropertyChanged != null)
 			{
 				xml = String.Format("<{0}>{1}</{0}>", "menu_list", xml);
-				OnPropertyChanged(Property.MenuItems, (object)xml);
+				OnPropertyChanged(Property.MenuItems, xml);
 			}
 		}
 		/// <summary>
@@ -235,7 +235,7 @@ namespace media
 			if (OnPropertyChanged != null)
 			{
 				xml = String.Format("<{0}>{1}</{0}>", "list", xml);
-				OnPropertyChanged(Property.ListItems, (object)xml);
+				OnPropertyChanged(Property.ListItems, xml);
 			}
 		}
 		/// <summary>
@@ -247,7 +247,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.media_info_1, (object)xml);
+				OnPropertyChanged(Property.media_info_1, xml);
 			}
 		}
 		private void OnDriverData_MediaInfo2(string xml,
@@ -255,7 +255,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.media_info_2, (object)xml);
+				OnPropertyChanged(Property.media_info_2, xml);
 			}
 		}
 		private void OnDriverData_MediaInfo3(string xml,
@@ -263,7 +263,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.media_info_3, (object)xml);
+				OnPropertyChanged(Property.media_info_3, xml);
 			}
 		}
 		private void OnDriverData_PlayStatus(string xml,
@@ -271,7 +271,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.play_status, (object)xml);
+				OnPropertyChanged(Property.play_status, xml);
 			}
 		}
 		private void OnDriverData_ElapsedTime(string xml,
@@ -279,7 +279,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.ElapsedTime, (object)xml);
+				OnPropertyChanged(Property.ElapsedTime, xml);
 			}
 		}
 		private void OnDriverData_RemainingTime(string xml,
@@ -287,7 +287,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.RemainingTime, (object)xml);
+				OnPropertyChanged(Property.RemainingTime, xml);
 			}
 		}
 		private void OnDriverData_CurrentSong(string xml,
@@ -295,7 +295,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.CurrentSong, (object)xml);
+				OnPropertyChanged(Property.CurrentSong, xml);
 			}
 		}
 		private void OnDriverData_TotalSongs(string xml,
@@ -303,7 +303,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.TotalSongs, (object)xml);
+				OnPropertyChanged(Property.TotalSongs, xml);
 			}
 		}
 		/// <summary>
@@ -333,7 +333,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.shuffle_mode, (object)(string)xml);
+				OnPropertyChanged(Property.shuffle_mode, xml);
 			}
 		}
 		private void OnDriverData_RepeatMode(string xml,
@@ -341,7 +341,7 @@ namespace media
 		{
 			if (OnPropertyChanged != null)
 			{
-				OnPropertyChanged(Property.repeat_mode, (object)(string)xml);
+				OnPropertyChanged(Property.repeat_mode, xml);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace media
 				if (value != this.repeat_mode)
 				{
 					this.repeat_mode = value;
-					if (this.OnPropertyChanged != null) this.OnPropertyChanged(Property.repeat_mode, (object)this.repeat_mode);
+					if (this.OnPropertyChanged != null) this.OnPropertyChanged(Property.repeat_mode, this.repeat_mode);
 				}
 			}
 		}
