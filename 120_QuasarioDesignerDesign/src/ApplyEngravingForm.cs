@@ -43,12 +43,12 @@ public class ApplyEngravingForm : SizeManagedForm
         });
         this._devicePicker.SetupDisplay(new Func<Device, string>(this._viewModel.CreateDeviceName));
         this._devicePicker.Devices.CollectionChanged += new NotifyCollectionChangedEventHandler(this._viewModel.HandleSelectedDevicesChange);
-        this._devicePicker.DataBindings.Add("Visible", (object)this._viewModel, "ShowDeviceSelection");
-        this._applyButton.DataBindings.Add("Text", (object)this._viewModel, "ButtonText");
-        this._editEngravingPanel.DataBindings.Add("Visible", (object)this._viewModel, "ShowEditEngraving");
+        this._devicePicker.DataBindings.Add("Visible", this._viewModel, "ShowDeviceSelection");
+        this._applyButton.DataBindings.Add("Text", this._viewModel, "ButtonText");
+        this._editEngravingPanel.DataBindings.Add("Visible", this._viewModel, "ShowEditEngraving");
         this._editEngravingControl.InitializeSettings(newSettings);
-        this._backButton.DataBindings.Add("Visible", (object)this._viewModel, "ShowEditEngraving");
-        this._instructionsLabel.DataBindings.Add("Text", (object)this._viewModel, "InstructionText");
+        this._backButton.DataBindings.Add("Visible", this._viewModel, "ShowEditEngraving");
+        this._instructionsLabel.DataBindings.Add("Text", this._viewModel, "InstructionText");
     }
 
     private void HandleApply(object? sender, EventArgs e)

@@ -168,9 +168,9 @@ namespace Quasario.Designer.Design
 			ItemData data = node.Tag as ItemData;
 			if ( !(data is ItemFolder) )
 			{
-				DataObject obj = new DataObject();
-				obj.SetData( typeof(ItemData), data );
-				DoDragDrop( obj, DragDropEffects.Copy );
+				DataObject dragData = new DataObject();
+				dragData.SetData( typeof(ItemData), data );
+				DoDragDrop( dragData, DragDropEffects.Copy );
 			}
 		}
 
