@@ -590,7 +590,7 @@ namespace galberex
 				m_deviceLVTree.Expand(parent);
 			// This list holds every descendant of the item, at all depths, and decides which rows
 			// get the item's check state.
-			ArrayList children = GetItemChildren((ArrayList)(object)m_deviceLVTree.GetChildren(parent));
+			ArrayList children = GetItemChildren((ArrayList)m_deviceLVTree.GetChildren(parent));
 
 			// Go forwards until a new root is reached.
 			OLVListItem search = (OLVListItem)m_deviceLVTree.GetNextItem(item);
@@ -642,7 +642,7 @@ namespace galberex
 				bool bExpanded = m_deviceLVTree.IsExpanded(child);
 				if(!bExpanded)
 					m_deviceLVTree.Expand(child);
-				temp.AddRange(GetItemChildren((ArrayList)(object)m_deviceLVTree.GetChildren(child)));
+				temp.AddRange(GetItemChildren((ArrayList)m_deviceLVTree.GetChildren(child)));
 				if(!bExpanded)
 					m_deviceLVTree.Collapse(child);
 			}
