@@ -469,15 +469,15 @@ namespace Quasario.Designer.Controls
                 // beyond Icons, that tag is removed and no image is inserted.
                 var iconNumber = int.Parse(iconMatch.Groups[1].ToString()) - 1;
                 
-                var index2 = group.Captures[0].Index;
-                textBox.AppendText(nonEncodedString.Substring(0, index2));
+                var tagIndex = group.Captures[0].Index;
+                textBox.AppendText(nonEncodedString.Substring(0, tagIndex));
 
                 if (iconNumber >= 0 && iconNumber < Icons.Images.Count)
                 {
                     textBox.InsertImage(Icons.Images[iconNumber]);
                 }
 
-                nonEncodedString = nonEncodedString.Substring(index2 + group.ToString().Length);
+                nonEncodedString = nonEncodedString.Substring(tagIndex + group.ToString().Length);
                 iconMatch = icon.Match(nonEncodedString);
             }
 

@@ -42,7 +42,7 @@ namespace Quasario.Designer.Controls
             // Controller OS versions whose major part is below 3 get the incompatibility text.
             // Others are told that the OS Management package failed to load. Either text replaces
             // the designer text from resources.
-            if (new Quasario.Client.ControllerVersion(this.m_controllerVersion).CompareMajorTo((object)new Quasario.Client.ControllerVersion("3.0.0.0")) < 0)
+            if (new Quasario.Client.ControllerVersion(this.m_controllerVersion).CompareMajorTo(new Quasario.Client.ControllerVersion("3.0.0.0")) < 0)
                 this.label1.Text = "This project is running OS " + this.m_controllerVersion + ", which is incompatible with Composer " + this.m_appVersion + ". You will not be able to add drivers or agents to your project." + Environment.NewLine + Environment.NewLine + "In order to get full control of this project, first update the project to OS " + this.m_appVersion + ".";
             else
                 this.label1.Text = "This project is running OS " + this.m_controllerVersion + ", but we were unable to load the " + this.m_controllerVersion + " OS Management package." + Environment.NewLine + Environment.NewLine + "In order to get full control of this project, either update this project to OS " + this.m_appVersion + ", or install the " + this.m_controllerVersion + " OS Management package by reinstalling Composer " + this.m_appVersion + ".";
