@@ -30,7 +30,7 @@ namespace Quasario.NetworkTools
 
             // Same reference, or both not ZigBeeNetworkNode, counts as equal; a non-node sorts
             // before a node.
-            if ((object)zbnx == (object)zbny) return 0;
+            if (zbnx == zbny) return 0;
             if (zbnx == null) return -1;
             if (zbny == null) return 1;
 
