@@ -1871,7 +1871,7 @@ namespace thermostat
 		{
 			// A repeated key in the same box only restarts the one-second timer. Clamping waits
 			// until focus leaves, another box is typed in, or the timer fires.
-			if (obj != null && (object)obj == m_PrevKeyPressObj)
+			if (obj != null && obj == m_PrevKeyPressObj)
 			{
 				//user still editing the same NumericUpDown box
 				UserInputTimer.Start();
