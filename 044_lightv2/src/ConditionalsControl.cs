@@ -1372,7 +1372,7 @@ namespace light_v2
             {
                 colorOnModePresetCB.Enabled = false;
                 colorOnModeDimPresetCB.Enabled = false;
-                SendIsColorOnModePreset((uint)10, PresetOrigin.Agent, "Previous On", 0, PresetOrigin.Unknown, "");
+                SendIsColorOnModePreset(LightUtility.ON_MODE_PREVIOUS_LEVEL_ID, PresetOrigin.Agent, "Previous On", 0, PresetOrigin.Unknown, "");
             }
         }
 
