@@ -19,7 +19,7 @@ namespace quasario_corelite
             // the same length as this count.
             m_audioOutputCount = 1;
             m_audioOutputNames.Add("SPDIF Audio Out");
-            m_audioOutputFlags.Add((AudioOutputFlags)7);
+            m_audioOutputFlags.Add(AudioOutputFlags.DisableBalance | AudioOutputFlags.DisableEQ | AudioOutputFlags.DisableLoudness);
             m_audioOutputBindings.Add(4000);
             // Two port entries are listed for the single output, the digital one and HDMI.
             m_audioOutputPorts.Add(new AudioOutputPortSettings(6200, "Digital Audio Out"));
