@@ -121,7 +121,7 @@ namespace jalsalia
                 PresetOrigin colorOrigin;
 
                 colorPresetID = 0;
-                colorOrigin = (PresetOrigin)0;
+                colorOrigin = PresetOrigin.Unknown;
 
                 item = data.SelectSingleNode("colorPresetID");
                 if (item != null)
