@@ -1877,10 +1877,10 @@ namespace Quasario.Designer.Programming
                                 }
 								else if ((parentID > 0) && (beforeID == 0)) // source moved to END within a parent
                                 {
-                                    TreeNode node2 = m_items[parentID] as TreeNode;
-                                    if (node2.Nodes.Count > 0)
+                                    TreeNode parentNode = m_items[parentID] as TreeNode;
+                                    if (parentNode.Nodes.Count > 0)
                                     {
-                                        TreeNode preNode = node2.Nodes[node2.Nodes.Count - 1];
+                                        TreeNode preNode = parentNode.Nodes[parentNode.Nodes.Count - 1];
                                         if (preNode != null)
                                         {
                                             CodeItem preItem = preNode.Tag as CodeItem;
@@ -2675,29 +2675,29 @@ namespace Quasario.Designer.Programming
 					string proxy = "";
 					int	device_id = 0;
 
-					XmlDocument doc1 = Quasario.Client.XmlConvert.CreateDocument(node.OuterXml);
-					if (doc1 != null)
+					XmlDocument itemDoc = Quasario.Client.XmlConvert.CreateDocument(node.OuterXml);
+					if (itemDoc != null)
 					{
-                        XmlNode node2 = doc1.SelectSingleNode("//item");
+                        XmlNode itemNode = itemDoc.SelectSingleNode("//item");
 						XmlNode childnode = null;
 
-						childnode = node2.SelectSingleNode("//Proxy");
+						childnode = itemNode.SelectSingleNode("//Proxy");
 						if( childnode != null ) 
 							proxy = UnescapeXmlString(childnode.InnerXml);
 						
-						childnode = node2.SelectSingleNode("//Type");
+						childnode = itemNode.SelectSingleNode("//Type");
 						if( childnode != null )
 							type = UnescapeXmlString(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//DeviceID");
+						childnode = itemNode.SelectSingleNode("//DeviceID");
 						if( childnode != null ) 
 							device_id = int.Parse(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//Description");
+						childnode = itemNode.SelectSingleNode("//Description");
 						if( childnode != null ) 
 							description = UnescapeXmlString(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//XmlData");
+						childnode = itemNode.SelectSingleNode("//XmlData");
 						if( childnode != null ) 
 							xmldata = childnode.InnerXml;
             
@@ -2767,33 +2767,33 @@ namespace Quasario.Designer.Programming
 					int	device_id = 0;
 					int creatorId = 0;
 
-					XmlDocument doc1 = Quasario.Client.XmlConvert.CreateDocument(node.OuterXml);
-					if (doc1 != null)
+					XmlDocument itemDoc = Quasario.Client.XmlConvert.CreateDocument(node.OuterXml);
+					if (itemDoc != null)
 					{
-                        XmlNode node2 = doc1.SelectSingleNode("//item");
+                        XmlNode itemNode = itemDoc.SelectSingleNode("//item");
 						XmlNode childnode = null;
 
-						childnode = node2.SelectSingleNode("//Proxy");
+						childnode = itemNode.SelectSingleNode("//Proxy");
 						if( childnode != null ) 
 							proxy = UnescapeXmlString(childnode.InnerXml);
 						
-						childnode = node2.SelectSingleNode("//Type");
+						childnode = itemNode.SelectSingleNode("//Type");
 						if( childnode != null )
 							type = UnescapeXmlString(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//DeviceID");
+						childnode = itemNode.SelectSingleNode("//DeviceID");
 						if( childnode != null ) 
 							device_id = int.Parse(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("Creator");
+						childnode = itemNode.SelectSingleNode("Creator");
 						if( childnode != null )
 							creatorId = int.Parse(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//Description");
+						childnode = itemNode.SelectSingleNode("//Description");
 						if( childnode != null ) 
 							description = UnescapeXmlString(childnode.InnerXml);
 
-						childnode = node2.SelectSingleNode("//XmlData");
+						childnode = itemNode.SelectSingleNode("//XmlData");
 						if( childnode != null ) 
 							xmldata = childnode.InnerXml;
             
@@ -2852,13 +2852,13 @@ namespace Quasario.Designer.Programming
 						    }
 
 
-						    XmlNode expnode = node2.SelectSingleNode("expression");
+						    XmlNode expnode = itemNode.SelectSingleNode("expression");
 						    if(expnode != null && itemId > -1)
 						    {
 							    EnumerateExpPaste(expnode.OuterXml, itemId);
 						    }
 
-						    XmlNode subnode = node2.SelectSingleNode("//subitems");
+						    XmlNode subnode = itemNode.SelectSingleNode("//subitems");
 						    if(subnode != null && itemId > -1)
 						    {
 							    EnumeratePaste(subnode.OuterXml, itemId);

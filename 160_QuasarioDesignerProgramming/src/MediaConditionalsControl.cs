@@ -60,8 +60,8 @@ namespace Quasario.Designer.Programming
 			
 			// Setting these indexes already raises OnOperatorChanged, but no radio button is
 			// checked yet, so UpdateCodeItem emits nothing.
-			m_typeOperatorsCombo.SelectedIndex = (int)0;
-			m_valueOperatorsCombo.SelectedIndex = (int)0;
+			m_typeOperatorsCombo.SelectedIndex = 0;
+			m_valueOperatorsCombo.SelectedIndex = 0;
 
 			m_typeCombo.Items.Add( new MediaType("Album", "ALBUM") ); 
 			m_typeCombo.Items.Add( new MediaType("Song", "SONG") );
