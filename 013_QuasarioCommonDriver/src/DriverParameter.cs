@@ -126,8 +126,8 @@ namespace Quasario.Common.Driver
 	{
 		public DriverParameter this[string name]
 		{
-			get { return (DriverParameter)base[(object)name]; }
-			set { base[(object)name] = value; }
+			get { return (DriverParameter)base[name]; }
+			set { base[name] = value; }
 		}
 	}
 }
