@@ -21,31 +21,31 @@ namespace selnevex_videowall
         {
             add
             {
-                NavSelectionChangedHandler handler;
-                NavSelectionChangedHandler handler2 = this.selectionChanged;
+                NavSelectionChangedHandler expected;
+                NavSelectionChangedHandler current = this.selectionChanged;
                 // Lock-free add: if another thread changed the delegate between the read and the
                 // exchange, CompareExchange returns that newer value and the combine is retried on
                 // it, so no subscription is lost.
                 do
                 {
-                    handler = handler2;
-                    NavSelectionChangedHandler handler3 = (NavSelectionChangedHandler) Delegate.Combine(handler, value);
-                    handler2 = System.Threading.Interlocked.CompareExchange<NavSelectionChangedHandler>(ref this.selectionChanged, handler3, handler);
+                    expected = current;
+                    NavSelectionChangedHandler updated = (NavSelectionChangedHandler) Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<NavSelectionChangedHandler>(ref this.selectionChanged, updated, expected);
                 }
-                while (handler2 != handler);
+                while (current != expected);
             }
             remove
             {
-                NavSelectionChangedHandler handler;
-                NavSelectionChangedHandler handler2 = this.selectionChanged;
+                NavSelectionChangedHandler expected;
+                NavSelectionChangedHandler current = this.selectionChanged;
                 // Same retry loop as add, so a concurrent add or remove is never overwritten.
                 do
                 {
-                    handler = handler2;
-                    NavSelectionChangedHandler handler3 = (NavSelectionChangedHandler)Delegate.Remove(handler, value);
-                    handler2 = System.Threading.Interlocked.CompareExchange<NavSelectionChangedHandler>(ref this.selectionChanged, handler3, handler);
+                    expected = current;
+                    NavSelectionChangedHandler updated = (NavSelectionChangedHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<NavSelectionChangedHandler>(ref this.selectionChanged, updated, expected);
                 }
-                while (handler2 != handler);
+                while (current != expected);
             }
         }
 
@@ -54,27 +54,27 @@ namespace selnevex_videowall
         {
             add
             {
-                NavlistItemsChanged handler;
-                NavlistItemsChanged handler2 = this.itemsChanged;
+                NavlistItemsChanged expected;
+                NavlistItemsChanged current = this.itemsChanged;
                 do
                 {
-                    handler = handler2;
-                    NavlistItemsChanged handler3 = (NavlistItemsChanged) Delegate.Combine(handler, value);
-                    handler2 = System.Threading.Interlocked.CompareExchange<NavlistItemsChanged>(ref this.itemsChanged, handler3, handler);
+                    expected = current;
+                    NavlistItemsChanged updated = (NavlistItemsChanged) Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<NavlistItemsChanged>(ref this.itemsChanged, updated, expected);
                 }
-                while (handler2 != handler);
+                while (current != expected);
             }
             remove
             {
-                NavlistItemsChanged handler;
-                NavlistItemsChanged handler2 = this.itemsChanged;
+                NavlistItemsChanged expected;
+                NavlistItemsChanged current = this.itemsChanged;
                 do
                 {
-                    handler = handler2;
-                    NavlistItemsChanged handler3 = (NavlistItemsChanged)Delegate.Remove(handler, value);
-                    handler2 = System.Threading.Interlocked.CompareExchange<NavlistItemsChanged>(ref this.itemsChanged, handler3, handler);
+                    expected = current;
+                    NavlistItemsChanged updated = (NavlistItemsChanged)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<NavlistItemsChanged>(ref this.itemsChanged, updated, expected);
                 }
-                while (handler2 != handler);
+                while (current != expected);
             }
         }
 
