@@ -68,30 +68,30 @@ namespace jalnorix
     {
         add
         {
-            MethodInvoker invoker;
+            MethodInvoker expected;
             MethodInvoker current = this.m_updateDisplay;
             do
             {
-                invoker = current;
-                MethodInvoker invoker3 = (MethodInvoker) Delegate.Combine(invoker, value);
+                expected = current;
+                MethodInvoker updated = (MethodInvoker) Delegate.Combine(expected, value);
                 // CompareExchange returns the value that was in the field. The loop ends only when
                 // that value is the one the new delegate was built from, meaning the exchange took
                 // place.
-                current = Interlocked.CompareExchange<MethodInvoker>(ref this.m_updateDisplay, invoker3, invoker);
+                current = Interlocked.CompareExchange<MethodInvoker>(ref this.m_updateDisplay, updated, expected);
             }
-            while (current != invoker);
+            while (current != expected);
         }
         remove
         {
-            MethodInvoker invoker;
+            MethodInvoker expected;
             MethodInvoker current = this.m_updateDisplay;
             do
             {
-                invoker = current;
-                MethodInvoker invoker3 = (MethodInvoker) Delegate.Remove(invoker, value);
-                current = Interlocked.CompareExchange<MethodInvoker>(ref this.m_updateDisplay, invoker3, invoker);
+                expected = current;
+                MethodInvoker updated = (MethodInvoker) Delegate.Remove(expected, value);
+                current = Interlocked.CompareExchange<MethodInvoker>(ref this.m_updateDisplay, updated, expected);
             }
-            while (current != invoker);
+            while (current != expected);
         }
     }
 
