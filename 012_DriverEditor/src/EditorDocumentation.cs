@@ -24,8 +24,8 @@ namespace DriverEditor
             // Lock-free subscribe: CompareExchange stores the combined delegate only if dg still
             // holds the value it was built from. Otherwise the loop retries, so two concurrent
             // subscribers cannot overwrite each other.
-            add { FileModifiedOutSideHandler tmp = dg; FileModifiedOutSideHandler obj; do { obj = tmp; FileModifiedOutSideHandler newv = (FileModifiedOutSideHandler)Delegate.Combine(obj, value); tmp = System.Threading.Interlocked.CompareExchange<FileModifiedOutSideHandler>(ref dg, newv, obj); } while (tmp != obj); }
-            remove { FileModifiedOutSideHandler tmp = dg; FileModifiedOutSideHandler obj; do { obj = tmp; FileModifiedOutSideHandler newv = (FileModifiedOutSideHandler)Delegate.Remove(obj, value); tmp = System.Threading.Interlocked.CompareExchange<FileModifiedOutSideHandler>(ref dg, newv, obj); } while (tmp != obj); }
+            add { FileModifiedOutSideHandler current = dg; FileModifiedOutSideHandler expected; do { expected = current; FileModifiedOutSideHandler updated = (FileModifiedOutSideHandler)Delegate.Combine(expected, value); current = System.Threading.Interlocked.CompareExchange<FileModifiedOutSideHandler>(ref dg, updated, expected); } while (current != expected); }
+            remove { FileModifiedOutSideHandler current = dg; FileModifiedOutSideHandler expected; do { expected = current; FileModifiedOutSideHandler updated = (FileModifiedOutSideHandler)Delegate.Remove(expected, value); current = System.Threading.Interlocked.CompareExchange<FileModifiedOutSideHandler>(ref dg, updated, expected); } while (current != expected); }
         }
 
         protected virtual void OnFileModifiedOutSide(WatcherChangeTypes type, string filename)
