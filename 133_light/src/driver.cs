@@ -535,8 +535,7 @@ namespace light
 			get
 			{
 				// Every get builds a new control, so each caller receives its own instance.
-				ControlControl obj = new ControlControl(this);
-				return obj;
+				return new ControlControl(this);
 			}
 		}
 
@@ -552,8 +551,7 @@ namespace light
 				}
 				else
 				{
-					PropertiesControl obj = new PropertiesControl(this);
-					return obj;
+					return new PropertiesControl(this);
 				}
 			}
 		}
@@ -562,8 +560,7 @@ namespace light
 		{
 			get
 			{
-				IconControl obj = new IconControl(this);
-				return obj;
+				return new IconControl(this);
 			}
 		}	
 
@@ -571,8 +568,7 @@ namespace light
 		{
 			get
 			{
-				CommandsControl obj = new CommandsControl(this);
-				return obj;
+				return new CommandsControl(this);
 			}
 		}	
 
@@ -580,8 +576,7 @@ namespace light
 		{
 			get
 			{
-				ConditionalsControl obj = new ConditionalsControl(this, CodeItemType.Conditional);
-				return obj;
+				return new ConditionalsControl(this, CodeItemType.Conditional);
 			}
 		}
 
@@ -589,8 +584,7 @@ namespace light
 		{
 			get
 			{
-				ConditionalsControl obj = new ConditionalsControl(this, CodeItemType.Loop);
-				return obj;
+				return new ConditionalsControl(this, CodeItemType.Loop);
 			}
 		}	
 
@@ -604,8 +598,7 @@ namespace light
 				}
 				else
 				{
-					EventsControl obj = new EventsControl(this);
-					return obj;
+					return new EventsControl(this);
 				}
 			}
 		}
