@@ -59,13 +59,13 @@ namespace garrino
         /// </summary>
         private void eventNameComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CommServerEvent e1 = (CommServerEvent)eventNameComboBox.SelectedItem;
-            string s               = "Send event " + e1.Name + " to the Communication Server";
+            CommServerEvent selectedEvent = (CommServerEvent)eventNameComboBox.SelectedItem;
+            string s               = "Send event " + selectedEvent.Name + " to the Communication Server";
             DriverCommand command  = new DriverCommand("SEND_REMOTE_EVENT");
-            command.OwnerId        = e1.Id;
+            command.OwnerId        = selectedEvent.Id;
             command.OwnerType      = "agent";
-            command.AddStaticParameter("id", e1.Id);
-            command.AddStaticParameter("name", e1.Name);
+            command.AddStaticParameter("id", selectedEvent.Id);
+            command.AddStaticParameter("name", selectedEvent.Name);
 
             // With no subscriber the command is built and then dropped.
             CodeItemChanged?.Invoke(CodeItemType.Command, s, command.Data);

@@ -377,16 +377,16 @@ namespace garrino
         private void select_camera_device ()
         {
             // Create a new selection dialog that only selects cameras and then go ahead and show it.
-            BrowseSystemItemsForm obj2 = new BrowseSystemItemsForm();
-            obj2.Description = "Select the camera device you would like to use for video calls.";
-            obj2.DeviceTypes = new [] {"camera.c4i"};
-            obj2.MultiSelect = false;
+            BrowseSystemItemsForm cameraBrowser = new BrowseSystemItemsForm();
+            cameraBrowser.Description = "Select the camera device you would like to use for video calls.";
+            cameraBrowser.DeviceTypes = new [] {"camera.c4i"};
+            cameraBrowser.MultiSelect = false;
             bool camera_not_selected = true;
 
-            if (obj2.ShowDialog() == DialogResult.OK)
+            if (cameraBrowser.ShowDialog() == DialogResult.OK)
             {
                 // Get the selected camera and add its name and ids to the form.
-                foreach (Device item in obj2.CheckedItems)
+                foreach (Device item in cameraBrowser.CheckedItems)
                 {
                     if (item != null)
                     {

@@ -448,21 +448,21 @@ namespace garrino
 
 
 			//loop through all items to find the item that is selected
-			BrightIdeasSoftware.OLVListItem item2 = m_controllerLVTree.GetItem(0);
-			while (item2 != null)
+			BrightIdeasSoftware.OLVListItem listItem = m_controllerLVTree.GetItem(0);
+			while (listItem != null)
 			{
-				ProxyDevice pd = item2.RowObject as ProxyDevice;
+				ProxyDevice pd = listItem.RowObject as ProxyDevice;
 				if (pd != null)
 				{
 					// DeviceID is compared as a string with OriginalSelection, and the first
 					// matching row wins.
 					if (pd.DeviceID.ToString() == this.OriginalSelection)
 					{
-						m_controllerLVTree.SelectedItem = item2;
+						m_controllerLVTree.SelectedItem = listItem;
 						break;
 					}
 				}
-				item2 = m_controllerLVTree.GetNextItem(item2);
+				listItem = m_controllerLVTree.GetNextItem(listItem);
 			}
 			m_initializing = false;
 		}
@@ -501,9 +501,9 @@ namespace garrino
 					m_initializing = false;
 				}
 				BrightIdeasSoftware.OLVListItem selected = m_controllerLVTree.SelectedItem;
-				ProxyDevice item2 = selected != null ? selected.RowObject as ProxyDevice : null;
+				ProxyDevice selectedProxy = selected != null ? selected.RowObject as ProxyDevice : null;
 
-				m_okButton.Enabled = selected != null && item2 != null && item2.DeviceID.ToString() == this.OriginalSelection;
+				m_okButton.Enabled = selected != null && selectedProxy != null && selectedProxy.DeviceID.ToString() == this.OriginalSelection;
 			}
 		}
 
