@@ -769,43 +769,42 @@ namespace valnelia
                     ReplaceKeypadForm replaceKeypadForm = new ReplaceKeypadForm(configDataFile, this.m_driver);
                     if (replaceKeypadForm.ShowDialog(this) == DialogResult.OK)
                     {
-                        List<KeyValuePair<int, bool>> list = this.m_driver.SendReplaceKeypad(proxyDevice.ID, replaceKeypadForm.GetButtonMapping(), replaceKeypadForm.ConvertBindings, replaceKeypadForm.ConvertProgramming);
+                        List<KeyValuePair<int, bool>> buttonResults = this.m_driver.SendReplaceKeypad(proxyDevice.ID, replaceKeypadForm.GetButtonMapping(), replaceKeypadForm.ConvertBindings, replaceKeypadForm.ConvertProgramming);
                         // The driver returns one pair per button, holding the button number and
                         // whether it succeeded. An empty list shows no message. Failed buttons are
                         // listed comma-separated; a null first name becomes "".
-                        if (list.Count > 0)
+                        if (buttonResults.Count > 0)
                         {
-                            List<int> list2 = new List<int>();
-                            foreach (KeyValuePair<int, bool> keyValuePair in list)
+                            List<int> failedButtons = new List<int>();
+                            foreach (KeyValuePair<int, bool> keyValuePair in buttonResults)
                             {
                                 if (!keyValuePair.Value)
                                 {
-                                    list2.Add(keyValuePair.Key);
+                                    failedButtons.Add(keyValuePair.Key);
                                 }
                             }
-                            if (list2.Count == 0)
+                            if (failedButtons.Count == 0)
                             {
                                 MessageBox.Show(this, "The requested settings have been applied.", "Replacement Worked", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                             else
                             {
-                                string text = "A problem occured replacing button(s):\n";
-                                for (int i = 0; i < list2.Count; i++)
+                                string message = "A problem occured replacing button(s):\n";
+                                for (int i = 0; i < failedButtons.Count; i++)
                                 {
-                                    string oldBtnName = replaceKeypadForm.GetOldBtnName(list2[i]);
-                                    string text2 = text;
-                                    string text3;
+                                    string oldBtnName = replaceKeypadForm.GetOldBtnName(failedButtons[i]);
+                                    string entry;
                                     if (i == 0)
                                     {
-                                        text3 = ((oldBtnName != null) ? oldBtnName : "");
+                                        entry = ((oldBtnName != null) ? oldBtnName : "");
                                     }
                                     else
                                     {
-                                        text3 = ", " + oldBtnName;
+                                        entry = ", " + oldBtnName;
                                     }
-                                    text = text2 + text3;
+                                    message += entry;
                                 }
-                                MessageBox.Show(this, text, "Replacement Failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(this, message, "Replacement Failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }
