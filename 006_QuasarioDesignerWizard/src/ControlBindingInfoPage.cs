@@ -171,9 +171,9 @@ namespace Quasario.Designer.Wizard
 
 			m_list.Items.Clear();
 
-			ArrayList obj = C4System.Instance.ItemManager.GetDevicesFromCategory("Controllers");
+			ArrayList controllers = C4System.Instance.ItemManager.GetDevicesFromCategory("Controllers");
 
-			foreach (Device device in obj)
+			foreach (Device device in controllers)
 			{
 				AddController(device);
 			}
