@@ -392,23 +392,23 @@ public partial class FunctionsAndVariables : DockContent
                     string parsed = Match.Value.Replace("\r", "").Replace("\n", "").Trim();
 
                     // create object
-                    FunctionsAndVariablesClass obj = new FunctionsAndVariablesClass();
+                    FunctionsAndVariablesClass entry = new FunctionsAndVariablesClass();
 
                     // Any match not starting with "function" is recorded as a variable.
                     if (parsed.StartsWith("function"))
-                        obj.Type = FunctionVariableType.FUNCTION;
+                        entry.Type = FunctionVariableType.FUNCTION;
                     else
-                        obj.Type = FunctionVariableType.VARIABLE;
+                        entry.Type = FunctionVariableType.VARIABLE;
 
                     // Every occurrence of "function" is removed after trimming, so "function
                     // OnInit()" gives the name " OnInit()". Double-click looks up the entry by
                     // this name text.
-                    obj.Name = parsed.Replace("function", "");
+                    entry.Name = parsed.Replace("function", "");
                     // linenumber counts from zero, so the first line of a file is stored as 1.
-                    obj.LineNumber = linenumber + 1;
-                    obj.Filename = filename;
+                    entry.LineNumber = linenumber + 1;
+                    entry.Filename = filename;
 
-                    listofobjects.Add(obj);
+                    listofobjects.Add(entry);
                 }
             }
         }
