@@ -433,7 +433,7 @@ namespace Quasario.Designer.Media
 
 		private void OnProviderChanged(object sender, EventArgs e)
 		{
-			LineupObject obj = this.m_providerComboBox.SelectedItem as LineupObject;
+			LineupObject lineup = this.m_providerComboBox.SelectedItem as LineupObject;
 			m_progressBar.Show();
 			m_progressBar.Value = m_progressBar.Minimum;
 			m_providerComboBox.Enabled = false;
@@ -448,10 +448,10 @@ namespace Quasario.Designer.Media
 			// Setting SelectedIndex in the lineup callbacks raises this handler, so the first
 			// provider's stations load without user input. Clearing the items does not call this
 			// with a null selection, because the selection was already cleared.
-			if (obj.LineupV2 != null)
-				m_asyncResult = Client.C4System.Instance.MediaManager.Webservice.GetStationsV2(obj.LineupV2.LineupID, new Client.MediaCallback(OnStationsResults));
+			if (lineup.LineupV2 != null)
+				m_asyncResult = Client.C4System.Instance.MediaManager.Webservice.GetStationsV2(lineup.LineupV2.LineupID, new Client.MediaCallback(OnStationsResults));
 			else
-				m_asyncResult = Client.C4System.Instance.MediaManager.Webservice.GetStations(obj.LineupV1.LineupID, new Client.MediaCallback(OnStationsResults));
+				m_asyncResult = Client.C4System.Instance.MediaManager.Webservice.GetStations(lineup.LineupV1.LineupID, new Client.MediaCallback(OnStationsResults));
 
 		}
 

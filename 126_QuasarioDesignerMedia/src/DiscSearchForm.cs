@@ -61,10 +61,10 @@ namespace Quasario.Designer.Media
 
                 // Just a label
                 String s = media[i] as String;
-                ListViewItem item2 = new ListViewItem(new String[]{s,"empty",""});
-                item2.Tag = s;
-                item2.ForeColor = SystemColors.GrayText;
-                m_discList.Items.Add(item2);
+                ListViewItem labelItem = new ListViewItem(new String[]{s,"empty",""});
+                labelItem.Tag = s;
+                labelItem.ForeColor = SystemColors.GrayText;
+                m_discList.Items.Add(labelItem);
             }
             
             // Sort the list
