@@ -489,7 +489,7 @@ namespace valnelia
             }
             // The sensing text is replaced only by a non-empty value. Null or empty keeps the
             // default "Not supported in current OS version".
-            if (this.m_driver.AmbientSensing == null || !(this.m_driver.AmbientSensing != ""))
+            if (this.m_driver.AmbientSensing == null || this.m_driver.AmbientSensing == "")
             {
                 return;
             }
