@@ -231,24 +231,24 @@ namespace thermostat_gen
                 int nMinRunTime     = 0;
                 int nMaxRunTime     = 0;
 
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode child in node.ChildNodes)
                 {
-                    switch (node2.Name)
+                    switch (child.Name)
                     {
                         case "stage_index":
-                            nStage = Int32.Parse(node2.InnerXml);
+                            nStage = Int32.Parse(child.InnerXml);
                             break;
 
                         case "delta_temperature":
-                            nDelta = Int32.Parse(node2.InnerXml);
+                            nDelta = Int32.Parse(child.InnerXml);
                             break;
 
                         case "min_run_time":
-                            nMinRunTime = Int32.Parse(node2.InnerXml);
+                            nMinRunTime = Int32.Parse(child.InnerXml);
                             break;
 
                         case "max_run_time":
-                            nMaxRunTime = Int32.Parse(node2.InnerXml);
+                            nMaxRunTime = Int32.Parse(child.InnerXml);
                             break;
                     }
                 }
