@@ -229,9 +229,9 @@ namespace ixlarel
                     string ResultXML = DataToDriverEx(cmd.Data);
                     if (ResultXML != "")
                     {
-                        XmlDocument doc1 = new XmlDocument();
-                        doc1.LoadXml(ResultXML);
-                        XmlNode root = doc1.SelectSingleNode("//properties");
+                        XmlDocument resultDoc = new XmlDocument();
+                        resultDoc.LoadXml(ResultXML);
+                        XmlNode root = resultDoc.SelectSingleNode("//properties");
                         if (root != null)
                         {
                             // The values below come from the station, so the setters send
