@@ -836,25 +836,25 @@ namespace ProgrammingDetective
 					stritemtext = stritemtext.Replace("NAME", DeviceIdToSystemItem[ChildCi.DeviceID].ToString());			
 				}
 			}
-			TreeViewItem node2 = new TreeViewItem();
-            node2.Collapsed +=new RoutedEventHandler(TreeViewItem_Collapsed);
-            node2.Expanded +=new RoutedEventHandler(TreeViewItem_Expanded);
-            node2.Header = stritemtext;
-			// Grandchildren are built by recursion with node2 as the parent, so nesting depth
+			TreeViewItem childItem = new TreeViewItem();
+            childItem.Collapsed +=new RoutedEventHandler(TreeViewItem_Collapsed);
+            childItem.Expanded +=new RoutedEventHandler(TreeViewItem_Expanded);
+            childItem.Header = stritemtext;
+			// Grandchildren are built by recursion with childItem as the parent, so nesting depth
 			// follows the code items.
 			foreach(CodeItem childNode in ChildCi.CodeItems)
 			{
-				GetProgrammingStringFromCodeItemNode(childNode,ref node2);
+				GetProgrammingStringFromCodeItemNode(childNode,ref childItem);
 			}
 			// When this node has no text, its children go straight to the parent instead of under
 			// an empty row.
 			if((string)node.Header == "")
 			{
-				Parent.Items.Add(node2);
+				Parent.Items.Add(childItem);
 			}
 			else
 			{				
-				node.Items.Add(node2);
+				node.Items.Add(childItem);
 			}
 		}
 
