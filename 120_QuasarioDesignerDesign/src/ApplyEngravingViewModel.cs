@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -109,7 +108,7 @@ namespace Quasario.Designer.Design
             switch (args.Action)
             {
                 case NotifyCollectionChangedAction.Add:
-                    foreach (object newItem in (IEnumerable) args.NewItems)
+                    foreach (object newItem in args.NewItems)
                     {
                         if (!(newItem is ProxyDevice device)) continue;
                         IEngravingDevice iDevice = new EngravingDevice(device);
@@ -128,7 +127,7 @@ namespace Quasario.Designer.Design
 
                     break;
                 case NotifyCollectionChangedAction.Remove:
-                    foreach (object oldItem in (IEnumerable) args.OldItems)
+                    foreach (object oldItem in args.OldItems)
                     {
                         if (!(oldItem is ProxyDevice device) || !this._changes.ContainsKey(device)) continue;
                         this._changes.Remove(device);
@@ -172,8 +171,8 @@ namespace Quasario.Designer.Design
             if (this._engravingChangesAction == null) return;
             // Only changes that carry engraving changes are passed on, now keyed by the engraving
             // device instead of the Device.
-            Dictionary<IEngravingDevice, EngravingSettingsChange> dictionary = this._changes.Where(kv => kv.Value.Item2.EngravingChanges.Any()).ToDictionary(d => d.Value.Item1, d => d.Value.Item2);
-            this._engravingChangesAction((Dictionary<IEngravingDevice, EngravingSettingsChange>) dictionary);
+            Dictionary<IEngravingDevice, EngravingSettingsChange> engravingChanges = this._changes.Where(kv => kv.Value.Item2.EngravingChanges.Any()).ToDictionary(d => d.Value.Item1, d => d.Value.Item2);
+            this._engravingChangesAction(engravingChanges);
         }
     }
 }
