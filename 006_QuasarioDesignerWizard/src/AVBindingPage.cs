@@ -89,10 +89,10 @@ namespace Quasario.Designer.Wizard
 			}
 
 			int imageIdx = m_connectionImages.GetIndexByType(bindingClass);
-			TreeNode node2 = new TreeNode(bindingClass, imageIdx, imageIdx);
-			node2.Tag = info;
+			TreeNode classNode = new TreeNode(bindingClass, imageIdx, imageIdx);
+			classNode.Tag = info;
 
-			consumerNode.Nodes.Add(node2);
+			consumerNode.Nodes.Add(classNode);
 
             // If this provider is bound to this consumer and has this class
             // select the items in the tree appropriately
@@ -107,7 +107,7 @@ namespace Quasario.Designer.Wizard
 					if (lclass == bindingClass)
 					{
 						consumerNode.Checked = true;
-						node2.Checked = true;
+						classNode.Checked = true;
 						consumerNode.Expand();
 					}
 				}
