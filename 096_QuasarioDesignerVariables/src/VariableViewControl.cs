@@ -831,25 +831,25 @@ namespace Quasario.Designer.Variables
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_NUMBER)
                 {
-                    NumericUpDown num = new NumericUpDown();
-                    num.Bounds = e.CellBounds;
+                    NumericUpDown editor = new NumericUpDown();
+                    editor.Bounds = e.CellBounds;
                     // NUMBER values are limited to the range 0 to UInt32.MaxValue with 6 decimals,
                     // matching the "0.000000" default used when a variable is created.
-                    num.Minimum = 0;
-                    num.Maximum = UInt32.MaxValue;
-                    num.DecimalPlaces = 6;
-                    num.Value = Convert.ToDecimal(var.Value);
-                    e.Control = num;
+                    editor.Minimum = 0;
+                    editor.Maximum = UInt32.MaxValue;
+                    editor.DecimalPlaces = 6;
+                    editor.Value = Convert.ToDecimal(var.Value);
+                    e.Control = editor;
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_INTEGER)
                 {
-                    NumericUpDown num = new NumericUpDown();
-                    num.Bounds = e.CellBounds;
-                    num.Minimum = Int32.MinValue;
-                    num.Maximum = Int32.MaxValue;
-                    num.DecimalPlaces = 0;
-                    num.Value = Convert.ToDecimal(var.Value);
-                    e.Control = num;
+                    NumericUpDown editor = new NumericUpDown();
+                    editor.Bounds = e.CellBounds;
+                    editor.Minimum = Int32.MinValue;
+                    editor.Maximum = Int32.MaxValue;
+                    editor.DecimalPlaces = 0;
+                    editor.Value = Convert.ToDecimal(var.Value);
+                    e.Control = editor;
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_STRING)
                 {
