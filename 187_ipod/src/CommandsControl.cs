@@ -367,10 +367,10 @@ namespace ipod
                 XmlNode items = xDoc.SelectSingleNode("//items");
                 
                 // There's some stuff we don't want to get
-                foreach (XmlNode node2 in items.SelectNodes("//item"))
+                foreach (XmlNode itemNode in items.SelectNodes("//item"))
                 {
-                    XmlNode itemText = node2.SelectSingleNode("text");
-                    XmlNode itemId = node2.SelectSingleNode("id");
+                    XmlNode itemText = itemNode.SelectSingleNode("text");
+                    XmlNode itemId = itemNode.SelectSingleNode("id");
                     string valText = itemText.InnerText;
                     string valId = itemId.InnerText;
 
