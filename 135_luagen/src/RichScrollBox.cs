@@ -14,7 +14,7 @@ public class RichScrollBox : TextBox
     {
         // Every text change hands WM_VSCROLL with SB_BOTTOM to the default window procedure, so
         // the box stays scrolled to the last line.
-        Message message = Message.Create(this.Handle, 277, SB_BOTTOM, IntPtr.Zero);
+        Message message = Message.Create(this.Handle, WM_VSCROLL, SB_BOTTOM, IntPtr.Zero);
 
         this.DefWndProc(ref message);
     }
