@@ -518,7 +518,7 @@ namespace thermostat_gen
             {
                 // Values outside 1 to 3 are dropped silently, including values from the device, so
                 // the old count stays.
-                if (m_HeatingFanSpeeds != value && value >= 1 && value <= 3)
+                if (m_HeatingFanSpeeds != value && value >= c_FanSpeedsMin && value <= c_FanSpeedsMax)
                 {
                     m_HeatingFanSpeeds = value;
 
@@ -542,7 +542,7 @@ namespace thermostat_gen
             }
             set
             {
-                if (m_CoolingFanSpeeds != value && value >= 1 && value <= 3)
+                if (m_CoolingFanSpeeds != value && value >= c_FanSpeedsMin && value <= c_FanSpeedsMax)
                 {
                     m_CoolingFanSpeeds = value;
 
