@@ -257,10 +257,10 @@ namespace belmedex
 		{
 			if (!isSyncing)
 			{
-				double num = Convert.ToDouble(numericUpDownBacklightLevel.Value);
-				num = num * 255;
-				num = num/100;
-				string level = Convert.ToInt64(num).ToString();
+				double deviceLevel = Convert.ToDouble(numericUpDownBacklightLevel.Value);
+				deviceLevel = deviceLevel * 255;
+				deviceLevel = deviceLevel/100;
+				string level = Convert.ToInt64(deviceLevel).ToString();
 
 				DriverCommand setBacklight = new DriverCommand("SET_BACKLIGHT");
 				setBacklight.AddStaticParameter("LEVEL", "INTEGER", level);
@@ -272,10 +272,10 @@ namespace belmedex
 		{
 			if (!isSyncing)
 			{
-				double num = Convert.ToDouble(numericUpDownBacklightPresetLevel.Value);
-				num = num * 255;
-				num = num/100;
-				string level = Convert.ToInt64(num).ToString();
+				double deviceLevel = Convert.ToDouble(numericUpDownBacklightPresetLevel.Value);
+				deviceLevel = deviceLevel * 255;
+				deviceLevel = deviceLevel/100;
+				string level = Convert.ToInt64(deviceLevel).ToString();
 
 				DriverCommand setBacklight = new DriverCommand("SET_BACKLIGHT_PRESET");
 				setBacklight.AddStaticParameter("LEVEL", "INTEGER", level);
