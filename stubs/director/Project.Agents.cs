@@ -1107,17 +1107,8 @@ namespace Quasario.DirectorStub
       return true;
     }
 
-    // ---- 100 valretro: the music bridges' PIN ----
+    // ---- 018 elsaren: the navigators' screen saver delays ----
 
-    private static readonly Random PinCodes = new Random();
-
-    /// <summary>
-    /// The bridges (&lt;wmb_devices&gt;&lt;wmb_device&gt;...&lt;/wmb_devices&gt;, which GET_WMB_DEVICES answers) and the
-    /// PIN they pair with, &lt;pin_code valid&gt;CODE&lt;/pin_code&gt; in the same element, as the view reads it from
-    /// there; GET_PIN_CODE answers the PIN (nothing before the first). GENERATE_PIN_CODE makes a new
-    /// six-digit PIN, valid; RESET_PIN_CODE makes it 000000, not valid; each tells the agent
-    /// &lt;pin_code_changed&gt;&lt;pin_code/&gt;&lt;/pin_code_changed&gt;.
-    /// </summary>
     /// <summary>Hospitality: each navigator type's screen saver delay, in minutes.</summary>
     private bool NavigatorDelay(XElement item, string name, XElement command, out XElement reply)
     {
@@ -1140,6 +1131,17 @@ namespace Quasario.DirectorStub
       return true;
     }
 
+    // ---- 100 valretro: the music bridges' PIN ----
+
+    private static readonly Random PinCodes = new Random();
+
+    /// <summary>
+    /// The bridges (&lt;wmb_devices&gt;&lt;wmb_device&gt;...&lt;/wmb_devices&gt;, which GET_WMB_DEVICES answers) and the
+    /// PIN they pair with, &lt;pin_code valid&gt;CODE&lt;/pin_code&gt; in the same element, as the view reads it from
+    /// there; GET_PIN_CODE answers the PIN (nothing before the first). GENERATE_PIN_CODE makes a new
+    /// six-digit PIN, valid; RESET_PIN_CODE makes it 000000, not valid; each tells the agent
+    /// &lt;pin_code_changed&gt;&lt;pin_code/&gt;&lt;/pin_code_changed&gt;.
+    /// </summary>
     private bool WmbPinCode(XElement item, string name, out XElement reply)
     {
       reply = null;
