@@ -126,7 +126,8 @@ namespace garrino
         private void update_group_buttons()
         {
             // The all-stations group (ID 0) cannot be edited, so add and remove stay disabled for
-            // it. group_ must already be set by update_group_form_data, or this throws.
+            // it. The lists hold rows only once update_group_form_data has set group_, so group_ is
+            // read only then.
             btn_add.Enabled = lstvw_not_in_group.SelectedItems.Count > 0 && !(group_.Is_All);
             btn_remove.Enabled = lstvw_in_group.SelectedItems.Count > 0 && !(group_.Is_All);
         }
@@ -228,8 +229,8 @@ namespace garrino
                 }
             }
 
-            // This also runs when group is null; update_group_buttons then reads the previous
-            // group_ and throws if none was ever loaded.
+            // This also runs when group is null; both lists are empty then, so update_group_buttons
+            // disables both buttons without reading group_.
             update_group_buttons();
         }
 
