@@ -55,8 +55,8 @@ namespace Quasario.Common.Driver
 			get
 			{
 				NumCompLogic myLogic = m_LogicComboBox.SelectedItem as NumCompLogic;
-				// Mutates the shared conditional, so each read adds another static parameter to
-				// the same object.
+				// Mutates the shared conditional; AddStaticParameter updates a parameter of the same
+				// name in place, so each read leaves one parameter holding the current value.
 				DriverConditional cond = m_DriverConditional;
 				cond.Condition = new ConditionLogic(myLogic.DefinitionStr);
 				cond.AddStaticParameter(m_ParamName, "STRING", ParamValue);
