@@ -19,6 +19,8 @@ namespace Quasario.Designer.Wizard
 			m_nameBox.Text = C4System.Instance.SystemRoot.Name;
 			m_latBox.Text = C4System.Instance.SystemRoot.Latitude;
 			m_longBox.Text = C4System.Instance.SystemRoot.Longitude;
+			m_countryNameBox.Text = C4System.Instance.SystemRoot.CountryName;
+			m_countryCode = C4System.Instance.SystemRoot.CountryCode;
 
 			base.OnBeforePageDisplayed();
 		}
@@ -30,7 +32,7 @@ namespace Quasario.Designer.Wizard
 		public override bool OnValidateArguments(bool exiting)
 		{
 			C4System.Instance.ItemManager.RenameItem(C4System.Instance.SystemRoot, m_nameBox.Text);
-			// m_countryCode is only ever set by the lookup dialog.
+			// m_countryCode is the stored one unless the lookup dialog set another.
 			C4System.Instance.ItemManager.UpdateProjectProperties(m_latBox.Text, m_longBox.Text, m_countryCode, m_countryNameBox.Text);
 
 			return true;

@@ -26,6 +26,8 @@ namespace Quasario.Tests.Views
                     form.Show();
                     // The TV has an IP address on the Director, so the network section lists it.
                     director.Send("AddNetworkBinding", "deviceid", "7", "bindingid", "6001", "addresstype", "IPAddress", "address", "192.168.1.50");
+                    // The project's country, which the location page keeps when its lookup is not used.
+                    C4System.Instance.ItemManager.UpdateProjectProperties("0", "0", "US", "United States");
 
                     form.ExecuteCommand("Tools.DesignerWizard");
                     DesignerWizardForm wizard = Application.OpenForms.OfType<DesignerWizardForm>().Single();
@@ -81,7 +83,10 @@ namespace Quasario.Tests.Views
                         Assert.True(lightAdded, "the pantry's lights page was not shown");
                         var pantry = System.Xml.Linq.XDocument.Parse(items).Descendants("item").Single(i => (string)i.Element("name") == "Pantry");
                         Assert.Contains(pantry.Element("subitems").Elements("item"), i => (string)i.Element("c4i") == "light.c4i" && (string)i.Element("type") == "7");
-                        Assert.Contains("<latitude>39.75</latitude>", director.Send("GetProject"));
+                        string project = director.Send("GetProject");
+                        Assert.Contains("<latitude>39.75</latitude>", project);
+                        Assert.Contains("<countrycode>US</countrycode>", project);
+                        Assert.Contains("<countryname>United States</countryname>", project);
                         Assert.Contains("<address>192.168.1.77</address>", director.Send("GetNetworkBindings"));
                     }
                     finally
