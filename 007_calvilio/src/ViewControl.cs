@@ -1254,14 +1254,22 @@ namespace calvilio
 				m_isDirty = false;
 				if (m_group.devices != null)
 				{
-					m_group.devices.Clear();
+					// SipPhone members are not listed (UpdateGroupFormData), so they are kept.
+					for (int i = m_group.devices.Count - 1; i >= 0; i--)
+					{
+						Quasario.Client.Device device = Quasario.Client.C4System.Instance.ItemManager.DeviceFromID((int)m_group.devices[i]);
+						if (device == null || device.Driver.DriverID != "SipPhone")
+						{
+							m_group.devices.RemoveAt(i);
+						}
+					}
 				}
 				else
 				{
 					m_group.devices = new ArrayList();
 				}
-				// The saved group is exactly the items in the in-group list. Each Tag holds the
-				// device id.
+				// The saved group is the kept SipPhone members and the items in the in-group list.
+				// Each Tag holds the device id.
 				foreach (ListViewItem item in m_inGroupList.Items)
 				{
 					m_group.devices.Add(item.Tag);

@@ -518,7 +518,8 @@ namespace Quasario.Tests.Agents
         /// Intercom: the view lists the project's four intercom devices; a device's speaker volume and Do Not
         /// Disturb, the popup timeout, a new device order and the group Upstairs given both devices it offers are
         /// what the pages show when they open again and what the project file holds; a service added, edited and
-        /// removed on the Services tab (shown where ShowServicesTab.txt is) is listed each time.
+        /// removed on the Services tab (shown where ShowServicesTab.txt is) is listed each time; the group edited
+        /// again keeps the SIP phone, which neither list shows.
         /// </summary>
         [Fact]
         public void IntercomDevicesGroupsAndServicesAreKept()
@@ -617,6 +618,15 @@ namespace Quasario.Tests.Agents
                     Assert.Equal(new[] { "1140", "1094", "1032", "1123" }, kept.Element("devices").Elements().Select(d => (string)d.Element("idDevice")));
                     Assert.Equal("70", (string)kept.Element("devices").Elements().Single(d => (string)d.Element("idDevice") == "1094").Element("speakerVol"));
                     Assert.Empty(kept.Element("services").Elements());
+
+                    // Edited again, its Intercom Station removed, the group keeps the SIP phone that neither list shows.
+                    rows(again, "m_inGroupList")[0].Selected = true;
+                    ((Button)named(again, "button_remove")).PerformClick();
+                    ((Button)named(again, "m_okButton")).PerformClick();
+                    Func<string[]> members = () => System.Xml.Linq.XDocument.Load(director.ProjectPath).Descendants("item").Single(i => (string)i.Element("id") == item.ID.ToString())
+                        .Element("agentdata").Descendants("group").Single(g => (string)g.Element("name") == "Upstairs").Element("devices").Elements().Select(d => d.Value).ToArray();
+                    Assert.True(Ui.Pump(() => !members().Contains("1094"), 5000), "the removal was not saved");
+                    Assert.Equal(new[] { "1032" }, members());
                 });
             }
             finally
