@@ -455,7 +455,6 @@ namespace light_v2
 				// same color count as unchanged.
 				if((preset.Color.ToColor() != newColor.ToColor()) || (preset.Rate != newRate))
 				{
-					// The rate in newRate is compared but not included in this request.
 					m_Driver.SendRequestToDriver("C4TYPE_COMMAND",
 					   "ACTION", "PRESET_MODIFY",
 					   "C4TYPE_NAME", "Light Color",
@@ -463,7 +462,8 @@ namespace light_v2
 					   "PRESET_NAME", preset.Name,
 					   "PRESET_COLOR_X", newColor.X.ToString(),
 					   "PRESET_COLOR_Y", newColor.Y.ToString(),
-                       "PRESET_COLOR_MODE", ((int)newColor.Mode).ToString());
+                       "PRESET_COLOR_MODE", ((int)newColor.Mode).ToString(),
+                       "PRESET_RATE", newRate.ToString());
 					// Callers batching several edits can pass true and refresh the setup once at
 					// the end.
 					if (!suppressGetSetup)

@@ -298,6 +298,21 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // A colour light's factory colour preset given a new rate, its colour kept: the rate goes to the Director with it.
+        [Fact]
+        public void AColourPresetsNewRateReachesTheDirector()
+        {
+            WithDirector((director, system) =>
+            {
+                var light = Assert.IsType<light_v2.Driver>(system.ItemManager.DeviceFromID(1044).Driver);
+                var color = new lighting_common.C4Color();
+                var preset = new light_v2.LightColor.ColorPreset { ID = 1, Name = "Warm", Origin = PresetOrigin.FACTORY, Color = color };
+                Assert.True(light.LightColor.ModifyPreset(preset, color, 3000, true));
+                var sent = new Regex("<command>C4TYPE_COMMAND</command>.*<name>PRESET_RATE</name><value[^>]*><static>3000</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1044")), 10000), "rate sent");
+            });
+        }
+
         // The light's Commands page, its ramp rate (2000 milliseconds as it opens) switched to seconds: the rate becomes 2
         // seconds, not 2000 seconds.
         [Fact]
