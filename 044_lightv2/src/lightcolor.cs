@@ -460,8 +460,8 @@ namespace light_v2
 					   "C4TYPE_NAME", "Light Color",
 					   "PRESET_ID", preset.ID.ToString(),
 					   "PRESET_NAME", preset.Name,
-					   "PRESET_COLOR_X", newColor.X.ToString(),
-					   "PRESET_COLOR_Y", newColor.Y.ToString(),
+					   "PRESET_COLOR_X", newColor.X.ToString(System.Globalization.CultureInfo.InvariantCulture),
+					   "PRESET_COLOR_Y", newColor.Y.ToString(System.Globalization.CultureInfo.InvariantCulture),
                        "PRESET_COLOR_MODE", ((int)newColor.Mode).ToString(),
                        "PRESET_RATE", newRate.ToString());
 					// Callers batching several edits can pass true and refresh the setup once at

@@ -313,6 +313,31 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The same preset modified where numbers are written with a decimal comma: its colour reaches the Director with a
+        // decimal point, as the controller reads it.
+        [Fact]
+        public void AColourPresetModifiedUnderADecimalCommaKeepsItsColour()
+        {
+            WithDirector((director, system) =>
+            {
+                var light = Assert.IsType<light_v2.Driver>(system.ItemManager.DeviceFromID(1044).Driver);
+                var color = new lighting_common.C4Color();
+                var preset = new light_v2.LightColor.ColorPreset { ID = 1, Name = "Warm", Origin = PresetOrigin.FACTORY, Color = color };
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    Assert.True(light.LightColor.ModifyPreset(preset, color, 3000, true));
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
+                var sent = new Regex("<name>PRESET_COLOR_X</name><value[^>]*><static>0\\.3127</static>");
+                Assert.True(Ui.Pump(() => sent.IsMatch(director.Send("GetDeviceState", "iddevice", "1044")), 10000), "colour sent");
+            });
+        }
+
         // The light's Commands page, its ramp rate (2000 milliseconds as it opens) switched to seconds: the rate becomes 2
         // seconds, not 2000 seconds.
         [Fact]
