@@ -65,10 +65,10 @@ namespace avswitch
 		{
 			get
 			{
-				// Returns -1 when no connection is assigned. Otherwise it returns the connection's
-				// own ID, not the stored audio output ID.
+				// Returns -1 when no connection is assigned. Otherwise it returns the audio output
+				// ID assigned to this output.
 				if (DriverConnection == null) return -1;
-				else return DriverConnection.ID;
+				else return _audioOutputId;
 			}
 		}
 	}
