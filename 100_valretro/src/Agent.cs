@@ -43,7 +43,7 @@ namespace valretro
         }
 
         /// <summary>
-        /// Only these four panel types are reported as supported; any other type returns false.
+        /// Only these five panel types are reported as supported; any other type returns false.
         /// </summary>
         public override bool HasControl(DriverControlType controlType)
         {
@@ -51,6 +51,7 @@ namespace valretro
             {
                 case DriverControlType.Events:
                 case DriverControlType.Commands:
+                case DriverControlType.Conditionals:
                 case DriverControlType.Navigation:
                 case DriverControlType.View:
                     return (true);

@@ -1115,6 +1115,26 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Hospitality WMB: the agent offers the Conditionals page it makes, which gives the program
+        /// "the pin code is valid" as it opens.
+        /// </summary>
+        [Fact]
+        public void HospitalityWmbOffersItsPinCodeConditionals()
+        {
+            WithAgent("Hospitality WMB", "valretro", (director, item, form) =>
+            {
+                Assert.True(item.HasControl(DriverControlType.Conditionals));
+                string picked = null;
+                Control page = item.CreateControl(DriverControlType.Conditionals);
+                ((ICodeItemControl)page).CodeItemChanged += (itemType, text, data) => picked = data;
+                form.Controls.Add(page);
+                form.Show();
+                Assert.True(Ui.Pump(() => picked != null, 5000), "the page picked nothing");
+                Assert.Contains(">IF_PIN_CODE_VALID<", picked);
+            });
+        }
+
+        /// <summary>
         /// Media Scenes: a new scene whose name holds an ampersand is added, listed and kept.
         /// </summary>
         [Fact]
