@@ -334,9 +334,9 @@ namespace Quasario.Designer.Programming
 					xmlData = "";
 					break;
 
-				// If keeps the default Command type set above, not Conditional, so its icon is the
-				// command image.
+				// If is a Conditional, so its icon is the conditional image.
 				case Quasario.Designer.Interfaces.ProgrammingControlType.ElseIf:
+					type = Quasario.Designer.Interfaces.CodeItemType.Conditional;
 					description = m_programmingControlType.ToString();
 					xmlData = "";
 					break;

@@ -190,6 +190,42 @@ namespace Quasario.Tests.Views
             }
         }
 
+        /// <summary>
+        /// A double-click on the If tile adds a conditional at the end of the event's script.
+        /// </summary>
+        [Fact]
+        public void TheIfTileAddsAConditional()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    CodeItem root = system.CodeItemManager.GetCodeItems(system.ItemManager.ItemFromID(7), 1);
+                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+                    Type type = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Programming.dll")).GetType("Quasario.Designer.Programming.CodeItemProgrammingControl", true);
+                    using (var form = new Form())
+                    {
+                        var tile = (Control)Activator.CreateInstance(type);
+                        type.GetProperty("ProgrammingControlType").SetValue(tile, ProgrammingControlType.ElseIf);
+                        type.GetProperty("CodeItem", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tile, root);
+                        form.Controls.Add(tile);
+                        form.Show();
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                    }
+                    CodeItem added = system.CodeItemManager.GetCodeItems(7, 1).CodeItems.Cast<CodeItem>().Last();
+                    Assert.Equal("ElseIf", added.Description);
+                    Assert.Equal(CodeItemType.Conditional, added.Type);
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         private static List<string> Texts(TreeView tree)
         {
             return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
