@@ -226,6 +226,37 @@ namespace Quasario.Tests.Views
             }
         }
 
+        /// <summary>
+        /// A colour picked for a colour variable's Set To command goes into the command; the
+        /// variable keeps its value.
+        /// </summary>
+        [Fact]
+        public void TheSetColourCommandLeavesTheVariablesValue()
+        {
+            var variable = (Variable)Activator.CreateInstance(typeof(Variable), true);
+            variable.Value = "#112233";
+            string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+            Type type = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Programming.dll")).GetType("Quasario.Designer.Programming.VariableControls.ColorCommandsControl", true);
+            using (var form = new Form())
+            {
+                var commands = (Control)Activator.CreateInstance(type, variable);
+                string xml = null;
+                ((ICodeItemControl)commands).CodeItemChanged += (itemType, description, data) => xml = data;
+                form.Controls.Add(commands);
+                form.Show();
+                using (Answer(("CustomColorDialog", dialog =>
+                    {
+                        ((CustomColorDialog)dialog).ColorSelection = System.Drawing.Color.Red;
+                        dialog.DialogResult = DialogResult.OK;
+                    })))
+                {
+                    ((Button)Field(commands, "btnPickColor")).PerformClick();
+                }
+                Assert.Contains(">#ff0000<", xml);
+                Assert.Equal("#112233", variable.Value);
+            }
+        }
+
         private static List<string> Texts(TreeView tree)
         {
             return tree.Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();

@@ -152,19 +152,18 @@ namespace Quasario.Designer.Programming.VariableControls
         }
 
         /// <summary>
-        /// The dialog opens on the variable's current colour.
+        /// The dialog opens on the swatch's colour, the variable's current colour until one is
+        /// picked.
         /// </summary>
         private void btnPickColor_Click(object sender, EventArgs e)
         {
             CustomColorDialog dlg = new CustomColorDialog();
-            dlg.ColorSelection = Utility.ParseColor(_variable.Value);
+            dlg.ColorSelection = pnlSwatch.BackColor;
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                // Writes the picked colour back into the Variable passed to the constructor.
-                // Anyone holding that object sees the change, even if the command is never saved.
-                _variable.Value = Utility.ColorToHTMLFormat(dlg.ColorSelection);
-                pnlSwatch.BackColor = Utility.ParseColor(_variable.Value);
+                // The picked colour goes to the swatch only; the variable keeps its value.
+                pnlSwatch.BackColor = Utility.ParseColor(Utility.ColorToHTMLFormat(dlg.ColorSelection));
                 UpdateCodeItem();
             }
         }
