@@ -203,7 +203,6 @@ namespace Quasario.Designer.AccessControl
 			this.Name = "AccessControlViewControl";
 			this.Size = new System.Drawing.Size(824, 424);
 			this.Load += new System.EventHandler(this.ViewControl_Load);
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ViewControl_Paint);
             this.sub_header_.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -264,11 +263,6 @@ namespace Quasario.Designer.AccessControl
         }
 
         private void ViewControl_Load(object sender, System.EventArgs e)
-        {
-            this.refresh();
-        }
-
-        private void ViewControl_Paint(object sender, PaintEventArgs e)
         {
             this.refresh();
         }
@@ -886,7 +880,7 @@ namespace Quasario.Designer.AccessControl
 
         private void rem_button__Click(object sender, System.EventArgs e)
         {
-            // Taken before asking: the list is rebuilt while the question is open (Paint).
+            // Taken before asking, so the items removed are the ones selected when Remove was pressed.
             ListViewItem[] selected = new ListViewItem[list_view_.SelectedItems.Count];
             list_view_.SelectedItems.CopyTo(selected, 0);
 

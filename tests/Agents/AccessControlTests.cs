@@ -54,12 +54,35 @@ namespace Quasario.Tests.Agents
                 Assert.True(Pump(() => row("bobby") != null, 5000), "the new user was not listed");
                 Assert.Equal("Installers", row("bobby").SubItems[4].Text);
 
-                // Remove asks first; the list is drawn again while it asks, and OK removes the chosen user.
+                // Remove asks first, and OK removes the chosen user.
                 row("bobby").Selected = true;
                 AnswerOk("Remove Users");
                 All(view).OfType<Button>().Single(b => b.Text == "Remove").PerformClick();
                 Assert.DoesNotContain("<login>bobby</login>", director.Send("GetUsers"));
                 Assert.True(Pump(() => row("bobby") == null, 5000), "the removed user is still listed");
+            });
+        }
+
+        /// <summary>
+        /// The view drawn again (as when a dialog over it closes) keeps its rows and the chosen one, so Modify stays offered.
+        /// </summary>
+        [Fact]
+        public void KeepsTheChosenRowWhenDrawnAgain()
+        {
+            WithPages("Users", (director, system, view, list) =>
+            {
+                Assert.True(Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems.Count > 4 && i.SubItems[1].Text == "ann"), 5000), "the Director's users were not listed");
+                ListViewItem ann = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "ann");
+                ann.Selected = true;
+                Button modify = All(view).OfType<Button>().Single(b => b.Text == "Modify");
+                Assert.True(Pump(() => modify.Enabled, 5000), "Modify was not offered for the chosen user");
+
+                bool drawn = false;
+                view.Paint += (s, e) => drawn = true;
+                view.Invalidate();
+                Assert.True(Pump(() => drawn, 5000), "the view was not drawn again");
+                Assert.Contains(ann, list.Items.Cast<ListViewItem>());
+                Assert.True(ann.Selected && modify.Enabled, "the chosen user or Modify was lost");
             });
         }
 
@@ -98,7 +121,7 @@ namespace Quasario.Tests.Agents
                 string family = System.Text.RegularExpressions.Regex.Match(Compact(director.Send("GetGroups")), "<name>Family</name>.*?</group>").Value;
                 Assert.Contains("<rooms><roomid>5</roomid><roomid>6</roomid></rooms>", family);
 
-                // Remove asks first; the list is drawn again while it asks, and OK removes the chosen group.
+                // Remove asks first, and OK removes the chosen group.
                 Assert.True(Pump(() => row("Family") != null, 5000));
                 row("Family").Selected = true;
                 AnswerOk("Remove Groups");
