@@ -1902,6 +1902,7 @@ namespace thermostat
 		{
 			m_newItems.Clear();
 			m_newItems = new ScheduleItemCollection();
+			m_newItems.ChangeScale(m_driver.IsFahrenheit ? "F" : "C");
 
 			DisplayDay(comboBox1.SelectedIndex);
 		}

@@ -789,5 +789,27 @@ namespace Quasario.Tests.Drivers
                 });
             });
         }
+
+        // A Celsius thermostat's schedule: Restore Default shows the default program in Celsius (Wake heats to 21 and cools at 25).
+        [Fact]
+        public void RestoreDefaultShowsTheDefaultScheduleInTheThermostatsScale()
+        {
+            WithDirector((director, system) =>
+            {
+                var driver = Assert.IsType<thermostat.Driver>(system.ItemManager.DeviceFromID(10).Driver);
+                director.Send("SendToDevice", "iddevice", "10", "data", "<scale>C</scale>");
+                Assert.True(Ui.Pump(() => !driver.IsFahrenheit, 10000), "the thermostat did not take Celsius");
+                using (var dialog = new thermostat.NewScheduleDialog(driver))
+                {
+                    dialog.Show();
+                    var heat = (NumericUpDown)dialog.Controls.Find("nup1Heat", true).Single();
+                    var cool = (NumericUpDown)dialog.Controls.Find("nup1Cool", true).Single();
+                    heat.Value = 18;
+                    Press(dialog.Controls.Find("buttonRestore", true).Single());
+                    Assert.Equal(new[] { 21m, 25m }, new[] { heat.Value, cool.Value });
+                    dialog.Close();
+                }
+            });
+        }
     }
 }
