@@ -109,6 +109,9 @@ namespace Quasario.Designer.Design
 		private void Start(object state)
 		{
 			int i = 1;
+			// The dialog closes with OK, or with Abort once a device fails, so the caller learns
+			// that the update stopped part way.
+			DialogResult result = DialogResult.OK;
 			try
 			{
 				// loop through the device list
@@ -138,10 +141,11 @@ namespace Quasario.Designer.Design
 				// One exception, including a cast failure for an item that is not a ProxyDevice,
 				// stops the loop. Later devices are not updated.
 				log.Error("Error updating properties", error);
+				result = DialogResult.Abort;
 			}
 			// Always reached, even after an error, and marshalled to the UI thread, so the dialog
-			// closes itself.
-			BeginInvoke(new MethodInvoker(this.Close));
+			// closes itself with that result.
+			BeginInvoke(new MethodInvoker(delegate { DialogResult = result; Close(); }));
 		}
 
 		/// <summary>

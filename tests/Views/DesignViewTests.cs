@@ -112,6 +112,30 @@ namespace Quasario.Tests.Views
             }
         }
 
+        // Properties applied to several devices, one of which refuses them (the relay outlet module takes its LED flag only
+        // as true or false): the progress dialog closes with Abort, so the caller learns the devices after it were not updated.
+        [Fact]
+        public void ApplyingPropertiesADeviceRefusesClosesWithAbort()
+        {
+            using (var director = new DirectorStandIn())
+            {
+                C4System system = C4System.Instance;
+                Assert.True(system.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
+                    Type type = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Design.dll")).GetType("Quasario.Designer.Design.ApplyPropertiesForm", true);
+                    var devices = new System.Collections.ArrayList { system.ItemManager.DeviceFromID(1046), system.ItemManager.DeviceFromID(9) };
+                    using (var dialog = (Form)Activator.CreateInstance(type, "<properties><leds_enabled>1</leds_enabled></properties>", devices, false))
+                        Assert.Equal(DialogResult.Abort, dialog.ShowDialog());
+                }
+                finally
+                {
+                    system.Disconnect();
+                }
+            }
+        }
+
         /// <summary>
         /// Every item of the Director's project, as GetItems answers.
         /// </summary>
