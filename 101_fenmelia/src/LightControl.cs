@@ -166,14 +166,14 @@ namespace fenmelia
 			{
 				Initializing = true;
 				// An out-of-range value throws and is swallowed, which skips the assignments after
-				// it. Initializing is still cleared. The rate is checked against the unit selected
-				// before this call, because the unit is assigned after it.
+				// it. Initializing is still cleared. The unit is assigned before the rate, so the
+				// rate is checked against its own unit's maximum.
 				try
 				{
 					Checked = value.Enabled;
 					m_levelBox.Value = value.Level;
-					m_rateBox.Value = value.RampRate;
 					m_unitsCombo.SelectedIndex = value.TimeType;
+					m_rateBox.Value = value.RampRate;
 				}
 				catch (Exception)
 				{

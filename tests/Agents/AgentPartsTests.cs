@@ -744,6 +744,31 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Wakeup: a first scene light ramp of 120 seconds is what the view shows when its scene is picked again
+        /// after a scene whose ramp is in minutes.
+        /// </summary>
+        [Fact]
+        public void WakeupLightRampInSecondsIsShownAfterASceneInMinutes()
+        {
+            WithAgentPages("Wakeup", "fenmelia", (director, item, form, navigation, view) =>
+            {
+                Func<string, ListViewItem> scene = name => All(navigation).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).SingleOrDefault(i => i.Text == name);
+                Control light = All(view).First(c => c.Name == "m_light1");
+                NumericUpDown rate = All(light).OfType<NumericUpDown>().Single(n => n.Name == "m_rateBox");
+                ComboBox units = All(light).OfType<ComboBox>().Single(c => c.Name == "m_unitsCombo");
+                All(navigation).OfType<Button>().Single(b => b.Text == "New").PerformClick();
+                Assert.True(Ui.Pump(() => scene("New Wakeup") != null, 5000), "the new scene was not listed");
+                scene("Morning").Selected = true;
+                units.SelectedIndex = 1;
+                rate.Value = 120;
+                scene("New Wakeup").Selected = true;
+                Assert.True(Ui.Pump(() => units.SelectedIndex == 2, 5000), "the new scene's ramp was not in minutes");
+                scene("Morning").Selected = true;
+                Assert.True(Ui.Pump(() => units.SelectedIndex == 1 && rate.Value == 120, 5000), "the ramp was not shown");
+            });
+        }
+
+        /// <summary>
         /// The agent's page opened again beside the first, as a user opens it anew: it reads what the Director keeps.
         /// </summary>
         private static Control OpenAgain(SystemAgent item, Form form, DriverControlType type)
