@@ -40,12 +40,15 @@ namespace pool
 			m_driver = driver;
 			labelName.Text = m_driver.Name;
 			lblTemp.Text = m_driver.CurrentPoolTemperature.ToString();
+			SpaTempLbl.Text = m_driver.CurrentSpaTemperature.ToString();
 			
 			// set initial values
 			OnModeChange(m_driver.CurrentSpaMode);
-			// The spa mode label gets its first value before subscribing; later values arrive
-			// through the driver's events.
+			OnPumpChange(m_driver.CurrentPoolMode);
+			// The spa and pump mode labels get their first values before subscribing; later
+			// values arrive through the driver's events.
 			m_driver.SpaModeChanged += new SpaModeChangedHandler(OnModeChange);
+			m_driver.PoolModeChanged += new PoolModeChangedHandler(OnPumpChange);
 			m_driver.PoolTemperatureChanged += new PoolTemperatureChangedHandler ( OnTempChange );
 			m_driver.NameChanged += new NameChangedEventHandler(OnNameChanged);
             m_driver.SpaTemperatureChanged += new SpaTemperatureChangedHandler(OnSpaTempChange);
@@ -61,6 +64,7 @@ namespace pool
 				// Unsubscribing stops the driver from holding this control. A new delegate for the
 				// same method and instance removes the one added in the constructor.
 				m_driver.SpaModeChanged -= new SpaModeChangedHandler(OnModeChange);
+				m_driver.PoolModeChanged -= new PoolModeChangedHandler(OnPumpChange);
 				m_driver.PoolTemperatureChanged -= new PoolTemperatureChangedHandler( OnTempChange );
 				m_driver.NameChanged -= new NameChangedEventHandler(OnNameChanged);
                 m_driver.SpaTemperatureChanged -= new SpaTemperatureChangedHandler(OnSpaTempChange);

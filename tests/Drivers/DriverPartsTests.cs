@@ -745,6 +745,28 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The pool reports its pump mode and spa temperature before its icon is made, then another pump mode: the icon
+        // shows each.
+        [Fact]
+        public void ThePoolsIconShowsThePumpModeItReports()
+        {
+            WithDirector((director, system) =>
+            {
+                var pool = Assert.IsType<pool.Driver>(system.ItemManager.DeviceFromID(1154).Driver);
+                director.Send("SendToDevice", "iddevice", "1154", "data", "<pumpmode>Spa</pumpmode>");
+                director.Send("SendToDevice", "iddevice", "1154", "data", "<spa_temp>101</spa_temp>");
+                Assert.True(Ui.Pump(() => pool.CurrentPoolMode == "Spa" && pool.CurrentSpaTemperature == 101, 10000), "state reported");
+                OpenPage(pool, DriverControlType.Icon, page =>
+                {
+                    Control mode = page.Controls.Find("lblPumpMode", true).Single();
+                    Assert.Equal("Spa", mode.Text);
+                    Assert.Equal("101", page.Controls.Find("SpaTempLbl", true).Single().Text);
+                    director.Send("SendToDevice", "iddevice", "1154", "data", "<pumpmode>Pool</pumpmode>");
+                    Assert.True(Ui.Pump(() => mode.Text == "Pool", 10000), "pump mode shown: " + mode.Text);
+                });
+            });
+        }
+
         // The EnviraCOM thermostat's Properties page lists each line the thermostat sends once, with its own text.
         [Fact]
         public void TheEnviracomThermostatsPropertiesPageListsEachLineItSendsOnce()
