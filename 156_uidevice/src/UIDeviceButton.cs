@@ -21,11 +21,22 @@ public class UIDeviceButton
 
     /// <summary>
     /// The finalizer drops this button's events, but runs only when the collector reclaims the
-    /// object, so removal timing is not deterministic.
+    /// object, and only for a button the driver never dropped (see Drop).
     /// </summary>
     ~UIDeviceButton()
     {
         RemoveFromEventsList();
+    }
+
+    /// <summary>
+    /// The driver drops a button before it makes the new ones: its events go now, on the driver's
+    /// thread, and its finalizer does not run later to remove by ID the events of a new button
+    /// with the same IDs.
+    /// </summary>
+    public void Drop()
+    {
+        RemoveFromEventsList();
+        System.GC.SuppressFinalize(this);
     }
 
     public int ButtonID

@@ -26,12 +26,23 @@ public class UIDeviceSensor
     }
 
     /// <summary>
-    /// The finalizer runs at collection time, not on disposal, so the sensor's events can linger
-    /// after it is no longer used.
+    /// The finalizer runs at collection time, not on disposal, and only for a sensor the driver
+    /// never dropped (see Drop).
     /// </summary>
     ~UIDeviceSensor()
     {
         RemoveFromEventsList();
+    }
+
+    /// <summary>
+    /// The driver drops a sensor before it makes the new ones: its events go now, on the driver's
+    /// thread, and its finalizer does not run later to remove by ID the events of a new sensor
+    /// with the same IDs.
+    /// </summary>
+    public void Drop()
+    {
+        RemoveFromEventsList();
+        System.GC.SuppressFinalize(this);
     }
 
     public string SensorName

@@ -767,6 +767,34 @@ namespace Quasario.Tests.Drivers
             });
         }
 
+        // The touch screen reports its sensor and its virtual button again, as after each setup query: once the ones they
+        // replace are collected, the driver still offers their events.
+        [Fact]
+        public void TheTouchScreensSensorAndButtonEventsOutliveTheOnesTheyReplace()
+        {
+            WithDirector((director, system) =>
+            {
+                var screen = Assert.IsType<uidevice.Driver>(system.ItemManager.DeviceFromID(1156).Driver);
+                WeakReference sensor = null, button = null;
+                for (int i = 0; i < 2; i++)
+                {
+                    director.Send("SendToDevice", "iddevice", "1156", "data", "<all_sensors><array><COMMAND><SensorName>Hall</SensorName><SensorID>69</SensorID>"
+                        + "<StartEventID>201900</StartEventID><EndEventID>201901</EndEventID></COMMAND></array></all_sensors>");
+                    director.Send("SendToDevice", "iddevice", "1156", "data", "<virtual_buttons><array><VirtualButton><id>1</id><press_event>3001</press_event>"
+                        + "<release_event>4001</release_event><name>Porch</name></VirtualButton></array></virtual_buttons>");
+                    // Held weakly, so the ones replaced can be collected.
+                    Assert.True(Ui.Pump(() => screen.UIDeviceSensorList.TryGetValue(69, out UIDeviceSensor s) && s != sensor?.Target
+                        && screen.VirtualButtonList.TryGetValue(1, out VirtualButton b) && b != button?.Target, 10000), "sensor and button reported");
+                    sensor = new WeakReference(screen.UIDeviceSensorList[69]);
+                    button = new WeakReference(screen.VirtualButtonList[1]);
+                }
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.True(screen.Events.Contains(201900) && screen.Events.Contains(201901), "sensor events kept");
+                Assert.True(screen.Events.Contains(3001) && screen.Events.Contains(4001), "button events kept");
+            });
+        }
+
         // The EnviraCOM thermostat's Properties page lists each line the thermostat sends once, with its own text.
         [Fact]
         public void TheEnviracomThermostatsPropertiesPageListsEachLineItSendsOnce()

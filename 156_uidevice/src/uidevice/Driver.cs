@@ -214,6 +214,8 @@ namespace uidevice
 				//		one of these for each virtual button
 				// 	</array>
 
+				foreach (VirtualButton lButton in m_VirtualButtonsList.Values)
+					lButton.Drop();
 				m_VirtualButtonsList.Clear();
 
 				XmlDocument lDoc = new System.Xml.XmlDocument();
@@ -294,6 +296,8 @@ namespace uidevice
 				//	</COMMAND>
 				//</array>
 
+				foreach (UIDeviceSensor lSensor in m_UIDeviceSensorList.Values)
+					lSensor.Drop();
 				m_UIDeviceSensorList.Clear();
 
 				XmlDocument lDoc = new System.Xml.XmlDocument();
@@ -676,6 +680,8 @@ namespace uidevice
 					if (!m_PhysicalButtonListValid)
 					{
 						m_NumberPhysicalButtons = 0;
+						foreach (PhysicalButton lButton in m_PhysicalButtonsList.Values)
+							lButton.Drop();
 						m_PhysicalButtonsList.Clear();
 					}
 
@@ -697,6 +703,7 @@ namespace uidevice
 							//we add backwards in case ever want to know /need to know n -1
 							for (int x = m_NumberPhysicalButtons; x > value; x--)
 							{
+								m_PhysicalButtonsList[x].Drop();
 								m_PhysicalButtonsList.Remove(x);
 							}
 						}
@@ -941,6 +948,8 @@ namespace uidevice
 								//we add backwards in case ever want to know /need to know n -1
 								for (int x = m_VirtualButtonCount; x > value; x--)
 								{
+									if (m_VirtualButtonsList.TryGetValue(x, out VirtualButton lButton))
+										lButton.Drop();
 									m_VirtualButtonsList.Remove(x);
 								}
 							}
