@@ -70,10 +70,14 @@ namespace Quasario.Tests.Support
                     int read = stream.Read(buffer, 0, buffer.Length);
                     if (read <= 0) break;
                     reply.Append(Encoding.UTF8.GetString(buffer, 0, read));
-                    string text = reply.ToString();
-                    int end = text.IndexOf('\0');
-                    if (end >= 0 && text.Contains("seq=\"1\"")) return text.Substring(0, end);
-                    if (end >= 0) reply.Remove(0, end + 1);
+                    // An event the Director pushes to every client may come before the reply, in the same read.
+                    int end;
+                    while ((end = reply.ToString().IndexOf('\0')) >= 0)
+                    {
+                        string message = reply.ToString(0, end);
+                        if (message.Contains("seq=\"1\"")) return message;
+                        reply.Remove(0, end + 1);
+                    }
                 }
                 return reply.ToString();
             }
