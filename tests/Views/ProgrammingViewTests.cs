@@ -255,6 +255,33 @@ namespace Quasario.Tests.Views
                 Assert.Contains(">#ff0000<", xml);
                 Assert.Equal("#112233", variable.Value);
             }
+
+            // Set to the value of another colour variable: choosing a second one in the list gives its value.
+            using (var director = new DirectorStandIn())
+            {
+                Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
+                try
+                {
+                    C4System.Instance.VariableManager.AddVariable("DAWN", "#445566", VariableType.COLOR, false);
+                    C4System.Instance.VariableManager.AddVariable("DUSK", "#778899", VariableType.COLOR, false);
+                    using (var form = new Form())
+                    {
+                        var commands = (Control)Activator.CreateInstance(type, variable);
+                        string xml = null;
+                        ((ICodeItemControl)commands).CodeItemChanged += (itemType, description, data) => xml = data;
+                        form.Controls.Add(commands);
+                        form.Show();
+                        ((RadioButton)Field(commands, "radSetToValue")).Checked = true;
+                        var others = (ComboBox)Field(commands, "cboSetToValueOf");
+                        others.SelectedIndex = others.Items.Cast<Variable>().ToList().FindIndex(v => v.Name == "DUSK");
+                        Assert.Contains(">#778899<", xml);
+                    }
+                }
+                finally
+                {
+                    C4System.Instance.Disconnect();
+                }
+            }
         }
 
         private static List<string> Texts(TreeView tree)

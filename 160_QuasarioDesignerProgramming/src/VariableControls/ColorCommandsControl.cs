@@ -148,6 +148,7 @@ namespace Quasario.Designer.Programming.VariableControls
             // The swatch starts from the target variable's stored value, so the first update
             // reflects it.
             pnlSwatch.BackColor = Utility.ParseColor(_variable.Value);
+            cboSetToValueOf.SelectedIndexChanged += new EventHandler(Selector_CheckedChanged);
             UpdateCodeItem();
         }
 
@@ -169,8 +170,9 @@ namespace Quasario.Designer.Programming.VariableControls
         }
 
         /// <summary>
-        /// Only radSetToValue is wired to this handler. The two buttons share a container, so
-        /// toggling either one changes this button and is enough to trigger it.
+        /// radSetToValue is wired to this handler, and after OnLoad the list of variables too. The
+        /// two buttons share a container, so toggling either one changes this button and is enough
+        /// to trigger it.
         /// </summary>
         private void Selector_CheckedChanged(object sender, EventArgs e)
         {
