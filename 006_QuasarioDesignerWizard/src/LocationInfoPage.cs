@@ -228,10 +228,10 @@ namespace Quasario.Designer.Wizard
 			{
 				if( !string.IsNullOrEmpty(dlg.Latitude) )
 				{
-					// The dialog's value is parsed as en-US so a dot decimal reads correctly, then
-					// shown in the current culture. For example, "51.5" shows as "51,5" under a
-					// comma locale. Text that isn't a number makes Parse throw.
-					m_latBox.Text = float.Parse( dlg.Latitude, new System.Globalization.CultureInfo("en-US") ).ToString();
+					// The dialog's value is parsed as en-US so a dot decimal reads correctly, and
+					// shown and stored with a dot decimal in every culture, as the project keeps it.
+					// Text that isn't a number makes Parse throw.
+					m_latBox.Text = float.Parse( dlg.Latitude, new System.Globalization.CultureInfo("en-US") ).ToString( System.Globalization.CultureInfo.InvariantCulture );
 				}
 				else
 				{
@@ -239,7 +239,7 @@ namespace Quasario.Designer.Wizard
 				}
 				if( !string.IsNullOrEmpty( dlg.Longitude ))
 				{
-					m_longBox.Text = float.Parse( dlg.Longitude, new System.Globalization.CultureInfo("en-US") ).ToString();
+					m_longBox.Text = float.Parse( dlg.Longitude, new System.Globalization.CultureInfo("en-US") ).ToString( System.Globalization.CultureInfo.InvariantCulture );
 				}
 				else
 				{

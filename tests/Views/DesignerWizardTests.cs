@@ -38,6 +38,27 @@ namespace Quasario.Tests.Views
                             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
                         Assert.True(Pump(() => Page() is LocationInfoPage, 5000), "the wizard did not open on its location page");
 
+                        // The lookup's place under a comma-decimal culture is kept with a dot decimal.
+                        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                        try
+                        {
+                            using (Answer(("LocationLookupDlg", dialog =>
+                                {
+                                    foreach (var (name, value) in new[] { ("Latitude", "51.5"), ("Longitude", "-0.25"), ("CountryCode", "US"), ("CountryName", "United States") })
+                                        typeof(LocationLookupDlg).GetProperty(name).SetValue(dialog, value);
+                                    dialog.DialogResult = DialogResult.OK;
+                                })))
+                            {
+                                Call(Page(), "m_lookupLinkLabel_LinkClicked", Page(), null);
+                            }
+                        }
+                        finally
+                        {
+                            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                        }
+                        Assert.Equal("51.5", C4System.Instance.SystemRoot.Latitude);
+
                         // System: the project's name and location.
                         ((TextBox)Field(Page(), "m_nameBox")).Text = "Wizard Home";
                         ((TextBox)Field(Page(), "m_latBox")).Text = "39.75";
