@@ -348,9 +348,9 @@ namespace Quasario.Designer.Controls
         void UpdateManager_DriverDownloadProgress(System.Net.DownloadProgressChangedEventArgs e)
         {
             this.progressBar1.Visible = true;
-            // Casting to int caps correct display at 2 GB; a size of -1 when unknown gives an
-            // invalid Maximum.
-            this.progressBar1.Maximum = (int)e.TotalBytesToReceive;
+            // Casting to int caps correct display at 2 GB; while the size is unknown (-1) the bytes
+            // received so far stand in for it.
+            this.progressBar1.Maximum = (int)Math.Max(e.TotalBytesToReceive, e.BytesReceived);
             this.progressBar1.Value = (int)e.BytesReceived;
         }
 
