@@ -1461,10 +1461,10 @@ namespace calvilio
 
 		private void SelectRoute()
 		{
-			if (m_selectedRouteIndex >= 0)
+			if (m_selectedRouteIndex >= 0 && lstVwRoutes.Items.Count > 0)
 			{
 				// The remembered index is clamped to the last row after a shrinking rebuild. For
-				// example, index 3 with 3 rows becomes 2.
+				// example, index 3 with 3 rows becomes 2. An empty list selects nothing.
 				if (m_selectedRouteIndex >= lstVwRoutes.Items.Count)
 				{
 					m_selectedRouteIndex = lstVwRoutes.Items.Count - 1;
@@ -1595,7 +1595,7 @@ namespace calvilio
 
 		private void SelectDomain()
 		{
-			if (m_selectedDomainIndex >= 0)
+			if (m_selectedDomainIndex >= 0 && lstVwDomains.Items.Count > 0)
 			{
 				if (m_selectedDomainIndex >= lstVwDomains.Items.Count)
 				{
@@ -1717,7 +1717,7 @@ namespace calvilio
 
 		private void SelectAcl()
 		{
-			if (m_selectedAclIndex >= 0)
+			if (m_selectedAclIndex >= 0 && lstVwAcls.Items.Count > 0)
 			{
 				if (m_selectedAclIndex >= lstVwAcls.Items.Count)
 				{
@@ -1883,7 +1883,7 @@ namespace calvilio
 
 		private void SelectService()
 		{
-			if (m_selectedServiceIndex >= 0)
+			if (m_selectedServiceIndex >= 0 && lstVwServices.Items.Count > 0)
 			{
 				if (m_selectedServiceIndex >= lstVwServices.Items.Count)
 				{
