@@ -459,12 +459,13 @@ namespace lua_gen
         }
 
         /// <summary>
-        /// ListType stays null for lists built in code, so PropertyValue returns "" even though
-        /// CurrentValue is set.
+        /// A list built in code is a plain "LIST", the XML constructor's default, so PropertyValue
+        /// returns its CurrentValue.
         /// </summary>
         public PropertyList( String PropertyName, System.Collections.Generic.List<String> PossibleValuesList, bool IsReadOnly , Int32 attribs)
             : base( PropertyName, IsReadOnly, attribs )
         {
+            ListType = "LIST";
             foreach( String value in PossibleValuesList )
             {
                 PossibleValues.Add( value );
