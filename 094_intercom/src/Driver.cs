@@ -1127,8 +1127,9 @@ namespace intercom
 			if (force || !_initialized)
 			{
 				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_SIP_USERNAME.ToString(), "");
-				string response = DataToDriverEx(cmd.Data);
-				handle_get_username(response);
+				string response;
+				if (DataToDriverEx(cmd.Data, out response))
+					handle_get_username(response);
 			}
 		}
 
@@ -1714,7 +1715,8 @@ namespace intercom
 		private void handle_get_session(string xml)
 		{
 			XmlDocument xdoc = new XmlDocument();
-			// LoadXml throws on an empty or malformed reply; nothing here catches it.
+			// GetSessionStatus passes only a non-empty reply that is not "fail"; LoadXml throws on a
+			// malformed one.
 			xdoc.LoadXml(xml);
 			XmlNode node = xdoc.SelectSingleNode("//device_session");
 			if (node != null)
@@ -1758,8 +1760,9 @@ namespace intercom
 			if (force || !_initialized)
 			{
 				DriverCommand cmd = new DriverCommand(0, IntercomCommand.GET_SESSION.ToString(), "");
-				string response = DataToDriverEx(cmd.Data);
-				handle_get_session(response);
+				string response;
+				if (DataToDriverEx(cmd.Data, out response))
+					handle_get_session(response);
 			}
 		}
 
