@@ -136,6 +136,11 @@ namespace UpdateMe
 
 		private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				AppendText("Error: " + e.Error.Message + "\n");
+				m_lastErrorIndex = 1;
+			}
 			Finished();
 		}
 
