@@ -107,9 +107,10 @@ namespace Quasario.Designer
 
         /// <summary>
         /// Kills every process with this name whose module named name.exe has no .pdb file beside
-        /// it. Processes with a .pdb next to the executable are left running.
+        /// it and, when a folder is given, lies in that folder. Processes with a .pdb next to the
+        /// executable are left running.
         /// </summary>
-        public static void KillProcess(string name)
+        public static void KillProcess(string name, string folder = null)
         {
             System.Diagnostics.FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
 
@@ -120,7 +121,8 @@ namespace Quasario.Designer
                     foreach (ProcessModule module in proc.Modules)
                     {
                         string pdb = System.IO.Path.ChangeExtension(module.FileName, "pdb");
-                        if (module.ModuleName == name + ".exe" && !System.IO.File.Exists(pdb))
+                        if (module.ModuleName == name + ".exe" && !System.IO.File.Exists(pdb)
+                            && (folder == null || string.Equals(System.IO.Path.GetDirectoryName(module.FileName), folder, StringComparison.OrdinalIgnoreCase)))
                         {
                             proc.Kill();
                             break;
@@ -282,7 +284,7 @@ namespace Quasario.Designer
             {
                 log.Info("Starting Broker Server.");
 
-                KillProcess("node");
+                KillProcess("node", Quasario.Client.FileManager.BrokerLocation);
 
                 string strLogFile = System.IO.Path.Combine(Quasario.Client.FileManager.VirtualLogLocation, "broker.log");
                 // The previous stream is closed first so its open handle does not block deleting
