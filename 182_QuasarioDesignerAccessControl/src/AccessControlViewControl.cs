@@ -297,8 +297,8 @@ namespace Quasario.Designer.AccessControl
         }
         
         /// <summary>
-        /// Loads users, then groups, then rooms, stopping at the first null list. If users fail,
-        /// groups_ and rooms_ keep whatever they held before.
+        /// Loads users, then groups, then rooms, stopping at the first null list, whose table is
+        /// left empty. If users fail, groups_ and rooms_ keep whatever they held before.
         /// </summary>
         private void build_hash_tables()
         {
@@ -307,6 +307,7 @@ namespace Quasario.Designer.AccessControl
             users_ = AccessControlManager.GetUsers();
             if (users_ == null)
             {
+                users_ = new Hashtable();
                 MessageBox.Show("Unable to retrieve user list");
                 return;
             }
@@ -314,6 +315,7 @@ namespace Quasario.Designer.AccessControl
             groups_ = AccessControlManager.GetGroups();
             if (groups_ == null)
             {
+                groups_ = new Hashtable();
                 MessageBox.Show("Unable to retrieve group list");
                 return;
             }

@@ -131,6 +131,38 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// With the Director out of reach, choosing "Users" says the list could not be had and
+        /// shows none.
+        /// </summary>
+        [Fact]
+        public void ShowsNoUsersWhenTheDirectorCannotBeAsked()
+        {
+            WithPages("Groups", (director, system, view, list) =>
+            {
+                Assert.True(Pump(() => list.Items.Count > 0, 5000), "the Director's groups were not listed");
+                system.Disconnect();
+                var open = Application.OpenForms.Cast<Form>().ToList();
+                int boxes = 0;
+                using (var answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !open.Contains(f)).ToList())
+                        {
+                            boxes++;
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    ListView choices = All(view.Parent).OfType<ListView>().Single(l => l != list);
+                    choices.Items.Cast<ListViewItem>().Single(i => i.Text == "Users").Selected = true;
+                    Assert.True(Pump(() => boxes > 0, 5000), "no message said the users could not be had");
+                }
+                Assert.Empty(list.Items);
+            });
+        }
+
+        /// <summary>
         /// Loads the access control agent from its assembly in bin/, opens its navigation and view pages
         /// in a form, chooses the given list in the navigation, and does the test on the view's list.
         /// </summary>
