@@ -183,11 +183,11 @@ namespace Quasario.Designer.DetectiveSuite
             C4System.Instance.CodeItemCommandUpdated += Instance_CodeItemCommandUpdated;
             C4System.Instance.CodeItemAddedToExpression += Instance_CodeItemAddedToExpression;
 
-            // Build bindings asynchronously.
-            Task.Factory.StartNew(() => this.RebuildBindings());
+            // Build bindings on the UI thread, after the form has loaded.
+            this.BeginInvoke(new MethodInvoker(this.RebuildBindings));
 
-            // Build code items asynchronously.
-            Task.Factory.StartNew(() => this.RebuildCodeItems());
+            // Build code items on the UI thread, after the form has loaded.
+            this.BeginInvoke(new MethodInvoker(this.RebuildCodeItems));
         }
 
         private void DetectiveSuiteForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -430,10 +430,9 @@ namespace Quasario.Designer.DetectiveSuite
                 }
                 else
                 {
-                    // An existing node is refreshed only for an unbound binding while hidden items
-                    // are shown; in every other case it is removed, including a binding that has
-                    // just become bound.
-                    if (m_showHidden && !binding.Bound)
+                    // An existing node is refreshed while it is still to be listed (hidden items
+                    // shown or the binding bound); an unbound binding is removed otherwise.
+                    if (m_showHidden || binding.Bound)
                     {
                         dsItemBinding.CodeItem = binding;
                     }
@@ -530,7 +529,7 @@ namespace Quasario.Designer.DetectiveSuite
                     }
                     else
                     {
-                        if (m_showHidden && !binding.Bound)
+                        if (m_showHidden || binding.Bound)
                         {
                             dsItemEvent.CodeItem = binding;
                         }
@@ -577,7 +576,7 @@ namespace Quasario.Designer.DetectiveSuite
                     }
                     else
                     {
-                        if (m_showHidden && !binding.Bound)
+                        if (m_showHidden || binding.Bound)
                         {
                             dsItemBinding.CodeItem = binding;
                         }
@@ -624,7 +623,7 @@ namespace Quasario.Designer.DetectiveSuite
                 }
                 else
                 {
-                    if (m_showHidden && !binding.Bound)
+                    if (m_showHidden || binding.Bound)
                     {
                         dsItemEvent.CodeItem = binding;
                     }

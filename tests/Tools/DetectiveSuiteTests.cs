@@ -43,6 +43,10 @@ namespace Quasario.Tests.Tools
                         DSItem command = tvProgramming.Children.Cast<DSItem>().Single().Children.Cast<DSItem>().Single();
                         Assert.Equal("Ceiling Light: Set level to 50", command.Name);
 
+                        // A second connection to the TV's bound audio keeps it listed, with both consumers.
+                        Assert.Contains("result=\"1\"", director.Send("Bind", "providerdeviceid", "7", "providerbinding", "4000", "consumerdeviceid", "8", "consumerbinding", "4002", "class", "STEREO"));
+                        Assert.True(Pump(() => (TvBindings().SingleOrDefault(b => b.EventOrBindingID == 4000)?.CodeItem as ProviderBinding)?.Consumers.Count == 2, 10000), "the audio with a second connection is not listed");
+
                         // Unbinding the TV's audio on the Director takes it off the list.
                         Assert.Contains("result=\"1\"", director.Send("Unbind", "deviceid", "7", "bindingid", "4000"));
                         Assert.True(Pump(() => TvBindings().Select(b => b.EventOrBindingID).OrderBy(id => id).SequenceEqual(new[] { 2000, 5001 }), 10000), "the unbound audio is still listed");
