@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -833,12 +834,12 @@ namespace Quasario.Designer.Variables
                 {
                     NumericUpDown editor = new NumericUpDown();
                     editor.Bounds = e.CellBounds;
-                    // NUMBER values are limited to the range 0 to UInt32.MaxValue with 6 decimals,
-                    // matching the "0.000000" default used when a variable is created.
-                    editor.Minimum = 0;
+                    // NUMBER values are limited to the range Int32.MinValue to UInt32.MaxValue with 6
+                    // decimals, matching the "0.000000" default used when a variable is created.
+                    editor.Minimum = Int32.MinValue;
                     editor.Maximum = UInt32.MaxValue;
                     editor.DecimalPlaces = 6;
-                    editor.Value = Convert.ToDecimal(var.Value);
+                    editor.Value = Convert.ToDecimal(var.Value, CultureInfo.InvariantCulture);
                     e.Control = editor;
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_INTEGER)
@@ -942,7 +943,7 @@ namespace Quasario.Designer.Variables
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_NUMBER)
                 {
-                    NewValue = (e.Control as NumericUpDown).Value.ToString();
+                    NewValue = (e.Control as NumericUpDown).Value.ToString(CultureInfo.InvariantCulture);
                 }
                 else if (var.VariableType == VariableType.VARIABLE_TYPE_INTEGER)
                 {

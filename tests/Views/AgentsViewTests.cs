@@ -104,6 +104,37 @@ namespace Quasario.Tests.Views
             });
         }
 
+        // A NUMBER variable the Director holds below zero (as programming may set it), edited in the variables agent's list
+        // under a culture that writes a decimal comma: the editor opens on its value, and the new value goes to the Director
+        // written with a dot, as the Director writes it.
+        [Fact]
+        public void ANegativeNumberVariableIsEditedUnderACommaCulture()
+        {
+            WithVariablesPage((director, page) =>
+            {
+                ObjectListView list = All(page()).OfType<ObjectListView>().Single(l => l.Name == "variablesListView");
+                C4System.Instance.VariableManager.AddVariable("LEVEL", "-2.500000", VariableType.VARIABLE_TYPE_NUMBER, false);
+                Func<Variable> level = () => list.Objects?.Cast<object>().OfType<Variable>().FirstOrDefault(v => v.Name == "LEVEL");
+                Assert.True(Pump(() => level() != null, 5000), "the variable was not listed");
+
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    list.StartCellEdit(list.ModelToItem(level()), ((OLVColumn)Field(page(), "valueColumn")).Index);
+                    var editor = list.Controls.OfType<NumericUpDown>().Single();
+                    Assert.Equal(-2.5m, editor.Value);
+                    editor.Value = -1.25m;
+                    list.FinishCellEdit();
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.True(Pump(() => director.Send("GetVariables").Contains("<value>-1.25</value>"), 5000), director.Send("GetVariables"));
+            });
+        }
+
         // A device removed on the Director takes its variables with it (no event tells of them); the variables agent's
         // page, asked to refresh from its menu, no longer lists the removed thermostat's SETPOINT among the system variables.
         [Fact]
