@@ -69,6 +69,25 @@ namespace av_gen.Wizard
 			get {return m_driver;}
 		}
 
+		/// <summary>
+		/// True when a driver connection other than the halves of except carries the RF class,
+		/// compared in the lower case kept in Driver.Rfs. except may be null.
+		/// </summary>
+		protected bool RfInUse(string rf, AudioVideoConnection except)
+		{
+			foreach (DriverConnection connection in Driver.Connections.Values)
+			{
+				if (except != null && (connection == except.AudioConnection || connection == except.VideoConnection))
+					continue;
+				foreach (string className in connection.Classes)
+				{
+					if (className.ToLower() == rf)
+						return true;
+				}
+			}
+			return false;
+		}
+
 
 		
 	}
