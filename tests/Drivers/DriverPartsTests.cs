@@ -861,5 +861,39 @@ namespace Quasario.Tests.Drivers
                 }
             });
         }
+
+        // The generic A/V driver's wizard: two inputs on cable; the second input's RF page moves it to DirecTV. The first
+        // input still uses cable, so the driver keeps cable among its RF types.
+        [Fact]
+        public void AnRfTypeTheOtherInputStillUsesStaysWhenOneInputChangesType()
+        {
+            var driver = new av_gen.Driver();
+            var inputs = CableInputs(driver);
+            using (var form = new Form())
+            {
+                var page = new av_gen.Wizard.RFConnectionPage(driver, new av_gen.Wizard.AudioVideoConnection(null, inputs[1]));
+                form.Controls.Add(page);
+                form.Show();
+                page.OnBeforePageDisplayed();
+                Assert.True(((RadioButton)page.Controls.Find("radioCable", true).Single()).Checked);
+                Press(page.Controls.Find("radioDirect", true).Single());
+                Assert.True(page.OnValidateArguments(false));
+                form.Close();
+            }
+            Assert.Equal(new[] { "rf_cable", "rf_directv" }, driver.Rfs);
+        }
+
+        // Two inputs of the generic A/V driver on cable, as its wizard's RF pages leave them.
+        private static DriverConnection[] CableInputs(av_gen.Driver driver)
+        {
+            var inputs = new[] { new DriverConnection(1000, "Cable 1", Quasario.Common.ConnectionType.Video, true), new DriverConnection(1001, "Cable 2", Quasario.Common.ConnectionType.Video, true) };
+            foreach (DriverConnection input in inputs)
+            {
+                input.AddClass("RF_CABLE");
+                driver.AddConnection(input);
+            }
+            driver.AddRf("rf_cable");
+            return inputs;
+        }
     }
 }

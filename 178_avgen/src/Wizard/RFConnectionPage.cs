@@ -430,15 +430,15 @@ namespace av_gen.Wizard
         }
         /// <summary>
         /// Clicking a button takes the previous selection's lower-case name out of Driver.Rfs
-        /// before the new tag replaces it. Only the latest choice is then re-added when the page
-        /// validates.
+        /// before the new tag replaces it, unless another connection still uses that type. Only
+        /// the latest choice is then re-added when the page validates.
         /// </summary>
         private void OnClickButton(object sender, System.EventArgs e)
         {
         RadioButton b = sender as RadioButton;
         if ( b != null )
         {
-            if ( this.rf != null && this.rf.Length > 0 && this.Driver.Rfs.Contains(this.rf.ToLower()) )
+            if ( this.rf != null && this.rf.Length > 0 && this.Driver.Rfs.Contains(this.rf.ToLower()) && !RfInUse(this.rf.ToLower(), m_connection) )
                 this.Driver.Rfs.Remove(this.rf.ToLower());
             this.rf = b.Tag as string;
         }
