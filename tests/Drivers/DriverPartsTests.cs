@@ -883,6 +883,30 @@ namespace Quasario.Tests.Drivers
             Assert.Equal(new[] { "rf_cable", "rf_directv" }, driver.Rfs);
         }
 
+        // The generic A/V driver's wizard: of two inputs on cable, one is deleted on the connections page. The other
+        // still uses cable, so the driver keeps cable among its RF types.
+        [Fact]
+        public void AnRfTypeTheOtherInputStillUsesStaysWhenOneInputIsDeleted()
+        {
+            var driver = new av_gen.Driver();
+            CableInputs(driver);
+            using (var form = new Form())
+            {
+                var page = new av_gen.Wizard.ConnectionsPage(driver);
+                form.Controls.Add(page);
+                form.Show();
+                page.OnBeforePageDisplayed();
+                var list = (ListView)page.Controls.Find("m_list", true).Single();
+                Assert.Equal(2, list.Items.Count);
+                list.Items[0].Selected = true;
+                Press(page.Controls.Find("m_deleteButton", true).Single());
+                Assert.Single(list.Items);
+                form.Close();
+            }
+            Assert.Single(driver.Connections.Values);
+            Assert.Equal(new[] { "rf_cable" }, driver.Rfs);
+        }
+
         // Two inputs of the generic A/V driver on cable, as its wizard's RF pages leave them.
         private static DriverConnection[] CableInputs(av_gen.Driver driver)
         {

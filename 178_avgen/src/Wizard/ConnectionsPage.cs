@@ -450,9 +450,9 @@ namespace av_gen.Wizard
                     for( int i = 0; i < avConn.VideoConnection.Classes.Count; i++ )
                     {
                         // Class names are lower-cased before matching, since that is the form
-                        // looked up in Rfs.
+                        // looked up in Rfs. A name another connection still uses stays.
                         string className = ((string)avConn.VideoConnection.Classes[i]).ToLower();
-                        if ( Driver.Rfs.Contains( className ) )
+                        if ( Driver.Rfs.Contains( className ) && !RfInUse( className, null ) )
                         {
                             Driver.Rfs.Remove( className );
                         }
@@ -468,7 +468,7 @@ namespace av_gen.Wizard
                     for( int i = 0; i < avConn.AudioConnection.Classes.Count; i++ )
                     {
                         string className = ((string)avConn.AudioConnection.Classes[i]).ToLower();
-                        if ( Driver.Rfs.Contains( className ) )
+                        if ( Driver.Rfs.Contains( className ) && !RfInUse( className, null ) )
                         {
                             Driver.Rfs.Remove( className );
                         }
