@@ -398,9 +398,9 @@ namespace puck_light
  }
  if (directorCmd != null && this.CodeItemChanged != null)
  {
- // The number sent is the combo index, contacts included. With two contact entries, the first
- // button is sent as 2.
- directorCmd.AddStaticParameter(paramName, curButton);
+ // A contact is sent as its combo index; a button is rebased past the contact entries, so with
+ // two contact entries the first button is sent as 0.
+ directorCmd.AddStaticParameter(paramName, curButton >= this.m_driver.NUM_CONTACTS ? curButton - this.m_driver.NUM_CONTACTS : curButton);
  this.CodeItemChanged(CodeItemType.Command, directorCmd.RawDescription, directorCmd.Data);
  }
  }
