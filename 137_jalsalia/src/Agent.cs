@@ -57,9 +57,8 @@ namespace jalsalia
                     //Added another event for scenes STARTING to activate
                     events.Add(new DriverEvent((sc.Value.SceneID * 5) + 4, pEventName: string.Format("AdvLightingSceneEvent{0}", (sc.Value.SceneID * 5) + 4), pEventDisplayName: string.Format("When advanced lighting scene '{0}' invoked", sc.Value.Name)));
                     events.Add(new DriverEvent(sc.Value.SceneID * 5 , pEventName: string.Format("AdvLightingSceneEvent{0}", (sc.Value.SceneID * 5)), pEventDisplayName: string.Format("When advanced lighting scene '{0}' activates", sc.Value.Name)));
-                    // The name here uses the bare SceneID, not SceneID * 5 + 1, so the event name
-                    // does not match the event ID.
-                    events.Add(new DriverEvent((sc.Value.SceneID * 5) + 1, pEventName: string.Format("AdvLightingSceneEvent{0}", sc.Value.SceneID), pEventDisplayName: string.Format("When advanced lighting scene '{0}' deactivates", sc.Value.Name)));
+                    // As for the other two, the event name carries the event ID, SceneID * 5 + 1.
+                    events.Add(new DriverEvent((sc.Value.SceneID * 5) + 1, pEventName: string.Format("AdvLightingSceneEvent{0}", (sc.Value.SceneID * 5) + 1), pEventDisplayName: string.Format("When advanced lighting scene '{0}' deactivates", sc.Value.Name)));
 
 				}
 				

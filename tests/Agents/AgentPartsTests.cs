@@ -281,6 +281,22 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Advanced Lighting: the events the agent lists for the Evening scene (scene 1: activates 5,
+        /// deactivates 6, invoked 9) are each named after their own ID.
+        /// </summary>
+        [Fact]
+        public void AdvancedLightingSceneEventsAreNamedAfterTheirIds()
+        {
+            WithAgent("Advanced Lighting", "jalsalia", (director, item, form) =>
+            {
+                var agent = Assert.IsAssignableFrom<Quasario.Common.Driver.AgentBase>(item.Agent);
+                var events = agent.GetEvents().Values.Cast<Quasario.Common.Driver.DriverEvent>().OrderBy(e => e.ID).ToList();
+                Assert.Equal(new[] { 5, 6, 9 }, events.Select(e => e.ID));
+                Assert.Equal(new[] { "AdvLightingSceneEvent5", "AdvLightingSceneEvent6", "AdvLightingSceneEvent9" }, events.Select(e => e.Name));
+            });
+        }
+
+        /// <summary>
         /// Custom Buttons: All Rooms shows the project's Evening menu with its button.
         /// </summary>
         [Fact]
