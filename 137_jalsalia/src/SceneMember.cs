@@ -578,6 +578,7 @@ namespace jalsalia
             DriverCommand drvCmd = new DriverCommand("ADD_ELEMENT");
             drvCmd.AddStaticParameter("SCENE_ID", parentSceneID);
             drvCmd.AddStaticParameter(ID_TAG, device.ID);
+            drvCmd.AddStaticParameter("delay", delay);
             string res = agent.DataToDriverEx(drvCmd.Data);
 
             if (string.IsNullOrEmpty(res))
