@@ -101,6 +101,9 @@ namespace garrino
             {
                 update_group_buttons();
                 save_state();
+                // As after a reorder, the groups are reloaded so the group shows this change when
+                // picked again.
+                CommunicationAgent.fire_group_changed();
             }
         }
 
@@ -120,6 +123,7 @@ namespace garrino
             {
                 update_group_buttons();
                 save_state();
+                CommunicationAgent.fire_group_changed();
             }
         }
 
@@ -158,6 +162,16 @@ namespace garrino
 
         public void update_group_form_data(IntercomGroup group)
         {
+            // A reorder still waiting on the timer belongs to the group shown now, so it is saved
+            // before that group's rows are cleared. As after the timer, the groups are then reloaded
+            // so the group shows its new order when picked again; that waits until this selection
+            // change is done.
+            if (debounceTimer != null && debounceTimer.Enabled)
+            {
+                debounceTimer.Stop();
+                save_state();
+                BeginInvoke(new MethodInvoker(CommunicationAgent.fire_group_changed));
+            }
             this.lstvw_in_group.Items.Clear();
             this.lstvw_not_in_group.Items.Clear();
 
@@ -347,6 +361,7 @@ namespace garrino
                 {
                     CommunicationAgent.send_group_ring_type(group_.Name, GroupRingType.HUNT);
                 }
+                CommunicationAgent.fire_group_changed();
 
 
             }

@@ -688,6 +688,71 @@ namespace Quasario.Tests.Agents
         }
 
         /// <summary>
+        /// Communication: members reordered in one group just before another group is picked keep their new order at
+        /// the Director, and the group shows it when picked again.
+        /// </summary>
+        [Fact]
+        public void CommunicationReorderMadeJustBeforeAnotherGroupIsPickedIsKept()
+        {
+            WithAgent("Communication", "garrino", (director, item, form) =>
+            {
+                Func<string, string> send = command => director.Send("SendToDevice", "iddevice", item.ID.ToString(), "data", "<devicecommand><command>" + command + "</devicecommand>");
+                send("SET_COMMSERVER_MODE</command><params><param><name>mode</name><value type=\"XML\"><static><commserver><mode>Server</mode></commserver></static></value></param></params>");
+                send("CREATE_GROUP</command><params><param><name>name</name><value><static>Upstairs</static></value></param></params>");
+                send("SET_GROUP_DEVICES</command><params><param><name>name</name><value><static>Upstairs</static></value></param><param><name>xml</name><value type=\"XML\"><static><devices>"
+                    + "<device><deviceId>9</deviceId><name>Kitchen Touch Screen</name><room>Kitchen</room></device>"
+                    + "<device><deviceId>14</deviceId><name>Office Touch Screen</name><room>Office</room></device></devices></static></value></param></params>");
+                (Control view, Control navigation) = ReopenPages(item, form);
+                form.Show();
+                ListView groups = (ListView)All(navigation).Single(c => c.Name == "m_listGroups");
+                ListView members = (ListView)All(view).Single(c => c.Name == "lstvw_in_group");
+                Func<string, ListViewItem> group = name => groups.Items.Cast<ListViewItem>().SingleOrDefault(i => i.Text == name);
+                Assert.True(Ui.Pump(() => group("Upstairs") != null, 5000), "the group was not listed");
+                group("Upstairs").Selected = true;
+                Assert.True(Ui.Pump(() => members.Items.Count == 2, 5000), "the group's members were not shown");
+
+                members.Items[0].Selected = true;
+                All(view).OfType<Button>().Single(b => b.Name == "moveDownButton").PerformClick();
+                group("All").Selected = true;
+                Assert.True(Ui.Pump(() => System.Text.RegularExpressions.Regex.IsMatch(send("GET_GROUPS</command><params/>"), "Upstairs.*Office.*Kitchen"), 5000), "the new order was not kept");
+                group("Upstairs").Selected = true;
+                Assert.True(Ui.Pump(() => members.Items.Count == 2 && members.Items[0].Text == "Office Touch Screen", 5000), "the group did not show its new order");
+            });
+        }
+
+        /// <summary>
+        /// Communication: a station added to a group and the group's ring type set to Hunt are what the group shows
+        /// when it is picked again after another group.
+        /// </summary>
+        [Fact]
+        public void CommunicationGroupPickedAgainShowsItsAddedStationAndRingType()
+        {
+            WithAgent("Communication", "garrino", (director, item, form) =>
+            {
+                director.Send("SendToDevice", "iddevice", item.ID.ToString(), "data",
+                    "<devicecommand><command>CREATE_GROUP</command><params><param><name>name</name><value><static>Upstairs</static></value></param></params></devicecommand>");
+                (Control view, Control navigation) = ReopenPages(item, form);
+                form.Show();
+                ListView groups = (ListView)All(navigation).Single(c => c.Name == "m_listGroups");
+                ListView members = (ListView)All(view).Single(c => c.Name == "lstvw_in_group");
+                ListView available = (ListView)All(view).Single(c => c.Name == "lstvw_not_in_group");
+                ComboBox ringType = (ComboBox)All(view).Single(c => c.Name == "groupCallTypeComboBox");
+                Func<string, ListViewItem> group = name => groups.Items.Cast<ListViewItem>().SingleOrDefault(i => i.Text == name);
+                Assert.True(Ui.Pump(() => group("Upstairs") != null, 5000), "the group was not listed");
+                group("Upstairs").Selected = true;
+                Assert.True(Ui.Pump(() => available.Items.Count == 1 && ringType.Enabled, 5000), "the group's stations were not offered");
+
+                available.Items[0].Selected = true;
+                All(view).OfType<Button>().Single(b => b.Name == "btn_add").PerformClick();
+                ringType.SelectedIndex = 1;
+                group("All").Selected = true;
+                Assert.True(Ui.Pump(() => !ringType.Enabled, 5000), "the other group was not shown");
+                group("Upstairs").Selected = true;
+                Assert.True(Ui.Pump(() => members.Items.Count == 1 && ringType.SelectedIndex == 1, 5000), "the group did not show its station and ring type");
+            });
+        }
+
+        /// <summary>
         /// Wakeup: a new scene renamed in the navigation list to Early is listed so when the page opens again,
         /// in the project file and on the agent's Events page, which the Programming view shows.
         /// </summary>
