@@ -489,8 +489,9 @@ namespace dalletro
                 if (!String.IsNullOrEmpty(rooms) && !String.IsNullOrEmpty(m_tbName.Text))
                 {
                     MediaGroup newGroup = m_agent.CreateGroup(m_tbName.Text, rooms);
-                    // On failure the page stays in create mode so the user can retry.
-                    if (newGroup.Valid)
+                    // On failure (no group in the reply, or one without a valid ID) the page stays
+                    // in create mode so the user can retry.
+                    if (newGroup != null && newGroup.Valid)
                     {
                         CreatingGroup = false;
 
