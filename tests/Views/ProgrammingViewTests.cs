@@ -228,7 +228,7 @@ namespace Quasario.Tests.Views
 
         /// <summary>
         /// A colour picked for a colour variable's Set To command goes into the command; the
-        /// variable keeps its value.
+        /// variable keeps its value. Another colour variable chosen for Set To Value Of gives its value.
         /// </summary>
         [Fact]
         public void TheSetColourCommandLeavesTheVariablesValue()
@@ -237,26 +237,6 @@ namespace Quasario.Tests.Views
             variable.Value = "#112233";
             string bin = Path.GetDirectoryName(new Uri(typeof(DirectorStandIn).Assembly.CodeBase).LocalPath);
             Type type = Assembly.LoadFrom(Path.Combine(bin, "Quasario.Designer.Programming.dll")).GetType("Quasario.Designer.Programming.VariableControls.ColorCommandsControl", true);
-            using (var form = new Form())
-            {
-                var commands = (Control)Activator.CreateInstance(type, variable);
-                string xml = null;
-                ((ICodeItemControl)commands).CodeItemChanged += (itemType, description, data) => xml = data;
-                form.Controls.Add(commands);
-                form.Show();
-                using (Answer(("CustomColorDialog", dialog =>
-                    {
-                        ((CustomColorDialog)dialog).ColorSelection = System.Drawing.Color.Red;
-                        dialog.DialogResult = DialogResult.OK;
-                    })))
-                {
-                    ((Button)Field(commands, "btnPickColor")).PerformClick();
-                }
-                Assert.Contains(">#ff0000<", xml);
-                Assert.Equal("#112233", variable.Value);
-            }
-
-            // Set to the value of another colour variable: choosing a second one in the list gives its value.
             using (var director = new DirectorStandIn())
             {
                 Assert.True(C4System.Instance.ConnectToController("127.0.0.1", director.Port, null, false, null));
@@ -271,6 +251,18 @@ namespace Quasario.Tests.Views
                         ((ICodeItemControl)commands).CodeItemChanged += (itemType, description, data) => xml = data;
                         form.Controls.Add(commands);
                         form.Show();
+                        using (Answer(("CustomColorDialog", dialog =>
+                            {
+                                ((CustomColorDialog)dialog).ColorSelection = System.Drawing.Color.Red;
+                                dialog.DialogResult = DialogResult.OK;
+                            })))
+                        {
+                            ((Button)Field(commands, "btnPickColor")).PerformClick();
+                        }
+                        Assert.Contains(">#ff0000<", xml);
+                        Assert.Equal("#112233", variable.Value);
+
+                        // Set to the value of another colour variable: choosing a second one in the list gives its value.
                         ((RadioButton)Field(commands, "radSetToValue")).Checked = true;
                         var others = (ComboBox)Field(commands, "cboSetToValueOf");
                         others.SelectedIndex = others.Items.Cast<Variable>().ToList().FindIndex(v => v.Name == "DUSK");
