@@ -141,22 +141,12 @@ namespace Quasario.Tests.Agents
             {
                 Assert.True(Pump(() => list.Items.Count > 0, 5000), "the Director's groups were not listed");
                 system.Disconnect();
-                var open = Application.OpenForms.Cast<Form>().ToList();
-                int boxes = 0;
-                using (var answer = new Timer { Interval = 100 })
+                bool told = false;
+                using (Answer(("MessageBoxForm", box => { told = true; box.Close(); })))
                 {
-                    answer.Tick += (s, e) =>
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !open.Contains(f)).ToList())
-                        {
-                            boxes++;
-                            box.Close();
-                        }
-                    };
-                    answer.Start();
                     ListView choices = All(view.Parent).OfType<ListView>().Single(l => l != list);
                     choices.Items.Cast<ListViewItem>().Single(i => i.Text == "Users").Selected = true;
-                    Assert.True(Pump(() => boxes > 0, 5000), "no message said the users could not be had");
+                    Assert.True(Pump(() => told, 5000), "no message said the users could not be had");
                 }
                 Assert.Empty(list.Items);
             });
