@@ -198,12 +198,19 @@ namespace AppUpdater
             var releaseNotesNode = this.doc.SelectSingleNode(string.Format("/DriverEditors/{0}{1}/ReleaseNotes", Program.Product, Program.ProductRelease));
             if (releaseNotesNode != null)
             {
-                this.DownloadFile(this.httpPrefix + Program.HostURL + "/" + releaseNotesNode.InnerText, filePath);
-                this.releasenotesWebBrowser.DocumentText = File.ReadAllText(filePath);
-                this.releasenotesWebBrowser.DocumentCompleted += this.releasenotesWebBrowser_DocumentCompleted;
+                try
+                {
+                    this.DownloadFile(this.httpPrefix + Program.HostURL + "/" + releaseNotesNode.InnerText, filePath);
+                    this.releasenotesWebBrowser.DocumentText = File.ReadAllText(filePath);
+                    this.releasenotesWebBrowser.DocumentCompleted += this.releasenotesWebBrowser_DocumentCompleted;
+                }
+                catch
+                {
+                    releaseNotesNode = null;
+                }
             }
 
-            // No release notes shown (none in the feed, or Mono's WebBrowser has no engine): no scroll to their end can enable Upgrade!
+            // No release notes shown (none in the feed, none downloaded, or Mono's WebBrowser has no engine): no scroll to their end can enable Upgrade!
             this.upgradeButton.Enabled |= this.canUpgrade && (releaseNotesNode == null || Type.GetType("Mono.Runtime") != null);
         }
 

@@ -16,12 +16,16 @@ namespace Quasario.Tests.Programs
             "<DriverEditors><DriverEditor301><Version>3.1.0.0</Version>" +
             "<Files>DriverEditorSetup.exe</Files></DriverEditor301></DriverEditors>";
 
+        private const string FeedWithMissingReleaseNotes =
+            "<DriverEditors><DriverEditor301><Version>3.1.0.0</Version><ReleaseNotes>notes.html</ReleaseNotes>" +
+            "<Files>DriverEditorSetup.exe</Files></DriverEditor301></DriverEditors>";
+
         [Fact]
         public void SilentRunReadsTheFeedAndExitsOneOnlyWhenItsVersionIsNewer()
         {
             int requests = 0;
             int port;
-            HttpListener listener = ServeFeed(out port, () => Interlocked.Increment(ref requests));
+            HttpListener listener = ServeFeed(Feed, out port, () => Interlocked.Increment(ref requests));
             try
             {
                 RunUpdater(port, "3.0.5.0", 1);
@@ -36,13 +40,16 @@ namespace Quasario.Tests.Programs
         }
 
         /// <summary>
-        /// The feed shows no release notes to scroll through, so Upgrade! is enabled once the newer version is read.
+        /// The feed shows no release notes to scroll through (none named, or the named file is not served),
+        /// so Upgrade! is enabled once the newer version is read.
         /// </summary>
-        [Fact]
-        public void UpgradeIsEnabledForANewerVersionWithoutReleaseNotesShown()
+        [Theory]
+        [InlineData(Feed)]
+        [InlineData(FeedWithMissingReleaseNotes)]
+        public void UpgradeIsEnabledForANewerVersionWithoutReleaseNotesShown(string feed)
         {
             int port;
-            HttpListener listener = ServeFeed(out port, () => { });
+            HttpListener listener = ServeFeed(feed, out port, () => { });
             Type program = typeof(global::AppUpdater.AppUpdater).Assembly.GetType("AppUpdater.Program");
             program.GetField("HostURL").SetValue(null, "127.0.0.1:" + port);
             program.GetField("ProductVersion").SetValue(null, new Version("3.0.5.0"));
@@ -61,7 +68,7 @@ namespace Quasario.Tests.Programs
             }
         }
 
-        private static HttpListener ServeFeed(out int port, Action served)
+        private static HttpListener ServeFeed(string feed, out int port, Action served)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -79,7 +86,7 @@ namespace Quasario.Tests.Programs
                     {
                         var context = listener.GetContext();
                         byte[] body = context.Request.Url.AbsolutePath == "/DriverEditor.version"
-                            ? Encoding.UTF8.GetBytes(Feed) : new byte[0];
+                            ? Encoding.UTF8.GetBytes(feed) : new byte[0];
                         context.Response.StatusCode = body.Length > 0 ? 200 : 404;
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
