@@ -657,9 +657,12 @@ namespace Quasario.Designer {
             if ( backgroundWorker1.CancellationPending )
                 return;
 
-            chkAnnouncements.Enabled = true;
-            chkScreenSaver.Enabled = true;
-            chkWallpaper.Enabled = true;
+            BeginInvoke((MethodInvoker)delegate
+            {
+                chkAnnouncements.Enabled = true;
+                chkScreenSaver.Enabled = true;
+                chkWallpaper.Enabled = true;
+            });
 
             if (m_brft == BackupRestoreFormType.Backup)
             {
