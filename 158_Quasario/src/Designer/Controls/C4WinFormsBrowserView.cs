@@ -117,7 +117,7 @@ namespace Quasario.Designer.Controls
             // be taken here.
             var debugPort = SetupPreferences ();
 
-            var browser = BrowserFactory.Create (cacheLocation, BrowserType.LIGHTWEIGHT);
+            var browser = DotNetBrowser.BrowserFactory.Create (cacheLocation, BrowserType.LIGHTWEIGHT);
             browser.LoadHandler = new C4LoadHandler ();
             browser.ConsoleMessageEvent += HandleMessage;
 
